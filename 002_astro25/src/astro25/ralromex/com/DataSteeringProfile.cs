@@ -1,0 +1,93 @@
+namespace astro25.ralromex.com {
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("PmiClient", "2.11.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="pmi/xsd")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="pmi/xsd", IsNullable=false)]
+    public partial class DataSteeringProfile {
+        
+        private ulong objectIdField;
+        
+        private bool objectIdFieldSpecified;
+        
+        private string securitygroupRefUriField;
+        
+        private string steeringProfileAliasField;
+        
+        private int steeringProfileIdField;
+        
+        private string timestampField;
+        
+        /// <remarks/>
+        public DataSteeringProfile() {
+            this.steeringProfileId = 1;
+        }
+
+        /// <remarks/>
+        public ulong objectId {
+            get {
+                return this.objectIdField;
+            }
+            set {
+                this.objectIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool objectIdSpecified {
+            get {
+                return this.objectIdFieldSpecified;
+            }
+            set {
+                this.objectIdFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string securitygroupRefUri {
+            get {
+                return this.securitygroupRefUriField;
+            }
+            set {
+                this.securitygroupRefUriField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string steeringProfileAlias {
+            get {
+                return this.steeringProfileAliasField;
+            }
+            set {
+                this.steeringProfileAliasField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.ComponentModel.DefaultValueAttribute(1)]
+        public int steeringProfileId {
+            get {
+                return this.steeringProfileIdField;
+            }
+            set {
+                this.steeringProfileIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string timestamp {
+            get {
+                return this.timestampField;
+            }
+            set {
+                this.timestampField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace astro25.ralromex.com {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("PmiClient", "2.11.0.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="pmi/xsd")]
+    public enum Mdc1200ConventionalChannelTwoWireTxRxorFourWireTxImped {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("600")]
+        Item600,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("900")]
+        Item900,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("10k")]
+        Item10k,
+    }
+}

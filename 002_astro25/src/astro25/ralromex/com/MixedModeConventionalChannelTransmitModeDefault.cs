@@ -1,0 +1,23 @@
+namespace astro25.ralromex.com {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("PmiClient", "2.11.0.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="pmi/xsd")]
+    public enum MixedModeConventionalChannelTransmitModeDefault {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("Digital Clear")]
+        DigitalClear,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("Digital Secure")]
+        DigitalSecure,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("Analog Clear")]
+        AnalogClear,
+    }
+}

@@ -1,0 +1,24 @@
+namespace astro25.ralromex.com {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("PmiClient", "2.11.0.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="pmi/pmiDistribution/xsd/0100")]
+    public enum PmJobJobStatus {
+        
+        /// <remarks/>
+        Started,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("In-progress")]
+        Inprogress,
+        
+        /// <remarks/>
+        Complete,
+        
+        /// <remarks/>
+        Failed,
+    }
+}

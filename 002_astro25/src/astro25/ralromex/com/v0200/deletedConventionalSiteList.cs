@@ -1,0 +1,45 @@
+namespace astro25.ralromex.com.v0200 {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="pmi/xsd")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="pmi/xsd", IsNullable=false)]
+    public class deletedConventionalSiteList {
+        
+        private string[] uriField;
+        
+        private ulong nextOidField;
+        
+        private bool nextOidFieldSpecified;
+
+        [System.Xml.Serialization.XmlElementAttribute("uri")]
+        public string[] uri {
+            get {
+                return this.uriField;
+            }
+            set {
+                this.uriField = value;
+            }
+        }
+        
+        public ulong nextOid {
+            get {
+                return this.nextOidField;
+            }
+            set {
+                this.nextOidField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool nextOidSpecified {
+            get {
+                return this.nextOidFieldSpecified;
+            }
+            set {
+                this.nextOidFieldSpecified = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Genesis.Database
+{
+	public interface IDbParam
+	{
+		object PreparedValue { get; }
+	}
+}

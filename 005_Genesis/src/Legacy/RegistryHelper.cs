@@ -1,0 +1,55 @@
+using System;
+using System.Windows.Forms;
+
+
+using Microsoft.Win32;
+
+namespace Genesis.Legacy
+{
+	/// <summary>
+	/// Summary description for RegistryHelper.
+	/// </summary>
+	public sealed class RegistryHelper
+	{
+
+		public static bool WriteEntry(string ProgramName,string ElementName, string ElementValue)
+		{
+			RegistryKey key;
+			key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\Genesis\\" + ProgramName);
+			try
+			{
+				key.SetValue(ElementName,ElementValue);
+			}
+			catch
+			{
+				key.Close();
+				return false;
+			}
+			key.Close();
+			return true;
+		}
+
+		public static bool ReadEntry(string ProgramName,string ElementName,ref string ElementValue)
+		{
+			try
+			{
+				RegistryKey key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Genesis\\" + ProgramName);
+				ElementValue = key.GetValue(ElementName).ToString();
+
+				GC.Collect();
+
+				return true;
+			}
+			catch
+			{
+				GC.Collect();
+				return false;
+			}
+		}
+
+		private RegistryHelper()
+		{
+			// This class contains only static members and does not need to be created
+		}
+	}
+}

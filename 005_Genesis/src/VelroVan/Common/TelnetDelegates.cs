@@ -1,0 +1,8 @@
+namespace VelroVan.Common
+{
+	public delegate void CommandReceived(string command);
+
+	public delegate void CommandSent(string command);
+
+	public delegate void DataReceived(string data);
+}

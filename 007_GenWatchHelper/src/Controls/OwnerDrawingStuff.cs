@@ -1,0 +1,18 @@
+using System.Data.SqlClient;
+using System.Data.Common;
+using System.Windows.Forms;
+using System.Security.Principal;
+
+using GenWatch3.Keystore;
+using GenWatch2Base.SiteComponents;
+using GenWatchHelper.AliasHelper;
+using GenWatchHelper.ChannelHelper;
+
+using GenEnum = GenEnumerationLib;
+
+using GenWatchHelper;
+
+namespace GenWatchHelper.Controls
+{
+    public delegate void OnValueUpdatedEvent(object sender);
+}

@@ -1,0 +1,8 @@
+using System.Data.SqlClient;
+
+namespace GenWatchHelper.GwDatabase.Views.Core
+{
+	public class Tables
+	{
+	}
+}

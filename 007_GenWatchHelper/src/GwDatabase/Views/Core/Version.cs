@@ -1,0 +1,9 @@
+using System;
+using System.Data.SqlClient;
+
+namespace GenWatchHelper.GwDatabase.Views.Core
+{
+	public class Version
+	{
+	}
+}

@@ -1,0 +1,9 @@
+using Genesis.Database;
+
+namespace GenWatchHelper.GwDatabase.Views.Time
+{
+    public class Months
+    {
+
+    }
+}

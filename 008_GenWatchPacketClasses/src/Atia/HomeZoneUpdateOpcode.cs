@@ -1,0 +1,11 @@
+namespace GenWatchPacketClasses.Atia
+{
+    using GenWatchBase;
+    using Utilities;
+
+    public enum HomeZoneUpdateOpcode : ushort
+    {
+        UnitRegistrationUpdate           = 0x0001,
+        GroupRegistrationUpdate          = 0x0002,
+    }
+}

@@ -1,0 +1,20 @@
+namespace GenWatchPacketClasses.Atia
+{
+    using GenWatchBase;
+    using Utilities;
+
+    public struct InterconnectDevice
+    {
+        public sbyte DeviceNumber;
+
+        public sbyte PhoneLineInterfaceCard;
+
+        public sbyte TrunkedRepeaterInterfaceCard;
+
+        public sbyte DecentralizedDeviceNumber;
+
+        public sbyte DecentralizedPhoneLineNumber;
+
+        public sbyte DecentralizedInterconnectChannelNumber;
+    }
+}

@@ -1,0 +1,12 @@
+namespace GenWatchPacketClasses.Atia
+{
+    using GenWatchBase;
+    using Utilities;
+
+    public enum IntersystemSessionUpdateOpcode : ushort
+    {
+        StartOfSession                   = 0x0001,
+        SessionUpdate                    = 0x0002,
+        EndOfSession                     = 0x0003,
+    }
+}

@@ -1,0 +1,10 @@
+namespace GenWatchPacketClasses.Atia
+{
+    using GenWatchBase;
+    using Utilities;
+
+    public struct Lacn
+    {
+        public ushort Id;
+    }
+}

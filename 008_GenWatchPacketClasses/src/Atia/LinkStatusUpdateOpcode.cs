@@ -1,0 +1,14 @@
+namespace GenWatchPacketClasses.Atia
+{
+    using GenWatchBase;
+    using Utilities;
+
+    public enum LinkStatusUpdateOpcode : ushort
+    {
+        NoLinkType                       = 0x0065,
+        LinkBoot                         = 0x0066,
+        LinkShut                         = 0x0067,
+        RapiBoot                         = 0x0068,
+        RapiShut                         = 0x0069,
+    }
+}

@@ -1,0 +1,12 @@
+namespace GenWatchPacketClasses.Atia
+{
+    using System;
+    using GenWatchBase;
+    using Utilities;
+
+    [Flags]
+    public enum MCapability : uint
+    {
+        Undefined                  = 0x00000000,
+    }
+}

@@ -1,0 +1,16 @@
+namespace GenWatchPacketClasses.Atia
+{
+    using GenWatchBase;
+    using Utilities;
+
+    public struct Mbx
+    {
+        public sbyte Id;
+
+        public sbyte Module;
+
+        public sbyte Slot;
+
+        public sbyte Port;
+    }
+}

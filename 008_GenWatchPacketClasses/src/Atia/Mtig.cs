@@ -1,0 +1,14 @@
+namespace GenWatchPacketClasses.Atia
+{
+    using GenWatchBase;
+    using Utilities;
+
+    public struct Mtig
+    {
+        public sbyte Id;
+
+        public sbyte Tline;
+
+        public sbyte Slot;
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+
+namespace GenWatchPacketClasses.Millennium
+{
+    public class IRequestRadioStatus : MillenniumPacket
+    {
+        #region Class Methods
+        public static MillenniumPacket CreatePacket(MillenniumPacket packet)
+        {
+            if (packet.Data.Count == 0)
+            {
+                IRequestRadioStatus temp = new IRequestRadioStatus();
+                return temp;
+            }
+            else return null;
+        }
+        public override byte[] GetBytes(ushort sequence)
+        {
+
+            byte[] data = new byte[5];
+            //bytes 0-3
+            data[0] = SOM;
+            data[1] = 0;
+            byte temp = Convert.ToByte(sequence);
+            data[2] = temp;
+            temp = Convert.ToByte((ushort)0x81);
+            data[3] = temp;
+            //checksum
+            data[4] = GetCheckSum(data);
+            FillProperties(data);
+            return data;
+        }
+        #endregion
+        #region Constructors
+        public IRequestRadioStatus()
+        {
+            Opcode = 0x81;
+        }
+        #endregion
+    }
+}

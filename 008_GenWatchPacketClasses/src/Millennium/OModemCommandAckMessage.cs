@@ -1,0 +1,30 @@
+namespace GenWatchPacketClasses.Millennium
+{
+    public class OModemCommandAckMessage : MillenniumPacket
+    {
+        #region Fields
+        public ModemCommands ModemCommand;
+        public int ReturnValue;
+        public byte[] OptionalData;
+        #endregion
+        #region Class Methods
+        public static MillenniumPacket CreatePacket(MillenniumPacket packet)
+        {
+            if (packet.Data.Count >= 3)
+            {
+                OModemCommandAckMessage temp = new OModemCommandAckMessage();
+                temp.ModemCommand = (ModemCommands)packet.Data[0];
+                int high = (int)packet.Data[1];
+                int low = (int)packet.Data[2];
+                temp.ReturnValue = high << 8 | low;
+                if(packet.Data.Count > 3)
+                {
+                    temp.OptionalData = packet.Data.GetRange(3, packet.Data.Count - 3).ToArray();
+                }
+                return temp;
+            }
+            else return null;
+        }
+        #endregion
+    }
+}

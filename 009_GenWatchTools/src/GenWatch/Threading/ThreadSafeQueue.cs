@@ -1,0 +1,166 @@
+using System;
+using System.Threading;
+using System.Collections;
+
+namespace GenWatch.Threading
+{
+	public class ThreadSafeQueue : Queue
+	{
+		public ManualResetEvent TheEvent;
+
+		public int EventTimeOut;
+
+		public override int Count
+		{
+			get
+			{
+				if ( WaitForTheEvent(EventTimeOut) )
+				{
+					int num = base.Count;
+					ResetTheEvent();
+					return num;
+				}
+				else
+				{
+					throw exTimedOut;
+				}
+			}
+		}
+
+		private Exception exTimedOut = new Exception("Timed out waiting for event.", null);
+
+		public ThreadSafeQueue()
+		{
+			TheEvent = new ManualResetEvent(false);
+			EventTimeOut = 99999;
+		}
+
+		public ThreadSafeQueue(bool eventstate, int timeout)
+		{
+			TheEvent = new ManualResetEvent(eventstate);
+			EventTimeOut = timeout;
+		}
+
+		public override void Clear()
+		{
+			if ( WaitForTheEvent(EventTimeOut) )
+			{
+				base.Clear();
+				ResetTheEvent();
+				return;
+			}
+			else
+			{
+				throw exTimedOut;
+			}
+		}
+
+		public override Object Clone()
+		{
+			if ( WaitForTheEvent(EventTimeOut) )
+			{
+				Object _obj = base.Clone();
+				ResetTheEvent();
+				return _obj;
+			}
+			else
+			{
+				throw exTimedOut;
+			}
+		}
+
+		public override bool Contains(Object obj)
+		{
+			if ( WaitForTheEvent(EventTimeOut) )
+			{
+				bool blValue = base.Contains(obj);
+				ResetTheEvent();
+				return blValue;
+			}
+			else
+			{
+				throw exTimedOut;
+			}
+		}
+
+		public override void CopyTo(Array array, int index)
+		{
+			if ( WaitForTheEvent(EventTimeOut) )
+			{
+				base.CopyTo(array, index);
+				ResetTheEvent();
+				return;
+			}
+			else
+			{
+				throw exTimedOut;
+			}
+		}
+
+		public override Object Dequeue()
+		{
+			if ( WaitForTheEvent(EventTimeOut) )
+			{
+				Object _obj = base.Dequeue();
+				ResetTheEvent();
+				return _obj;
+			}
+			else
+			{
+				throw exTimedOut;
+			}
+		}
+
+		public override void Enqueue(Object obj)
+		{
+			if ( WaitForTheEvent(EventTimeOut) )
+			{
+				base.Enqueue(obj);
+				ResetTheEvent();
+				return;
+			}
+			else
+			{
+				throw exTimedOut;
+			}
+		}
+
+		public override Object Peek()
+		{
+			if ( WaitForTheEvent(EventTimeOut) )
+			{
+				base.Peek();
+				ResetTheEvent();
+				return base.Peek();
+			}
+			else
+			{
+				throw exTimedOut;
+			}
+		}
+
+		public override void TrimToSize()
+		{
+			if ( WaitForTheEvent(EventTimeOut) )
+			{
+				base.TrimToSize();
+				ResetTheEvent();
+				return;
+			}
+			else
+			{
+				throw exTimedOut;
+			}
+		}
+
+		public bool ResetTheEvent()
+		{
+			return TheEvent.Reset();
+		}
+
+		public bool WaitForTheEvent(int msecs)
+		{
+			return TheEvent.WaitOne(msecs, false);
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace DorneFen.SystemResources.Calls
+{
+    public enum PttTypes
+    {
+        Group,
+        UnitToUnit,
+        Data,
+        Interconnect,
+        GroupInterconnect
+    }
+}

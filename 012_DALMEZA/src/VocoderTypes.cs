@@ -1,0 +1,9 @@
+namespace DALMEZA
+{
+    public enum VocoderTypes
+    {
+        HalfRate,
+        FullRate,
+        HalfRateHd8pskSimulcast,
+    }
+}

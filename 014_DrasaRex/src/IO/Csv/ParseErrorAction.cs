@@ -1,0 +1,9 @@
+namespace DrasaRex.IO.Csv
+{
+    public enum ParseErrorAction
+    {
+        RaiseEvent,
+        AdvanceToNextLine,
+        ThrowException
+    }
+}

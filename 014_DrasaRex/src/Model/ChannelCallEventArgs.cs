@@ -1,0 +1,4 @@
+namespace DrasaRex.Model
+{
+	public delegate void ChannelCallEventHandler( object sender, ChannelCallEventArgs e );
+}

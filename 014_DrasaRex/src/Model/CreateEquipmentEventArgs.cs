@@ -1,0 +1,4 @@
+namespace DrasaRex.Model
+{
+	public delegate void CreateEquipmentEventHandler<T> ( object sender, CreateEquipmentEventArgs<T> e);
+}

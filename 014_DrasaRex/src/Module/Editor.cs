@@ -1,0 +1,10 @@
+namespace DrasaRex.Module
+{
+    public class Editor
+    {
+        public Editor()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+
+namespace DrasaRex.Windows.Forms
+{
+	public delegate void ControlListAddControlHandler(object sender, ControlListCreateControlEventArgs e);
+}

@@ -1,0 +1,19 @@
+using System.Net;
+using Genesis.Network;
+
+namespace GW_Trbo
+{
+	public class PeerDatagram
+	{
+		public byte[] Data;
+		public IPAddress IPAddress;
+		public uint Port;
+
+		public PeerDatagram(byte[] bytes, IPAddress ipaddress, uint port)
+		{
+			Data = bytes;
+			IPAddress = ipaddress;
+			Port = port;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace TCPReaderLibrary
+{
+    public class Handlers
+    {
+        public delegate void TcpDataReceivedEventHandler(object sender,byte [] data);
+    }
+}

@@ -1,0 +1,4 @@
+namespace TCPReaderLibrary
+{
+    public delegate void TCPReaderEvent(object sender, TCPReaderEventArgs e);
+}
