@@ -77,6 +77,11 @@ namespace GenWatchTools
             return true;
         }
         
+        public static bool SetField(System.Collections.Specialized.NameValueCollection alist, string aname, string avalue)
+        {
+            return SetField(alist, aname, avalue, true);
+        }
+
         /// <summary>
         /// Attempts to insert or set a value in the collection.  If the value already
         /// exists in the collection, the value is overwritten with the value supplied.

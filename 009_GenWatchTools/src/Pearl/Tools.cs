@@ -21,12 +21,10 @@ namespace GenWatchTools.Pearl
         VHF_High = 0x06,
     }
 
-    /// <summary>
-    /// Value 0x01 has no member, so a cast of 1 gives an unnamed opcode and ToString returns "1".
-    /// </summary>
     public enum OpcodeType
     {
         Radio_Respond = 0x00,
+        Signal_Quality_Request_Command = 0x01,
         Code_Download_Command = 0x02,
         User_Parms_Command = 0x03,
         Platform_Config_Command = 0x04,
@@ -118,6 +116,30 @@ namespace GenWatchTools.Pearl
         /// Class 0xA holds only this entry.
         /// </summary>
         General_Broadcast_Message = 0xAF,
+    }
+
+    /// <summary>
+    /// Framing bytes of the serial link: start and end of packet, and the escape byte with the
+    /// codes that stand for each of the three after it.
+    /// </summary>
+    public enum DecodingType : byte
+    {
+        SOP = 0xBA,
+        EOP = 0x7E,
+        ESC = 0x10,
+        ESCSOP = 0x00,
+        ESCEOP = 0x01,
+        ESCESC = 0x02,
+    }
+
+    public enum EncodingType : byte
+    {
+        SOP = 0xBA,
+        EOP = 0x7E,
+        ESC = 0x10,
+        ESCSOP = 0x00,
+        ESCEOP = 0x01,
+        ESCESC = 0x02,
     }
 
     public enum BlockType : int
