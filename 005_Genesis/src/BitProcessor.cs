@@ -70,6 +70,18 @@ namespace Genesis {
 		private bool LittleEndianPrimitives = BitConverter.IsLittleEndian;
 
 		/// <summary>
+		/// Constructor for big endian (network order) data, as BitProcessor(false).
+		/// </summary>
+		public BitProcessor() : this(false) {
+		}
+
+		/// <summary>
+		/// Constructor for big endian (network order) data loaded with the bytes provided, as BitProcessor(rawBytes, false).
+		/// </summary>
+		public BitProcessor(byte[] rawBytes) : this(rawBytes, false) {
+		}
+
+		/// <summary>
 		/// Constructor that initializes the environment endianness expectation value and the ByteList
 		/// </summary>
 		/// <param name="isLittleEndianExpected">The expected endianness of the data being read as a "Little Endian must be expected" boolean value</param>

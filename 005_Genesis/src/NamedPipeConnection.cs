@@ -1,9 +1,5 @@
 using System;
 using System.Security.Principal;
-using Microsoft.Win32.Memory;
-using Microsoft.Win32.Interop;
-using Microsoft.Win32.Security;
-using Microsoft.Win32.Threading;
 
 namespace Genesis
 {

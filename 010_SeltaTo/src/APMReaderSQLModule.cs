@@ -2,15 +2,12 @@ using System;
 using GET_UDP_Reader;
 using System.Diagnostics;
 using DrasaRex;
-using DrasaRex.Events;
 using DrasaRex.Module;
 using DrasaRex.Module.ToSQL;
-using DrasaRex.CMAF.Config;
 using DrasaRex.DB;
 using System.Data.SqlClient;
 using System.Data;
 using DrasaRex.CMAF;
-using DrasaRex.Data;
 
 namespace SeltaTo
 {
@@ -26,6 +23,11 @@ namespace SeltaTo
             rval["ModuleName"] = "APM";
             rval[ToSQLModule.ConnectionString] = @"Data Source=" + Environment.MachineName + @";Initial Catalog=CALVOLIX_DS;Integrated Security=True";
             return rval;
+        }
+
+        public override void GetSqlTranslator(CMAFReaderSetting rs)
+        {
+            AddTranslator(new APMSQLTranslator(), rs);
         }
     }
 

@@ -1,5 +1,27 @@
+using System.Runtime.InteropServices;
+
 namespace Genesis.Components
 {
+	[StructLayout(LayoutKind.Sequential, CharSet=CharSet.Ansi)]
+	public struct DCB
+	{
+		public int DCBlength;
+		public int BaudRate;
+		public int flags;
+		public ushort wReserved;
+		public ushort XonLim;
+		public ushort XoffLim;
+		public byte ByteSize;
+		public byte Parity;
+		public byte StopBits;
+		public char XonChar;
+		public char XoffChar;
+		public char ErrorChar;
+		public char EofChar;
+		public char EvtChar;
+		public ushort wReserved1;
+	}
+
 	public struct COMMTIMEOUTS
 	{
 		public int ReadIntervalTimeout;

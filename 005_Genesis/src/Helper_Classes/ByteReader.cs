@@ -119,10 +119,10 @@ namespace Genesis.Helper_Classes{
 			return BitConverter.ToUInt32(GetNextBytes(4, BitConverter.IsLittleEndian), 0);
 		}
 		public short GetShort_nbo() {
-			return BitConverter.ToInt16(GetNextBytes(4, BitConverter.IsLittleEndian), 0);
+			return BitConverter.ToInt16(GetNextBytes(2, BitConverter.IsLittleEndian), 0);
 		}
 		public ushort GetUShort_nbo() {
-			return BitConverter.ToUInt16(GetNextBytes(4, BitConverter.IsLittleEndian), 0);
+			return BitConverter.ToUInt16(GetNextBytes(2, BitConverter.IsLittleEndian), 0);
 		}
 		public bool GetBool_1Byte_nbo() {
 			return BitConverter.ToBoolean(GetNextBytes(1, BitConverter.IsLittleEndian), 0);

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 using Microsoft.Win32;
 
-namespace Genesis.Legacy
+namespace Genesis
 {
 	/// <summary>
 	/// Summary description for RegistryHelper.
@@ -45,6 +45,13 @@ namespace Genesis.Legacy
 				GC.Collect();
 				return false;
 			}
+		}
+
+		public static bool ReadEntry(bool TrimValue,string ProgramName,string ElementName,ref string ElementValue)
+		{
+			bool result = ReadEntry(ProgramName,ElementName,ref ElementValue);
+			if (result && TrimValue) ElementValue = ElementValue.Trim();
+			return result;
 		}
 
 		private RegistryHelper()

@@ -100,7 +100,7 @@ namespace Genesis.Net
                 }
                 catch (SocketException e)
                 {
-                    if (e.ErrorCode == 10004)
+                    if (e.ErrorCode == 10004 || fDone)
                         fDone = true;
                     else
                         throw e;

@@ -22,6 +22,6 @@ namespace Genesis.Ras
     [MarshalAs(UnmanagedType.ByValTStr, SizeConst=260)]
     public string szPhonebook;
 		public int dwSubEntry;
-		public GUID guidEntry;
+		public Guid guidEntry;
   }
 }

@@ -167,6 +167,7 @@ namespace GenWatchTools.GW_ZENTATROShared
 
                     this.signallingPacket = new GenWatchTools.P25.SignallingPacket(P25.DataUnitType.Single_Block_Packet, this.Date.Timestamp);
                     this.signallingPacket.DataUnit.Add(new P25.DataBlock(ISPbytes));
+                    this.signallingPacket.DecodeISP();
                     break;
 				case PacketTypes.GROUPPTTREQUEST:
 					CallIdentifier = new CallIdentifier(Getbytes(18, 14),CallIdentifier_Type.GROUP);

@@ -173,7 +173,7 @@ namespace GenWatchTools.P25
                         case OutBoundPacketOpcodeType.UU_V_CH_GRANT:
                             UpdateSourceAddress(base[0][3], base[0][4], base[0][5]);
                             UpdateServiceOptions(base[0][8]);
-                            UpdateWACN(base[1][0], base[0][1], base[0][2]);
+                            UpdateWACN(base[1][0], base[1][1], base[1][2]);
                             UpdateSystemID(base[1][2], base[1][3]);
                             UpdateSourceID(base[1][4], base[1][5], base[1][6]);
                             UpdateTargetAddress(base[1][7], base[1][8], base[1][9]);
@@ -257,7 +257,7 @@ namespace GenWatchTools.P25
                             break;
                         case OutBoundPacketOpcodeType.MSG_UPDT:
                             UpdateTargetAddress(base[0][3], base[0][4], base[0][5]);
-                            UpdateSourceWACN(base[0][8], base[0][9], base[0][12]);
+                            UpdateSourceWACN(base[0][8], base[0][9], base[1][0]);
                             UpdateSourceSystemID(base[1][0], base[1][1]);
                             UpdateSourceID(base[1][2], base[1][3], base[1][4]);
                             UpdateMessage(base[1][5], base[1][6]);
@@ -268,7 +268,7 @@ namespace GenWatchTools.P25
                             break;
                         case OutBoundPacketOpcodeType.STS_Q:
                             UpdateTargetAddress(base[0][3], base[0][4], base[0][5]);
-                            UpdateSourceWACN(base[0][8], base[0][9], base[0][12]);
+                            UpdateSourceWACN(base[0][8], base[0][9], base[1][0]);
                             UpdateSourceSystemID(base[1][0], base[1][1]);
                             UpdateSourceID(base[1][2], base[1][3], base[0][4]);
                             UpdateSourceAddress(base[1][10], base[1][11], base[2][0]);
@@ -278,7 +278,7 @@ namespace GenWatchTools.P25
                             break;
                         case OutBoundPacketOpcodeType.STS_UPDT:
                             UpdateTargetAddress(base[0][3], base[0][4], base[0][5]);
-                            UpdateSourceWACN(base[0][8], base[0][9], base[0][12]);
+                            UpdateSourceWACN(base[0][8], base[0][9], base[1][0]);
                             UpdateSourceSystemID(base[1][0], base[1][1]);
                             UpdateSourceID(base[1][2], base[1][3], base[0][4]);
                             UpdateStatus(base[1][5], base[1][6]);
@@ -437,7 +437,7 @@ namespace GenWatchTools.P25
                             UpdateTargetAddress(base[0][3], base[0][4], base[0][5]);
                             UpdateLastMessage(base[0][8]);
                             UpdateMessageSequenceNumber(base[0][8]);
-                            UpdateWACN(base[0][9], base[0][12], base[0][13]);
+                            UpdateWACN(base[0][9], base[1][0], base[1][1]);
                             UpdateSystemID(base[1][2], base[1][3]);
                             UpdateSourceID(base[1][4], base[1][5], base[0][6]);
                             break;

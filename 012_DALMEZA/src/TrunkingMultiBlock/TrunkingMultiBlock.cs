@@ -16,7 +16,7 @@ namespace DALMEZA.TrunkingMultiBlock
         {
             get
             {
-                return (IOTypes) ((byte) ((this.fData[0] & 0x40) >> 6));
+                return (IOTypes) ((byte) ((this.fData[0] & 0x20) >> 5));
             }
         }
 

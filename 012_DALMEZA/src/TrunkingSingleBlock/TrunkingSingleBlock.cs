@@ -11,6 +11,7 @@ namespace DALMEZA.TrunkingSingleBlock
     {
         #region Field
         protected byte[] fData;
+        bool HeaderCrcCorrupt = false;
         private void Init(byte[] data)
         {
             if (data.Length != 12)
@@ -21,6 +22,10 @@ namespace DALMEZA.TrunkingSingleBlock
             fData = data;
 
             uint num2 = CalcHeaderCRC();
+            if ((uint)((fData[10] * 0x100) + fData[11]) != num2)
+            {
+                HeaderCrcCorrupt = true;
+            }
         }
 
         // Constructors
@@ -484,6 +489,14 @@ namespace DALMEZA.TrunkingSingleBlock
             get
             {
                 return (byte)(fData[0] & 0x3f);
+            }
+        }
+
+        public bool Corrupt
+        {
+            get
+            {
+                return HeaderCrcCorrupt;
             }
         }
 

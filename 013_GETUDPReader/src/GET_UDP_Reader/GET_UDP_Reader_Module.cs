@@ -135,12 +135,6 @@ namespace GET_UDP_Reader
         {
             fDone = true;
 
-            if (fUDP != null)
-            {
-                fUDP.Close();
-                fUDP = null;
-            }
-
             if (fThread != null)
             {
                 if (!fThread.Join(5000))
@@ -148,6 +142,12 @@ namespace GET_UDP_Reader
                     fThread.Abort();
                 }
                 fThread = null;
+            }
+
+            if (fUDP != null)
+            {
+                fUDP.Close();
+                fUDP = null;
             }
             base.Close();
         }

@@ -51,4 +51,11 @@ namespace NetFwTypeLib
             get;
         }
     }
+
+    [ComImport]
+    [Guid("644EFD52-CCF9-486C-97A2-39F352570B30")]
+    [TypeIdentifier]
+    public interface INetFwAuthorizedApplications
+    {
+    }
 }

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using GenesisLib.BaseServices;
-using GenesisLib.Database;
-using GenesisLib;
 
 namespace DrasaRex.CMAF
 {

@@ -14,4 +14,12 @@ namespace DrasaRex.CMAF
 
 	public delegate void CMAFFilterEditHandler(object sender, CMAFFilterEditEventArgs e) ;
     public delegate void CreateCustomeReaderSettingControlEventHandler(object sender, AddReaderSettingControlEventArgs e); 
+
+	public class CMAFFilterEditEventArgs : EventArgs
+	{
+	}
+
+	public class AddReaderSettingControlEventArgs : EventArgs
+	{
+	}
 }

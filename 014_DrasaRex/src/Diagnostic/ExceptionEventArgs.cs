@@ -9,4 +9,15 @@ namespace DrasaRex.Diagnostic
     /// </summary>
     public delegate void ExceptionEventHandler(object sender, ExceptionEventArgs e);
 
+    public class ExceptionEventArgs : EventArgs
+    {
+        private Exception fException;
+        public Exception Exception { get { return fException; } }
+
+        public ExceptionEventArgs(Exception exception)
+        {
+            fException = exception;
+        }
+    }
+
 }

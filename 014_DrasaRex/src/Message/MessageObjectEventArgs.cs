@@ -8,4 +8,8 @@ namespace DrasaRex.Message
     /// </summary>
     public delegate void MessageObjectEventHander(object sender, MessageObjectEventArgs e);
 
+    public class MessageObjectEventArgs : EventArgs
+    {
+    }
+
 }

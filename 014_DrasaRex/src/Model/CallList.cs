@@ -469,20 +469,6 @@ public class ConsoleIID : IID
 	}
 }
 
-public class IdChangeEventArgs : EventArgs
-{
-	private int fOldId;
-	private int fNewId;
-	private bool fCancel;
-
-	public int OldId {get {return fOldId;} }
-	public int NewId {get{return fNewId;}}
-	public bool Cancel {get{return fCancel;} set {fCancel=value;}}
-	public IdChangeEventArgs(int oldid,int newid) {
-		fOldId=oldid;fNewId=newid;fCancel=false;
-	}
-}
-
 public class CreateEquipmentEventArgs<T>:EventArgs
 {
 	private T fObject;

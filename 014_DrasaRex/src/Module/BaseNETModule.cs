@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using DrasaRex.Configuration;
 using DrasaRex.Net.Poly;
 using DrasaRex.CMAF;
+using DrasaRex.Diagnostic;
 
 namespace DrasaRex.Module
 {

@@ -7,6 +7,8 @@ using Genesis.Utility;
 
 namespace DrasaRex.Module
 {
+    public delegate void WindowsEventLogEntryEventHandler(object sender, WindowsEventLogEntryEventArgs e);
+
     public class Module : Component
     {
         public const string CommandNameEditSettings = "Settings";

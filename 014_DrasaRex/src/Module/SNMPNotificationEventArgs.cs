@@ -1,7 +1,9 @@
-using DrasaRex.IO.SNMP;
-
 namespace DrasaRex.Module
 {
 	public delegate void SNMPNotificationEventHandler(object sender, SNMPNotificationEventArgs e);
+
+	public class SNMPNotificationEventArgs : System.EventArgs
+	{
+	}
 
 }

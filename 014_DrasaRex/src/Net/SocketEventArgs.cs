@@ -9,5 +9,17 @@ namespace DrasaRex.Net
 	/// qualified socket and the message that came in.
 	/// </summary>
     public delegate void SocketAcceptEventHandler(object sender, SocketEventArgs e);
+
+    public class SocketEventArgs : EventArgs
+    {
+        public Socket Socket;
+        public string Message;
+
+        public SocketEventArgs(Socket socket, string message)
+        {
+            Socket = socket;
+            Message = message;
+        }
+    }
 	
 }

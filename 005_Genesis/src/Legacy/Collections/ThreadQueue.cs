@@ -5,12 +5,12 @@ using System.Threading;
 using System.Runtime.Serialization;
 
 
-namespace Genesis.Legacy.Collections
+namespace Genesis.Collections
 {
 	/// <summary>
 	/// Represents a first-in, first-out collection of objects.
 	/// </summary>
-	public class ThreadQueue
+	public class ThreadQueue : IDisposable
 	{
 		// manual reset event
 		private ManualResetEvent	fEvent = new ManualResetEvent(false);
@@ -107,6 +107,16 @@ namespace Genesis.Legacy.Collections
 			fEvent.Reset();
 			if( Q.Count == 0 )fEvent.WaitOne(ms, true);
 			return Count;
+		}
+
+		public virtual int WaitForCount(int ms)
+		{
+			return WaitforCount(ms);
+		}
+
+		public void Dispose()
+		{
+			fEvent.Close();
 		}
 
 		public void Save(string filename)

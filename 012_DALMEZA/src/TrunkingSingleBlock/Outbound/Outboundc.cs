@@ -641,12 +641,12 @@ namespace DALMEZA.TrunkingSingleBlock.Outbound
         /// <summary>
         /// Property to determine if the message defines an Authentication Service Only.
         /// </summary>
-        public bool AuthenticationServiceOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.AuthenticationService) == (byte)SystemServiceClassFlags.AuthenticationService;
+        public bool AuthenticationServiceOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.AuthenticationServiceOnly) == (byte)SystemServiceClassFlags.AuthenticationServiceOnly;
 
         /// <summary>
         /// Property to determine if the message defines a Backup Control Channel Only.
         /// </summary>
-        public bool BackupControlChannelOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.BackupControlChannel) == (byte)SystemServiceClassFlags.BackupControlChannel;
+        public bool BackupControlChannelOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.BackupControlChannelOnly) == (byte)SystemServiceClassFlags.BackupControlChannelOnly;
 
         /// <summary>
         /// Property to determine if the message defines a Composite Control Channel.
@@ -656,22 +656,22 @@ namespace DALMEZA.TrunkingSingleBlock.Outbound
         /// <summary>
         /// Property to determine if the message defines Data Service Requests Only.
         /// </summary>
-        public bool DataServiceRequestsOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.DataServiceRequest) == (byte)SystemServiceClassFlags.DataServiceRequest;
+        public bool DataServiceRequestsOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.DataServiceRequestsOnly) == (byte)SystemServiceClassFlags.DataServiceRequestsOnly;
 
         /// <summary>
         /// Property to determine if the message defines Registration Services Only.
         /// </summary>
-        public bool RegistrationServicesOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.RegistrationService) == (byte)SystemServiceClassFlags.RegistrationService;
+        public bool RegistrationServicesOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.RegistrationServicesOnly) == (byte)SystemServiceClassFlags.RegistrationServicesOnly;
 
         /// <summary>
         /// Property to determine if the message defines an Update Control Channel Only.
         /// </summary>
-        public bool UpdateControlChannelOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.UpdateControlChannel) == (byte)SystemServiceClassFlags.UpdateControlChannel;
+        public bool UpdateControlChannelOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.UpdateControlChannelOnly) == (byte)SystemServiceClassFlags.UpdateControlChannelOnly;
 
         /// <summary>
         /// Property to determine if the message defines a Voice Service Requests Only.
         /// </summary>
-        public bool VoiceServiceRequestsOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.VoiceServiceRequest) == (byte)SystemServiceClassFlags.VoiceServiceRequest;
+        public bool VoiceServiceRequestsOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.VoiceServiceRequestsOnly) == (byte)SystemServiceClassFlags.VoiceServiceRequestsOnly;
 
         // Public Methods
         /// <summary>
@@ -974,12 +974,12 @@ namespace DALMEZA.TrunkingSingleBlock.Outbound
         /// <summary>
         /// Property to determine if the message defines an Authentication Service Only.
         /// </summary>
-        public bool AuthenticationServiceOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.AuthenticationService) == (byte)SystemServiceClassFlags.AuthenticationService;
+        public bool AuthenticationServiceOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.AuthenticationServiceOnly) == (byte)SystemServiceClassFlags.AuthenticationServiceOnly;
 
         /// <summary>
         /// Property to determine if the message defines a Backup Control Channel Only.
         /// </summary>
-        public bool BackupControlChannelOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.BackupControlChannel) == (byte)SystemServiceClassFlags.BackupControlChannel;
+        public bool BackupControlChannelOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.BackupControlChannelOnly) == (byte)SystemServiceClassFlags.BackupControlChannelOnly;
 
         /// <summary>
         /// Property to determine if the message defines a Composite Control Channel.
@@ -989,22 +989,22 @@ namespace DALMEZA.TrunkingSingleBlock.Outbound
         /// <summary>
         /// Property to determine if the message defines Data Service Requests Only.
         /// </summary>
-        public bool DataServiceRequestsOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.DataServiceRequest) == (byte)SystemServiceClassFlags.DataServiceRequest;
+        public bool DataServiceRequestsOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.DataServiceRequestsOnly) == (byte)SystemServiceClassFlags.DataServiceRequestsOnly;
 
         /// <summary>
         /// Property to determine if the message defines Registration Services Only.
         /// </summary>
-        public bool RegistrationServicesOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.RegistrationService) == (byte)SystemServiceClassFlags.RegistrationService;
+        public bool RegistrationServicesOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.RegistrationServicesOnly) == (byte)SystemServiceClassFlags.RegistrationServicesOnly;
 
         /// <summary>
         /// Property to determine if the message defines an Update Control Channel Only.
         /// </summary>
-        public bool UpdateControlChannelOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.UpdateControlChannel) == (byte)SystemServiceClassFlags.UpdateControlChannel;
+        public bool UpdateControlChannelOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.UpdateControlChannelOnly) == (byte)SystemServiceClassFlags.UpdateControlChannelOnly;
 
         /// <summary>
         /// Property to determine if the message defines a Voice Service Requests Only.
         /// </summary>
-        public bool VoiceServiceRequestsOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.VoiceServiceRequest) == (byte)SystemServiceClassFlags.VoiceServiceRequest;
+        public bool VoiceServiceRequestsOnly => ((byte)SystemServiceClass & (byte)SystemServiceClassFlags.VoiceServiceRequestsOnly) == (byte)SystemServiceClassFlags.VoiceServiceRequestsOnly;
 
         /// <summary>
         /// Property to determine if Voice or Control has been flagged

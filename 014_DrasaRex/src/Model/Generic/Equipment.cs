@@ -11,7 +11,7 @@ using System.Windows.Forms;
 using System.Runtime.Serialization;
 using DrasaRex.Message;
 
-namespace DrasaRex.Model.Generic
+namespace DrasaRex.Model
 {
     [Serializable]
     public class Equipment : ISerializable 

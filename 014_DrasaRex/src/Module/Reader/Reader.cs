@@ -100,7 +100,11 @@ namespace DrasaRex.Module.Reader
 		}
 	}
 
-    class DefaultCMAFFilter : ICMAFFilter
+}
+
+namespace DrasaRex.Module
+{
+    public class DefaultCMAFFilter : ICMAFFilter
     {
         object fFilterData;
 

@@ -1,0 +1,160 @@
+// Stand-in for Microsoft SQL Server: the plain tables, kept in SQLite (one file per database), and
+// the record of every statement and procedure call (SqlServer.log and the table StandInLog).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using Mono.Data.Sqlite;
+
+namespace SqlServerStandIn
+{
+    public class Store
+    {
+        readonly string folder;
+        readonly Dictionary<string, SqliteConnection> databases = new Dictionary<string, SqliteConnection>(StringComparer.OrdinalIgnoreCase);
+        readonly object gate = new object();
+        readonly StreamWriter log;
+
+        public string LogFile { get; private set; }
+
+        public Store(string folder)
+        {
+            this.folder = folder;
+            Directory.CreateDirectory(folder);
+            LogFile = Path.Combine(folder, "SqlServer.log");
+            log = new StreamWriter(LogFile, true) { AutoFlush = true };
+        }
+
+        /// <summary>The SQLite file that holds the tables of a database.</summary>
+        public string DatabaseFile(string database)
+        {
+            foreach (char c in Path.GetInvalidFileNameChars()) database = database.Replace(c, '_');
+            return Path.Combine(folder, database + ".sqlite");
+        }
+
+        SqliteConnection Open(string database)
+        {
+            SqliteConnection db;
+            if (!databases.TryGetValue(database, out db))
+            {
+                db = new SqliteConnection("Data Source=" + DatabaseFile(database));
+                db.Open();
+                using (var cmd = db.CreateCommand())
+                {
+                    cmd.CommandText = "CREATE TABLE IF NOT EXISTS StandInLog (Id INTEGER PRIMARY KEY, Time TEXT, Kind TEXT, Statement TEXT, Parameters TEXT, Outcome TEXT)";
+                    cmd.ExecuteNonQuery();
+                }
+                databases.Add(database, db);
+            }
+            return db;
+        }
+
+        /// <summary>Runs a statement in SQLite as it is and records it.</summary>
+        public Result Run(string database, string kind, string sql, List<Parameter> parameters)
+        {
+            var result = new Result();
+            string outcome;
+            lock (gate)
+            {
+                try
+                {
+                    using (var cmd = Open(database).CreateCommand())
+                    {
+                        cmd.CommandText = sql;
+                        foreach (var p in parameters)
+                            cmd.Parameters.Add(new SqliteParameter(p.Name.StartsWith("@") ? p.Name : "@" + p.Name, SqliteValue(p.Value)));
+                        using (var reader = cmd.ExecuteReader())
+                        {
+                            do
+                            {
+                                if (reader.FieldCount == 0) continue;
+                                var set = new ResultSet { Names = Enumerable.Range(0, reader.FieldCount).Select(reader.GetName).ToArray() };
+                                while (reader.Read())
+                                {
+                                    var row = new object[reader.FieldCount];
+                                    for (int i = 0; i < row.Length; i++)
+                                    {
+                                        try { row[i] = reader.GetValue(i); }
+                                        catch (Exception) { row[i] = DBNull.Value; }
+                                    }
+                                    set.Rows.Add(row);
+                                }
+                                result.Sets.Add(set);
+                            } while (reader.NextResult());
+                            reader.Close();
+                            result.RecordsAffected = reader.RecordsAffected;
+                        }
+                    }
+                    outcome = "ran: " + result.Sets.Sum(s => s.Rows.Count) + " rows read, " + result.RecordsAffected + " affected";
+                }
+                catch (SqliteException ex) when (ex.ErrorCode == SQLiteErrorCode.Error)
+                {
+                    result = new Result();
+                    outcome = "not run, empty result: " + ex.Message.Replace(Environment.NewLine, " ");
+                }
+                catch (Exception ex)
+                {
+                    result = new Result { Error = ex.Message.Replace(Environment.NewLine, " ") };
+                    outcome = "error: " + result.Error;
+                }
+                Record(database, kind, sql, parameters, outcome);
+            }
+            return result;
+        }
+
+        /// <summary>Records a statement or a procedure call with its parameters.</summary>
+        public void Record(string database, string kind, string statement, List<Parameter> parameters, string outcome = "recorded")
+        {
+            string values = string.Join("; ", parameters.Select(p => p.ToString()));
+            lock (gate)
+            {
+                Log(database, kind, statement, values + " -> " + outcome);
+                using (var cmd = Open(database).CreateCommand())
+                {
+                    cmd.CommandText = "INSERT INTO StandInLog (Time, Kind, Statement, Parameters, Outcome) VALUES (@t, @k, @s, @p, @o)";
+                    cmd.Parameters.Add(new SqliteParameter("@t", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff")));
+                    cmd.Parameters.Add(new SqliteParameter("@k", kind));
+                    cmd.Parameters.Add(new SqliteParameter("@s", statement));
+                    cmd.Parameters.Add(new SqliteParameter("@p", values));
+                    cmd.Parameters.Add(new SqliteParameter("@o", outcome));
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        public void Log(string database, string kind, string text, string details)
+        {
+            lock (log)
+                log.WriteLine("{0:yyyy-MM-dd HH:mm:ss.fff} [{1}] {2}: {3}{4}", DateTime.Now, database, kind, text, details.Length > 0 ? " | " + details : "");
+        }
+
+        public void Close()
+        {
+            lock (gate)
+            {
+                foreach (var db in databases.Values) db.Close();
+                databases.Clear();
+            }
+            lock (log) log.Dispose();
+        }
+
+        static object SqliteValue(object v)
+        {
+            if (v is bool) return (bool)v ? 1L : 0L;
+            if (v is decimal) return (double)(decimal)v;
+            if (v is DateTime || v is DateTimeOffset || v is Guid || v is TimeSpan) return Text(v);
+            return v;
+        }
+
+        /// <summary>A value as text, for the record and for text columns.</summary>
+        public static string Text(object v)
+        {
+            if (v == null || v is DBNull) return "NULL";
+            if (v is byte[]) return "0x" + BitConverter.ToString((byte[])v).Replace("-", "");
+            if (v is DateTime) return ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture);
+            if (v is DateTimeOffset) return ((DateTimeOffset)v).ToString("yyyy-MM-dd HH:mm:ss.fffffff zzz", CultureInfo.InvariantCulture);
+            return Convert.ToString(v, CultureInfo.InvariantCulture);
+        }
+    }
+}
