@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Xml;
 
 using Genesis.Components;
-using Genesis.FileManagement;
 
 namespace GenLicense
 {

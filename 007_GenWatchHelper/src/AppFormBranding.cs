@@ -12,8 +12,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using Genesis.Components;
 using GenWatchHelper.Controls;
-using Telerik.WinControls;
-using Telerik.WinControls.UI;
 
 namespace GenWatchHelper
 {
@@ -302,10 +300,8 @@ namespace GenWatchHelper
                     }
                     break;
                 case "Telerik.WinControls.UI.RadTextBoxControl":
-                    // The colors go on TextBoxElement rather than on the control itself.
-                    Telerik.WinControls.UI.RadTextBoxControl rtb = c as Telerik.WinControls.UI.RadTextBoxControl;
-                    rtb.TextBoxElement.BackColor = brand.TextBoxBackColor;
-                    rtb.TextBoxElement.ForeColor = brand.TextBoxTextColor;
+                    // No form of this suite creates this control (its library is not used), so
+                    // the name is only matched and nothing is colored.
                     break;
                 case "System.Windows.Forms.TabControl":
                 case "System.Windows.Forms.PropertyGridInternal.HotCommands":

@@ -2,7 +2,6 @@ using System;
 
 using Genesis;
 using GuiPacket;
-using GenLib;
 using DrasaRex;
 using DrasaRex.Net;
 

@@ -10,9 +10,7 @@ using System.Windows.Forms;
 
 using GenWatchHelper.GwDatabase.Procedures.Modules.Security.Users;
 using GenWatchHelper.GwDatabase.Views.Modules.Security.Users;
-using GenWatchHelper.License.Core;
 
-using GWCommon = GenWatchTools.GwCommon;
 using GenWatchTools;
 using Genesis;
 using GenWatchPacketClasses;

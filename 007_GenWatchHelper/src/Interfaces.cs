@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using GenWatchHelper;
-using GenWatch3.Keystore;
 using GenWatchPacketClasses;
 using GenLicense;
 namespace GenWatchHelper

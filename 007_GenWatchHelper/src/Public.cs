@@ -3,7 +3,6 @@ using GenWatchHelper.Core;
 using GenWatchHelper.AliasHelper;
 using GenWatchPacketClasses;
 using GenLicense;
-using GWMessages;
 using GenEnum = GenEnumerationLib;
 
 namespace GenWatchHelper

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using GenWatchBase;
 using GenWatchPacketClasses;
 using System.Collections.Specialized;
 using System.Data.SqlClient;

@@ -8,7 +8,6 @@ using System.Management.Instrumentation;
 using GenWatchPacketClasses;
 using GenWatchHelper;
 using GenLicense;
-using GWMessages;
 using GenWatchHelper.Snmp;
 using GenWatchHelper.Forms;
 

@@ -1,7 +1,5 @@
 using System;
-using GenWatchBase;
 using Genesis.Collections;
-using GW_Management;
 using GenWatchHelper;
 using GenWatchTools;
 using GenEnumerationLib;

@@ -3,8 +3,6 @@
  * checks.
  */
 using System;
-using GenWatchHelperLib.Logging;
-using GenWatchHelperLib.Scada;
 
 namespace GW_Trbo {
     public class ConnectionUpdateRequest {

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using GenWatchHelper;
 using GenWatchTools;
 using GenWatchPacketClasses;
-using IP;
 
 using Genesis;
 

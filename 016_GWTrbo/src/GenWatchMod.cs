@@ -8,6 +8,7 @@ namespace GW_Trbo
 	using global::GenWatchPacketClasses;
 	using global::GenWatchBase;
 	using global::GenWatchHelper;
+	using ModuleSettingsHelper = global::GenWatchHelper.ModuleSettingsHelper;
 	using global::GuiPacket;
     using Genesis.Collections;
 
@@ -27,7 +28,7 @@ namespace GW_Trbo
         /// <summary>
         /// Current license object stored as AliasHelper.LicenseInfrastructure.
         /// </summary>
-        private AliasHelper.LicenseInfrastructure LicenseInf;
+        private GenWatchHelper.AliasHelper.LicenseInfrastructure LicenseInf;
         /// <summary>
         /// Used to track when to send updated connection status information to the viewer.
         /// </summary>
@@ -76,7 +77,7 @@ namespace GW_Trbo
         /// <param name="licenseClass">the license</param>
         public override void AfterSetLicense(object licenseClass)
         {
-            LicenseInf = new AliasHelper.LicenseInfrastructure();
+            LicenseInf = new GenWatchHelper.AliasHelper.LicenseInfrastructure();
             LicenseInf.LoadInfrastructure(license);
 
             string maxConnections = license.GetModuleRestriction(ModuleName, "Connections");

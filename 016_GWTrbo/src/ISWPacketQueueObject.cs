@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using GenWatchHelper;
-using GenWatchBase;
 using GenWatchPacketClasses;
 using System.Collections.Specialized;
 

@@ -5,7 +5,6 @@ using System.Text;
 using System.Net;
 using Genesis;
 using GenWatchHelper;
-using GenEnumerations;
 using GenWatchTools;
 using GenWatchPacketClasses;
 

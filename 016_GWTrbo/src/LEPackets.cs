@@ -5,6 +5,7 @@ using System.Net;
 using GenWatchHelper;
 using GenWatchTools;
 using GenWatchPacketClasses;
+using static GW_Trbo.IP;
 
 namespace GW_Trbo
 {

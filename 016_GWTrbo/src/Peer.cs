@@ -6,11 +6,10 @@ using System.Threading;
 using System.Timers;
 using System.Reflection;
 using GenWatchHelper;
-using GenesisLib;
 using Genesis.Collections;
 using Genesis.Components;
 using Genesis;
-using GenWatchPacketClasses.SysLogPacket;
+using static GenWatchPacketClasses.SysLogPacket;
 
 namespace GW_Trbo
 {

@@ -1,5 +1,4 @@
 using System.Net;
-using Genesis.Network;
 
 namespace GW_Trbo
 {

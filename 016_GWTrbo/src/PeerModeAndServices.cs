@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
-using IP;
+using static GW_Trbo.IP;
 using GenWatchPacketClasses;
-using Genesis.GenWatchPacket;
-using Genesis.GenCommon;
 using GenEnumerationLib;
 
 namespace GW_Trbo

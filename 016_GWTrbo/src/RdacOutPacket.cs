@@ -1,7 +1,5 @@
 using System;
 using System.Timers;
-using Genesis.XRNCP;
-using Genesis.BPTC;
 
 using Genesis.Collections;
 

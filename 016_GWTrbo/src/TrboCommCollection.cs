@@ -5,14 +5,13 @@ using System.Collections;
 using System.Collections.Specialized;
 using System.Data.SqlClient;
 using GenWatchHelper;
-using GenWatchBase;
+using ModuleSettingsHelper = GenWatchHelper.ModuleSettingsHelper;
 using GenWatchPacketClasses;
 using System.Diagnostics;
 using GenWatchTools;
 using GW_Trbo.Properties;
 using System.Threading;
 using System.Reflection;
-using GenWatchTools.Packets.ServiceRequests;
 using Genesis.Collections;
 using GenWatchHelper.AliasHelper;
 

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using GenWatchHelper;
 using PeerIDField = System.UInt32;
 using Genesis;
+using Genesis.Helper_Classes;
 namespace GW_Trbo
 {
     //Based on the structures defined in Motorola document 68P64114U16-R, rev R

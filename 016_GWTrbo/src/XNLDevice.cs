@@ -7,15 +7,12 @@ using System.Net.Sockets;
 using System.Threading;
 using GenEnumerationLib;
 using Genesis;
+using Genesis.Helper_Classes;
 using Genesis.Collections;
 using Genesis.Components;
 using Genesis.Database;
-using GenEnumerationLib.Enumerations;
-using GenWatchBase;
 using GenWatchHelper;
 using GenWatchPacketClasses;
-using GuiPacket;
-using GenWatchTools.Extensions;
 
 namespace GW_Trbo {
     public class XNLDevice

@@ -8,23 +8,16 @@ using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using GenWatchHelper;
+using ModuleSettingsHelper = GenWatchHelper.ModuleSettingsHelper;
 
 using System.Data.SqlClient;
 
 using GenWatchTools;
-using GenesisLib;
 using Genesis;
+using Genesis.Helper_Classes;
 using Genesis.Collections;
-using Genesis.Gackets.InCallSignalingWords;
-using GenWatchBase;
 using GenWatchPacketClasses;
-using GenesisTypes.ISWInfo;
-using GenWatchTools.V2KDecoderCommands;
-using GenesisLib.Properties;
 using GenEnumerationLib;
-using GuiPacket;
-using GenesisLib.Components;
-using GenesisLib.ModuleSettingsHelper;
 
 namespace GW_Trbo
 {

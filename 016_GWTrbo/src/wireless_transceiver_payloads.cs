@@ -2,14 +2,13 @@ using System;
 using System.Linq;
 using System.Text;
 using Genesis;
-using EncryptedText;
-using GenWatch3GuiPacket;
+using Genesis.Helper_Classes;
 
 namespace GW_Trbo
 {
-    public class WL_VC_CSBK_CALL : GW_Common.IP_CALL_CONTROL
+    public class WL_VC_CSBK_CALL : IP_CALL_CONTROL
     {
-        public GW_Common.IP_CALL_CONTROL.SlotNumbers SlotNumber;
+        public IP_CALL_CONTROL.SlotNumbers SlotNumber;
         public UInt32 CallId;
         public RCM_CALL_TRANSMISSION_STATUS.CallTypes CallType;
         public uint SourceId;
@@ -74,7 +73,7 @@ namespace GW_Trbo
         }
     }
 
-    public class WL_VC_CHNL_CTRL_STATUS : GW_Common.IP_CALL_CONTROL
+    public class WL_VC_CHNL_CTRL_STATUS : IP_CALL_CONTROL
     {
         public enum ChannelControlRequestStatuses
         {

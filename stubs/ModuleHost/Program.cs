@@ -11,6 +11,8 @@
  *   data <folder>                  where persistent titles keep their data (default ModuleHostData)
  *   module <dll> [<class>]         a module; without a class, BaseNETModule.Create (GETModule.NETModule)
  *   settings <base64>              the module's Settings, as Settings.ToBase64String gave them
+ *   setting <key> <text...>        one Settings value of the module (the rest of the line)
+ *   reader <pipe>                  a reader client of the module (ToSQL modules), under "ReaderSettings"
  *   server <ip:port> <pipe>[@<source ip>] ...
  *                                  a reader server of the module (NETModule) and its client pipes
  *   client <dll> <class> [<pipe>]  a client, subscribed to <its root name>\<pipe>
@@ -49,6 +51,18 @@ namespace ModuleHost
                 return 2;
             }
 
+            // A module loaded from its bytes finds its own references beside the module files named here.
+            AppDomain.CurrentDomain.AssemblyResolve += delegate(object sender, ResolveEventArgs e)
+            {
+                string file = new AssemblyName(e.Name).Name + ".dll";
+                foreach (string[] line in lines)
+                {
+                    if (line[0] != "module" && line[0] != "client") continue;
+                    string path = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(line[1])), file);
+                    if (File.Exists(path)) return Assembly.LoadFrom(path);
+                }
+                return null;
+            };
             PolyLibrary library = new PolyLibrary();
             library.DataStoragePath = Path.GetFullPath("ModuleHostData");
             List<BaseNETModule> modules = new List<BaseNETModule>();
@@ -72,6 +86,16 @@ namespace ModuleHost
                         break;
                     case "settings":
                         module.Settings = Settings.FromBase64String(line[1]);
+                        break;
+                    case "setting":
+                        module.Settings[line[1]] = string.Join(" ", line, 2, line.Length - 2);
+                        break;
+                    case "reader":
+                        if (!(module.Settings.ContainsKey("ReaderSettings") && module.Settings["ReaderSettings"] is Settings))
+                            module.Settings["ReaderSettings"] = new Settings("ReaderSettings");
+                        CMAFReaderSetting reader = new CMAFReaderSetting();
+                        reader[CMAFReaderSetting.PipeSettingName] = line[1];
+                        ((Settings)module.Settings["ReaderSettings"])[line[1]] = reader;
                         break;
                     case "server":
                         if (servers == null) servers = new List<ServerSettings>();

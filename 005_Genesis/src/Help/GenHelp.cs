@@ -22,6 +22,7 @@ namespace Genesis.Help
             TOC,
             About,
             Overview,
+            Contents = TOC,
         }
 
         #endregion

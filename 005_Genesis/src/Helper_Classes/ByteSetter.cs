@@ -39,7 +39,7 @@ namespace Genesis.Helper_Classes {
 				AddByteArray(BitConverter.GetBytes(v));
 			}
 		}
-		public void AddUint(uint v, bool swapEndianness) {
+		public void AddUint(uint v, bool swapEndianness = true) {
 			if (swapEndianness) {
 				AddByteArray(SwapEndianness(BitConverter.GetBytes(v)));
 			} else {
@@ -53,7 +53,7 @@ namespace Genesis.Helper_Classes {
 				AddByteArray(BitConverter.GetBytes(v));
 			}
 		}
-		public void AddUshort(ushort v, bool swapEndianness) {
+		public void AddUshort(ushort v, bool swapEndianness = true) {
 			if (swapEndianness) {
 				AddByteArray(SwapEndianness(BitConverter.GetBytes(v)));
 			} else {
@@ -94,35 +94,35 @@ namespace Genesis.Helper_Classes {
 			}
 			place++;
 		}
-		public void AddBytes(ulong v, bool swapEndianness) {
+		public void AddBytes(ulong v, bool swapEndianness = true) {
 			if (swapEndianness) {
 				this.AddByteArray(this.SwapEndianness(BitConverter.GetBytes(v)));
 			} else {
 				this.AddByteArray(BitConverter.GetBytes(v));
 			}
 		}
-		public void AddBytes(int v, bool swapEndianness) {
+		public void AddBytes(int v, bool swapEndianness = true) {
 			if (swapEndianness) {
 				this.AddByteArray(this.SwapEndianness(BitConverter.GetBytes(v)));
 			} else {
 				this.AddByteArray(BitConverter.GetBytes(v));
 			}
 		}
-		public void AddBytes(uint v, bool swapEndianness) {
+		public void AddBytes(uint v, bool swapEndianness = true) {
 			if (swapEndianness) {
 				this.AddByteArray(this.SwapEndianness(BitConverter.GetBytes(v)));
 			} else {
 				this.AddByteArray(BitConverter.GetBytes(v));
 			}
 		}
-		public void AddBytes(ushort v, bool swapEndianness) {
+		public void AddBytes(ushort v, bool swapEndianness = true) {
 			if (swapEndianness) {
 				this.AddByteArray(this.SwapEndianness(BitConverter.GetBytes(v)));
 			} else {
 				this.AddByteArray(BitConverter.GetBytes(v));
 			}
 		}
-		public void AddBytes(bool v, bool swapEndianness) {
+		public void AddBytes(bool v, bool swapEndianness = true) {
 			if (swapEndianness) {
 				this.AddByteArray(this.SwapEndianness(BitConverter.GetBytes(v)));
 			} else {

@@ -444,7 +444,6 @@ namespace Genesis.Net
 						{
 							// Get the triple byte Telnet option	
 							option = Temp.Substring(index, 3);
-							str = str + Temp.Substring(0, index);
 							// Negotiation commands are three characters: IAC, verb and option
 							// code, for example IAC DO 24. The sequence is queued for ArrangeReply
 							// and Temp moves past it. Fewer than three remaining characters make

@@ -4,7 +4,6 @@ using Microsoft.Win32;
 using System.Net.Sockets;
 using GenLicense;
 
-using GenWatch2Base.SiteComponents;
 using System.Management.Instrumentation;
 using System.Security.AccessControl;
 using System.Security.Principal;

@@ -1,15 +1,6 @@
 using System;
-using GenHelper;
 using System.Windows.Forms;
 using GenEnumerationLib;
-using GenesisLib;
-using GenWatch.Objects.CAI;
-using GenWatch.Objects.CAI.CAD;
-using GenWatch.Objects.CAI.Packet;
-using GenWatch.Objects.TG.Packet;
-using GenWatch.Objects.MSC;
-using GenWatch.Objects.MSC.Selectors;
-using GenWatch.Objects.MSC.Packet;
 using GenWatchHelper;
 
 namespace GenWatchHelper.AliasHelper

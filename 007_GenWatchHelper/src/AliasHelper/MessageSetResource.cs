@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using GenWatchHelper.LiteDatabase;
-using Genesis.LiteDatabase.Client;
 
 namespace GenWatchHelper.AliasHelper
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
-using GenWatchHelper.LiteDatabase;
 
 namespace GenWatchHelper.AliasHelper
 {

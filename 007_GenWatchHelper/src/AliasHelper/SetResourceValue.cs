@@ -1,7 +1,5 @@
 using System;
 using System.Text;
-using GenWatchHelper.LiteDatabase;
-using Genesis.LiteDatabase.Client;
 
 namespace GenWatchHelper.AliasHelper
 {

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using System.Drawing.Design;
 using System.Text;
 using System.Linq;
-using GenMessageClasses;
-using Telerik.WinControls.UI;
 using GenWatchPacketClasses;
 using GenWatchHelper.GwDatabase;
 

@@ -9,7 +9,6 @@ namespace GenWatchHelper.AliasHelper
 	using System.Text;
 	using System.Windows.Forms;
 	using GenWatchPacketClasses;
-	using GenWatchPacketClasses.AliasHelper;
 	using GenWatchTools;
 	using GwDatabase;
 

@@ -6,10 +6,7 @@ using System.Windows.Forms;
 using System.Drawing.Design;
 using System.Text;
 using System.Linq;
-using GenMessageClasses;
-using Telerik.WinControls.UI;
 using GenWatchPacketClasses;
-using GenSuite.GenHeader;
 using GenWatchHelper.GwDatabase;
 
 namespace GenWatchHelper.AliasHelper

@@ -3,8 +3,6 @@ using System.Data.Common;
 using System.Windows.Forms;
 using System.Security.Principal;
 
-using GenWatch3.Keystore;
-using GenWatch2Base.SiteComponents;
 using GenWatchHelper.AliasHelper;
 using GenWatchHelper.ChannelHelper;
 

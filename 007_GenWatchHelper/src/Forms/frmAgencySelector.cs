@@ -7,7 +7,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Text;
 using System.Windows.Forms;
-using GenWatchHelper.Events;
 
 namespace GenWatchHelper.Forms
 {

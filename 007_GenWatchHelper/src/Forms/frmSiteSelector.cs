@@ -6,9 +6,7 @@ using System.Data;
 using System.Windows.Forms ;
 using System.Data.SqlClient;
 
-using GenWatchHelper.GwDatabase.Types ;
 
-using Telerik.WinControls.UI;
 
 namespace GenWatchHelper.Forms
 {

@@ -3,11 +3,8 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Data;
 using GenWatch;
-using GenWatchNewGui;
 using GenWatchHelper.GwDatabase;
 using System.Data.SqlClient;
-using GenWatchHelper.GwDatabase.Model;
-using GenWatchSupport;
 
 namespace GenWatchHelper.Forms
 {

@@ -5,12 +5,9 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 
-using GenLib;
 using GenEnumerationLib;
 using GenWatchHelper.GwDatabase.Views.Resources;
 
-using Telerik.WinControls;
-using Telerik.WinControls.UI;
 
 namespace GenWatchHelper.Forms
 {

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Text;
 using System.Windows.Forms;
 using GenWatchHelper.GwDatabase.Views.Resources;
-using GWCommon = GenWatchBase.Common;
 
 namespace GenWatchHelper.Forms
 {

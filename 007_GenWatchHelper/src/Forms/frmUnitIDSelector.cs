@@ -9,7 +9,6 @@ namespace GenWatchHelper.Forms
     using System.ComponentModel;
 
     using GenWatchHelper;
-    using GenWatchHelper.Branding;
     using System.Drawing;
 
     public class frmUnitIDSelector : frmResourceSelectorBase

@@ -12,19 +12,13 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 
 using Genesis;
-using Genesis.Applications;
 using Genesis.Collections;
-using Genesis.Common;
-using Genesis.Common.Communications;
-using Genesis.Utilities;
 
 using GenWatchBase;
 using GenWatchPacketClasses;
 
 using GuiPacket;
-using GwTools;
 using GwDatabaseInterface;
-using Genesis.GenDataServices;
 
 namespace GenWatchHelper.Net
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Net;
-using Genesis.Applications;
-using Genesis.Thread;
 using GenWatchBase;
 using GwDatabaseInterface;
 

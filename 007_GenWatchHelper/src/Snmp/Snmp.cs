@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.ComponentModel;
 using System.Net.Sockets;
 using System.Net.Mail;
-using GenWatch2Base.SiteComponents;
 using GenWatchHelper.Forms;
 using GenEnum = GenEnumerationLib;
 

@@ -7,7 +7,7 @@ namespace DrasaRex.DB
     /// so it is serializable.
     /// </summary>
     [Serializable]
-    public abstract class DBQItem /* : IDBExecuteItem, once IDBExecuteItem.cs is in the build */
+    public abstract class DBQItem : IDBExecuteItem
     {
         private bool fImmediate;
 

@@ -207,7 +207,7 @@ namespace DrasaRex.DB
                 try
                 {
                     if (fVerboseTracing) Trace.WriteLine("DBQueue run queued: " + item);
-                    if (!((DBQItem)item).Execute(ConnectionString))
+                    if (!((IDBExecuteItem)item).Execute(ConnectionString))
                     {
                         fQueue.Enqueue(item);
                         Thread.Sleep(1000);

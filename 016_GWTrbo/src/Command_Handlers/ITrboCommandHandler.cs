@@ -1,8 +1,3 @@
-using GenComm.CommandConfigurations;
-using GenWatch.Enumerations;
-using GenWatch.Objects;
-using GenWatch.Objects.Components;
-using GenWatch.Objects.Packets;
 
 namespace GW_Trbo.Command_Handlers
 {

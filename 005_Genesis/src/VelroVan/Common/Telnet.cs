@@ -595,7 +595,6 @@ namespace VelroVan.Common
 								// A verb sequence is always IAC, verb, option, for example IAC DO
 								// TTYPE. It is queued as one 3-character string for ArrangeReply.
 								strOption=Temp.Substring(pos, 3);
-								returnStr+=Temp.Substring(0, pos);
 								this.mListOptions.Add(strOption);
 								
 								Temp=Temp.Substring(pos + 3);

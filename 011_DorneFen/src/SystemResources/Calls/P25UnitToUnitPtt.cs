@@ -1,5 +1,4 @@
 using System;
-using DorneFen.General;
 using DorneFen.Packets.RENVIREX;
 
 namespace DorneFen.SystemResources.Calls

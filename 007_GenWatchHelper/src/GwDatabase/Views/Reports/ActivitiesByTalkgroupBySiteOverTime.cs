@@ -12,7 +12,6 @@ using System;
 using System.Data;
 
 using Genesis.Database;
-using Genesis.DateTimeStatic;
 
 namespace GenWatchHelper.GwDatabase.Views.Reports
 {

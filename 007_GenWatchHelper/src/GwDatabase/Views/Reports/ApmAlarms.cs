@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using Genesis.Database;
-using Genesis.Common;
-using GenLib.Helpers;
 
 namespace GenWatchHelper.GwDatabase.Views.Reports
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.Data;
 using Genesis.Database;
-using Telerik.WinControls.UI;
 
 namespace GenWatchHelper.GwDatabase.Views.Reports
 {

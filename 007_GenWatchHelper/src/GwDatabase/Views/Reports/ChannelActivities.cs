@@ -14,8 +14,6 @@ using System.Data.SqlClient;
 using System.Data;
 using Genesis.Database;
 using System.Windows.Forms;
-using Genesis.LogMessages;
-using GenWatchHelper.Rp;
 
 namespace GenWatchHelper.GwDatabase.Views.Reports
 {

@@ -10,10 +10,8 @@
  */
 using System;
 using System.Linq;
-using Genesis.Common;
 using Genesis.Database;
 using System.Data;
-using Genesis.GuiTools;
 
 namespace GenWatchHelper.GwDatabase.Views.Reports
 {

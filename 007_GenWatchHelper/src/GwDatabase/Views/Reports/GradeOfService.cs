@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 
-using Genesis.Utility.Logging;
 
-using GenWatchBase;
 
 namespace GenWatchHelper.GwDatabase.Views.Reports
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using Genesis.Database;
-using Genesis.Extensions;
-using GenWatch.Objects.Lookups;
 
 namespace GenWatchHelper.GwDatabase.Views.Reports
 {

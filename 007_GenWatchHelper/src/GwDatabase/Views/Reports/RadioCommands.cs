@@ -5,7 +5,6 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
     using System.Windows.Forms;
     
     using Genesis.Database;
-    using Genesis.UserInterface.Dialogs;
 
     public class RadioCommands
     {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Genesis.Database;
-using Genesis.GwCommon.Logger;
 
 namespace GenWatchHelper.GwDatabase.Views.Reports
 {
@@ -103,7 +102,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
             q.CommandText = sql;
             q.Params.Add(new DbParam("@startDt", startDt, SqlDbType.DateTime));
             q.Params.Add(new DbParam("@endDt", endDt, SqlDbType.DateTime));
-            q.Params.Add(new DbParam("@systemId", systemIdFormat == SystemIdFormats.Decimal ? GWCommon.IntToHex(Convert.ToInt32(systemId)) : systemId, SqlDbType.VarChar, 10));
+            q.Params.Add(new DbParam("@systemId", systemIdFormat == SystemIdFormats.Numeric ? GWCommon.IntToHex(Convert.ToInt32(systemId)) : systemId, SqlDbType.VarChar, 10));
             return q.ToString();
         }
 
@@ -199,7 +198,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
             q.Params.Add(new DbParam("@startDt", startDt, SqlDbType.DateTime));
             q.Params.Add(new DbParam("@endDt", endDt, SqlDbType.DateTime));
             q.Params.Add(new DbParam("@systemId",
-                systemIdFormat == SystemIdFormats.Decimal ? GWCommon.IntToHex(Convert.ToInt32(systemId)) : systemId,
+                systemIdFormat == SystemIdFormats.Numeric ? GWCommon.IntToHex(Convert.ToInt32(systemId)) : systemId,
                 SqlDbType.VarChar, 10));
 
             return q.ToString();
@@ -468,7 +467,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
             q.Params.Add(new DbParam("@startDt", startDt, SqlDbType.DateTime));
             q.Params.Add(new DbParam("@endDt", endDt, SqlDbType.DateTime));
             q.Params.Add(new DbParam("@systemId",
-                systemIdFormat == SystemIdFormats.Decimal ? GWCommon.IntToHex(Convert.ToInt32(systemId)) : systemId,
+                systemIdFormat == SystemIdFormats.Numeric ? GWCommon.IntToHex(Convert.ToInt32(systemId)) : systemId,
                 SqlDbType.VarChar, 10));
             return q.ToString();
         }
@@ -676,7 +675,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
             q.Params.Add(new DbParam("@startDt", startDt, SqlDbType.DateTime));
             q.Params.Add(new DbParam("@endDt", endDt, SqlDbType.DateTime));
             q.Params.Add(new DbParam("@systemId",
-                systemIdFormat == SystemIdFormats.Decimal ? GWCommon.IntToHex(Convert.ToInt32(systemId)) : systemId,
+                systemIdFormat == SystemIdFormats.Numeric ? GWCommon.IntToHex(Convert.ToInt32(systemId)) : systemId,
                 SqlDbType.VarChar, 10));
             return q.ToString();
         }

@@ -1,6 +1,4 @@
 using System.Data.SqlClient;
-using CommonClass;
-using DataAccessLayer;
 using System;
 
 namespace GenWatchHelper.GwDatabase.Views.Reports

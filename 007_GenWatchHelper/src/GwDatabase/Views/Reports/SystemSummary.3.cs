@@ -1,11 +1,6 @@
 using System;
-using GenLive;
-using GenTools.Helpers.DataView;
 using GenWatchPacketClasses;
 using GenWatchHelper.GwDatabase;
-using GenWatchHelper.GwDatabase.Reports.SystemSummary;
-using GenWatchPacketClasses.Statistics;
-using GenWatchHelper.GwDatabase.Views.Parameters;
 
 namespace GenWatchHelper.GwDatabase.Views.Reports
 {

@@ -1,23 +1,6 @@
 using System;
 using System.Data.SqlClient;
-using GenWatch.Core;
-using GenWatch.Control;
-using GenWatch.Utility;
 using System.Transactions;
-using GenWatch.Classes.ActiveX;
-using Telerik.WinControls.UI;
-using GenWatch.Classes;
-using GenWatchHelper.GwDatabase.Views.Constructors;
-using GenWatchHelper.GwDatabase.Views.Components;
-using GenWatchHelper.GwDatabase.Services.Reports;
-using GenWatchHelper.GwDatabase.Services.Reports.ResultModels;
-using GenWatchHelper.GwDatabase.Views.Reports.ReportBuilder;
-using GenWatchHelper.GwDatabase.Views.Reports.GridStatistics;
-using GenWatchHelper.GwDatabase.Views.Forms;
-using GenWatchHelper.GwDatabase.Views.Extensions;
-using GenWatchHelper.GwDatabase.Services.Exporting;
-using StoredProcedureUtils;
-using Classes.SystemExtensions;
 
 namespace GenWatchHelper.GwDatabase.Views.Reports
 {

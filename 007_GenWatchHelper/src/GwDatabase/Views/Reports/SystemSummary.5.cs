@@ -1,9 +1,5 @@
 using System;
-using GenLib;
-using GenPacketClasses;
 using System.Windows.Forms;
-using GenWatch.Windows.Presenters;
-using GenWatch.Windows.Views;
 using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 

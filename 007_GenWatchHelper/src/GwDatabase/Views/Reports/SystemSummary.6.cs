@@ -2,7 +2,6 @@
 
 using System;
 using GenWatchHelper.GwDatabase.Views.Reports;
-using GwDatabase.Views;
 
 #endregion
 
@@ -202,11 +201,11 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
                 type: type,
                 isTrbo: isTrbo,
                 isFiltered: isFiltered,
-                query: localSql,
+                sql: localSql,
                 dtFrom: dtFrom,
                 dtTo: dtTo,
                 dataRevOpt: dataRevOpt,
-                all: all);
+                includeTrboParam: all);
             
             }
             // no system id passed in 
@@ -258,11 +257,11 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
                 type: type,
                 isTrbo: isTrbo,
                 isFiltered: isFiltered,
-                query: localSql,
+                sql: localSql,
                 dtFrom: dtFrom,
                 dtTo: dtTo,
                 dataRevOpt: dataRevOpt,
-                all: all);
+                includeTrboParam: all);
 
             }
 
@@ -340,11 +339,11 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
                     type: type,
                     isTrbo: isTrbo,
                     isFiltered: isFiltered,
-                    query: localSql,
+                    sql: localSql,
                     dtFrom: dtFrom,
                     dtTo: dtTo,
                     dataRevOpt: dataRevOpt,
-                    all: all);
+                    includeTrboParam: all);
             }
             // no system id passed in 
             else
@@ -395,11 +394,11 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
                     type: type,
                     isTrbo: isTrbo,
                     isFiltered: isFiltered,
-                    query: localSql,
+                    sql: localSql,
                     dtFrom: dtFrom,
                     dtTo: dtTo,
                     dataRevOpt: dataRevOpt,
-                    all: all);
+                    includeTrboParam: all);
 
             }
 

@@ -4,7 +4,7 @@ using Genesis.Database;
 
 namespace GenWatchHelper.GwDatabase.Views.Reports
 {
-    public class SystemSummary
+    public partial class SystemSummary
     {
 		/// <summary>
 		/// Creates a query for Frequency Over Time by Month

@@ -1,5 +1,4 @@
 using System;
-using DorneFen.Packets.Tn9400.BasePackets;
 using DorneFen.Packets.Tn9400.ComplexTypes;
 
 namespace DorneFen.Packets.Tn9400.Requests

@@ -33,6 +33,10 @@ namespace astro25.ralromex.com.v0100 {
         NA,
     }
     
+}
+
+// Enumerations shared by the root model and v0100 (v0100 finds them through the parent namespace).
+namespace astro25.ralromex.com {
     /// <remarks/>
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="pmi/xsd")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]

@@ -2,6 +2,7 @@ using System;
 using DorneFen.Packets.Tn9400.ComplexTypes.Json;
 using DorneFen.Packets.Tn9400.ComplexTypes;
 using DorneFen.Packets.Tn9400.Json;
+using Direction = DorneFen.Packets.Tn9400.ComplexTypes.Json.Direction;
 
 namespace DorneFen.Packets.Tn9400.Responses.Json
 {

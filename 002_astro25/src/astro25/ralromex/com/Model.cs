@@ -1,4 +1,5 @@
-namespace astro25.ralromex.com.v0100 {
+// Enumerations shared by the root model and v0100 (v0100 finds them through the parent namespace).
+namespace astro25.ralromex.com {
   using System.Xml.Serialization;
   using System;
   using System.CodeDom.Compiler;

@@ -1,0 +1,82 @@
+using System;
+
+namespace DorneFen.SystemResources
+{
+    [Serializable()]
+    public class P25Subscriber : P25BaseResource
+    {
+        public P25System ParentSystem;
+        public int Id;
+
+        public P25Subscriber(P25System parentSystem, int uniq, int id)
+        {
+            ParentSystem = parentSystem;
+            Uniq = uniq;
+            Id = id;
+        }
+
+        /// <summary>
+        /// The id as shown for a call at the given site.
+        /// </summary>
+        public string GetId(P25Site site)
+        {
+            return Id.ToString();
+        }
+    }
+
+    [Serializable()]
+    public class P25SubscriberList : P25ResourceList<int, P25Subscriber>
+    {
+        public P25System ParentSystem;
+
+        public P25SubscriberList(P25System parentSystem)
+        {
+            ParentSystem = parentSystem;
+        }
+
+        protected override P25Subscriber Create(int id)
+        {
+            return new P25Subscriber(ParentSystem, 0, id);
+        }
+    }
+
+    [Serializable()]
+    public class P25Group : P25BaseResource
+    {
+        public P25System ParentSystem;
+        public int Id;
+        public bool IsAnnouncementGroup;
+        public int MultiGroupUniq;
+
+        public P25Group(P25System parentSystem, int uniq, int id)
+        {
+            ParentSystem = parentSystem;
+            Uniq = uniq;
+            Id = id;
+        }
+
+        /// <summary>
+        /// The talkgroup id as shown for a call at the given site.
+        /// </summary>
+        public string GetId(P25Site site)
+        {
+            return Id.ToString();
+        }
+    }
+
+    [Serializable()]
+    public class P25GroupList : P25ResourceList<int, P25Group>
+    {
+        public P25System ParentSystem;
+
+        public P25GroupList(P25System parentSystem)
+        {
+            ParentSystem = parentSystem;
+        }
+
+        protected override P25Group Create(int id)
+        {
+            return new P25Group(ParentSystem, 0, id);
+        }
+    }
+}

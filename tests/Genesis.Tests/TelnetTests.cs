@@ -1,0 +1,62 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+namespace Genesis.Tests
+{
+    public class TelnetTests
+    {
+        [Fact]
+        public void Vt100TurnsEscapeCodesIntoTextOrDropsThem()
+        {
+            string screen = "\x1b[2J\x1b[1;1HUser:\x1b[1m admin\x1b[0m\r\n\x07ok\r";
+            var vt = new Genesis.Net.vt100();
+            var seen = new StringBuilder();
+            vt.OnVT100CommandReceived += c => seen.Append(c);
+            Assert.Equal("User: admin\r\nok", vt.Getvt100Formatted(screen));
+            Assert.Equal("<ED:FD><CUP:1:1><SGR:BOLD><SGR:NORMAL>", seen.ToString());
+
+            vt.ShowCodes = true;
+            Assert.Equal("<ED:FD><CUP:1:1>User:<SGR:BOLD> admin<SGR:NORMAL>\r\n<BELL>ok", vt.Getvt100Formatted(screen));
+        }
+
+        [Fact]
+        public void TelnetClientAnswersOptionsAndKeepsTheText()
+        {
+            var server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            int port = ((IPEndPoint)server.LocalEndpoint).Port;
+            var client = new VelroVan.Common.Telnet();
+            try
+            {
+                client.Connect("127.0.0.1", port);
+                using (Socket peer = server.AcceptSocket())
+                {
+                    peer.ReceiveTimeout = 5000;
+                    // "Hi", IAC DO ECHO, IAC DO 24 (terminal type), IAC WILL 99 (unknown), "login: "
+                    peer.Send(new byte[] { 0x48, 0x69, 255, 253, 1, 255, 253, 24, 255, 251, 99, 0x6C, 0x6F, 0x67, 0x69, 0x6E, 0x3A, 0x20 });
+                    for (int i = 0; i < 100 && client.Available < 18; i++) Thread.Sleep(20);
+                    var commands = new StringBuilder();
+                    client.OnCommandReceived += c => commands.Append(c).Append('|');
+
+                    client.ReceiveData();
+
+                    Assert.Equal("Hilogin: ", client.ReceivedHist);
+                    Assert.Equal("", client.ReceivedCurrent); // the nested reply (SendData) starts a new current text
+                    Assert.Equal("IAC DO ECHO|IAC DO TERMINAL-TYPE|IAC WILL99|", commands.ToString());
+                    byte[] reply = new byte[64];
+                    int n = peer.Receive(reply);
+                    Assert.Equal(new byte[] { 255, 251, 1, 255, 251, 24, 255, 254, 99 }, new ArraySegment<byte>(reply, 0, n));
+                }
+            }
+            finally
+            {
+                client.Close();
+                server.Stop();
+            }
+        }
+    }
+}
