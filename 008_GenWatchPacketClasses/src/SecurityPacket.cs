@@ -11,7 +11,8 @@ namespace GenWatchPacketClasses
         {
             Unknown = 0,
             User = 1,
-            Role = 2
+            Role = 2,
+            IdAction = 3
         }
 
         public enum SecurityActions
@@ -22,7 +23,9 @@ namespace GenWatchPacketClasses
             Delete = 3,
             Disable = 4,
             UpdateId = 5,
-            UpdateTg = 6
+            UpdateTg = 6,
+            Enable = 7,
+            Revoke = 8
         }
 
         public SecurityPacket() { }

@@ -15,7 +15,18 @@ namespace GenWatchPacketClasses
             Warning,
             Notice,
             Information,
-            Debug
+            Debug,
+            CRITICAL = Critical,
+            ERROR = Error,
+            INFORMATIONAL = Information,
+            LOG_INFO = Information,
+            DEBUG = Debug,
+            LOCAL0_INFO = Information,
+            LOCAL0_ERROR = Error
+        }
+        public enum LogType
+        {
+            GenWatchServiceLog
         }
         public enum SyslogFacilities
         {

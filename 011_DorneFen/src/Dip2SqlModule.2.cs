@@ -108,7 +108,7 @@ namespace DorneFen
                 var codeword = isCodeword.P25Packet as TELE_INT_ANS_RSP;
                 P25Subscriber src = AutoAddSubscriber(wacnId, systemId, codeword.SourceAddress);
 
-                if (codeword.AnswerResponse == DALMEZA.TrunkingSingleBlock.TrunkingSingleBlock.AnswerResponseType.Accepted)
+                if (codeword.AnswerResponse == DALMEZA.TrunkingSingleBlock.TrunkingSingleBlock.AnswerResponseType.Proceed)
                 {
                     ActiveInterconnectPrivateCalls.ProcessTELE_INT_ANS_RSP(src.Uniq);
 

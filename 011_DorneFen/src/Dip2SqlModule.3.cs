@@ -5,7 +5,7 @@ using DALMEZA.TrunkingSingleBlock.Outbound;
 using DorneFen.SystemResources.Calls;
 using DorneFen.SystemResources.Other;
 using DALMEZA.TrunkingSingleBlock;
-using DALMEZA.ExtendedFunction;
+using static DALMEZA.ExtendedFunction;
 using DorneFen.SystemResources.Database;
 using DorneFen.Packets.RENVIREX;
 using DorneFen.Packets.Archiving.P25;
@@ -42,7 +42,7 @@ namespace DorneFen
 
 
             //group call grant object
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.GrpVChGrantOSP)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.GRP_V_CH_GRANT)
             {
                 GRP_V_CH_GRANT castPacket = osCodeword.P25Packet as GRP_V_CH_GRANT;
 
@@ -95,7 +95,7 @@ namespace DorneFen
                 return true;
             }
 
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.UU_V_CH_GRNT)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.UU_V_CH_GRANT)
             {
                 UU_V_CH_GRANT castPacket = osCodeword.P25Packet as UU_V_CH_GRANT;
                 P25Subscriber sourceSubscriber = AutoAddSubscriber(wacnId, systemId, castPacket.SourceAddress);
@@ -117,7 +117,7 @@ namespace DorneFen
             }
 
             //tele int ans req
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.TelInt_ANS_RSP)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.TELE_INT_ANS_REQ)
             {
                 TELE_INT_ANS_REQ castPacket = osCodeword.P25Packet as TELE_INT_ANS_REQ;
                 P25Subscriber targetSubscriber = AutoAddSubscriber(wacnId, systemId, castPacket.TargetAddress);
@@ -126,7 +126,7 @@ namespace DorneFen
             }
 
             //tele int grant
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.TelInt_CH_Grant)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.TELE_INT_CH_GRANT)
             {
                 TELE_INT_CH_GRANT castPacket = osCodeword.P25Packet as TELE_INT_CH_GRANT;
                 P25Subscriber subscriber = AutoAddSubscriber(wacnId, systemId, castPacket.SourceOrTargetAddress);
@@ -145,7 +145,7 @@ namespace DorneFen
             }
 
             //identifier update
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.IdenUp)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.IDEN_UP)
             {
                 IDEN_UP castPacket = osCodeword.P25Packet as IDEN_UP;
                 P25ChannelIdentifier channelIdentifier = AutoAddChannelIdentifier(wacnId, systemId, rfssId, siteId, castPacket.Identifier);
@@ -161,7 +161,7 @@ namespace DorneFen
             }
 
             //identifier update vhf/uhf
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.IdenUpVu)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.IDEN_UP_VU)
             {
                 IDEN_UP_VU castPacket = osCodeword.P25Packet as IDEN_UP_VU;
                 P25ChannelIdentifier channelIdentifier = AutoAddChannelIdentifier(wacnId, systemId, rfssId, siteId, castPacket.Identifier);
@@ -177,7 +177,7 @@ namespace DorneFen
             }
 
             //identifier update tdma
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.IdenUpTdma)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.IDEN_UP_TDMA)
             {
                 IDEN_UP_TDMA castPacket = osCodeword.P25Packet as IDEN_UP_TDMA;
                 P25ChannelIdentifier channelIdentifier = AutoAddChannelIdentifier(wacnId, systemId, rfssId, siteId, castPacket.Identifier);
@@ -193,7 +193,7 @@ namespace DorneFen
             }
 
             //sndcp data channel grant
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.SnDataChannelGrant)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.SN_DATA_CH_GRANT)
             {
                 SN_DATA_CH_GRANT castPacket = osCodeword.P25Packet as SN_DATA_CH_GRANT;
                 P25Subscriber targetSubscriber = AutoAddSubscriber(wacnId, systemId, castPacket.TargetAddress);
@@ -215,7 +215,7 @@ namespace DorneFen
                 return true;
             }
 
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.ACK_RSP)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.ACK_RSP_FNE)
             {
                 //ack_rsp suid does not identify wacn-system
                 ACK_RSP_FNE castPacket = osCodeword.P25Packet as ACK_RSP_FNE;
@@ -235,7 +235,7 @@ namespace DorneFen
                 return true;
             }
 
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.CallAlert)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.CALL_ALRT)
             {
                 CALL_ALRT castPacket = osCodeword.P25Packet as CALL_ALRT;
                 P25Subscriber sourceSubscriber = AutoAddSubscriber(wacnId, systemId, castPacket.SourceAddress);
@@ -254,7 +254,7 @@ namespace DorneFen
                 return true;
             }
 
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.DenyRsp)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.DENY_RSP)
             {
                 DENY_RSP castPacket = osCodeword.P25Packet as DENY_RSP;
                 P25Subscriber targetSubscriber = AutoAddSubscriber(wacnId, systemId, castPacket.TargetAddress);
@@ -361,7 +361,7 @@ namespace DorneFen
 
             }
 
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.ExtendedFunctionCmd)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.EXT_FNCT_CMD)
             {
                 EXT_FNCT_CMD castPacket = osCodeword.P25Packet as EXT_FNCT_CMD;
                 P25Subscriber targetSubscriber = AutoAddSubscriber(wacnId, systemId, castPacket.TargetAddress);
@@ -393,17 +393,17 @@ namespace DorneFen
                     0,
                     0));
 
-                if (castPacket.ExtendedFunction.Operand == ExtendedFunctionOperandType.Inhibit || castPacket.ExtendedFunction.Operand == ExtendedFunctionOperandType.Detach)
+                if (castPacket.ExtendedFunction.Operand == ExtendedFunctionOperandType.RadioInhibit || castPacket.ExtendedFunction.Operand == ExtendedFunctionOperandType.RadioDetach)
                 {
                     ExecuteNonQuery(DorneFen.Packets.Archiving.GET.PacketProccessor.InsertARC_RIDUnaffActGroup(site.ParentRfss.Uniq, extendedFunctionGroup == null ? 0 : extendedFunctionGroup.Uniq, targetSubscriber.Uniq, osCodeword.Dt));
                 }
 
                 RadioStatusTrafficOpCodes opcode = RadioStatusTrafficOpCodes.Unknown;
-                if (castPacket.ExtendedFunction.Operand == ExtendedFunctionOperandType.DetachACK) opcode = RadioStatusTrafficOpCodes.DetachACK;
-                else if (castPacket.ExtendedFunction.Operand == ExtendedFunctionOperandType.Inhibit) opcode = RadioStatusTrafficOpCodes.Inhibit;
-                else if (castPacket.ExtendedFunction.Operand == ExtendedFunctionOperandType.InhibitACK) opcode = RadioStatusTrafficOpCodes.InhibitACK;
-                else if (castPacket.ExtendedFunction.Operand == ExtendedFunctionOperandType.Uninhibit) opcode = RadioStatusTrafficOpCodes.Uninhibit;
-                else if (castPacket.ExtendedFunction.Operand == ExtendedFunctionOperandType.UninhibitACK) opcode = RadioStatusTrafficOpCodes.UninhibitACK;
+                if (castPacket.ExtendedFunction.Operand == ExtendedFunctionOperandType.RadioDetachACK) opcode = RadioStatusTrafficOpCodes.DetachACK;
+                else if (castPacket.ExtendedFunction.Operand == ExtendedFunctionOperandType.RadioInhibit) opcode = RadioStatusTrafficOpCodes.Inhibit;
+                else if (castPacket.ExtendedFunction.Operand == ExtendedFunctionOperandType.RadioInhibitACK) opcode = RadioStatusTrafficOpCodes.InhibitACK;
+                else if (castPacket.ExtendedFunction.Operand == ExtendedFunctionOperandType.RadioUninhibit) opcode = RadioStatusTrafficOpCodes.Uninhibit;
+                else if (castPacket.ExtendedFunction.Operand == ExtendedFunctionOperandType.RadioUninhibitACK) opcode = RadioStatusTrafficOpCodes.UninhibitACK;
 
                 //insert arc_rstraffic
                 if (opcode != RadioStatusTrafficOpCodes.Unknown)
@@ -423,7 +423,7 @@ namespace DorneFen
                 return true;
             }
 
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.GroupAffiliatonRsq)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.GRP_AFF_RSP)
             {
                 GRP_AFF_RSP castPacket = osCodeword.P25Packet as GRP_AFF_RSP;
                 P25Subscriber targetSubscriber = AutoAddSubscriber(wacnId, systemId, castPacket.TargetAddress);
@@ -432,7 +432,7 @@ namespace DorneFen
                 ExecuteNonQuery(PacketProcessor.InsertGRP_AFF_RSP(osCodeword.Dt, site.Uniq, targetGroup == null ? 0 : targetGroup.Uniq, announcementGroup == null ? 0 : announcementGroup.Uniq, targetSubscriber.Uniq, castPacket));
 
                 //when site accepted the group affiliation
-                if (castPacket.GroupAffiliationValue == TrunkingSingleBlock.GroupAffiliationValueType.Accept)
+                if (castPacket.GroupAffiliationValue == TrunkingSingleBlock.GroupAffiliationValueType.AFF_ACCEPT)
                 {
                     //insert ARC_MobilityUpdate //reg
                     ExecuteNonQuery(DorneFen.Packets.Archiving.GET.PacketProccessor.InsertARC_MobilityUpdate(
@@ -463,7 +463,7 @@ namespace DorneFen
                 return true;
             }
 
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.MsgUpdt)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.MSG_UPDT)
             {
                 MSG_UPDT castPacket = osCodeword.P25Packet as MSG_UPDT;
                 P25Subscriber sourceSubscriber = AutoAddSubscriber(wacnId, systemId, castPacket.SourceAddress);
@@ -483,7 +483,7 @@ namespace DorneFen
                 return true;
             }
 
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.QueRsp)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.QUE_RSP)
             {
                 QUE_RSP castPacket = osCodeword.P25Packet as QUE_RSP;
                 P25Subscriber sourceSubscriber = AutoAddSubscriber(wacnId, systemId, castPacket.TargetAddress);
@@ -602,7 +602,7 @@ namespace DorneFen
                 return true;
             }
 
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.StsQ)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.STS_Q)
             {
                 STS_Q castPacket = osCodeword.P25Packet as STS_Q;
                 P25Subscriber sourceSubscriber = AutoAddSubscriber(wacnId, systemId, castPacket.SourceAddress);
@@ -611,7 +611,7 @@ namespace DorneFen
                 return true;
             }
 
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.StsUpdt)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.STS_UPDT)
             {
                 STS_UPDT castPacket = osCodeword.P25Packet as STS_UPDT;
                 P25Subscriber sourceSubscriber = AutoAddSubscriber(wacnId, systemId, castPacket.SourceAddress);
@@ -632,7 +632,7 @@ namespace DorneFen
                 return true;
             }
 
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.URegCmd)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.U_REG_CMD)
             {
                 U_REG_CMD castPacket = osCodeword.P25Packet as U_REG_CMD;
                 P25Subscriber sourceSubscriber = AutoAddSubscriber(wacnId, systemId, castPacket.SourceAddress);
@@ -659,7 +659,7 @@ namespace DorneFen
 
             }
 
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.URegRsp)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.U_REG_RSP)
             {
                 U_REG_RSP castPacket = osCodeword.P25Packet as U_REG_RSP;
                 P25System wacnSystem = Wacns[wacnId].Systems[castPacket.SystemID.Id];
@@ -681,7 +681,7 @@ namespace DorneFen
                     site.ParentRfss.Uniq,
                     (short)castPacket.RegistrationValue,
                     0));
-                if (castPacket.RegistrationValue == TrunkingSingleBlock.RegistrationValueType.RefusedRegistration || castPacket.RegistrationValue == TrunkingSingleBlock.RegistrationValueType.AcceptRegistration)
+                if (castPacket.RegistrationValue == TrunkingSingleBlock.RegistrationValueType.REG_REFUSED || castPacket.RegistrationValue == TrunkingSingleBlock.RegistrationValueType.REG_ACCEPT)
                 {
                     ExecuteNonQuery(DorneFen.Packets.Archiving.GET.PacketProccessor.InsertARC_RIDAffilSite(site.Uniq, sourceId.Uniq, osCodeword.Dt));
                 }
@@ -692,7 +692,7 @@ namespace DorneFen
                 return true;
             }
 
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.UDeRegAck)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.U_DE_REG_ACK)
             {
                 U_DE_REG_ACK castPacket = osCodeword.P25Packet as U_DE_REG_ACK;
                 P25System wacnSystem = Wacns[wacnId].Systems[castPacket.SystemID.Id];
@@ -740,7 +740,7 @@ namespace DorneFen
                 return true;
             }
 
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.LocRegRsp)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.LOC_REG_RSP)
             {
                 LOC_REG_RSP castPacket = osCodeword.P25Packet as LOC_REG_RSP;
                 P25Site locationSite = Wacns[wacnId].Systems[systemId].Rfsss[(byte)castPacket.RFSubSystemID].Sites[castPacket.SiteID];
@@ -764,7 +764,7 @@ namespace DorneFen
                     0));
 
                 ExecuteNonQuery(DorneFen.Packets.Archiving.GET.PacketProccessor.InsertARC_RIDAffilGroup(site.ParentRfss.Uniq, group.Uniq, targetSubscriber.Uniq, osCodeword.Dt));
-                if (castPacket.RegistrationValue == TrunkingSingleBlock.RegistrationValueType.RefusedRegistration || castPacket.RegistrationValue == TrunkingSingleBlock.RegistrationValueType.AcceptRegistration)
+                if (castPacket.RegistrationValue == TrunkingSingleBlock.RegistrationValueType.REG_REFUSED || castPacket.RegistrationValue == TrunkingSingleBlock.RegistrationValueType.REG_ACCEPT)
                 {
                     ExecuteNonQuery(DorneFen.Packets.Archiving.GET.PacketProccessor.InsertARC_RIDAffilSite(locationSite.Uniq, targetSubscriber.Uniq, osCodeword.Dt));
                 }
@@ -773,7 +773,7 @@ namespace DorneFen
                     ExecuteNonQuery(DorneFen.Packets.Archiving.GET.PacketProccessor.InsertARC_RIDUnaffActSite(locationSite.Uniq, targetSubscriber.Uniq, osCodeword.Dt));
                 }
                 //insert denied
-                if (castPacket.RegistrationValue != TrunkingSingleBlock.RegistrationValueType.AcceptRegistration)
+                if (castPacket.RegistrationValue != TrunkingSingleBlock.RegistrationValueType.REG_ACCEPT)
                 {
                     ExecuteNonQuery(DorneFen.Packets.Archiving.GET.PacketProccessor.InsertARC_RSTraffic(
                     locationSite.Uniq, //site uniq
@@ -790,7 +790,7 @@ namespace DorneFen
                 return true;
             }
 
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.RadMonCommand)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.RAD_MON_CMD)
             {
                 RAD_MON_CMD castPacket = osCodeword.P25Packet as RAD_MON_CMD;
                 P25Subscriber sourceSubscriber = AutoAddSubscriber(wacnId, systemId, castPacket.SourceAddress);
@@ -810,7 +810,7 @@ namespace DorneFen
                 return true;
             }
 
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.NetStsBcast)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.NET_STS_BCST)
             {
                 NET_STS_BCST castPacket = osCodeword.P25Packet as NET_STS_BCST;
                 P25System systemObj = Wacns[castPacket.WACN.Id].Systems[castPacket.SystemID.Id];
@@ -822,7 +822,7 @@ namespace DorneFen
                 return true;
             }
 
-            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.RfssStsBcast)
+            if (osCodeword.P25Packet.OpCode == OutboundTrunkingSingleBlockOpcode.RFSS_STS_BCST)
             {
                 RFSS_STS_BCST castPacket = osCodeword.P25Packet as RFSS_STS_BCST;
                 P25Rfss rfssStatus = Wacns[wacnId].Systems[castPacket.SystemID.Id].Rfsss[(byte)castPacket.RFSubSystemID];

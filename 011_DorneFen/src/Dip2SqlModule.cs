@@ -436,7 +436,7 @@ namespace DorneFen
             //--------------------------------------------------------------------//
             // Handle TELEPHONE_INTERCONNECT_PSTN_DIAL_REQUEST                    //
             //--------------------------------------------------------------------//
-            if (imCodeword.P25Packet.OpCode == DALMEZA.TrunkingMultiBlock.Inbound.InboundTrunkingMultiBlockOpcode.TELEPHONE_INTERCONNECT_PSTN_DIAL_REQUEST)
+            if (imCodeword.P25Packet.OpCode == DALMEZA.TrunkingMultiBlock.Inbound.InboundTrunkingMultiBlockOpcode.TELE_INT_DIAL_REQ)
             {
                 DALMEZA.TrunkingMultiBlock.Inbound.TELE_INT_DIAL_REQ p25 = imCodeword.P25Packet as DALMEZA.TrunkingMultiBlock.Inbound.TELE_INT_DIAL_REQ;
 
@@ -451,14 +451,14 @@ namespace DorneFen
             }
             //0x17 RADIO_MONITOR_ENHANCED_REQUEST
             //0x18 RADIO_MONITOR_ENHANCED_RESPONSE
-            else if (imCodeword.P25Packet.OpCode == DALMEZA.TrunkingMultiBlock.Inbound.InboundTrunkingMultiBlockOpcode.RADIO_MONITOR_ENHANCED_REQUEST)
+            else if (imCodeword.P25Packet.OpCode == DALMEZA.TrunkingMultiBlock.Inbound.InboundTrunkingMultiBlockOpcode.RAD_MON_ENH_REQ)
             {
                 DALMEZA.TrunkingMultiBlock.Inbound.RAD_MON_ENH_REQ p25 = imCodeword.P25Packet as DALMEZA.TrunkingMultiBlock.Inbound.RAD_MON_ENH_REQ;
 
                 P25Subscriber P25Source = AutoAddSubscriber(wacnId, systemId, p25.SourceAddress);
                 P25Subscriber P25Target = AutoAddSubscriber(wacnId, systemId, p25.TargetAddress);
 
-                if (p25.TgType == DALMEZA.TrunkingMultiBlock.Inbound.RAD_MON_ENH_REQ.TgTypes.Group)
+                if (p25.TgType == DALMEZA.TrunkingMultiBlock.Inbound.RAD_MON_ENH_REQ.TgTypes.Talkgroup)
                 {
                     P25Group P25Group = AutoAddGroup(wacnId, systemId, p25.GroupId);
 

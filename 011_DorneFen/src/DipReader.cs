@@ -198,7 +198,7 @@ namespace DorneFen
             Trace.WriteLine("Processing Login Response");
 
             var response = parsedPacket as Packets.Tn9400.Responses.Login;
-            if (response.ResultCode.Value == Packets.Tn9400.Responses.Login.NakReasons.ACK)
+            if (response.ResultCode.Value == Packets.Tn9400.ComplexTypes.ResultCode.ResultCodes.LoginOk)
             {
                 if (ConnectionState == ConnectionStates.LoginResponse)
                 {

@@ -271,8 +271,8 @@ namespace GW_Trbo
 
         private bool LoadMasterIPAddress(out IPAddress ip)
         {
-        	ip = IPAddress.Any;
-            if (!IPAddress.TryParse(IPAddress, out ip))
+        	ip = System.Net.IPAddress.Any;
+            if (!System.Net.IPAddress.TryParse(IPAddress, out ip))
             {
                 ErrorHandler.LogError(MethodBase.GetCurrentMethod(), "Error starting IP Connection", "Message: Invalid IP Address.", SysLogPacket.SysLogLevels.CRITICAL);
                 return false;
@@ -1009,7 +1009,7 @@ namespace GW_Trbo
 
                             foreach (XCMP.clone_data_reply block in readReply.block_list)
                             {
-                                XCMP.clone_data_reply cloneReply = block as XCMP.clone_data_reply;
+                                XCMP.clone_data_reply cloneReply = block;
 
                                 if (cloneReply.BasicCloneData.FieldID == XCMP.clone_data.FieldIDs.RxFrequency)
                                 {

@@ -761,8 +761,8 @@ namespace GW_Trbo
         {
             WL_CHNL_STATUS wL_CHNL_STATUS = new WL_CHNL_STATUS(datagram.Data);
             DateTime utcNow = DateTime.UtcNow;
-            sourcePeer.WirelineChannelStatuses[wL_CHNL_STATUS.SlotNumber] = wL_CHNL_STATUS.ConventionalChannelStatus;
-            sourcePeer.WirelineChannelStatusLastUpdatedUtc[wL_CHNL_STATUS.SlotNumber] = utcNow;
+            sourcePeer.WirelineChannelStatuses[(int)wL_CHNL_STATUS.SlotNumber] = wL_CHNL_STATUS.ConventionalChannelStatus;
+            sourcePeer.WirelineChannelStatusLastUpdatedUtc[(int)wL_CHNL_STATUS.SlotNumber] = utcNow;
             WirelineRestChannelStatus[sourcePeer.PeerIdentifier.SiteID] = wL_CHNL_STATUS.RestChannelStatus;
             WirelineRestChannelStatusLastUpdateUtc[sourcePeer.PeerIdentifier.SiteID] = utcNow;
         }
@@ -1059,7 +1059,7 @@ namespace GW_Trbo
             }
             if (lE_MASTER_REGISTRATION_RESPONSE_V.numPeers > 0)
             {
-                LE_NOTIFICATION_MAP_REQUEST_V3 obj = new LE_NOTIFICATION_MAP_REQUEST_V3(GenesisPeer.PeerIdentifier.PeerID, new IP.MapTypeV3(systemMap: true, changedPeerMap: false, votingMap: false, changedPeersVotingMap: false), sourcePeer.AcceptedFirmwareVersion, sourcePeer.acceptedVersionConnType, sourcePeer.OldestFirmwareVersion, sourcePeer.oldestVersionConnType);
+                LE_NOTIFICATION_MAP_REQUEST_V3 obj = new LE_NOTIFICATION_MAP_REQUEST_V3(GenesisPeer.PeerIdentifier.PeerID, new IP.MapTypeV3(systemMap: true, progMap: false, voterMap: false, continuation: false), sourcePeer.AcceptedFirmwareVersion, sourcePeer.acceptedVersionConnType, sourcePeer.OldestFirmwareVersion, sourcePeer.oldestVersionConnType);
                 PeerOut.Enqueue(GetPeerDatagram(new Datagram(obj.Bytes, GenesisPeer.PeerIdentifier), sourcePeer));
             }
             else
@@ -1245,7 +1245,7 @@ namespace GW_Trbo
 
         private void RequestVotingMap(Peer sourcePeer)
         {
-            LE_NOTIFICATION_MAP_REQUEST_V3 obj = new LE_NOTIFICATION_MAP_REQUEST_V3(GenesisPeer.PeerIdentifier.PeerID, new IP.MapTypeV3(systemMap: false, changedPeerMap: false, votingMap: true, changedPeersVotingMap: false), GenesisPeer.AcceptedFirmwareVersion, GenesisPeer.acceptedVersionConnType, GenesisPeer.OldestFirmwareVersion, GenesisPeer.oldestVersionConnType);
+            LE_NOTIFICATION_MAP_REQUEST_V3 obj = new LE_NOTIFICATION_MAP_REQUEST_V3(GenesisPeer.PeerIdentifier.PeerID, new IP.MapTypeV3(systemMap: false, progMap: false, voterMap: true, continuation: false), GenesisPeer.AcceptedFirmwareVersion, GenesisPeer.acceptedVersionConnType, GenesisPeer.OldestFirmwareVersion, GenesisPeer.oldestVersionConnType);
             PeerOut.Enqueue(GetPeerDatagram(new Datagram(obj.Bytes, GenesisPeer.PeerIdentifier), sourcePeer));
             sourcePeer.LastVotingMapRequestUtcTimestamp = DateTime.UtcNow;
         }

@@ -644,7 +644,7 @@ namespace GW_Trbo {
         private bool Send_XCMP_Call_Ctrl_Request(byte function, byte call_type, XCMP.xcmp_remote_addr_t rmt_addr)
         {
             var msg = new XCMP.xcmp_call_ctrl_request_t();
-            msg.xcmp_opcode = (ushort)XCMP.Opcodes.XCMP_CALL_CTRL_REQUEST;
+            msg.xcmp_opcode = (ushort)XCMP.Opcodes.XCMP_CALL_CTRL_REQ;
             msg.function = function;
             msg.call_type = call_type;
             msg.rmt_addr = new XCMP.xcmp_remote_addr_t(rmt_addr.Bytes);
@@ -656,7 +656,7 @@ namespace GW_Trbo {
         public bool Send_XCMP_Alm_Ctrl_Req(XCMP.alarm_function function)
         {
             var msg = new XCMP.xcmp_alarm_ctrl_request_t();
-            msg.xcmp_opcode = (ushort)XCMP.Opcodes.XCMP_ALARM_CTRL_REQUEST;
+            msg.xcmp_opcode = (ushort)XCMP.Opcodes.XCMP_ALARM_CTRL_REQ;
             msg.function = (byte)function;
             msg.Bytes = Init_XNL_Header_Of_XCMP_Msg(msg.Bytes);
             Enqueue_Msg(msg.Bytes);
@@ -666,14 +666,14 @@ namespace GW_Trbo {
         public bool Send_XCMP_Alm_Ctrl_Req_SuperBundle(XCMP.alarm_function function)
         {
             var alarm = new XCMP.xcmp_alarm_ctrl_request_t();
-            alarm.xcmp_opcode = (ushort)XCMP.Opcodes.XCMP_ALARM_CTRL_REQUEST;
+            alarm.xcmp_opcode = (ushort)XCMP.Opcodes.XCMP_ALARM_CTRL_REQ;
             alarm.function = (byte)function;
             var request = new XCMP.xcmp_request(alarm.SuperBundleBytes);
 
             var msg = new XCMP.xcmp_super_bundle_request();
             msg.num_requests = 1;
             msg.processAfterFailure = XCMP.xcmp_super_bundle_request.ProcessFlags.StopAfterFailure;
-            msg.xcmp_opcode = (ushort)XCMP.Opcodes.XCMP_SUPER_BUNDLE_REQUEST;
+            msg.xcmp_opcode = (ushort)XCMP.Opcodes.XCMP_SUPER_BUNDLE_REQ;
             if (msg.requests == null)
             {
                 msg.requests = new List<XCMP.xcmp_request>();
@@ -705,7 +705,7 @@ namespace GW_Trbo {
         public bool Read_Repeater_Frequencies(ushort zonenumber, ushort channelnumber)
         {
             var msg = new XCMP.xcmp_clone_read_request_t();
-            msg.xcmp_opcode = (ushort)XCMP.Opcodes.XCMP_CLONE_READ_REQUEST;
+            msg.xcmp_opcode = (ushort)XCMP.Opcodes.XCMP_CLONE_READ_REQ;
             msg.block_list = new List<XCMP.clone_data>();
             msg.block_list.Add(new XCMP.clone_data(XCMP.clone_data.BlockIndexes.Zone_Number, zonenumber, XCMP.clone_data.BlockIndexes.Channel_Number, channelnumber, XCMP.clone_data.FieldIDs.RxFrequency));
             msg.block_list.Add(new XCMP.clone_data(XCMP.clone_data.BlockIndexes.Zone_Number, zonenumber, XCMP.clone_data.BlockIndexes.Channel_Number, channelnumber, XCMP.clone_data.FieldIDs.TxFrequency));
@@ -820,7 +820,7 @@ namespace GW_Trbo {
         {
             var msg = new XCMP.xcmp_rmt_radio_ctrl_request_t();
 
-            msg.xcmp_opcode = (ushort)XCMP.Opcodes.XCMP_RMT_RADIO_CTRL_REQUEST;
+            msg.xcmp_opcode = (ushort)XCMP.Opcodes.XCMP_RMT_RADIO_CTRL_REQ;
             msg.feature = feature;
             msg.operation = operation;
             msg.rmt_addr.addr_type = addr_type;
@@ -844,7 +844,7 @@ namespace GW_Trbo {
         public bool Send_XCMP_Chan_Zone_Selection_Request(byte function, ushort zone_num, ushort chan_num)
         {
             var msg = new XCMP.xcmp_chan_zone_selection_request_t();
-            msg.xcmp_opcode = (ushort)XCMP.Opcodes.XCMP_CHAN_ZONE_SELECTION_REQUEST;
+            msg.xcmp_opcode = (ushort)XCMP.Opcodes.XCMP_CHAN_SELECTION_REQ;
             msg.function = function;
             msg.zone_num = zone_num;
             msg.channel_num = chan_num;
@@ -868,7 +868,7 @@ namespace GW_Trbo {
         public bool Send_XCMP_Radio_Status_Request(byte condition)
         {
             var msg = new XCMP.xcmp_radio_status_request_t();
-            msg.xcmp_opcode = (ushort)XCMP.Opcodes.XCMP_RADIO_STATUS_REQUEST;
+            msg.xcmp_opcode = (ushort)XCMP.Opcodes.XCMP_RADIO_STATUS_REQ;
             msg.condition = condition;
             msg.Bytes = Init_XNL_Header_Of_XCMP_Msg(msg.Bytes);
             Enqueue_Msg(msg.Bytes);
@@ -878,7 +878,7 @@ namespace GW_Trbo {
         public bool Send_XCMP_Version_Info_Request(byte function)
         {
             var msg = new XCMP.xcmp_version_info_request_t();
-            msg.xcmp_opcode = (ushort)XCMP.Opcodes.XCMP_VERSION_INFO_REQUEST;
+            msg.xcmp_opcode = (ushort)XCMP.Opcodes.XCMP_VERSION_INFO_REQ;
             msg.function = function;
             msg.Bytes = Init_XNL_Header_Of_XCMP_Msg(msg.Bytes);
             Enqueue_Msg(msg.Bytes);
@@ -888,7 +888,7 @@ namespace GW_Trbo {
         public bool Send_XCMP_Repeater_Operation_Request(XCMP.RosFunctions function, RDACFields.EnabledStates enabled, RDACFields.KnockdownStates knockdown, RDACFields.LockedStates locked, RDACFields.RepeatStates mode)
         {
             var msg = new XCMP.xcmp_ros_ctrl_request_t();
-            msg.xcmp_opcode = (ushort) XCMP.Opcodes.XCMP_ROS_CTRL_REQUEST;
+            msg.xcmp_opcode = (ushort) XCMP.Opcodes.XCMP_ROS_CTRL_REQ;
             msg.function = function;
             var bitProcessor = new BitProcessor(false);
             bitProcessor.PutByte(0x00);
@@ -908,7 +908,7 @@ namespace GW_Trbo {
         public bool Send_XCMP_Repeater_Interface_Control_Request(XCMP.xcmp_repeater_interface_control_request.Types type, uint slotNumber, uint radioid)
         {
             var msg = new XCMP.xcmp_repeater_interface_control_request();
-            msg.xcmp_opcode = (ushort) XCMP.Opcodes.XCMP_REP_INTERFACE_CTRL_REQUEST;
+            msg.xcmp_opcode = (ushort) XCMP.Opcodes.XCMP_REPEATER_INTERFACE_CTRL_REQ;
             msg.type = type;
             msg.valueSize = 0x04;
             msg.Slot = slotNumber;
@@ -1025,7 +1025,7 @@ namespace GW_Trbo {
         {
             XCMP.xcmp_data_session_request_t msg;
             msg = default(XCMP.xcmp_data_session_request_t);
-            msg.xcmp_opcode = (ushort)XCMP.Opcodes.XCMP_DATA_SESSION_REQUEST;
+            msg.xcmp_opcode = (ushort)XCMP.Opcodes.XCMP_DATA_SESSION_REQ;
             msg.function = (XCMP.DataSessionFunction)function;
             if (function == (byte)XCMP.DataSessionFunction.DATA_SESSION_CONNECT)
             {
@@ -1149,7 +1149,7 @@ namespace GW_Trbo {
             var msg = new XCMP.xcmp_data_session_reply_t();
             msg.xcmp_opcode = (ushort) XCMP.Opcodes.XCMP_DATA_SESSION_REPLY;
             msg.result = 0x00;
-            msg.function = (XCMP.DataSessionFunction) 0x10;
+            msg.function = (byte) XCMP.DataSessionFunction.DATA_SESSION_START;
             msg.sessionid = session;
             msg.Bytes = Init_XNL_Header_Of_XCMP_Msg(msg.Bytes);
             msg.msg_hdr.trans_id = transId;

@@ -252,7 +252,7 @@ namespace GW_Trbo
         }
         private void OnXCMPMessageProcess(XNLDataPacket packet)
         {
-            XCMP.Opcodes opcodeX = XCMP.Opcodes.XCMP_NONE;
+            XCMP.Opcodes opcodeX = default(XCMP.Opcodes);
             if (packet.Buffer == null)
             {
                 return;

@@ -65,7 +65,16 @@ namespace DrasaRex.DB
                 {
                     return false;
                 }
-                using (SqlCommand c = CreateCommand(connection)) c.ExecuteNonQuery();
+                try
+                {
+                    using (SqlCommand c = CreateCommand(connection)) c.ExecuteNonQuery();
+                }
+                catch (Exception)
+                {
+                    if (connection.State == ConnectionState.Open) throw;
+                    SqlConnection.ClearPool(connection);
+                    return false;
+                }
             }
             return true;
         }

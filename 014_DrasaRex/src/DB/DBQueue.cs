@@ -180,7 +180,15 @@ namespace DrasaRex.DB
             }
             catch (Exception ex)
             {
-                WriteSyntaxError(command, ex);
+                if (connection.State == ConnectionState.Open)
+                {
+                    WriteSyntaxError(command, ex);
+                    return null;
+                }
+                // The connection broke (the server went away): the command waits in the queue.
+                SqlConnection.ClearPool(connection);
+                Trace.WriteLine("DBQueue: the connection to the server broke: " + ex.Message);
+                if (queueWhenUnreachable) Enqueue(command);
                 return null;
             }
             finally

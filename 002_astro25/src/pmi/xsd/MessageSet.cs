@@ -1,8 +1,6 @@
 using astro25.ralromex.com;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using pmi.basetypes;
-using pmi.universaltypeconverter;
 using System.Xml.Schema;
 using System;
 using System.Collections.Generic;

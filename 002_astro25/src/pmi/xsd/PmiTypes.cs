@@ -1,15 +1,12 @@
 using System;
 using astro25.ralromex.com;
-using astro25.ralromex.com.unified.api;
 using System.ComponentModel;
-using nsoftware.astro25;
 using System.Drawing.Design;
 using System.Windows.Forms.Design;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.ServiceModel;
 using System.Xml;
-using ClientDataPortalLib;
 
 namespace pmi.xsd
 {

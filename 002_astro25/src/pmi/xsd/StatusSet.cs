@@ -4,7 +4,6 @@ using System.Drawing.Design;
 using System.ComponentModel;
 using System.Xml.Serialization;
 
-using pmi.EditorCustomizations;
 
 namespace pmi.xsd
 {

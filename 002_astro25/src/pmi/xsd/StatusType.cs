@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
 
-using pmi.EditorCustomizations;
 
 namespace pmi.xsd
 {

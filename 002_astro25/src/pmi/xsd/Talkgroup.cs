@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Xml.Serialization;
 
-using pmi.EditorCustomizations;
 
 namespace pmi.xsd
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 
 using astro25.ralromex.com;
-using pmi.EditorCustomizations;
 
 namespace pmi.xsd
 {

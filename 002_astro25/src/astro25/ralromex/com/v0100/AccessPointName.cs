@@ -1,0 +1,179 @@
+// v0100 copies of the access point name types that pmiObjectClient.GetVersion0100Type names, taken from v0200.
+namespace astro25.ralromex.com.v0100 {
+    using System;
+    using System.CodeDom.Compiler;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+
+    // from v0200/AccessPointName.cs
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="pmi/xsd")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="pmi/xsd", IsNullable=false)]
+    public partial class AccessPointName {
+        
+        private string apnNetworkIdField;
+        
+        private string timestampField;
+        
+        private ulong objectIdField;
+        
+        private bool objectIdFieldSpecified;
+        
+        private string securitygroupRefUriField;
+        
+        /// <remarks/>
+        public string apnNetworkId {
+            get {
+                return this.apnNetworkIdField;
+            }
+            set {
+                this.apnNetworkIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string timestamp {
+            get {
+                return this.timestampField;
+            }
+            set {
+                this.timestampField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ulong objectId {
+            get {
+                return this.objectIdField;
+            }
+            set {
+                this.objectIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool objectIdSpecified {
+            get {
+                return this.objectIdFieldSpecified;
+            }
+            set {
+                this.objectIdFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string securitygroupRefUri {
+            get {
+                return this.securitygroupRefUriField;
+            }
+            set {
+                this.securitygroupRefUriField = value;
+            }
+        }
+    }
+
+    // from v0200/AccessPointNameList.cs
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="pmi/xsd")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="pmi/xsd", IsNullable=false)]
+    public partial class AccessPointNameList {
+        
+        private AccessPointName[] accessPointNameField;
+        
+        private ulong nextOidField;
+        
+        private bool nextOidFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("AccessPointName")]
+        public AccessPointName[] AccessPointName {
+            get {
+                return this.accessPointNameField;
+            }
+            set {
+                this.accessPointNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ulong nextOid {
+            get {
+                return this.nextOidField;
+            }
+            set {
+                this.nextOidField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool nextOidSpecified {
+            get {
+                return this.nextOidFieldSpecified;
+            }
+            set {
+                this.nextOidFieldSpecified = value;
+            }
+        }
+    }
+
+    // from v0200/deletedAccessPointNameList.cs
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="pmi/xsd")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="pmi/xsd", IsNullable=false)]
+    public partial class deletedAccessPointNameList {
+        
+        private string[] uriField;
+        
+        private ulong nextOidField;
+        
+        private bool nextOidFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("uri")]
+        public string[] uri {
+            get {
+                return this.uriField;
+            }
+            set {
+                this.uriField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ulong nextOid {
+            get {
+                return this.nextOidField;
+            }
+            set {
+                this.nextOidField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool nextOidSpecified {
+            get {
+                return this.nextOidFieldSpecified;
+            }
+            set {
+                this.nextOidFieldSpecified = value;
+            }
+        }
+    }
+
+}
