@@ -49,7 +49,7 @@ namespace GenWatchHelper
 
         public string AppName
         {
-            get { return brand == GenWatchBrandings.TRBO ? "GW3-TRBO" : "GenWatch3"; }
+            get { return AppFormBranding.GetBrand().ApplicationName; }
         }
 
         public string ZoneName

@@ -1,13 +1,11 @@
 using System;
 using DrasaRex.Module.ToSQL;
-using DrasaRex.Region;
 using DorneFen.CallProcessing;
 using DorneFen.CallProcessing.Database;
 using DorneFen.Packets.Archiving.TN9400;
 using DorneFen.Packets.RENVIREX;
 using DorneFen.Packets.Tn9400;
 using DorneFen.Packets.Tn9400.ComplexTypes.Json;
-using DorneFen.Packets.Archiving.TN2000;
 using DorneFen.SystemResources;
 using DorneFen.SystemResources.Calls;
 using System.Data;

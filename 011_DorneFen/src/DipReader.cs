@@ -11,12 +11,10 @@ using DorneFen.Packets.RENVIREX.Codeword;
 using DorneFen.Packets;
 using DorneFen.Packets.TN9400;
 using DorneFen.Packets.Tn9400;
-using DorneFen.Packets.Tn9400.PacketHandlers;
 using DorneFen.Packets.Tn9400.Requests;
 using DorneFen.Packets.Tn9400.Responses;
 using DorneFen.Packets.Tn9400.ComplexTypes;
 using GET_TCP_Reader_Client;
-using GET_TCP_Reader_Client_Module;
 using Genesis.Helper_Classes;
 using Genesis.Utility;
 using DrasaRex.Net.Poly;
@@ -180,7 +178,7 @@ namespace DorneFen
                     if (codewordNotification != null)
                     {
                         var value = GetCodewordFactory.GetGetCodewordByCodewordNotification(baseResponse.RawData, wacnId, systemId, rfssId, codewordNotification);
-                        if (value == null) return;
+                        if (value == null) continue;
                     }
 				}
 

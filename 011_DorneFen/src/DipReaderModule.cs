@@ -13,6 +13,15 @@ namespace DorneFen
     public class DipReaderModule : TCPClientModule
     {
         #region Constructors
+        /// <summary>
+        /// The constructor a host calls when it names the class; new readers are offered port
+        /// 8999, the port the reader entry falls back to.
+        /// </summary>
+        public DipReaderModule()
+            : this(8999)
+        {
+        }
+
         public DipReaderModule(int defaultport)
             : base(defaultport) 
         {

@@ -140,26 +140,34 @@ namespace DrasaRexModuleToSQL.Tests
         [Fact]
         public void CommandsForAnUnreachableServerWaitOnDiskUntilItAnswers()
         {
-            SqlModule module = Open(new SqlModule());
-            Assert.Equal(-1, module.NonQuery("CREATE TABLE Calls (Id INTEGER)"));
-            module.Close();
-
             sql.Start(port);
+            SqlModule module = Open(new SqlModule());
+            Assert.Equal(0, module.NonQuery("CREATE TABLE Calls (Id INTEGER)"));
+            sql.Stop();
+            Assert.Equal(-1, module.NonQuery("INSERT INTO Calls VALUES (1)"));  // on the pooled connection, which breaks
+            Assert.Equal(-1, module.NonQuery("INSERT INTO Calls VALUES (2)"));  // no connection at all
+            module.Close();
+            Assert.False(File.Exists(Path.Combine(Path.Combine(folder, "DBQ"), "SyntaxError.SQL")));
+
+            SqlServerStandIn.SqlServer again = new SqlServerStandIn.SqlServer(Path.Combine(folder, "sql"));
+            again.Start(port);
             SqlModule restarted = Open(new SqlModule());
             try
             {
                 // The client's pool refuses the connection string for a while after a failed connection.
                 List<string> rows = Statements();
-                for (int i = 0; i < 200 && !rows.Contains("CREATE TABLE Calls (Id INTEGER)"); i++)
+                for (int i = 0; i < 200 && !rows.Contains("INSERT INTO Calls VALUES (2)"); i++)
                 {
                     Thread.Sleep(100);
                     rows = Statements();
                 }
-                Assert.Contains("CREATE TABLE Calls (Id INTEGER)", rows);
+                Assert.Contains("INSERT INTO Calls VALUES (1)", rows);
+                Assert.Contains("INSERT INTO Calls VALUES (2)", rows);
             }
             finally
             {
                 restarted.Close();
+                again.Stop();
             }
         }
 

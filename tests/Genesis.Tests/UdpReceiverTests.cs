@@ -22,7 +22,7 @@ namespace Genesis.Tests
             {
                 sender.Send(new byte[] { 1, 2, 3 }, 3, new IPEndPoint(IPAddress.Loopback, port));
                 sender.Send(new byte[] { 4, 5 }, 2, new IPEndPoint(IPAddress.Loopback, port));
-                for (int i = 0; i < 50 && receiver.Count < 2; i++) receiver.WaitforCount(200);
+                for (int i = 0; i < 100 && (receiver.Count < 2 || events < 2); i++) { receiver.WaitforCount(200); System.Threading.Thread.Sleep(20); }
 
                 Assert.Equal(2, receiver.Count);
                 UPDQueueRecord first = receiver.Dequeue();

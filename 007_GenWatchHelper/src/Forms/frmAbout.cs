@@ -557,6 +557,12 @@ namespace GenWatchHelper.Forms {
 		
 		#region Private Methods
 
+        private void InitializeAboutComponents()
+        {
+            this.InitializeComponent();
+            this.SetGuiBranding();
+        }
+
         private void SetGuiBranding()
         {
             lnkFAQ.Text = lnkFAQ.Text.Replace("GenWatch3", AppBranding.AppName);
@@ -571,7 +577,7 @@ namespace GenWatchHelper.Forms {
             else if (AppBranding.Is("Quaravan"))
             {
                 this.Height = 249;
-                pbProductImage.Image = GenWatchHelper.Properties.Resources.EADS_About_Logo;
+                pbProductImage.Image = GenWatchHelper.Properties.Resources.BELDANIX_About_Logo;
             }
 
             this.FormBorderStyle = FormBorderStyle.FixedDialog;

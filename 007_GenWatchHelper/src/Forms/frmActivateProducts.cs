@@ -18,7 +18,7 @@ namespace GenWatchHelper.Forms
     /// <summary>
     /// Activation form for GenWatch 3
     /// </summary>
-    public class frmActivateProducts : Form
+    public class frmActivateProducts : GenLicense.frmActivateProducts
     {
         /// <summary>
         /// Raised from btnBrowse_Click only when the user confirms a file and at least one handler
@@ -145,7 +145,11 @@ namespace GenWatchHelper.Forms
         }
 
         public frmActivateProducts(string activationCode, string serialNumber, bool continueButtonEnabled)
+            : base(AppBranding.Instance.AppName)
         {
+            // This dialog lays out the licence window's activation dialog again, with the serial
+            // number and the licence-creation link: its own controls take the place of the base's.
+            this.Controls.Clear();
             InitializeComponent();
 
             // A null, empty or placeholder serial hides both the label and the box, so the dialog
@@ -232,6 +236,7 @@ namespace GenWatchHelper.Forms
                 // when it was chosen.
                 if (ofd.ShowDialog() == DialogResult.OK && this.OnLicenseUpdate != null)
                 {
+                    this.licensePath = ofd.FileName;
                     this.OnLicenseUpdate(this, new LicenseUpdateEventArgs(ofd.FileName));
                 }
             }
@@ -243,13 +248,11 @@ namespace GenWatchHelper.Forms
         }
     }
 
-    public class LicenseUpdateEventArgs : EventArgs
+    public class LicenseUpdateEventArgs : GenLicense.frmLicenseMain.LicenseUpdateEventArgs
     {
-        public string LicenseUpdatePath;
-
         public LicenseUpdateEventArgs(string licenseUpdatePath)
+            : base(licenseUpdatePath)
         {
-            this.LicenseUpdatePath = licenseUpdatePath;
         }
     }
 

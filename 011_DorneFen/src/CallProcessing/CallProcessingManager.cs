@@ -2,11 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using TSM_Database;
-using Common.Tasks;
-using Utilities.Calculations;
-using Utilities.Datasets;
-using Utilities.ExceptionHandling.Base;
 
 namespace DorneFen.CallProcessing
 {

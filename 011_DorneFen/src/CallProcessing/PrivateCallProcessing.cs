@@ -6,16 +6,9 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using TCP_Reader_Library;
-using P25_Capture;
-using P25_IMBE;
-using SLIC_library;
-using ZenvaTix;
-using ZalvaZo;
 using System.Media;
 using System.Data.OleDb;
 using DrasaRex;
-using P25;
 
 namespace DorneFen.CallProcessing
 {
