@@ -167,6 +167,17 @@ namespace GenWatchHelper
             return !Environment.UserInteractive;
         }
 
+        /// <summary>
+        /// Stores whether the module runs as a client of another host (the module's top setting "IsClient").
+        /// </summary>
+        public static void SetModuleIsClientProperty(int moduleId, bool isClient)
+        {
+            Genesis.Database.ParamStatementBatch batch = new Genesis.Database.ParamStatementBatch();
+            batch.AddToBatch(GwDatabase.Procedures.Core.ModuleSettings.DeleteByModuleIdAndParentAndFieldName(moduleId, 0, "IsClient"));
+            batch.AddToBatch(GwDatabase.Procedures.Core.ModuleSettings.Insert(moduleId, 0, "IsClient", isClient ? "1" : "0"));
+            Database.ExecuteNonQuery(batch.ToString());
+        }
+
         public static EventLog CreateEventLog(string source, string logName)
         {
             try

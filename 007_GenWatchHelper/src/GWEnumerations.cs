@@ -411,7 +411,10 @@ namespace GenWatchHelper
             DataReceivedWithClient = 6,
             NoDataReceivedWithClient = 7,
             HostAvailable = 8,
-            HostAvailableWithClient = 9
+            HostAvailableWithClient = 9,
+            Loading = 10,
+            Unloaded = 11,
+            Established = 12
         }
 
         //keep parallel with DB program

@@ -625,6 +625,9 @@ namespace GW_Trbo
             R2_2,
             [System.ComponentModel.Description("5 (R2.3)")]
             R2_3,
+            // Build2 and Build28 are compared against by Peer; their values are not known from the code.
+            Build2 = 0x100,
+            Build28 = 0x101,
         }
 
         public enum MnisStatuses

@@ -177,9 +177,9 @@ namespace GW_Trbo
             base.FillPacketFields(ref apacket);
             peerMode.FillPacketFields(ref apacket);
             peerServices.FillPacketFields(ref apacket);
-            RawDataDecoder.SetField(apacket.Decoder.Fields, "Current Firmware Version", currentVersion.StringValueOf(), true);
+            RawDataDecoder.SetField(apacket.Decoder.Fields, "Current Firmware Version", GWEnumerations.StringValueOf(currentVersion), true);
             RawDataDecoder.SetField(apacket.Decoder.Fields, "Current Connection Type", currentVersionConnType.ToString(), true);
-            RawDataDecoder.SetField(apacket.Decoder.Fields, "Oldest Usable Firmware Version", oldestVersion.StringValueOf(), true);
+            RawDataDecoder.SetField(apacket.Decoder.Fields, "Oldest Usable Firmware Version", GWEnumerations.StringValueOf(oldestVersion), true);
             RawDataDecoder.SetField(apacket.Decoder.Fields, "Oldest Usable Connection Type", oldestVersionConnType.ToString(), true);
         }
     }
@@ -308,9 +308,9 @@ namespace GW_Trbo
             RawDataDecoder.SetField(apacket.Decoder.Fields, "Peer Services: Repeater Call Monitoring", peerServices.RepeaterCallMonitoring.ToString(), true);
             RawDataDecoder.SetField(apacket.Decoder.Fields, "Peer Services: CSBK", peerServices.CSBKCall.ToString(), true);
             RawDataDecoder.SetField(apacket.Decoder.Fields, "Peer Services: Virtual Peer", peerServices.VirtualPeer.ToString(), true);
-            RawDataDecoder.SetField(apacket.Decoder.Fields, "Accepted Firmware Version", acceptedVersion.StringValueOf(), true);
+            RawDataDecoder.SetField(apacket.Decoder.Fields, "Accepted Firmware Version", GWEnumerations.StringValueOf(acceptedVersion), true);
             RawDataDecoder.SetField(apacket.Decoder.Fields, "Accepted Connection Type", acceptedVersionConnType.ToString(), true);
-            RawDataDecoder.SetField(apacket.Decoder.Fields, "Oldest Usable Firmware Version", oldestVersion.StringValueOf(), true);
+            RawDataDecoder.SetField(apacket.Decoder.Fields, "Oldest Usable Firmware Version", GWEnumerations.StringValueOf(oldestVersion), true);
             RawDataDecoder.SetField(apacket.Decoder.Fields, "Oldest Usable Connection Type", oldestVersionConnType.ToString(), true);
             RawDataDecoder.SetField(apacket.Decoder.Fields, "Reported Number of Peers", numPeers.ToString(), true);
         }
@@ -585,9 +585,9 @@ namespace GW_Trbo
         public override void FillPacketFields(ref GenWatch3DataPacket apacket)
         {
             base.FillPacketFields(ref apacket);
-            RawDataDecoder.SetField(apacket.Decoder.Fields, "Current Firmware Version", currentVersion.StringValueOf(), true);
+            RawDataDecoder.SetField(apacket.Decoder.Fields, "Current Firmware Version", GWEnumerations.StringValueOf(currentVersion), true);
             RawDataDecoder.SetField(apacket.Decoder.Fields, "Current Connection Type", currentVersionConnType.ToString(), true);
-            RawDataDecoder.SetField(apacket.Decoder.Fields, "Oldest Usable Firmware Version", oldestVersion.StringValueOf(), true);
+            RawDataDecoder.SetField(apacket.Decoder.Fields, "Oldest Usable Firmware Version", GWEnumerations.StringValueOf(oldestVersion), true);
             RawDataDecoder.SetField(apacket.Decoder.Fields, "Oldest Usable Connection Type", oldestVersionConnType.ToString(), true);
         }
     }

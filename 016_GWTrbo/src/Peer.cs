@@ -27,7 +27,10 @@ namespace GW_Trbo
         {
             Registration,
             Established,
-            Deregistered
+            Deregistered,
+            // None and Disconnect are read by PeerManager/SortedPeerList but set nowhere; their values are not known from the code.
+            None = 0x100,
+            Disconnect = 0x101
         }
         private ThreadQueue PeerOut;
         public List<Channel> Channels;
@@ -79,7 +82,7 @@ namespace GW_Trbo
                                 timer.Interval = FirewallOpenTimerInterval * 1000;
                             }
 
-                            if (timer.TimerState == SyncTimer.SyncTimerState.Disabled)
+                            if (timer.TimerState == SyncTimer.SyncTimerState.Stopped)
                             {
                                 timer.Start();
                             }

@@ -224,7 +224,13 @@ namespace GW_Trbo
 
         public SystemResource.IdFormatOptions RetrieveIdFormatOptionBySystemId(string systemId)
         {
-            return SystemResource.GetSystemIdFormatOption(WacnID, systemId, SystemResource.IdFormatOptions.f_Unknown);
+            // as 007's SylaRenLicenseHelper reads it: the licensed system's "IdFormatOption" column
+            System.Data.DataRow[] systems = LicenseInf == null ? null : LicenseInf.Resources.GetSystem(WacnID, systemId);
+            if (systems == null || systems.Length == 0)
+            {
+                return SystemResource.IdFormatOptions.f_Unknown;
+            }
+            return (SystemResource.IdFormatOptions)Convert.ToInt32(systems[0]["IdFormatOption"]);
         }
 
         /// <summary>Resumes the call index from the connection's settings ("CallIndex"), when they hold one.</summary>

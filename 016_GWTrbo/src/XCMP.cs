@@ -3328,7 +3328,46 @@ namespace GW_Trbo
             /// <summary>
             /// End a data session
             /// </summary>
-            DATA_SESSION_END = 0x11
+            DATA_SESSION_END = 0x11,
+            // The next three are called by XNLDevice; their values are not known from the code.
+            DATA_SESSION_CONNECT = 0xF0,
+            DATA_SESSION_REQUEST_OPEN = 0xF1,
+            DATA_SESSION_DISCONNECT = 0xF2
+        }
+
+        /// <summary>
+        /// Feature bytes of the Remote Radio Control request for the extended functions (the values are not known from the code)
+        /// </summary>
+        public static class SelectiveInhibits
+        {
+            public const byte RequestRadioAffiliation = 0xF0;
+            public const byte SelInhibit = 0xF1;
+            public const byte CancelSelInhibit = 0xF2;
+            public const byte FreqCmdRmRt = 0xF3;
+        }
+
+        /// <summary>
+        /// Radio Status request condition used to keep the link busy (the value is not known from the code)
+        /// </summary>
+        public enum RadioConditions
+        {
+            Manufacturer = 0xF0
+        }
+
+        /// <summary>
+        /// Device init types of the Device Init Status broadcast (the value is not known from the code)
+        /// </summary>
+        public enum init_protocol_type
+        {
+            XNL_INIT_START = 0xF0
+        }
+
+        /// <summary>
+        /// Functions of the Channel/Zone Selection request and reply (the value is not known from the code)
+        /// </summary>
+        public static class xcmp_chan_zone_selection_request
+        {
+            public const byte Set_All = 0xF0;
         }
 
         /// <summary>

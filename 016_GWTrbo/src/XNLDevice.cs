@@ -770,7 +770,7 @@ namespace GW_Trbo {
                     RepeaterInfo.Slot2RSSI = msg.Slot2RSSI;
                     RDACTimeoutCounter = 0;
                 }
-                else if (msg.condition == (int)RDACFields.EventTypes.RadioAliasCode)
+                else if (msg.condition == (int)XCMP.xcmp_radio_status_reply_t.Conditions.RadioAlias)
                 {
                     if (string.IsNullOrEmpty(msg.radioAlias))
                     {
@@ -781,11 +781,11 @@ namespace GW_Trbo {
                         RepeaterInfo.RadioAlias = msg.radioAlias;
                     }
                 }
-                else if (msg.condition == (int)RDACFields.EventTypes.SignalingMode)
+                else if (msg.condition == (int)XCMP.xcmp_radio_status_reply_t.Conditions.SignalingMode)
                 {
                     RepeaterInfo.SignalingMode = (RDACFields.SignalingModes)msg.signalingMode;
                 }
-                else if (msg.condition == (int)RDACFields.EventTypes.RadioLogicalID)
+                else if (msg.condition == (int)XCMP.xcmp_radio_status_reply_t.Conditions.RadioID)
                 {
                     RepeaterInfo.RadioID = msg.radioID;
                 }

@@ -800,7 +800,7 @@ namespace GW_Trbo
                 switch (data_type_id)
                 {
                         #region DATA_RF_VOICE_HEADER_ID                    
-                    case (UInt16)RFModem.DATA_TYPE_ID_VALUES.DATA_RF_VOICE_HEADER_ID:
+                    case (UInt16)RFModem.DMR_DATA_TYPE.VOICE_HEADER:
                     {
                         voice_header = new RFModem.databrdcst_payload_voice_header(buf);
                         if (voice_header.dmr_group_voice_LC.full_link_control_opcode == RFModem.FULL_LINK_CONTROL_OPCODE.GROUP_VOICE)
@@ -824,7 +824,7 @@ namespace GW_Trbo
                         break;
                         #endregion
                     }                    
-                    case (UInt16)RFModem.DATA_TYPE_ID_VALUES.DATA_RF_VOICE_TERMINATOR_ID:
+                    case (UInt16)RFModem.DMR_DATA_TYPE.VOICE_OR_DATA_TERMINATOR:
                         {
                             voice_header = new RFModem.databrdcst_payload_voice_header(buf);
                             if (voice_header.dmr_group_voice_LC.full_link_control_opcode == RFModem.FULL_LINK_CONTROL_OPCODE.GROUP_VOICE)
@@ -853,7 +853,7 @@ namespace GW_Trbo
 
                         }
                         #region DATA_RF_VOICE_LC_CSBK_ID                    
-                    case (UInt16)RFModem.DATA_TYPE_ID_VALUES.DATA_RF_VOICE_LC_CSBK_ID:
+                    case (UInt16)RFModem.DMR_DATA_TYPE.CSBK:
                         {
                             // Get the 10 byte block.  Need to rebuild buffer to allow for 12 byte block
                             // Not generic enough to allow for 12
@@ -1061,7 +1061,7 @@ namespace GW_Trbo
                         }
                     #endregion
                     #region DATA_RF_DATA_HEADER_ID   
-                    case (UInt16)RFModem.DATA_TYPE_ID_VALUES.DATA_RF_DATA_HEADER_ID:
+                    case (UInt16)RFModem.DMR_DATA_TYPE.DATA_HEADER:
                         {
                             unconfirmed_data_header = new RFModem.databrdcst_payload_unconfirmed_data_header(buf);
                             if (unconfirmed_data_header.data_header.format == RFModem.DATA_PACKET_FORMAT.RESPONSE_PACKET)
@@ -1107,7 +1107,7 @@ namespace GW_Trbo
                         }
                     #endregion
                         #region DATA_RF_IDLE_ID
-                    case (UInt16)RFModem.DATA_TYPE_ID_VALUES.DATA_RF_IDLE_ID:
+                    case (UInt16)RFModem.DMR_DATA_TYPE.IDLE:
                         {
                             RawDataDecoder.SetField(gw3packet.Decoder.Fields, "Packet Type", "Idle", true);
                             gw3packet.Archive = false;

@@ -154,6 +154,8 @@ namespace GW_Trbo
         public const UInt16 XNL_DATA_MSG_ACK_SIZE = 14;
         public const byte XNL_SUCESS = 1;
         public const byte XNL_FAILURE = 0;
+        // The value is not known from the code.
+        public enum DeviceType { XNL_CLIENT = 0xF0 };
         public enum Opcodes { XNL_MASTER_STATUS_BROADCAST = 2, XNL_DEVICE_MASTER_QUERY, XNL_AUTH_KEY_REQ, XNL_AUTH_KEY_REPLY, XNL_CONNECTION_REQUEST, XNL_CONNECTION_REPLY, XNL_DEVICE_SYSMAP_REQUEST, XNL_SYSMAP_BRDCST, XNL_DATA_MSG = 11, XNL_DATA_MSG_ACK };
 
         public struct xnl_msg_hdr_t

@@ -142,7 +142,8 @@ namespace DrasaRexModuleToSQL.Tests
         {
             sql.Start(port);
             SqlModule module = Open(new SqlModule());
-            Assert.Equal(0, module.NonQuery("CREATE TABLE Calls (Id INTEGER)"));
+            module.NonQuery("CREATE TABLE Calls (Id INTEGER)");
+            Assert.Equal(1, module.NonQuery("INSERT INTO Calls VALUES (0)"));
             sql.Stop();
             Assert.Equal(-1, module.NonQuery("INSERT INTO Calls VALUES (1)"));  // on the pooled connection, which breaks
             Assert.Equal(-1, module.NonQuery("INSERT INTO Calls VALUES (2)"));  // no connection at all

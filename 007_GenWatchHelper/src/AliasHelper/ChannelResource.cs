@@ -560,7 +560,7 @@ namespace GenWatchHelper.AliasHelper
         public static bool AddToList(ResourceObject resource, SiteResource site, ref Hashtable htChannels, ref ChannelResource cr, ref bool wasAdded, ref bool wasChanged, ref string sql, bool batchQuery)
         {
             wasAdded = false;
-            if (site.ChannelKeyType == SiteResource.ChannelKeyTypes.NotSet)
+            if (site.ChannelKeyType == SiteResource.ChannelKeyTypes.Unknown)
                 return (false);
             if (site.ChannelKeyType == SiteResource.ChannelKeyTypes.Frequency && resource.Frequency <= 1e+08 ||
                 site.ChannelKeyType == SiteResource.ChannelKeyTypes.Position && resource.ChannelPosition <= 0)
@@ -672,7 +672,7 @@ namespace GenWatchHelper.AliasHelper
         public static bool AddAliasInfo(ResourceObject resource, ChannelResource channelResource, ref GenWatch3DataPacket apacket)
         {
             //channel key alias and type (FDMA/TDMA)
-            if (resource.ChannelKeyType != SiteResource.ChannelKeyTypes.NotSet)
+            if (resource.ChannelKeyType != SiteResource.ChannelKeyTypes.Unknown)
             {
                 if (channelResource != null)
                 {
@@ -697,7 +697,7 @@ namespace GenWatchHelper.AliasHelper
                     }
                 }
             }
-            if (resource.ChannelKeyType != SiteResource.ChannelKeyTypes.NotSet && apacket.Decoder.Fields["Channel Key"] == null)
+            if (resource.ChannelKeyType != SiteResource.ChannelKeyTypes.Unknown && apacket.Decoder.Fields["Channel Key"] == null)
             {
                 if (resource.ChannelKeyType == SiteResource.ChannelKeyTypes.Position && resource.ChannelPosition > 0)
                     apacket.Decoder.Fields.Add("Channel Key", resource.ChannelPosition.ToString());

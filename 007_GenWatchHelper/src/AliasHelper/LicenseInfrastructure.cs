@@ -103,8 +103,8 @@ namespace GenWatchHelper.AliasHelper
                 DataSet ds = new DataSet();
                 try
                 {
-                    Database.ExecuteDataSet("SELECT * FROM RES_Systems_Full (nolock)", ref ds, "Systems");
-                    Database.ExecuteDataSet("SELECT * FROM RES_Channels_Full (nolock)", ref ds, "Channels");
+                    Database.ExecuteDataSet("SELECT * FROM RES_Systems_Full", ref ds, "Systems");
+                    Database.ExecuteDataSet("SELECT * FROM RES_Channels_Full", ref ds, "Channels");
                 }
                 catch (Exception)
                 {

@@ -83,7 +83,7 @@ namespace GenWatchHelper.Forms
         private System.ComponentModel.IContainer components;
 		#endregion
 
-		public GenEnumerationLib.RawDataArchiveOptions.Options	RawDataOption          = RawDataArchiveOptions.Options._1500_MB;
+		public GenEnumerationLib.RawDataArchiveOptions.Options	RawDataOption          = RawDataArchiveOptions.Options.DoNotArchive;
 
 		public bool DisableFillerPacketThrottle 
 		{

@@ -124,6 +124,30 @@ namespace GenWatchHelper.ModuleSettingsHelper
             return ReadSetting(id, Convert.ToInt32(moduleId), parent, fieldName, fieldValue, readChildren, ref setting);
         }
 
+        /// <summary>
+        /// Stores the setting (a new one is added, a stored one gets its value) and then its
+        /// children, as the given Windows principal.
+        /// </summary>
+        public void WriteSettings(string windowsPrincipal)
+        {
+            if (ID == 0)
+            {
+                Database.ExecuteNonQueryAs(GwDatabase.Procedures.Core.ModuleSettings.Insert(ModuleId, Parent, FieldName, FieldValue), windowsPrincipal);
+                ArrayList stored = Read(ModuleId, Parent, FieldName, FieldValue, false);
+                if (stored.Count > 0) { ID = ((Setting)stored[stored.Count - 1]).ID; }
+            }
+            else
+            {
+                Database.ExecuteNonQueryAs(GwDatabase.Procedures.Core.ModuleSettings.UpdateFieldValueById(ID, FieldValue), windowsPrincipal);
+            }
+            foreach (Setting child in ChildSettings)
+            {
+                child.ModuleId = ModuleId;
+                child.Parent = ID;
+                child.WriteSettings(windowsPrincipal);
+            }
+        }
+
         private static ArrayList Read(int moduleId, int parent, string fieldName, string fieldValue, bool readChildren)
         {
             ArrayList settings = new ArrayList();

@@ -2,7 +2,6 @@ using System;
 
 using Genesis;
 using Genesis.Components;
-using Genesis.IO;
 using GenWatchBase;
 
 namespace GenWatchPacketClasses.Atia
@@ -106,7 +105,8 @@ namespace GenWatchPacketClasses.Atia
         VortexIIConsole = 7,
         HighPerformanceDataRadio = 8,
         LineOperatedBusyLED = 9,
-        UnknownDeviceInForeignRFSS = 10
+        UnknownDeviceInForeignRFSS = 10,
+        Group = 11
     }
 
     public enum AccessMethodType : byte

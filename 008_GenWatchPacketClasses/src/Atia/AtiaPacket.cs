@@ -8,8 +8,6 @@ using GenWatchTools;
 
 using Genesis.Helper_Classes;
 
-using PmiApi;
-using GenSecure;
 using System.Collections.Specialized;
 
 namespace GenWatchPacketClasses.Atia
@@ -22,6 +20,8 @@ namespace GenWatchPacketClasses.Atia
 	public class AtiaPacket
 	{   
 #region ATIA Data Fields
+        //Classic packets: the first field of the body follows the 12-byte header.
+        internal const ushort PacketHeaderBaseLength = 12;
         public byte[] Data;
         public DateTime Timestamp;
         public AtiaConnectionSettings ConnectionSettings;

@@ -75,7 +75,7 @@ namespace GenWatchPacketClasses.Atia
                 case AtiaPacketCommand.AtiaPacketCommandType.HomeZoneUpdate:
                     return ((HomeZoneUpdateOpcode)Opcode).ToString();
                 case AtiaPacketCommand.AtiaPacketCommandType.IntersystemSessionUpdate:
-                    return ((InterconnectCallInfoOpcode)Opcode).ToString();
+                    return ((IntersystemSessionUpdateOpcode)Opcode).ToString();
                 case AtiaPacketCommand.AtiaPacketCommandType.SiteDataLoadUpdate:
                     return ((SiteDataLoadUpdateOpcode)Opcode).ToString();
                 default:

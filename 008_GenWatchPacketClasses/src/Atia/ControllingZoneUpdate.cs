@@ -161,7 +161,7 @@ namespace GenWatchPacketClasses.Atia
 		/// Create a list of new GenWatch3 data packets based on this ATIA packet.
 		/// </summary>
 		/// <returns>List of new GenWatch3 data packets created from this ATIA packet.</returns>
-		public override System.Collections.Generic.List<GenWatchTools.GenWatch3DataPacket> ToGenWatch3DataPacket()
+		public override System.Collections.Generic.List<GenWatch3DataPacket> ToGenWatch3DataPacket()
 		{
 			GenWatch3DataPacket gdp = NewGenWatch3DataPacket();
 			System.Collections.Specialized.NameValueCollection values = gdp.Decoder.Fields;

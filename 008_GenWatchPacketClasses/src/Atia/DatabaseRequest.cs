@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Text;
 using GenWatchTools;
-using Affiliation;
+using static GenWatchPacketClasses.Atia.Affiliation;
 
 namespace GenWatchPacketClasses.Atia
 {

@@ -1,7 +1,6 @@
 namespace GenWatchPacketClasses.Atia
 {
     using GenWatchBase;
-    using Utilities;
 
     public enum HZUGenericReason : byte
     {

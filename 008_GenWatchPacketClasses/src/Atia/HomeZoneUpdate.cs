@@ -8,7 +8,6 @@ using System.Net.Sockets;
 
 using GenWatchTools;
 using Genesis.Helper_Classes;
-using GPL;
 
 namespace GenWatchPacketClasses.Atia
 {

@@ -2,7 +2,6 @@ namespace GenWatchPacketClasses.Atia
 {
     using System;
     using GenWatchBase;
-    using Utilities;
 
     [Flags]
     public enum MCapability : uint

@@ -302,7 +302,7 @@ namespace GenWatchPacketClasses.Atia
         }
         private static RadioCommand CreateRadioCommand(Byte[] data, RadioCommand apacket, ushort opcode)
         {
-            ushort block_length = apacket.BlockLength;
+            ushort block_length = (ushort)apacket.BlockLength;
             if (block_length == 104)
                 apacket.Opcode = (RadioCommandOpcode)opcode;
             else

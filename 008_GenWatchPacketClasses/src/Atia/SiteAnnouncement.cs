@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Text;
-using GenWatch3_Base;
-using DateTimeHelper;
 using GenWatchTools;
 using System.Collections.Specialized;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using GenWatch3_Base;
 using GenWatchTools;
 using System.Collections.Specialized;
 

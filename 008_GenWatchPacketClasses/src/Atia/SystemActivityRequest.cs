@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using DateTimeHelper;
 using GenWatchTools;
-using GenWatch3_Base;
 using System.Collections.Specialized;
 
 namespace GenWatchPacketClasses.Atia

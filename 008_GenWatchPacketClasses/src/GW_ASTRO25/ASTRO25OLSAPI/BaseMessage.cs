@@ -48,7 +48,9 @@ namespace GenWatchPacketClasses.GW_ASTRO25.ASTRO25OLSAPI
 			TriggeredLocationStopRequest,
 			RequestSent,
 			TriggeredLocationDeviceTypeRequest,
-			TriggeredLocationDeviceTypeReport
+			TriggeredLocationDeviceTypeReport,
+			LocationProtocolAnswer,
+			Undefined = InvalidXml
 		}
 		
 		public enum DocumentIdentifiers

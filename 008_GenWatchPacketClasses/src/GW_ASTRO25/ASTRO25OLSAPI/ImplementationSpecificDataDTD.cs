@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using GenWatchUtils;
 
 namespace GenWatchPacketClasses.GW_ASTRO25.ASTRO25OLSAPI
 {

@@ -1,4 +1,3 @@
-using GenWatchUtils;
 
 
 namespace GenWatchPacketClasses.GW_ASTRO25.ASTRO25OLSAPI

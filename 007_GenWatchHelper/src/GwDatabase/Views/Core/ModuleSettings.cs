@@ -11,7 +11,7 @@ namespace GenWatchHelper.GwDatabase.Views.Core
     public class ModuleSettings
     {
         private const string Columns = @"SELECT ms.ID, ms.ModuleID, ms.Parent, ms.FieldName, ms.FieldValue
-                FROM [dbo].[Core.ModuleSettings] ms (nolock)";
+                FROM [Core.ModuleSettings] ms";
 
         public static string ByParent(int parent)
         {
@@ -48,7 +48,7 @@ namespace GenWatchHelper.GwDatabase.Views.Core
             ParamStatement ps = new ParamStatement();
             ps.CommandText = Columns + @"
                 WHERE ms.ModuleID = {0} AND ms.Parent = 0 AND ms.FieldName = {1}
-                    AND EXISTS (SELECT 1 FROM [dbo].[Core.ModuleSettings] c (nolock)
+                    AND EXISTS (SELECT 1 FROM [Core.ModuleSettings] c
                                 WHERE c.Parent = ms.ID AND c.FieldName = {2} AND c.FieldValue = {3})
                 ORDER BY ms.ID";
             ps.Params.Add(new DbParam("@moduleId", Convert.ToInt32(moduleId), SqlDbType.Int));
@@ -65,11 +65,11 @@ namespace GenWatchHelper.GwDatabase.Views.Core
         {
             ParamStatement ps = new ParamStatement();
             ps.CommandText = @"SELECT
-                    ISNULL((SELECT TOP 1 FieldValue FROM [dbo].[Core.ModuleSettings] (nolock) WHERE Parent = {0} AND FieldName = 'WACNID'), '') AS WacnId
-                    , ISNULL((SELECT TOP 1 FieldValue FROM [dbo].[Core.ModuleSettings] (nolock) WHERE Parent = {0} AND FieldName = 'SYSTEMID'), '') AS SystemId
-                    , ISNULL((SELECT TOP 1 FieldValue FROM [dbo].[Core.ModuleSettings] (nolock) WHERE Parent = {0} AND FieldName = 'LicensedSites'), '') AS LicensedSites
-                    , ISNULL((SELECT TOP 1 FieldValue FROM [dbo].[Core.ModuleSettings] (nolock) WHERE Parent = {0} AND FieldName = 'Source'), '') AS Source
-                FROM [dbo].[Core.ModuleSettings] (nolock)
+                    ISNULL((SELECT TOP 1 FieldValue FROM [Core.ModuleSettings] WHERE Parent = {0} AND FieldName = 'WACNID'), '') AS WacnId
+                    , ISNULL((SELECT TOP 1 FieldValue FROM [Core.ModuleSettings] WHERE Parent = {0} AND FieldName = 'SYSTEMID'), '') AS SystemId
+                    , ISNULL((SELECT TOP 1 FieldValue FROM [Core.ModuleSettings] WHERE Parent = {0} AND FieldName = 'LicensedSites'), '') AS LicensedSites
+                    , ISNULL((SELECT TOP 1 FieldValue FROM [Core.ModuleSettings] WHERE Parent = {0} AND FieldName = 'Source'), '') AS Source
+                FROM [Core.ModuleSettings]
                 WHERE ID = {0}";
             ps.Params.Add(new DbParam("@connectionId", connectionId, SqlDbType.Int));
             return ps.ToString();

@@ -13,7 +13,7 @@ namespace GenWatchHelper.GwDatabase.Views.Core
         {
             ParamStatement ps = new ParamStatement();
             ps.CommandText = @"SELECT ID, Path
-                FROM [dbo].[Core.Modules] (nolock)
+                FROM [Core.Modules]
                 WHERE Path = {0}";
             ps.Params.Add(new DbParam("@path", path, SqlDbType.VarChar, 260));
             return ps.ToString();

@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using System.Data;
+using Genesis.Database;
+
+namespace GenWatchHelper.GwDatabase.Views.Resources
+{
+    /// <summary>
+    /// The subsites of a site (WacnId, SystemId, ZoneId, SiteId, Uniq, ID, Alias). Without the
+    /// ViewAllSites privilege the logged-in user sees only those of his sites ([Modules.Security.UserSites]).
+    /// </summary>
+    public class Subsites
+    {
+        public static string BySelectorCriteria(string wacnId, string systemId, int zoneId, int siteId, string id, string alias, IEnumerable<string> excluded)
+        {
+            return Select(wacnId, systemId, zoneId, siteId, id, alias, excluded, true);
+        }
+
+        public static string BySelectorCriteriaWithViewAllSitesPrivilege(string wacnId, string systemId, int zoneId, int siteId, string id, string alias, IEnumerable<string> excluded)
+        {
+            return Select(wacnId, systemId, zoneId, siteId, id, alias, excluded, false);
+        }
+
+        private static string Select(string wacnId, string systemId, int zoneId, int siteId, string id, string alias, IEnumerable<string> excluded, bool restricted)
+        {
+            ParamStatement ps = new ParamStatement();
+            CommonParams.FullyQualifiedSiteId(ps.Params, wacnId, systemId, zoneId, siteId);
+            ps.CommandText = @"SELECT sub.WacnId, sub.SystemId, sub.ZoneId, sub.SiteId, sub.Uniq, sub.ID, sub.Alias
+                FROM RES_Subsites_Full sub
+                WHERE sub.WacnId = {0} AND sub.SystemId = {1} AND sub.ZoneId = {2} AND sub.SiteId = {3}"
+                + CommonParams.Like(ps, "CAST(sub.ID AS VARCHAR(10))", id)
+                + CommonParams.Like(ps, "sub.Alias", alias)
+                + CommonParams.Excluding(ps, excluded, "sub.WacnId", "sub.SystemId", "sub.ZoneId", "sub.SiteId", "sub.ID")
+                + (restricted ? " AND sub.SiteUniq IN (SELECT SiteUniq FROM [Modules.Security.UserSites] WHERE UserName = SUSER_SNAME())" : "")
+                + " ORDER BY sub.ID";
+            return ps.ToString();
+        }
+    }
+}

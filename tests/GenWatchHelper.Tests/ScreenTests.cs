@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using GenWatchHelper;
+using GenWatchHelper.Controls;
+using GenWatchHelper.Forms;
+using Xunit;
+
+namespace GenWatchHelper.Tests
+{
+    /// <summary>
+    /// Drives the screens as a user would, under Xvfb: message boxes and nested dialogs are
+    /// answered by a timer while the screen's modal loop runs.
+    /// </summary>
+    internal static class Ui
+    {
+        /// <summary>
+        /// Runs the action; each message box met meanwhile is read and answered, each other new
+        /// window is handed to onWindow (which closes it). Returns the message box texts.
+        /// </summary>
+        public static List<string> Run(Action action, DialogResult answer = DialogResult.OK, Action<Form> onWindow = null)
+        {
+            var texts = new List<string>();
+            var known = new HashSet<Form>();
+            foreach (Form f in Application.OpenForms) known.Add(f);
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        if (known.Contains(f) || !f.Visible) continue;
+                        if (f.GetType().Name == "MessageBoxForm")
+                        {
+                            texts.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                            f.DialogResult = answer;
+                        }
+                        else if (onWindow != null)
+                        {
+                            known.Add(f);
+                            onWindow(f);
+                        }
+                        break;
+                    }
+                };
+                timer.Start();
+                action();
+                for (int i = 0; i < 5; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            }
+            return texts;
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+    }
+
+    public class ScreenTests
+    {
+        [Fact]
+        public void NotificationAcknowledgedByTheOperatorQueuesAResponse()
+        {
+            using (var form = new frmGUINotification())
+            {
+                form.socketq = new Genesis.Collections.ThreadQueue();
+                form.User = "Operator1";
+                form.Show();
+                form.AddMessage("Emergency on TG 100", "42", null, false);
+                var list = Ui.Find<ListView>(form, "lvMessages");
+                Assert.Equal(Color.Red, list.Items[0].BackColor);
+
+                list.Items[0].Selected = true;
+
+                var packet = (GuiPacket.GuiPacketClass)form.socketq.Dequeue();
+                Assert.Equal(GuiPacket.GuiPacketClass.GuiPacketTypes.NOTIFYRESPONSE, packet.PacketType);
+                Assert.Equal("42", packet.Fields["Uniq"]);
+                Assert.Equal("Operator1", packet.Fields["User"]);
+            }
+        }
+
+        [Fact]
+        public void NotificationClosesItselfOnceEveryAlertIsRecognizedUnlessTouched()
+        {
+            using (var form = new frmGUINotification())
+            {
+                form.Show();
+                form.AddMessage("one", "1", null, false);
+                form.AddMessage("two", "2", null, false);
+                form.UpdateMessage("Recognized", "1", "Operator1");
+                Assert.True(form.Visible);
+                form.UpdateMessage("Recognized", "2", "Operator1");
+                Assert.True(form.IsDisposed || !form.Visible);
+            }
+        }
+
+        [Fact]
+        public void CoordinatesTypedByTheUserAreDirtyAndReported()
+        {
+            using (var form = new Form())
+            {
+                var coordinates = new ucCoordinatesDegreeMinutesSeconds();
+                form.Controls.Add(coordinates);
+                int updates = 0;
+                coordinates.OnValueUpdated += delegate { updates++; };
+                form.Show();
+                coordinates.Latitude = 45.5;
+                coordinates.Longitude = -93.25;
+                coordinates.SetNotDirty();
+                coordinates.Latitude = 45.25;
+                Assert.False(coordinates.LatitudeIsDirty);
+
+                var minutes = Ui.Find<NumericUpDown>(coordinates, "nudLatitudeMinutes");
+                minutes.Focus();
+                minutes.Text = "45";
+                minutes.Value = 45;
+
+                Assert.True(coordinates.LatitudeIsDirty);
+                Assert.False(coordinates.LongitudeIsDirty);
+                Assert.True(updates > 0);
+                Assert.Equal(45.75, coordinates.Latitude, 3);
+                Assert.Equal(Color.Orange, minutes.BackColor);
+                coordinates.SetNotDirty();
+                Assert.False(coordinates.LatitudeIsDirty);
+            }
+        }
+
+        [Fact]
+        public void DataSourceSelectorReturnsTheTypedServerAndInstance()
+        {
+            var selector = new frmDataSourceSelector("OLDSERVER", "GW", true);
+            selector.Shown += delegate
+            {
+                Ui.Find<TextBox>(selector, "txtDatabaseServer").Text = " 127.0.0.1 ";
+                Ui.Find<ComboBox>(selector, "cbDatabaseInstance").Text = "GW_Restore";
+                Ui.Find<Button>(selector, "btnOK").PerformClick();
+            };
+            DialogResult result = selector.ShowDialog();
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal("127.0.0.1", selector.DatabaseServerName);
+            Assert.Equal("GW_Restore", selector.DatabaseInstanceName);
+            selector.Dispose();
+        }
+    }
+}
