@@ -628,7 +628,7 @@ namespace GenWatchHelper
                     "GW_Alert", "GW_Alert", message);
 
                 var gpc = new GuiPacket.GuiPacketClass(GuiPacket.GuiPacketClass.GuiPacketTypes.SysLog,
-                    Genesis.StringSerializer<SysLogPacket>.Serialize(slp));
+                    StringSerializer<SysLogPacket>.Serialize(slp));
                 mainForm.SendPacketToModule(gpc);
             }
         }

@@ -128,6 +128,11 @@ namespace GenWatchHelper
             return UInt32.TryParse(GetArrayValue(fieldName, array, "0"), out value) ? value : 0;
         }
 
+        public static uint GetArrayUInt(NameValueCollection array, String fieldName)
+        {
+            return GetArrayUInt(fieldName, array);
+        }
+
         public static String GetApplicationDirectory()
         {
             return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);

@@ -63,7 +63,8 @@ namespace GW_Trbo
         public string IPAddress = string.Empty;
         public int Port;
         public int LocalPort;
-        public int FirewallTimer;
+        /// <summary>Seconds between keep-alives (Peer's own default is 6; Peer divides by it).</summary>
+        public int FirewallTimer = 6;
         public int currentIcon;
         public string WacnID = string.Empty;
         public ushort SystemID;
@@ -81,7 +82,8 @@ namespace GW_Trbo
         public RawDataArchiveOptions.Options RawDataOption = RawDataArchiveOptions.Options.DoNotArchive;
         public IP.FirmwareVersion TrboProtocolVersion = IP.FirmwareVersion.R1_7;
         public XNLKey Key;
-        public SystemResource.IdFormatOptions IdFormatOption;
+        /// <summary>The system's id format (a SystemResource.IdFormatOptions value; 007's SystemResource is not in the build yet).</summary>
+        public int IdFormatOption;
         public LicenseInfrastructure LicenseInf;
         public ModuleSettingsHelper.Setting ConnectionSettings;
         public ThreadQueue GenericPacketsOut;
@@ -200,7 +202,10 @@ namespace GW_Trbo
             ReportLEPackets = SettingBool("ReportLEPackets");
             RDACOnlyConnection = SettingBool("RDAC");
             RawDataOption = (RawDataArchiveOptions.Options)SettingInt("RawDataOption");
-            FirewallTimer = SettingInt("FirewallTimer");
+            if (SettingInt("FirewallTimer") > 0)
+            {
+                FirewallTimer = SettingInt("FirewallTimer");
+            }
             UseWirelineInterface = SettingBool("UseWirelineInterface");
             ConnectToSatellites = SettingBool("ConnectToSatellites");
             if (!string.IsNullOrEmpty(settings.GetChildSettingValue("TrboProtocolVersion")))
@@ -222,15 +227,15 @@ namespace GW_Trbo
             return SettingInt(name) == 1;
         }
 
-        public SystemResource.IdFormatOptions RetrieveIdFormatOptionBySystemId(string systemId)
+        public int RetrieveIdFormatOptionBySystemId(string systemId)
         {
             // as 007's SylaRenLicenseHelper reads it: the licensed system's "IdFormatOption" column
             System.Data.DataRow[] systems = LicenseInf == null ? null : LicenseInf.Resources.GetSystem(WacnID, systemId);
             if (systems == null || systems.Length == 0)
             {
-                return SystemResource.IdFormatOptions.f_Unknown;
+                return 0; // f_Unknown
             }
-            return (SystemResource.IdFormatOptions)Convert.ToInt32(systems[0]["IdFormatOption"]);
+            return Convert.ToInt32(systems[0]["IdFormatOption"]);
         }
 
         /// <summary>Resumes the call index from the connection's settings ("CallIndex"), when they hold one.</summary>
@@ -274,7 +279,7 @@ namespace GW_Trbo
             apacket.SystemID = SystemID;
             apacket.ZoneID = (ushort)ZoneID;
             apacket.SiteID = SiteID;
-            apacket.IdFormatOption = (int)IdFormatOption;
+            apacket.IdFormatOption = IdFormatOption;
             apacket.Decoder.SetSettingByName("Wacn ID", WacnID);
             apacket.Decoder.SetSettingByName("System ID", SystemID.ToString("X"));
             apacket.Decoder.SetSettingByName("Zone ID", ZoneID.ToString());

@@ -55,7 +55,7 @@ namespace PmiEditor
             mode.SelectedIndexChanged += (s, e) => grid.Refresh();
             Button save = new Button { Text = "Save" };
             save.Click += (s, e) => Save();
-            FlowLayoutPanel top = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 32 };
+            FlowLayoutPanel top = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 32, WrapContents = false };
             top.Controls.AddRange(new Control[] { new Label { Text = "Mode", AutoSize = true, Padding = new Padding(0, 6, 0, 0) }, mode, save, status });
             Controls.Add(grid);
             Controls.Add(top);

@@ -201,7 +201,7 @@ namespace SqlServerStandIn
         {
             int start = SkipAllHeaders(m);
             string sql = Encoding.Unicode.GetString(m, start, m.Length - start);
-            var result = server.Store.Run(database, "batch", sql, new List<Parameter>());
+            var result = server.Store.RunBatch(database, "batch", sql, new List<Parameter>());
             Send(w => w.Result(result, false, false));
         }
 
@@ -234,7 +234,7 @@ namespace SqlServerStandIn
             {
                 string sql = Convert.ToString(parameters[0].Value);
                 var values = parameters.GetRange(Math.Min(2, parameters.Count), parameters.Count - Math.Min(2, parameters.Count));
-                w.Result(server.Store.Run(database, "sp_executesql", sql, values), true, more);
+                w.Result(server.Store.RunBatch(database, "sp_executesql", sql, values), true, more);
             }
             else
             {

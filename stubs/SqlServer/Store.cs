@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
 namespace SqlServerStandIn
@@ -17,6 +18,9 @@ namespace SqlServerStandIn
         readonly StreamWriter log;
 
         public string LogFile { get; private set; }
+
+        /// <summary>Schema files (T-SQL batches, see Script.cs) run in each database when it is first opened.</summary>
+        public readonly List<string> SchemaFiles = new List<string>();
 
         public Store(string folder)
         {
@@ -42,12 +46,79 @@ namespace SqlServerStandIn
                 db.Open();
                 using (var cmd = db.CreateCommand())
                 {
-                    cmd.CommandText = "CREATE TABLE IF NOT EXISTS StandInLog (Id INTEGER PRIMARY KEY, Time TEXT, Kind TEXT, Statement TEXT, Parameters TEXT, Outcome TEXT)";
+                    cmd.CommandText = "CREATE TABLE IF NOT EXISTS StandInLog (Id INTEGER PRIMARY KEY, Time TEXT, Kind TEXT, Statement TEXT, Parameters TEXT, Outcome TEXT);"
+                        + "CREATE TABLE IF NOT EXISTS StandInProcedures (Name TEXT PRIMARY KEY COLLATE NOCASE, Parameters TEXT, Body TEXT)";
                     cmd.ExecuteNonQuery();
                 }
                 databases.Add(database, db);
+                foreach (string file in SchemaFiles)
+                {
+                    bool onlyCalls;
+                    var r = new Script(this, database, db).RunBatch(File.ReadAllText(file), new List<Parameter>(), out onlyCalls);
+                    Log(database, "schema", file, r.Error == null ? "loaded" : "error: " + r.Error);
+                }
             }
             return db;
+        }
+
+        /// <summary>
+        /// Runs a batch: T-SQL that needs the script runner (GO, CREATE PROCEDURE, DECLARE, SET @v, EXEC)
+        /// goes through it, any other text runs in SQLite as it is.
+        /// </summary>
+        public Result RunBatch(string database, string kind, string sql, List<Parameter> parameters)
+        {
+            if (!Script.Needed(sql))
+                return Run(database, kind, sql, parameters);
+            lock (gate)
+            {
+                bool onlyCalls;
+                var result = new Script(this, database, Open(database)).RunBatch(sql, parameters, out onlyCalls);
+                if (!onlyCalls)
+                    Record(database, kind, sql, parameters, result.Error != null ? "error: " + result.Error
+                        : "ran as a script: " + result.Sets.Sum(s => s.Rows.Count) + " rows read, " + result.RecordsAffected + " affected");
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// One statement in SQLite (the dbo schema prefix, NOLOCK hints dropped);
+        /// result columns carry the declared types of the columns they come from.
+        /// </summary>
+        public Result Execute(SqliteConnection db, string sql, List<Parameter> parameters)
+        {
+            var result = new Result();
+            using (var cmd = db.CreateCommand())
+            {
+                cmd.CommandText = Regex.Replace(sql, @"(?<![\w\]])(\[dbo\]|dbo)\s*\.\s*|\s+WITH\s*\(\s*NOLOCK\s*\)|\(\s*NOLOCK\s*\)", "", RegexOptions.IgnoreCase);
+                foreach (var p in parameters)
+                    cmd.Parameters.Add(new SqliteParameter(p.Name.StartsWith("@") ? p.Name : "@" + p.Name, SqliteValue(p.Value)));
+                using (var reader = cmd.ExecuteReader())
+                {
+                    do
+                    {
+                        if (reader.FieldCount == 0) continue;
+                        var set = new ResultSet
+                        {
+                            Names = Enumerable.Range(0, reader.FieldCount).Select(reader.GetName).ToArray(),
+                            Types = Enumerable.Range(0, reader.FieldCount).Select(reader.GetDataTypeName).ToArray()
+                        };
+                        while (reader.Read())
+                        {
+                            var row = new object[reader.FieldCount];
+                            for (int i = 0; i < row.Length; i++)
+                            {
+                                try { row[i] = reader.GetValue(i); }
+                                catch (Exception) { row[i] = DBNull.Value; }
+                            }
+                            set.Rows.Add(row);
+                        }
+                        result.Sets.Add(set);
+                    } while (reader.NextResult());
+                    reader.Close();
+                    result.RecordsAffected = reader.RecordsAffected;
+                }
+            }
+            return result;
         }
 
         /// <summary>Runs a statement in SQLite as it is and records it.</summary>
@@ -59,33 +130,7 @@ namespace SqlServerStandIn
             {
                 try
                 {
-                    using (var cmd = Open(database).CreateCommand())
-                    {
-                        cmd.CommandText = sql;
-                        foreach (var p in parameters)
-                            cmd.Parameters.Add(new SqliteParameter(p.Name.StartsWith("@") ? p.Name : "@" + p.Name, SqliteValue(p.Value)));
-                        using (var reader = cmd.ExecuteReader())
-                        {
-                            do
-                            {
-                                if (reader.FieldCount == 0) continue;
-                                var set = new ResultSet { Names = Enumerable.Range(0, reader.FieldCount).Select(reader.GetName).ToArray() };
-                                while (reader.Read())
-                                {
-                                    var row = new object[reader.FieldCount];
-                                    for (int i = 0; i < row.Length; i++)
-                                    {
-                                        try { row[i] = reader.GetValue(i); }
-                                        catch (Exception) { row[i] = DBNull.Value; }
-                                    }
-                                    set.Rows.Add(row);
-                                }
-                                result.Sets.Add(set);
-                            } while (reader.NextResult());
-                            reader.Close();
-                            result.RecordsAffected = reader.RecordsAffected;
-                        }
-                    }
+                    result = Execute(Open(database), sql, parameters);
                     outcome = "ran: " + result.Sets.Sum(s => s.Rows.Count) + " rows read, " + result.RecordsAffected + " affected";
                 }
                 catch (SqliteException ex) when (ex.ErrorCode == SQLiteErrorCode.Error)

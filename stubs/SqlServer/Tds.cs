@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 namespace SqlServerStandIn
@@ -30,6 +31,8 @@ namespace SqlServerStandIn
     public class ResultSet
     {
         public string[] Names;
+        /// <summary>Declared column types (SQLite's declared types, or a variable's type), where known.</summary>
+        public string[] Types;
         public readonly List<object[]> Rows = new List<object[]>();
     }
 
@@ -233,7 +236,7 @@ namespace SqlServerStandIn
             Done(more ? 1 : 0, 0xE0, 0, 0xFE);
         }
 
-        enum Kind { Bit, Int, BigInt, Float, Decimal, DateTime, Guid, NVarChar, VarBinary }
+        enum Kind { Bit, Int, BigInt, Float, Decimal, DateTime, Guid, NVarChar, VarBinary, TinyInt, SmallInt, DateTimeOffset }
 
         void ResultSet(ResultSet set, byte done)
         {
@@ -250,6 +253,9 @@ namespace SqlServerStandIn
                     case Kind.Bit: Byte(0x68); Byte(1); break;
                     case Kind.Int: Byte(0x26); Byte(4); break;
                     case Kind.BigInt: Byte(0x26); Byte(8); break;
+                    case Kind.TinyInt: Byte(0x26); Byte(1); break;
+                    case Kind.SmallInt: Byte(0x26); Byte(2); break;
+                    case Kind.DateTimeOffset: Byte(0x2B); Byte(7); break;
                     case Kind.Float: Byte(0x6D); Byte(8); break;
                     case Kind.Decimal: Byte(0x6A); Byte(17); Byte(38); Byte((byte)scales[c]); break;
                     case Kind.DateTime: Byte(0x6F); Byte(8); break;
@@ -271,6 +277,17 @@ namespace SqlServerStandIn
         static Kind ColumnKind(ResultSet set, int c, out int scale)
         {
             scale = 0;
+            // A column declared with a SQL Server type keeps that type.
+            string type = set.Types != null && c < set.Types.Length && set.Types[c] != null ? set.Types[c].Split('(')[0].Trim().ToLowerInvariant() : "";
+            switch (type)
+            {
+                case "bigint": return Kind.BigInt;
+                case "int": return Kind.Int;
+                case "smallint": return Kind.SmallInt;
+                case "tinyint": return Kind.TinyInt;
+                case "bit": return Kind.Bit;
+                case "datetimeoffset": return Kind.DateTimeOffset;
+            }
             Kind? kind = null;
             foreach (var row in set.Rows)
             {
@@ -310,7 +327,20 @@ namespace SqlServerStandIn
             if (isNull) { Byte(0); return; }
             switch (kind)
             {
-                case Kind.Bit: Byte(1); Byte((byte)((bool)v ? 1 : 0)); break;
+                case Kind.Bit: Byte(1); Byte((byte)(Convert.ToBoolean(v) ? 1 : 0)); break;
+                case Kind.TinyInt: Byte(1); Byte(Convert.ToByte(v)); break;
+                case Kind.SmallInt: Byte(2); UShort(Convert.ToInt16(v)); break;
+                case Kind.DateTimeOffset:
+                    // scale 7: time of day (UTC) in 100 ns, 5 bytes; days since 0001-01-01 (UTC), 3 bytes; offset in minutes
+                    DateTimeOffset dto;
+                    if (v is DateTimeOffset) dto = (DateTimeOffset)v;
+                    else if (!DateTimeOffset.TryParse(Store.Text(v), CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal, out dto)) { Byte(0); break; }
+                    DateTime utc = dto.UtcDateTime;
+                    Byte(10);
+                    Bytes(BitConverter.GetBytes(utc.TimeOfDay.Ticks).Take(5).ToArray());
+                    Bytes(BitConverter.GetBytes((int)(utc.Date.Ticks / TimeSpan.TicksPerDay)).Take(3).ToArray());
+                    UShort((short)dto.Offset.TotalMinutes);
+                    break;
                 case Kind.Int: Byte(4); Int(Convert.ToInt32(v)); break;
                 case Kind.BigInt: Byte(8); Long(Convert.ToInt64(v)); break;
                 case Kind.Float: Byte(8); Bytes(BitConverter.GetBytes(Convert.ToDouble(v))); break;

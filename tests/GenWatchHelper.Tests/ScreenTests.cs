@@ -143,5 +143,41 @@ namespace GenWatchHelper.Tests
             Assert.Equal("GW_Restore", selector.DatabaseInstanceName);
             selector.Dispose();
         }
+
+        private static GenLicense.XmlLicense MadeLicense()
+        {
+            return new GenLicense.XmlLicense("<License><Customer>ACME</Customer><MODULES><MODULE><FILENAME>GW_Trbo.dll</FILENAME>" +
+                "<SystemType>Dimetra</SystemType></MODULE></MODULES><SYSTEMINFO><CPU>1</CPU></SYSTEMINFO></License>");
+        }
+
+        [Fact]
+        public void LicenseViewerShowsTheLicenseAndTheEngineRefusesDeactivation()
+        {
+            var texts = new List<string>();
+            var viewer = new frmLicenseViewer("Admin");
+            viewer.SetLicense("GenWatch3", MadeLicense(), "REQ-1", "SN-1");
+            var root = Ui.Find<TreeView>(viewer, "trvLicenseInfo").Nodes[0];
+            Assert.Equal("License", root.Text);
+            Assert.Equal("Customer:  ACME", root.Nodes[0].Text);
+            Assert.Equal("Module: GW_Trbo", root.Nodes[1].Nodes[0].Text);
+            Assert.Equal("SystemType:  SmartZone", root.Nodes[1].Nodes[0].Nodes[1].Text);
+            Assert.Equal(2, root.Nodes.Count);
+
+            texts = Ui.Run(() => viewer.ShowDialog(), onWindow: w =>
+            {
+                if (w == viewer)
+                    ((ToolStrip)Ui.Find<Control>(viewer, "tsOptions")).Items["tsDeactivateLicense"].PerformClick();
+                else if (w is frmDebugUnlockCode)
+                    w.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        ((Button)w.Controls[1]).PerformClick();
+                        w.DialogResult = DialogResult.Cancel;
+                        viewer.DialogResult = DialogResult.Cancel;
+                    }));
+            });
+            Assert.Contains("never been activated", texts[0]);
+            Assert.False(viewer.LicenseDeactivated);
+            viewer.Dispose();
+        }
     }
 }

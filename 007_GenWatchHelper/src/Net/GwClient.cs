@@ -18,7 +18,6 @@ using GenWatchBase;
 using GenWatchPacketClasses;
 
 using GuiPacket;
-using GwDatabaseInterface;
 
 namespace GenWatchHelper.Net
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using GenWatchBase;
-using GwDatabaseInterface;
 
 namespace GenWatchHelper.Net
 {

@@ -310,6 +310,7 @@ namespace pmi {
         VpmDispatchConsole = 57,
         Zone = 58,
         DataAgencyGroup = 59,
-        RfCrossBusyCrossMute = 60
+        RfCrossBusyCrossMute = 60,
+        SYSTEM = 61 // the whole system: what a distribute request (008 GenPmiPacket) addresses
     }
 }

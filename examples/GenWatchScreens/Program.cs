@@ -1,0 +1,221 @@
+/*
+ * Example host program of the 007 screens. It does the host program's part: starts the SQL Server
+ * stand-in on 127.0.0.1 (port from App.config), creates the GenWatch database there from the
+ * schema that ships with 007 plus a few rows, creates its AppMain window with the database pointed
+ * at the stand-in, and opens each screen from the "Screens" menu. What a screen returns is shown
+ * in the status bar.
+ */
+using System;
+using System.Collections;
+using System.Configuration;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using GenLicense;
+using GenWatchHelper;
+using GenWatchHelper.Forms;
+
+namespace GenWatchScreens
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            int port = int.Parse(ConfigurationManager.AppSettings["SqlServerPort"] ?? "14330");
+            string folder = ConfigurationManager.AppSettings["DataFolder"];
+            if (string.IsNullOrEmpty(folder))
+                folder = Path.Combine(Path.GetTempPath(), "GenWatchScreens");
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
+
+            var sqlServer = new SqlServerStandIn.SqlServer(folder);
+            sqlServer.Start(port);
+            try
+            {
+                Application.EnableVisualStyles();
+                var main = new ExampleMain("127.0.0.1," + sqlServer.Port,
+                    ConfigurationManager.AppSettings["DatabaseUser"], ConfigurationManager.AppSettings["DatabasePassword"]);
+                Application.Run(main);
+            }
+            finally
+            {
+                sqlServer.Stop();
+            }
+        }
+    }
+
+    /// <summary>
+    /// The host program's main window: an AppMain with a menu of the screens.
+    /// </summary>
+    public class ExampleMain : AppMain
+    {
+        private readonly GlobalSettings globals = new GlobalSettings();
+        private readonly ToolStripStatusLabel status = new ToolStripStatusLabel("Ready");
+        private readonly frmGUINotification notifications = new frmGUINotification();
+        private string userName = "Admin";
+
+        public ExampleMain(string databaseServer, string user, string password)
+        {
+            this.ModuleName = "GW_Example";
+            this.ModuleComputerName = "localhost";
+            this.DatabaseComputerName = databaseServer;
+            Database.ServerName = databaseServer;
+            Database.UserName = user;
+            Database.Password = password;
+            CreateDatabase();
+
+            this.Text = "GenWatch screens (database " + databaseServer + ")";
+            this.ClientSize = new System.Drawing.Size(640, 200);
+            var menu = new MenuStrip();
+            var screens = new ToolStripMenuItem("Screens");
+            menu.Items.Add(screens);
+            Add(screens, "Global Settings", this.GlobalSettingsScreen);
+            Add(screens, "Data Source", this.DataSource);
+            Add(screens, "About", () => Show(new frmAbout("GW_Example", "Opens each GenWatch screen.")));
+            Add(screens, "Activate Products", this.Activate);
+            Add(screens, "License Viewer", this.LicenseViewer);
+            Add(screens, "Notification", this.Notify);
+            var statusStrip = new StatusStrip();
+            statusStrip.Items.Add(this.status);
+            this.Controls.Add(statusStrip);
+            this.Controls.Add(menu);
+            this.MainMenuStrip = menu;
+            this.notifications.socketq = new Genesis.Collections.ThreadQueue();
+        }
+
+        private static void Add(ToolStripMenuItem menu, string text, Action open)
+        {
+            menu.DropDownItems.Add(text, null, delegate { open(); });
+        }
+
+        private void Say(string text)
+        {
+            this.status.Text = text;
+        }
+
+        private DialogResult Show(Form screen)
+        {
+            using (screen)
+            {
+                return screen.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
+        /// The GenWatch database on the stand-in: the schema of 007 and a few rows to pick from.
+        /// </summary>
+        private static void CreateDatabase()
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            Database.ExecuteNonQuery(File.ReadAllText(Path.Combine(folder, "GW.sql")));
+            Database.ExecuteNonQuery(@"
+                INSERT INTO [Modules.Security.Users] (UserName, Role, UnixPass, CreateDate) VALUES ('Admin', 'Administrator', '', '2020-01-01');
+                INSERT INTO [Modules.Security.Users] (UserName, Role, UnixPass, CreateDate) VALUES ('Dispatcher', 'Operator', '', '2020-01-01');
+                INSERT INTO RES_Locations (Uniq, Location) VALUES (1, 'North County');
+                INSERT INTO RES_Locations (Uniq, Location) VALUES (2, 'South County');
+                INSERT INTO RES_Agencies (Uniq, LocationUniq, Agency) VALUES (1, 1, 'Fire');
+                INSERT INTO RES_Agencies (Uniq, LocationUniq, Agency) VALUES (2, 1, 'Police');
+                INSERT INTO RES_Agencies (Uniq, LocationUniq, Agency) VALUES (3, 2, 'EMS');
+                INSERT INTO [Modules.Security.UserAgencies] (UserName, AgencyUniq) VALUES ('Dispatcher', 3);");
+        }
+
+        private void LoginLater()
+        {
+            /*
+            using (var login = new FormLogin(this))
+            {
+                DialogResult result = login.ShowDialog(this);
+                this.userName = login.UserName;
+                Say("Login: " + result + "; session " + this.SessionState + ", login " + this.LoginState + ", user " + login.UserName + " (" + login.UserRole + ")");
+            }*/
+        }
+
+        private void GlobalSettingsScreen()
+        {
+            using (var screen = new frmGlobalSettings(this.globals))
+            {
+                if (screen.ShowDialog(this) != DialogResult.OK)
+                {
+                    Say("Global settings: cancelled");
+                    return;
+                }
+                string error = string.Empty;
+                this.ServiceExecuteNonQuery(screen.UpdateSQL, ref error);
+            }
+            var stored = new GlobalSettings();
+            stored.ReadSettings();
+            Say("Global settings read back: " + stored.CoordinateFormat + ", " + stored.UnitOfMeasure + ", " + stored.SystemidFormat);
+        }
+
+        private void DataSource()
+        {
+            var screen = new frmDataSourceSelector(this.DatabaseComputerName, Database.GenWatchDatabaseName, true);
+            screen.OnDialogClosed += delegate
+            {
+                Say("Data source: " + screen.DialogResult + " " + screen.DatabaseServerName + " -> " + screen.DatabaseInstanceName);
+                screen.Dispose();
+            };
+            screen.ShowDialog(this, false);
+        }
+
+        /// <summary>
+        /// The licence engine (GenLicense) of this machine; it answers as for a machine never activated.
+        /// </summary>
+        private static SSCPLicense License()
+        {
+            return SSCPLicense.CreateLicenseClass(string.Empty);
+        }
+
+        private static string RequestCode(SSCPLicense license)
+        {
+            string returnCode;
+            return license == null ? string.Empty : license.GetActivationRequestCode(SSCPLicense.AuthIDs.ActivateProducts, out returnCode);
+        }
+
+        /// <summary>
+        /// A licence update file the user chose goes to the licence engine, which reads it in.
+        /// </summary>
+        private string ApplyLicenseUpdate(string path)
+        {
+            SSCPLicense license = License();
+            if (license == null) return "no license path";
+            File.Copy(path, SSCPLicense.GetLicensePath("GenWatch3") + "licenseupdate.lic", true);
+            license.ValidateLicense(true);
+            string text = license.LicenseStatus + ": " + license.GetStatusText();
+            foreach (LicenseValidationResult r in license.ValidationResults) text += " " + r;
+            return text;
+        }
+
+        private void Activate()
+        {
+            SSCPLicense license = License();
+            using (var screen = new GenWatchHelper.Forms.frmActivateProducts(RequestCode(license), GenWatchSettings.GetSetting(GenWatchSettings.GenWatchSetting.SerialNumber), true))
+            {
+                screen.OnLicenseUpdate += (s, e) => Say("Activation: " + ApplyLicenseUpdate(e.LicenseUpdatePath));
+                screen.ShowDialog(this);
+            }
+        }
+
+        private void LicenseViewer()
+        {
+            SSCPLicense license = License();
+            using (var screen = new frmLicenseViewer(this.userName))
+            {
+                screen.SetLicense("GenWatch3", license == null ? new XmlLicense() : license.GetXMLLicense(), RequestCode(license), GenWatchSettings.GetSetting(GenWatchSettings.GenWatchSetting.SerialNumber));
+                screen.OnLicenseUpdate += (s, e) => { Say("License update: " + ApplyLicenseUpdate(e.LicenseUpdatePath)); screen.Close(); };
+                screen.OnLicenseRefresh += (s, e) => { Say("License refreshed: " + (License() == null ? "none" : License().LicenseStatus.ToString())); screen.Close(); };
+                screen.ShowDialog(this);
+                if (screen.LicenseDeactivated) Say("License deactivated");
+            }
+        }
+
+        private void Notify()
+        {
+            this.notifications.Show();
+            this.notifications.AddMessage("Emergency alarm on talkgroup 100 at " + DateTime.Now.ToLongTimeString(), Guid.NewGuid().ToString(), null, false);
+            object packet = this.notifications.socketq.Count > 0 ? this.notifications.socketq.Dequeue() : null;
+            Say("Notification shown; click the red row to acknowledge" + (packet == null ? "" : " (last acknowledgement queued)"));
+        }
+    }
+}

@@ -1,0 +1,359 @@
+// Stand-in for Microsoft SQL Server: the T-SQL batch forms that SQLite cannot run as they are.
+// A batch is split at GO lines; CREATE PROCEDURE keeps a procedure (its body in plain SQLite SQL over
+// its named parameters) in the table StandInProcedures; the text form of sp_executesql runs its
+// statement with the values given; DECLARE/SET/SELECT of @variables keep variables; EXEC of a
+// procedure is recorded with its parameter values and, where the loaded schema defines the procedure,
+// runs its body (an OUTPUT parameter gets the first value of the body's last result). Every other
+// statement runs in SQLite as it is, with the variables it names bound.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using Mono.Data.Sqlite;
+
+namespace SqlServerStandIn
+{
+    class Script
+    {
+        class Variable
+        {
+            public string Type;
+            public object Value = DBNull.Value;
+        }
+
+        static readonly Regex GoLine = new Regex(@"^\s*GO\s*;?\s*$", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+        static readonly Regex CreateProc = new Regex(@"^\s*CREATE\s+(OR\s+ALTER\s+)?PROC(EDURE)?\s", RegexOptions.IgnoreCase);
+        static readonly Regex Keyword = new Regex(@"\G(DECLARE|SET|EXEC|EXECUTE|SELECT|INSERT|UPDATE|DELETE|CREATE|DROP)\b", RegexOptions.IgnoreCase);
+        static readonly Regex ScriptWord = new Regex(@"^(DECLARE|EXEC|EXECUTE|SET\s+@)", RegexOptions.IgnoreCase);
+
+        readonly Store store;
+        readonly string database;
+        readonly SqliteConnection db;
+
+        public Script(Store store, string database, SqliteConnection db)
+        {
+            this.store = store;
+            this.database = database;
+            this.db = db;
+        }
+
+        /// <summary>Whether a text needs this runner: GO lines, CREATE PROCEDURE, DECLARE, SET @v or EXEC statements.</summary>
+        public static bool Needed(string sql)
+        {
+            return GoLine.IsMatch(sql) || Statements(sql).Any(s => CreateProc.IsMatch(s) || ScriptWord.IsMatch(s));
+        }
+
+        /// <summary>Runs a batch; onlyCalls: it held EXEC statements alone (each recorded by itself).</summary>
+        public Result RunBatch(string sql, List<Parameter> parameters, out bool onlyCalls)
+        {
+            var result = new Result();
+            onlyCalls = true;
+            foreach (string part in GoLine.Split(sql))
+            {
+                if (part.Trim().Length == 0) continue;
+                onlyCalls &= Statements(part).All(s => Regex.IsMatch(s, @"^EXEC(UTE)?\s", RegexOptions.IgnoreCase));
+                if (CreateProc.IsMatch(part)) { DefineProcedure(part); continue; }
+                var vars = new Dictionary<string, Variable>(StringComparer.OrdinalIgnoreCase);
+                foreach (var p in parameters)
+                    vars[p.Name.StartsWith("@") ? p.Name : "@" + p.Name] = new Variable { Value = p.Value ?? DBNull.Value };
+                Merge(result, Run(part, vars));
+            }
+            return result;
+        }
+
+        Result Run(string text, Dictionary<string, Variable> vars)
+        {
+            var result = new Result();
+            foreach (string statement in Statements(text))
+            {
+                var words = statement.Split(new[] { ' ', '\t', '\r', '\n', '(' }, 2, StringSplitOptions.RemoveEmptyEntries);
+                string first = words[0].ToUpperInvariant();
+                string rest = words.Length > 1 ? statement.Substring(statement.IndexOf(words[1], words[0].Length, StringComparison.Ordinal)) : "";
+                if (first == "DECLARE")
+                    foreach (string item in SplitTop(rest, ','))
+                    {
+                        var m = Regex.Match(item.Trim(), @"^(@\w+)\s+(?:AS\s+)?([^=]+?)\s*(?:=\s*(.+))?$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+                        if (!m.Success) continue;
+                        vars[m.Groups[1].Value] = new Variable { Type = m.Groups[2].Value.Trim() };
+                        if (m.Groups[3].Success) Assign(vars, m.Groups[1].Value, Evaluate(m.Groups[3].Value, vars));
+                    }
+                else if (first == "SET" && rest.StartsWith("@"))
+                {
+                    int eq = rest.IndexOf('=');
+                    Assign(vars, rest.Substring(0, eq).Trim(), Evaluate(rest.Substring(eq + 1), vars));
+                }
+                else if (first == "EXEC" || first == "EXECUTE")
+                    Merge(result, Execute(rest, vars));
+                else
+                    Merge(result, Sqlite(statement, vars));
+            }
+            return result;
+        }
+
+        /// <summary>EXEC name args: sp_executesql runs its statement, another procedure is recorded and its body run.</summary>
+        Result Execute(string call, Dictionary<string, Variable> vars)
+        {
+            var m = Regex.Match(call, @"^\s*((?:\[[^\]]+\]|[\w#]+)(?:\s*\.\s*(?:\[[^\]]+\]|[\w#]+))*)\s*(.*)$", RegexOptions.Singleline);
+            string name = Regex.Replace(m.Groups[1].Value, @"[\[\]\s]", "");
+            var args = new List<Tuple<string, string, bool>>(); // parameter name (or null), value text, OUTPUT
+            foreach (string arg in SplitTop(m.Groups[2].Value, ','))
+            {
+                if (arg.Trim().Length == 0) continue;
+                var a = Regex.Match(arg.Trim(), @"^(?:(@\w+)\s*=\s*)?(.*?)(\s+OUT(PUT)?)?$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+                args.Add(Tuple.Create(a.Groups[1].Success ? a.Groups[1].Value : null, a.Groups[2].Value.Trim(), a.Groups[3].Success));
+            }
+
+            if (name.EndsWith("sp_executesql", StringComparison.OrdinalIgnoreCase) && args.Count > 0)
+            {
+                var inner = new Dictionary<string, Variable>(StringComparer.OrdinalIgnoreCase);
+                if (args.Count > 1)
+                    foreach (string decl in SplitTop(Convert.ToString(Evaluate(args[1].Item2, vars)), ','))
+                    {
+                        var d = Regex.Match(decl.Trim(), @"^(@\w+)\s+(.+?)(\s+OUT(PUT)?)?$", RegexOptions.IgnoreCase);
+                        if (d.Success) inner[d.Groups[1].Value] = new Variable { Type = d.Groups[2].Value };
+                    }
+                var values = new List<Parameter>();
+                foreach (var a in args.Skip(2).Where(a => a.Item1 != null))
+                {
+                    if (!inner.ContainsKey(a.Item1)) inner[a.Item1] = new Variable();
+                    Assign(inner, a.Item1, Evaluate(a.Item2, vars));
+                    values.Add(new Parameter { Name = a.Item1, Value = inner[a.Item1].Value });
+                }
+                string text = Convert.ToString(Evaluate(args[0].Item2, vars));
+                var r = Run(text, inner);
+                store.Record(database, "sp_executesql", text, values, Outcome(r));
+                return r;
+            }
+
+            string[] parts = name.Split('.');
+            string key = parts.Length == 1 ? "dbo." + name : parts[parts.Length - 2] + "." + parts[parts.Length - 1];
+            string[] declared = new string[0];
+            string body = null;
+            using (var cmd = db.CreateCommand())
+            {
+                cmd.CommandText = "SELECT Parameters, Body FROM StandInProcedures WHERE Name = @n COLLATE NOCASE";
+                cmd.Parameters.Add(new SqliteParameter("@n", key));
+                using (var r = cmd.ExecuteReader())
+                    if (r.Read())
+                    {
+                        declared = SplitTop(r.GetString(0), ',').Where(p => p.Trim().Length > 0).ToArray();
+                        body = r.GetString(1);
+                    }
+            }
+
+            var scope = new Dictionary<string, Variable>(StringComparer.OrdinalIgnoreCase);
+            var names = new List<string>();
+            foreach (string p in declared)
+            {
+                var d = Regex.Match(p.Trim(), @"^(@\w+)\s*(.*?)(\s*=\s*(.+?))?(\s+OUT(PUT)?)?$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+                names.Add(d.Groups[1].Value);
+                scope[d.Groups[1].Value] = new Variable { Type = d.Groups[2].Value };
+                if (d.Groups[4].Success) scope[d.Groups[1].Value].Value = Evaluate(d.Groups[4].Value, scope);
+            }
+            var parameters = new List<Parameter>();
+            string output = null, target = null;
+            for (int i = 0; i < args.Count; i++)
+            {
+                string pname = args[i].Item1 ?? (i < names.Count ? names[i] : "@" + (i + 1));
+                object value = Evaluate(args[i].Item2, vars);
+                if (!scope.ContainsKey(pname)) scope[pname] = new Variable();
+                scope[pname].Value = value;
+                parameters.Add(new Parameter { Name = pname, Value = value });
+                if (args[i].Item3) { output = pname; target = args[i].Item2; }
+            }
+
+            if (body == null)
+            {
+                store.Record(database, "procedure", key, parameters, "recorded, no body in the schema");
+                return new Result();
+            }
+            var result = Run(body, scope);
+            store.Record(database, "procedure", key, parameters, "ran its body: " + Outcome(result));
+            if (output == null)
+                return result;
+            var last = result.Sets.LastOrDefault();
+            if (target.StartsWith("@") && vars.ContainsKey(target))
+                Assign(vars, target, last != null && last.Rows.Count > 0 ? last.Rows[0][0] : DBNull.Value);
+            return new Result { RecordsAffected = result.RecordsAffected };
+        }
+
+        /// <summary>CREATE PROCEDURE name [@p type [= default] [OUTPUT], ...] AS body</summary>
+        void DefineProcedure(string text)
+        {
+            var m = Regex.Match(text, @"^\s*CREATE\s+(?:OR\s+ALTER\s+)?PROC(?:EDURE)?\s+((?:\[[^\]]+\]|\w+)(?:\s*\.\s*(?:\[[^\]]+\]|\w+))?)\s*\(?(.*?)\)?\s+AS\s+(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+            string name = Regex.Replace(m.Groups[1].Value, @"[\[\]\s]", "");
+            if (!name.Contains(".")) name = "dbo." + name;
+            using (var cmd = db.CreateCommand())
+            {
+                cmd.CommandText = "INSERT OR REPLACE INTO StandInProcedures (Name, Parameters, Body) VALUES (@n, @p, @b)";
+                cmd.Parameters.Add(new SqliteParameter("@n", name));
+                cmd.Parameters.Add(new SqliteParameter("@p", m.Groups[2].Value.Trim()));
+                cmd.Parameters.Add(new SqliteParameter("@b", m.Groups[3].Value.Trim()));
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>A statement in SQLite with the @variables it names bound (an unknown one is NULL).</summary>
+        Result Sqlite(string statement, Dictionary<string, Variable> vars)
+        {
+            var bound = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+            foreach (Match v in Regex.Matches(Outside(statement), @"@\w+"))
+            {
+                Variable var;
+                bound[v.Value] = vars.TryGetValue(v.Value, out var) ? var.Value : DBNull.Value;
+            }
+            var parameters = bound.Select(b => new Parameter { Name = b.Key, Value = b.Value }).ToList();
+            Result result;
+            try { result = store.Execute(db, statement, parameters); }
+            catch (SqliteException ex) when (ex.ErrorCode == SQLiteErrorCode.Error)
+            {
+                store.Record(database, "statement", statement, parameters, "not run, empty result: " + ex.Message.Replace(Environment.NewLine, " "));
+                return new Result();
+            }
+            catch (Exception ex)
+            {
+                store.Record(database, "statement", statement, parameters, "error: " + ex.Message.Replace(Environment.NewLine, " "));
+                return new Result { Error = ex.Message.Replace(Environment.NewLine, " ") };
+            }
+            // SELECT @a, @b: the columns have the variables' declared types
+            var items = Regex.Match(statement.Trim(), @"^SELECT\s+(@\w+(\s*,\s*@\w+)*)\s*;?$", RegexOptions.IgnoreCase);
+            if (items.Success && result.Sets.Count == 1)
+                result.Sets[0].Types = items.Groups[1].Value.Split(',').Select(n => vars.ContainsKey(n.Trim()) ? vars[n.Trim()].Type : null).ToArray();
+            return result;
+        }
+
+        void Assign(Dictionary<string, Variable> vars, string name, object value)
+        {
+            Variable v;
+            if (!vars.TryGetValue(name, out v)) vars[name] = v = new Variable();
+            string type = (v.Type ?? "").ToLowerInvariant();
+            if (value is DBNull || value == null) v.Value = DBNull.Value;
+            else if (type.StartsWith("bigint")) v.Value = Convert.ToInt64(value, CultureInfo.InvariantCulture);
+            else if (type.StartsWith("int") || type.StartsWith("smallint") || type.StartsWith("tinyint")) v.Value = Convert.ToInt32(value, CultureInfo.InvariantCulture);
+            else v.Value = value;
+        }
+
+        /// <summary>A literal (number, 'text', N'text', 0x.., NULL), a @variable, or else an expression SQLite computes.</summary>
+        object Evaluate(string expr, Dictionary<string, Variable> vars)
+        {
+            expr = expr.Trim();
+            Variable v;
+            long l;
+            decimal d;
+            if (expr.StartsWith("@")) return vars.TryGetValue(expr, out v) ? v.Value : DBNull.Value;
+            if (expr.Equals("NULL", StringComparison.OrdinalIgnoreCase) || expr.Equals("DEFAULT", StringComparison.OrdinalIgnoreCase)) return DBNull.Value;
+            var s = Regex.Match(expr, @"^N?'((?:[^']|'')*)'$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+            if (s.Success) return s.Groups[1].Value.Replace("''", "'");
+            if (long.TryParse(expr, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out l)) return l;
+            if (decimal.TryParse(expr, NumberStyles.Number, CultureInfo.InvariantCulture, out d)) return d;
+            if (Regex.IsMatch(expr, "^0x[0-9A-Fa-f]*$"))
+                return Enumerable.Range(0, (expr.Length - 2) / 2).Select(i => Convert.ToByte(expr.Substring(2 + i * 2, 2), 16)).ToArray();
+            if (Regex.IsMatch(expr, @"^\w+$")) return expr; // a bare word is a string in an EXEC argument
+            var r = Sqlite("SELECT " + expr, vars);
+            return r.Sets.Count > 0 && r.Sets[0].Rows.Count > 0 ? r.Sets[0].Rows[0][0] : DBNull.Value;
+        }
+
+        static void Merge(Result into, Result r)
+        {
+            into.Sets.AddRange(r.Sets);
+            if (r.RecordsAffected >= 0) into.RecordsAffected = Math.Max(0, into.RecordsAffected) + r.RecordsAffected;
+            if (r.Error != null) into.Error = r.Error;
+        }
+
+        static string Outcome(Result r)
+        {
+            return r.Error != null ? "error: " + r.Error : r.Sets.Sum(s => s.Rows.Count) + " rows read, " + r.RecordsAffected + " affected";
+        }
+
+        /// <summary>
+        /// The statements of a text: split at ; and, after a DECLARE, SET or EXEC statement, before
+        /// the next statement keyword (T-SQL needs no ; between them).
+        /// </summary>
+        static List<string> Statements(string text)
+        {
+            var list = new List<string>();
+            var current = new StringBuilder();
+            Walk(text, (i, top) =>
+            {
+                if (top && text[i] == ';')
+                {
+                    Add(list, current);
+                    return;
+                }
+                if (top && (i == 0 || !(char.IsLetterOrDigit(text[i - 1]) || text[i - 1] == '_' || text[i - 1] == '@' || text[i - 1] == '.')))
+                {
+                    var k = Keyword.Match(text, i);
+                    if (k.Success && ScriptWord.IsMatch(current.ToString().TrimStart()))
+                        Add(list, current);
+                }
+                current.Append(text[i]);
+            });
+            Add(list, current);
+            return list;
+        }
+
+        static void Add(List<string> list, StringBuilder current)
+        {
+            string s = current.ToString().Trim();
+            if (s.Length > 0) list.Add(s);
+            current.Clear();
+        }
+
+        /// <summary>Text parts split at a separator outside quotes, brackets and parentheses.</summary>
+        static List<string> SplitTop(string text, char separator)
+        {
+            var list = new List<string>();
+            var current = new StringBuilder();
+            Walk(text, (i, top) =>
+            {
+                if (top && text[i] == separator) { list.Add(current.ToString()); current.Clear(); }
+                else current.Append(text[i]);
+            });
+            list.Add(current.ToString());
+            return list;
+        }
+
+        /// <summary>The text with what stands in quotes and comments blanked out.</summary>
+        static string Outside(string text)
+        {
+            var b = new StringBuilder(text);
+            Walk(text, (i, top) => { }, i => b[i] = ' ');
+            return b.ToString();
+        }
+
+        /// <summary>
+        /// Calls each(i, top) for every character; top: outside quotes, [names], comments and
+        /// parentheses. inside(i) is called for characters within quotes and comments.
+        /// </summary>
+        static void Walk(string text, Action<int, bool> each, Action<int> inside = null)
+        {
+            char close = '\0';
+            int depth = 0;
+            for (int i = 0; i < text.Length; i++)
+            {
+                char c = text[i], next = i + 1 < text.Length ? text[i + 1] : '\0';
+                if (close != '\0')
+                {
+                    if (close == '\n' ? c == '\n' : close == '/' ? c == '*' && next == '/' : c == close && next != close)
+                    {
+                        if (close == '/') { each(i, false); i++; }
+                        close = '\0';
+                    }
+                    else if (c == close && close != '\n') { each(i, false); i++; }
+                    else if (inside != null && close != ']') inside(i);
+                    each(i, false);
+                    continue;
+                }
+                if (c == '\'' || c == '"') close = c;
+                else if (c == '[') close = ']';
+                else if (c == '-' && next == '-') close = '\n';
+                else if (c == '/' && next == '*') close = '/';
+                else if (c == '(') depth++;
+                else if (c == ')') depth--;
+                each(i, close == '\0' && depth == 0 && c != ')');
+            }
+        }
+    }
+}

@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using DipServerStandIn;
+using DorneFen.CallProcessing;
+using DrasaRex.CMAF;
+using DrasaRex.Module;
+using DrasaRex.Module.ToSQL;
+using DrasaRex.Net.Poly;
+using GET_TCP_Reader_Client;
+using Xunit;
+
+namespace DorneFen.Tests
+{
+    /// <summary>
+    /// The DIP reader and DIP to SQL modules in one PolyLibrary, against the DIP server stand-in and
+    /// the SQL Server stand-in holding the module's schema (011_DorneFen/src/Schema/Dip2Sql.sql).
+    /// </summary>
+    public class Dip2SqlTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "Dip2SqlTests" + Guid.NewGuid().ToString("N"));
+        private readonly DipServer dip = new DipServer();
+        private readonly SqlServerStandIn.SqlServer sql;
+        private readonly PolyLibrary library = new PolyLibrary();
+        private readonly DipReaderModule reader = new DipReaderModule();
+        private readonly Dip2SqlModule module = new Dip2SqlModule();
+        private readonly string connectionString;
+
+        public Dip2SqlTests()
+        {
+            sql = new SqlServerStandIn.SqlServer(folder);
+            sql.Store.SchemaFiles.Add(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema", "Dip2Sql.sql"));
+            sql.Start(0);
+            connectionString = "Data Source=127.0.0.1," + sql.Port + ";Initial Catalog=GenGET;User ID=sa;Password=sa;Connect Timeout=5";
+            dip.Start(new IPEndPoint(IPAddress.Loopback, 0));
+
+            module.Settings[ToSQLModule.ConnectionString] = connectionString;
+            module.Settings[ToSQLModule.DBQPath] = Path.Combine(folder, "DBQ");
+            CMAFReaderSetting rs = new CMAFReaderSetting();
+            rs[CMAFReaderSetting.PipeSettingName] = "DIP";
+            rs["WacnId"] = "A4397";
+            rs["SystemId"] = "2CC";
+            rs["RfssId"] = "1";
+            rs["SiteId"] = "1";
+            rs["HardwareType"] = "TN9400";
+            Settings readers = new Settings("ReaderSettings");
+            readers["DIP"] = rs;
+            module.Settings["ReaderSettings"] = readers;
+            module.Library = library;
+
+            Settings client = new Settings(string.Empty);
+            client[RenviRexReaderSettings.UnitAddressSettingName] = "10010001";
+            client["LocalEndpoint"] = new IPEndPoint(IPAddress.Loopback, dip.LocalEndPoint.Port);
+            TCPPipeSettings pipe = new TCPPipeSettings();
+            pipe.Pipe = "DIP";
+            pipe.CMAF = CMAFUser.Translate(CMAFUser.DefaultCMAFUser());
+            client[RenviRexReaderSettings.TcpPipeSettingName] = pipe;
+            Settings clients = new Settings(string.Empty);
+            clients["Reader1"] = client;
+            reader.Settings["Clients"] = clients;
+            reader.Library = library;
+
+            module.Open();
+            reader.Open();
+            Assert.True(dip.WaitForMonitor(10000));
+            Thread.Sleep(1000); // the SQL module's client joins the reader's pipe
+        }
+
+        public void Dispose()
+        {
+            reader.Close();
+            module.Close();
+            dip.Stop();
+            sql.Stop();
+        }
+
+        private static string Json(int seq, string kind, string body)
+        {
+            return "{\"seq\":" + seq + ",\"" + kind + "\":{" + body + "}}";
+        }
+
+        private const string Time = "\"time\":\"2024-05-06T10:00:";
+        private static readonly string Reg = Json(1, "reg", Time + "00.100\",\"suid\":\"A43972CC0013EC\",\"period\":30,\"response\":\"S\"");
+        private static readonly string Aff = Json(2, "aff", Time + "01.200\",\"suid\":\"A43972CC0013EC\",\"group\":\"A43972CC0FA1\",\"response\":\"S\"");
+        private static readonly string Ptt1 = Json(3, "ptt", Time + "05.000\",\"type\":\"G\",\"orig\":\"A43972CC0013EC\",\"orig_type\":\"S\",\"dest\":\"A43972CC0FA1\",\"call_id\":\"1321-AACC12\",\"source\":0,\"reason\":\"S\"");
+        // GRP_V_CH_GRANT on site 1: channel 1-42, talkgroup 0x0FA1 (4001), source unit 0x13EC (5100)
+        private static readonly string Grant = Json(4, "cw", Time + "05.050\",\"dir\":\"D\",\"site\":1,\"channel\":0,\"data\":\"%80%00%00%10%2A%0F%A1%00%13%EC%00%00\"");
+        private static readonly string Ptt2 = Json(5, "ptt", Time + "08.500\",\"type\":\"G\",\"orig\":\"A43972CC0013ED\",\"orig_type\":\"S\",\"dest\":\"A43972CC0FA1\",\"call_id\":\"1321-AACC12\",\"source\":0,\"reason\":\"S\"");
+        private static readonly string End = Json(6, "end", Time + "12.000\",\"type\":\"G\",\"call_id\":\"1321-AACC12\",\"reason\":\"O\"");
+
+        /// <summary>The procedure calls the stand-in recorded, as "name|parameters".</summary>
+        private List<string> Calls()
+        {
+            List<string> calls = new List<string>();
+            using (SqlConnection c = new SqlConnection(connectionString))
+            {
+                c.Open();
+                using (SqlDataReader r = new SqlCommand("SELECT Statement, Parameters FROM StandInLog WHERE Kind = 'procedure' ORDER BY Id", c).ExecuteReader())
+                    while (r.Read()) calls.Add(r.GetString(0) + "|" + r.GetString(1));
+            }
+            return calls;
+        }
+
+        private List<string> WaitForCall(string name, int count, int timeoutMs)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            List<string> calls = Calls();
+            while (calls.Count(c => c.StartsWith(name + "|")) < count && DateTime.Now < end)
+            {
+                Thread.Sleep(200);
+                calls = Calls();
+            }
+            Assert.True(calls.Count(c => c.StartsWith(name + "|")) >= count, name + " missing: " + string.Join(Environment.NewLine, calls));
+            return calls;
+        }
+
+        private static string Call(List<string> calls, string name)
+        {
+            return calls.First(c => c.StartsWith(name + "|"));
+        }
+
+        [Fact]
+        public void Notifications_BecomeTheirStoredProcedureCalls_WithTheResourcesTheyName()
+        {
+            dip.Feed(new[] { Reg, Aff, Ptt1, End }, 0);
+            List<string> calls = WaitForCall("DIP.CALLEND_Insert", 1, 15000);
+
+            // resources come in once, each with the Uniq of its parent
+            Assert.Equal("dbo.RES_Wacns_Insert|@wacn=672663; @record_Id=0", Call(calls, "dbo.RES_Wacns_Insert"));
+            Assert.Equal("dbo.RES_Systems_Insert|@wacnUniq=1; @system=716; @alias=; @record_Id=0", Call(calls, "dbo.RES_Systems_Insert"));
+            Assert.Equal("dbo.RES_RadioIDs_Insert|@systemUniq=1; @id=5100; @alias=; @record_Id=0", Call(calls, "dbo.RES_RadioIDs_Insert"));
+            Assert.Contains("@systemUniq=1; @group=4001;", Call(calls, "dbo.RES_Groups_Insert"));
+            Assert.Equal(1, calls.Count(c => c.StartsWith("dbo.RES_Wacns_Insert|")));
+
+            Assert.Equal("DIP.SubscriberRegistrations_Insert|@dt=2024-05-06T10:00:00.1000000+00:00; @rfssUniq=1; @subscriberUniq=1; @period=30; @response=S; @record_Id=0",
+                Call(calls, "DIP.SubscriberRegistrations_Insert").Replace(LocalOffset(), "+00:00"));
+            Assert.Contains("@rfssUniq=1; @subscriberUniq=1; @groupUniq=1; @response=S;", Call(calls, "DIP.SubscriberAffiliations_Insert"));
+            Assert.Contains("@type=G; @originatingIdUniq=1; @originatingType=S; @destinationSubscriberAddressUniq=NULL; @destinationGroupAddressUniq=1; @dialedNumber=NULL; @callId=1321-AACC12; @reason=S;",
+                Call(calls, "DIP.CALLPTTREQUEST_Insert"));
+            Assert.Contains("@type=G; @callId=1321-AACC12; @reason=O;", Call(calls, "DIP.CALLEND_Insert"));
+        }
+
+        private static string LocalOffset()
+        {
+            // the notification's time has no offset: it is read as local time
+            TimeSpan offset = TimeZoneInfo.Local.GetUtcOffset(new DateTime(2024, 5, 6, 10, 0, 0));
+            return (offset < TimeSpan.Zero ? "-" : "+") + offset.ToString("hh\\:mm");
+        }
+
+        [Fact]
+        public void MessagesAreArchivedInTheOrderOfTheirOwnTime()
+        {
+            // the affiliation (10:00:01.2) comes before the registration (10:00:00.1) within the 500 ms hold
+            dip.Feed(new[] { Aff, Reg }, 0);
+            List<string> calls = WaitForCall("DIP.SubscriberAffiliations_Insert", 1, 15000);
+            calls = WaitForCall("DIP.SubscriberRegistrations_Insert", 1, 5000);
+            Assert.True(calls.FindIndex(c => c.StartsWith("DIP.SubscriberRegistrations_Insert|")) < calls.FindIndex(c => c.StartsWith("DIP.SubscriberAffiliations_Insert|")),
+                string.Join(Environment.NewLine, calls));
+        }
+
+        [Fact]
+        public void AircallPass_WritesOneAircallForTheEndedGroupCall_AndMarksItsRowsProcessed()
+        {
+            dip.Feed(new[] { Reg, Ptt1, Grant, Ptt2, End }, 0);
+            WaitForCall("DIP.CALLEND_Insert", 1, 15000);
+            Assert.Contains("@siteUniq=1; @sourceAddressUniq=1; @groupAddressUniq=1;", Call(Calls(), "DIP.GRP_V_CH_GRANT_Insert"));
+
+            // the pass runs every 60 s: let the last one lie a minute back
+            CallProcessingManager manager = (CallProcessingManager)typeof(Dip2SqlModule)
+                .GetField("callProcessingManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(module);
+            manager.SetLastCallProcessingDt(DateTime.Now.AddMinutes(-2));
+            List<string> calls = WaitForCall("DIP.CALLEND_UpdateProcessed", 1, 15000);
+
+            string aircall = Call(calls, "dbo.ARC_Aircall_Insert");
+            Assert.Contains("@RFSSUniq=1; @RadioIDUniq=1;", aircall);
+            Assert.Contains("@CallType=G; @Type=2; @Duration=6950; @AirSec=6950; @ChanSec=6950; @TargetRadioIDUniq=NULL; @TargetGroupIDUniq=1;", aircall);
+            Assert.Contains("@CZ_UCN=1321-AACC12; @EndReason=0;", aircall);
+            // one source a PTT, each from its start to the next PTT or the end
+            string[] sources = calls.Where(c => c.StartsWith("dbo.ARC_AircallSource_Insert|")).ToArray();
+            Assert.Equal(2, sources.Length);
+            Assert.Contains("@AirCallUniq=1; @Sequence=1; @TxChannelUniq=1; @RxChannelUniq=0; @RadioIDUniq=1;", sources[0]);
+            Assert.Contains("@AirCallUniq=1; @Sequence=2; @TxChannelUniq=1; @RxChannelUniq=0; @RadioIDUniq=2;", sources[1]);
+            Assert.Equal(new[] { "@Uniq=1; @AircallUniq=1", "@Uniq=2; @AircallUniq=1" },
+                calls.Where(c => c.StartsWith("DIP.CALLPTTREQUEST_UpdateProcessed|")).Select(c => c.Split('|')[1]).ToArray());
+            Assert.Contains("DIP.GRP_V_CH_GRANT_UpdateProcessed|@Uniq=1; @AircallUniq=1", calls);
+        }
+    }
+}

@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using GenWatchHelper.GwDatabase.Views.Reports;
+using Xunit;
+
+namespace GenWatchHelper.Tests
+{
+    public class ReportTests
+    {
+        static readonly DateTime From = new DateTime(2026, 3, 1, 8, 0, 0), To = new DateTime(2026, 3, 1, 9, 0, 0);
+
+        /// <summary>Runs a statement through Database against the SQL Server stand-in and gives its rows.</summary>
+        static DataTable Read(string sql)
+        {
+            var table = new DataTable();
+            using (var reader = Database.ExecuteReader(sql))
+                table.Load(reader);
+            return table;
+        }
+
+        /// <summary>Starts the SQL Server stand-in on a free loopback port, loads the schema and points Database at it.</summary>
+        static void WithStandIn(Action run)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "gw-report-" + Guid.NewGuid().ToString("N"));
+            var server = new SqlServerStandIn.SqlServer(folder);
+            server.Start(0);
+            try
+            {
+                Database.ServerName = "127.0.0.1," + server.Port;
+                Database.UserName = "gwuser";
+                Database.Password = "secret";
+                Database.ExecuteNonQuery(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GW.sql")));
+                run();
+            }
+            finally
+            {
+                server.Stop();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void Report_RunsAgainstTheStandInForATimeRangeAndTheStatementIsRecorded()
+        {
+            WithStandIn(() =>
+            {
+                Database.ExecuteNonQuery(@"INSERT INTO ARC_Calls_ReportView (SystemId, ZoneId, SiteId, Frequency, Unit, ID_Alias, Interconnect, StartDT, EndDT)
+                    VALUES ('1A2', 1, 3, 851.0125, 7001, 'Car 1', 1, '2026-03-01 08:10:00.000', '2026-03-01 08:11:30.000')");
+                Assert.Equal(1, Read("SELECT * FROM ARC_Calls_ReportView").Rows.Count);
+
+                string sql = InterconnectUsage.InterconnectUsageQuery(SystemIdFormats.Hexadecimal, From, To);
+                DataTable rows = Read(sql);
+                DataTable log = Read("SELECT Statement, Parameters, Outcome FROM StandInLog WHERE Statement LIKE '%Interconnect = 1%' ORDER BY Id");
+
+                // The stand-in records the report's statement with the time range it was given.
+                DataRow recorded = log.Rows[log.Rows.Count - 1];
+                Assert.Contains("AND StartDT >= @startDt and StartDT <= @endDt", Convert.ToString(recorded["Statement"]));
+                Assert.Contains("2026-03-01", Convert.ToString(recorded["Parameters"]) + Convert.ToString(recorded["Statement"]));
+                if (Convert.ToString(recorded["Outcome"]).StartsWith("ran"))
+                {
+                    // Where the stand-in could run it, the one interconnect call of the range comes back.
+                    Assert.Equal(1, rows.Rows.Count);
+                    Assert.Equal(90.0, Convert.ToDouble(rows.Rows[0]["Elapsed Time"]), 3);
+                }
+                else
+                    Assert.Equal(0, rows.Rows.Count);
+            });
+        }
+
+        [Fact]
+        public void AgencySelector_ReadsTheAgenciesOfTheFilterLessTheExcludedOnes()
+        {
+            WithStandIn(() =>
+            {
+                Database.ExecuteNonQuery(@"INSERT INTO RES_Locations (Uniq, Location) VALUES (1, 'North'), (2, 'South');
+                    INSERT INTO RES_Agencies (Uniq, LocationUniq, Agency) VALUES (10, 1, 'Fire'), (11, 1, 'Police'), (12, 2, 'Fire')");
+
+                string sql = GwDatabase.Views.Resources.Agencies.BySelectorCriteriaWithViewAllAgenciesPrivilege("No", "", new[] { "North-|-Police" });
+                Assert.Contains("loc.Location LIKE @loc_Location AND NOT (loc.Location = @excluded AND agy.Agency = @excluded_2)", sql);
+                Assert.Contains("@loc_Location = 'No%', @excluded = 'North', @excluded_2 = 'Police'", sql);
+
+                DataTable rows = Read(sql);
+                Assert.Equal(1, rows.Rows.Count);
+                Assert.Equal(10, Convert.ToInt32(rows.Rows[0]["Uniq"]));
+                Assert.Equal("Fire", rows.Rows[0]["Agency"]);
+            });
+        }
+
+        [Fact]
+        public void InterconnectUsage_BindsTheTimeRangeAndTheBrandedColumnNames()
+        {
+            string sql = InterconnectUsage.InterconnectUsageQueryFiltered(SystemIdFormats.Numeric, From, To, "ws-1");
+
+            Assert.StartsWith("EXEC sp_executesql N'Select", sql);
+            Assert.Contains("CASE WHEN @systemIdFormat = 0 THEN dbo.HexToInt", sql);
+            Assert.Contains("as [" + AppBranding.Instance.ZoneName + "]", sql);
+            Assert.Contains("AND StartDT >= @startDt and StartDT <= @endDt", sql);
+            Assert.Contains("RPT4.Source = @source", sql);
+            Assert.Contains("@systemIdFormat = " + (int)SystemIdFormats.Numeric, sql);
+            Assert.Contains("@startDt = '2026-03-01T08:00:00.000', @endDt = '2026-03-01T09:00:00.000'", sql);
+            Assert.Contains("@source = 'ws-1'", sql);
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void SystemSummary_SystemByHourBindsEverySlotToItsParameter(bool filtered)
+        {
+            string sql = SystemSummary.SystemByHour("ws-1", 2, filtered, From, To, true, 1, SystemIdFormats.Hexadecimal);
+
+            Assert.Contains("CASE WHEN @systemIdFormat = 0 THEN dbo.HexToInt(stat.SystemId)", sql);
+            Assert.Contains("AS [" + AppBranding.Instance.ZoneName + "]", sql);
+            Assert.Contains("WHERE stat.timestamp >= @dtFrom AND stat.timestamp < @dtTo", sql);
+            Assert.Contains("WHEN @isTrbo = 1 THEN 0", sql);
+            Assert.Contains("(@dataRev = 1 AND rc.DataRevert = 0)", sql);
+            Assert.Contains("@dataRev = 1", sql);
+            Assert.Contains("@isTrbo = 1", sql);
+            Assert.Equal(filtered, sql.Contains("Source = @source AND Type = @type"));
+            Assert.Equal(filtered, sql.Contains("@source = 'ws-1', @type = 2"));
+        }
+
+        [Fact]
+        public void SystemSummary_FrequencyOverTimeByMonthFiltersByTheReportParameters()
+        {
+            string sql = SystemSummary.FrequencyOverTimeByMonth("ws-1", 2, false, true, From, To, 2);
+
+            Assert.Contains("FROM   dbo.[Modules.SystemSummary.StatisticsChannelsMonth] stat", sql);
+            Assert.Contains("WHERE stat.timestamp >= @dtFrom AND stat.timestamp < @dtTo", sql);
+            Assert.Contains("WHERE Source = @source AND Type = @type", sql);
+            Assert.DoesNotContain("@isTrbo", sql);
+        }
+    }
+}
