@@ -1,13 +1,11 @@
 using Genesis;
 using Genesis.Components;
-using Genesis.Standards.Land_Mobile_Radio.APCO25;
 using System;
 using GenWatchHelper;
 using GenWatchPacketClasses;
 using GenWatchTools;
 using GenWatchTools.P25;
 using System.Text;
-using GenWatchTools.Packets;
 using System.Reflection;
 using System.Diagnostics.CodeAnalysis;
 

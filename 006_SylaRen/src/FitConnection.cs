@@ -15,7 +15,6 @@ using System.Threading;
 using System.Xml;
 using SylaRen.Helpers.Extensions;
 using SylaRen.Properties;
-using SylaRen.Tables;
 using System.Diagnostics.CodeAnalysis;
 using SylaRen.Models;
 

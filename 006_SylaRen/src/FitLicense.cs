@@ -13,7 +13,6 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Windows.Forms;
 using GenesisLicensing;
-using Genesis.Core;
 using GenWatchHelper;
 using System.Diagnostics.CodeAnalysis;
 using System.Xml.Linq;

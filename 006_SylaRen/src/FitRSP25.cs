@@ -10,7 +10,6 @@ using SylaRen;
 using GenWatchPacketClasses;
 using GenWatchTools;
 using GenWatchTools.P25;
-using GenWatchGPSDecoders;
 using GenWatchHelper;
 
 using System.Linq;

@@ -1,11 +1,9 @@
 using Genesis;
 using Genesis.Components;
-using Genesis.Standards.Transportable_Radio;
 using GenWatchPacketClasses;
 using System;
 using System.Xml.Linq;
 using GenWatchHelper;
-using GenWatchTools.Packets.Tbox;
 using System.Diagnostics.CodeAnalysis;
 using GenWatchPacketClasses.Millennium;
 using GenWatchTools;
@@ -22,7 +20,7 @@ namespace SylaRen
         private TrboConnection Connection;
         public IP.LinkProtocolSystemID CurrentConnectionType;
 
-        public TrboConnection.Sources Source = TrboConnection.Sources.Turbo;
+        public TrboConnection.Sources Source = TrboConnection.Sources.IPSC;
 
         [ExcludeFromCodeCoverage]
         public override Boolean ProvidesBusyCounts
@@ -41,10 +39,10 @@ namespace SylaRen
             TACDETT = 120000;
             TrboConnection.Sources source = (TrboConnection.Sources)(Convert.ToInt32(settings.Element("Source").Value));
 
-            if (source == TrboConnection.Sources.Turbo || source == TrboConnection.Sources.Turbo2Peer)
+            if (source == TrboConnection.Sources.IPSC || source == TrboConnection.Sources.CapacityPlus)
             {
                 Connection = new IP_Conn(ref MessageQ, source);
-                CurrentConnectionType = source == TrboConnection.Sources.Turbo ? IP.LinkProtocolSystemID.Turbo : IP.LinkProtocolSystemID.Turbo2;
+                CurrentConnectionType = source == TrboConnection.Sources.IPSC ? IP.LinkProtocolSystemID.IPSiteConnect : IP.LinkProtocolSystemID.CapacityPlus;
             }
             else
             {

@@ -64,6 +64,14 @@ namespace GenWatchHelper
             }
         }
 
+        /// <summary>
+        /// True for the site ID that a dispatch console's calls carry (0, as for Gold Elite consoles).
+        /// </summary>
+        public static bool isConsole(int siteId)
+        {
+            return siteId == 0;
+        }
+
         public static string IntToHex(int value)
         {
             return value.ToString("X");

@@ -76,6 +76,7 @@ namespace GenWatchScreens
             Add(screens, "Activate Products", this.Activate);
             Add(screens, "License Viewer", this.LicenseViewer);
             Add(screens, "Notification", this.Notify);
+            Add(screens, "Security (connection filter)", this.SecurityScreen);
             var statusStrip = new StatusStrip();
             statusStrip.Items.Add(this.status);
             this.Controls.Add(statusStrip);
@@ -117,7 +118,18 @@ namespace GenWatchScreens
                 INSERT INTO RES_Agencies (Uniq, LocationUniq, Agency) VALUES (1, 1, 'Fire');
                 INSERT INTO RES_Agencies (Uniq, LocationUniq, Agency) VALUES (2, 1, 'Police');
                 INSERT INTO RES_Agencies (Uniq, LocationUniq, Agency) VALUES (3, 2, 'EMS');
-                INSERT INTO [Modules.Security.UserAgencies] (UserName, AgencyUniq) VALUES ('Dispatcher', 3);");
+                INSERT INTO [Modules.Security.UserAgencies] (UserName, AgencyUniq) VALUES ('Dispatcher', 3);
+                INSERT INTO [Modules.Security.UserSites] (UserName, SiteUniq) VALUES ('Dispatcher', 1);
+                INSERT INTO RES_Sites_Full (Uniq, SystemUniq, WacnId, SystemId, ZoneId, ID, Alias) VALUES (1, 1, 'BEE00', '1A2', 1, 5, 'Hilltop');
+                INSERT INTO RES_Sites_Full (Uniq, SystemUniq, WacnId, SystemId, ZoneId, ID, Alias) VALUES (2, 1, 'BEE00', '1A2', 1, 6, 'Harbor');
+                INSERT INTO RES_Talkgroups_Full (Uniq, SystemUniq, WacnId, SystemId, ID, DisplayId, Alias, CADIAlias, AgencyUniq, Location, Agency, ModulationType, Band, SecurityType, IsMultigroup, MultigroupUniq)
+                    VALUES (1, 1, 'BEE00', '1A2', 100, '100', 'EMS Dispatch', '', 3, 'South County', 'EMS', 0, 0, 0, 0, 0);
+                INSERT INTO RES_Talkgroups_Full (Uniq, SystemUniq, WacnId, SystemId, ID, DisplayId, Alias, CADIAlias, AgencyUniq, Location, Agency, ModulationType, Band, SecurityType, IsMultigroup, MultigroupUniq)
+                    VALUES (2, 1, 'BEE00', '1A2', 101, '101', 'EMS Tac 1', '', 3, 'South County', 'EMS', 0, 0, 0, 0, 0);
+                INSERT INTO RES_Talkgroups_Full (Uniq, SystemUniq, WacnId, SystemId, ID, DisplayId, Alias, CADIAlias, AgencyUniq, Location, Agency, ModulationType, Band, SecurityType, IsMultigroup, MultigroupUniq)
+                    VALUES (3, 1, 'BEE00', '1A2', 102, '102', 'EMS Tac 2', '', 3, 'South County', 'EMS', 0, 0, 0, 0, 0);
+                INSERT INTO RES_IDs_Full (Uniq, SystemUniq, WacnId, SystemId, ID, DisplayID, Alias, CADIAlias, Address, SerialNumber, AgencyUniq, Location, Agency, ModulationType, Band, SecurityType, DefaultGroup, DefaultGroup_Alias)
+                    VALUES (1, 1, 'BEE00', '1A2', 2001, '2001', 'Medic 1', '', '', '', 3, 'South County', 'EMS', 0, 0, 0, 100, 'EMS Dispatch');");
         }
 
         private void LoginLater()
@@ -207,6 +219,28 @@ namespace GenWatchScreens
                 screen.OnLicenseRefresh += (s, e) => { Say("License refreshed: " + (License() == null ? "none" : License().LicenseStatus.ToString())); screen.Close(); };
                 screen.ShowDialog(this);
                 if (screen.LicenseDeactivated) Say("License deactivated");
+            }
+        }
+
+        /// <summary>
+        /// The filter options of a TRBO connection on system BEE00:1A2. The licence gives the talkgroup
+        /// limit (module restriction MaxTalkgroups); without one the connection may pass one group.
+        /// </summary>
+        private void SecurityScreen()
+        {
+            SSCPLicense license = License();
+            XmlLicense xml = license == null ? new XmlLicense() : license.GetXMLLicense();
+            int maximum;
+            if (!int.TryParse(xml.DocumentElement == null ? null : xml.GetModuleRestriction("GW_Trbo.dll", "MaxTalkgroups"), out maximum) || maximum == 0)
+                maximum = 1;
+            using (var infrastructure = new GenWatchHelper.AliasHelper.LicenseInfrastructure())
+            {
+                infrastructure.LoadInfrastructure(xml);
+                using (var screen = new frmSecurity(frmSecurity.GroupSecurityConnectionType.TRBO, false, string.Empty, maximum, "BEE00", "1A2", infrastructure, this.globals))
+                {
+                    DialogResult result = screen.ShowDialog(this);
+                    Say("Security: " + result + ", filter user '" + screen.FilterUser + "', " + screen.CurrentTalkgroupCount + " groups of " + maximum + " licensed");
+                }
             }
         }
 

@@ -88,10 +88,11 @@ namespace DorneFen.Tests
         private static readonly string Reg = Json(1, "reg", Time + "00.100\",\"suid\":\"A43972CC0013EC\",\"period\":30,\"response\":\"S\"");
         private static readonly string Aff = Json(2, "aff", Time + "01.200\",\"suid\":\"A43972CC0013EC\",\"group\":\"A43972CC0FA1\",\"response\":\"S\"");
         private static readonly string Ptt1 = Json(3, "ptt", Time + "05.000\",\"type\":\"G\",\"orig\":\"A43972CC0013EC\",\"orig_type\":\"S\",\"dest\":\"A43972CC0FA1\",\"call_id\":\"1321-AACC12\",\"source\":0,\"reason\":\"S\"");
-        // GRP_V_CH_GRANT on site 1: channel 1-42, talkgroup 0x0FA1 (4001), source unit 0x13EC (5100)
+        // GRP_V_CH_GRANT on site 1: channel 1-42, talkgroup 0x0FA1 (4001), source unit 0x13EC (5100), then 0x13ED (5101)
         private static readonly string Grant = Json(4, "cw", Time + "05.050\",\"dir\":\"D\",\"site\":1,\"channel\":0,\"data\":\"%80%00%00%10%2A%0F%A1%00%13%EC%00%00\"");
+        private static readonly string Grant2 = Json(6, "cw", Time + "08.550\",\"dir\":\"D\",\"site\":1,\"channel\":0,\"data\":\"%80%00%00%10%2A%0F%A1%00%13%ED%00%00\"");
         private static readonly string Ptt2 = Json(5, "ptt", Time + "08.500\",\"type\":\"G\",\"orig\":\"A43972CC0013ED\",\"orig_type\":\"S\",\"dest\":\"A43972CC0FA1\",\"call_id\":\"1321-AACC12\",\"source\":0,\"reason\":\"S\"");
-        private static readonly string End = Json(6, "end", Time + "12.000\",\"type\":\"G\",\"call_id\":\"1321-AACC12\",\"reason\":\"O\"");
+        private static readonly string End = Json(7, "end", Time + "12.000\",\"type\":\"G\",\"call_id\":\"1321-AACC12\",\"reason\":\"O\"");
 
         /// <summary>The procedure calls the stand-in recorded, as "name|parameters".</summary>
         private List<string> Calls()
@@ -166,7 +167,7 @@ namespace DorneFen.Tests
         [Fact]
         public void AircallPass_WritesOneAircallForTheEndedGroupCall_AndMarksItsRowsProcessed()
         {
-            dip.Feed(new[] { Reg, Ptt1, Grant, Ptt2, End }, 0);
+            dip.Feed(new[] { Reg, Ptt1, Grant, Ptt2, Grant2, End }, 0);
             WaitForCall("DIP.CALLEND_Insert", 1, 15000);
             Assert.Contains("@siteUniq=1; @sourceAddressUniq=1; @groupAddressUniq=1;", Call(Calls(), "DIP.GRP_V_CH_GRANT_Insert"));
 
@@ -178,16 +179,16 @@ namespace DorneFen.Tests
 
             string aircall = Call(calls, "dbo.ARC_Aircall_Insert");
             Assert.Contains("@RFSSUniq=1; @RadioIDUniq=1;", aircall);
-            Assert.Contains("@CallType=G; @Type=2; @Duration=6950; @AirSec=6950; @ChanSec=6950; @TargetRadioIDUniq=NULL; @TargetGroupIDUniq=1;", aircall);
+            Assert.Contains("@CallType=G; @Type=2; @Duration=6950; @AirSec=6950; @ChanSec=6950; @TargetRadioIDUniq=0; @TargetGroupIDUniq=1;", aircall);
             Assert.Contains("@CZ_UCN=1321-AACC12; @EndReason=0;", aircall);
             // one source a PTT, each from its start to the next PTT or the end
             string[] sources = calls.Where(c => c.StartsWith("dbo.ARC_AircallSource_Insert|")).ToArray();
             Assert.Equal(2, sources.Length);
             Assert.Contains("@AirCallUniq=1; @Sequence=1; @TxChannelUniq=1; @RxChannelUniq=0; @RadioIDUniq=1;", sources[0]);
             Assert.Contains("@AirCallUniq=1; @Sequence=2; @TxChannelUniq=1; @RxChannelUniq=0; @RadioIDUniq=2;", sources[1]);
-            Assert.Equal(new[] { "@Uniq=1; @AircallUniq=1", "@Uniq=2; @AircallUniq=1" },
+            Assert.Equal(new[] { "@Uniq=1; @Processed=1; @AircallUniq=1", "@Uniq=2; @Processed=1; @AircallUniq=1" },
                 calls.Where(c => c.StartsWith("DIP.CALLPTTREQUEST_UpdateProcessed|")).Select(c => c.Split('|')[1]).ToArray());
-            Assert.Contains("DIP.GRP_V_CH_GRANT_UpdateProcessed|@Uniq=1; @AircallUniq=1", calls);
+            Assert.Contains("DIP.GRP_V_CH_GRANT_UpdateProcessed|@Uniq=2; @Processed=1; @AircallUniq=1", calls);
         }
     }
 }

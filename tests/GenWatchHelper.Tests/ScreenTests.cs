@@ -179,5 +179,49 @@ namespace GenWatchHelper.Tests
             Assert.False(viewer.LicenseDeactivated);
             viewer.Dispose();
         }
+
+        [Fact]
+        public void ActivationHandsTheChosenLicenseUpdateFileToItsCaller()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "gw-activation-test.lic");
+            System.IO.File.WriteAllText(file, "update");
+            string chosen = null;
+            var activation = new GenWatchHelper.Forms.frmActivateProducts("REQ-7", "[NOT SET]", true);
+            activation.OnLicenseUpdate += (sender, e) => chosen = e.LicenseUpdatePath;
+            Ui.Run(() => activation.ShowDialog(), onWindow: w =>
+            {
+                if (w == activation)
+                {
+                    Assert.Equal("REQ-7", activation.txtRequest.Text);
+                    Assert.False(activation.txtSerial.Visible);
+                    w.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        Ui.Find<Button>(activation, "btnBrowse").PerformClick();
+                        Ui.Find<Button>(activation, "btnContinue").PerformClick();
+                    }));
+                }
+                else if (w.GetType().Name == "DialogForm")
+                {
+                    foreach (Control c in All(w))
+                        if (c is ComboBox && c.Text == "licenseupdate.lic") c.Text = file;
+                    foreach (Control c in All(w))
+                        if (c is Button && c.Text.Replace("&", "") == "Open") ((Button)c).PerformClick();
+                }
+            });
+            Assert.Equal(file, chosen);
+            Assert.Equal(file, activation.licensePath);
+            Assert.Equal(DialogResult.OK, activation.DialogResult);
+            activation.Dispose();
+            System.IO.File.Delete(file);
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c)) yield return d;
+            }
+        }
     }
 }

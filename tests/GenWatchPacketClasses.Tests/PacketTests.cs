@@ -49,21 +49,32 @@ namespace GenWatchPacketClasses.Tests
             Assert.Equal("01:02:03.045", packet.Decoder.Fields["Display Elapsed Time"]);
         }
 
-        [Fact]
-        public void SysLogPacketTravelsSerialized()
+        private static T RoundTrip<T>(T packet)
         {
-            SysLogPacket sent = new SysLogPacket("GW_Trbo", "SysLog", "GW_Trbo", "1.0", "XNL", SysLogPacket.SysLogLevels.ERROR, "Link", "Lost");
-
             BinaryFormatter formatter = new BinaryFormatter();
             MemoryStream stream = new MemoryStream();
-            formatter.Serialize(stream, sent);
+            formatter.Serialize(stream, packet);
             stream.Position = 0;
-            SysLogPacket received = (SysLogPacket)formatter.Deserialize(stream);
+            return (T)formatter.Deserialize(stream);
+        }
+
+        [Fact]
+        public void PacketsTravelSerialized()
+        {
+            SysLogPacket sent = new SysLogPacket("GW_Trbo", "SysLog", "GW_Trbo", "1.0", "XNL", SysLogPacket.SysLogLevels.ERROR, "Link", "Lost");
+            SysLogPacket received = RoundTrip(sent);
 
             Assert.Equal(SysLogPacket.SysLogLevels.Error, received.Level);
             Assert.Equal("Lost", received.MessageDescription);
             Assert.Equal("GW_Trbo", received.Namespace);
             Assert.Equal(sent.TimeStamp, received.TimeStamp);
+
+            GenWatch3DataPacket packet = new GenWatch3DataPacket();
+            packet.rawStatement[2, 6] = 0x42;
+            RawDataDecoder.SetField(packet.Decoder.Fields, "Target ID", "1001", true);
+            GenWatch3DataPacket stored = RoundTrip(packet);
+            Assert.Equal(0x42, stored.rawStatement[2, 6]);
+            Assert.Equal("1001", stored.Decoder.Fields["Target ID"]);
         }
 
         [Fact]

@@ -26,7 +26,7 @@ namespace GenWatchPacketClasses.Tests
             Assert.Equal("http://127.0.0.1/pmi/Talkgroup/7", create.Result);
 
             GenPmiPacket distribute = GenPmiPacket.CreateDistributeRequest(user);
-            pmi.PmiErrorResult error = new pmi.PmiErrorResult(pmi.PmiFaultTypes.Ex_General, new Exception("server down"));
+            pmi.PmiErrorResult error = new pmi.PmiErrorResult(pmi.xsd.PmiFaultTypes.Ex_General, new Exception("server down"));
             GenPmiPacket.CreateErrorResult(distribute, error);
             Assert.Equal(pmi.PmiObjectServices.SYSTEM, distribute.ObjectType);
             Assert.Equal(GenPmiPacket.PmiResultType.error, distribute.ResultType);

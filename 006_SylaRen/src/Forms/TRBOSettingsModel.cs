@@ -31,6 +31,11 @@ namespace SylaRen.Forms
 		private bool _oTALogging;
 		private bool _reportLePackets;
 		/// <summary>
+		/// The radio ID FitTrbo hands the TRBO link; the dialog does not show it, so it is kept as
+		/// loaded and written back on save.
+		/// </summary>
+		private string _radioId;
+		/// <summary>
 		/// Created here so GetSettings can add to it straight away during construction.
 		/// </summary>
 		private List<RfSlot> _rfSlots = new List<RfSlot>();
@@ -124,7 +129,7 @@ namespace SylaRen.Forms
 		{
 			get
 			{
-				if (Source == TrboConnection.Sources.RFCS || Source == TrboConnection.Sources.CapacityPlus) { return DEFAULT_SITE; }
+				if (Source == TrboConnection.Sources.RfControlStation || Source == TrboConnection.Sources.CapacityPlus) { return DEFAULT_SITE; }
 				return 0;
 			}
 		}
@@ -184,6 +189,7 @@ namespace SylaRen.Forms
 			Authentication = settings.Element("Authentication").Value;
 			OTALogging = Convert.ToBoolean(settings.Element("OTALogging").Value);
 			ReportLEPackets = Convert.ToBoolean(settings.Element("ReportLEPackets").Value);
+			_radioId = settings.Element("RadioId").Value;
 		}
 
 		/// <summary>
@@ -201,7 +207,8 @@ namespace SylaRen.Forms
 				new XElement("Authentication", Authentication),
 				new XElement("OTALogging", OTALogging),
 				new XElement("SiteId", SiteId),
-				new XElement("ReportLEPackets", ReportLEPackets));
+				new XElement("ReportLEPackets", ReportLEPackets),
+				new XElement("RadioId", _radioId));
 
 			// save the slot info
 			for (int i = 1; i <= 2; i++) {

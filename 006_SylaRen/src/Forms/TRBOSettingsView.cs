@@ -118,7 +118,7 @@ namespace SylaRen.Forms
             // The repeater source shows the multi-line address box, the Edit button and OTA
             // logging. Every other source shows one IP address, port, peer ID, key and the LE
             // packet option. Both check boxes sit at the same spot, so exactly one is visible.
-            if (Source == TrboConnection.Sources.GenWatch3Repeater)
+            if (Source == TrboConnection.Sources.RfControlStation)
             {
                 lblHostName.Text = "IP Address(es)";
                 txtAuthentication.Enabled = false;

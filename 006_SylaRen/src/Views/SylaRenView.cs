@@ -30,7 +30,7 @@ using SylaRen.Models;
 using GenWatchBase;
 using GenWatchPacketClasses;
 using GenWatchTools;
-using GW_Trbo.IP;
+using static GW_Trbo.IP;
 
 namespace SylaRen.Views
 {
@@ -677,11 +677,11 @@ namespace SylaRen.Views
                             || mp.PacketType.StringCompare("Diagnostic") || mp.PacketType.StringCompare("Base Station Identification"))
                         {
                             // Update display based on IP connection type
-                            if (trboconnection.CurrentConnectionType == LinkProtocolSystemID.IPSITE) // IPSite
+                            if (trboconnection.CurrentConnectionType == LinkProtocolSystemID.IPSiteConnect) // IPSite
                             {
                                 RawDataDecoder.SetField(mp.apacket.Decoder.Fields, "Channel Key", "IPSC", true);
                             }
-                            else if (trboconnection.CurrentConnectionType == LinkProtocolSystemID.Capacity_Plus) // Capacity+
+                            else if (trboconnection.CurrentConnectionType == LinkProtocolSystemID.CapacityPlus) // Capacity+
                             {
                                 RawDataDecoder.SetField(mp.apacket.Decoder.Fields, "Channel Key", mp.apacket.Helper().GetFieldString("Channel Position"), true);
                             }

@@ -72,7 +72,7 @@ namespace GenWatchHelper.AliasHelper
 		#endregion
 		#region Constructors
 		public RootNodeResource(RootNodeTypes rootNodeType, SystemResource mySystem)
-			: base(false, ResourceTypes.RootNode)
+			: base(false, ResourceTypes.RootNode, 0)
 		{
 			RootNodeType = rootNodeType;
 			MySystem = mySystem;
@@ -82,7 +82,7 @@ namespace GenWatchHelper.AliasHelper
 			MyLocation = new AliasHelper.LocationResource(false, 0);
 		}
 		public RootNodeResource(RootNodeTypes rootNodeType, ZoneResource myZone)
-			: base(false, ResourceTypes.RootNode)
+			: base(false, ResourceTypes.RootNode, 0)
 		{
 			RootNodeType = rootNodeType;
 			MySystem = myZone.MySystem;
@@ -91,7 +91,7 @@ namespace GenWatchHelper.AliasHelper
 			MyLocation = new AliasHelper.LocationResource(false, 0);
 		}
 		public RootNodeResource(RootNodeTypes rootNodeType, SiteResource mySite)
-			: base(false, ResourceTypes.RootNode)
+			: base(false, ResourceTypes.RootNode, 0)
 		{
 			RootNodeType = rootNodeType;
 			MySystem = mySite.MyZone.MySystem;
@@ -100,7 +100,7 @@ namespace GenWatchHelper.AliasHelper
 			MyLocation = new AliasHelper.LocationResource(false, 0);
 		}
 		public RootNodeResource(RootNodeTypes rootNodeType, LocationResource myLocation)
-			: base(false, ResourceTypes.RootNode)
+			: base(false, ResourceTypes.RootNode, 0)
 		{
 			RootNodeType = rootNodeType;
 
@@ -110,7 +110,7 @@ namespace GenWatchHelper.AliasHelper
 			MyLocation = myLocation;
 		}
 		public RootNodeResource(RootNodeTypes rootNodeType)
-			: base(false, ResourceTypes.RootNode)
+			: base(false, ResourceTypes.RootNode, 0)
 		{
 			RootNodeType = rootNodeType;
 

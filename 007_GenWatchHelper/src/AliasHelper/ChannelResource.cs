@@ -199,7 +199,7 @@ namespace GenWatchHelper.AliasHelper
                 object retVal = null;
                 try
                 {
-                    retVal = this.Database.ExecuteScalarAs(GwDatabase.Procedures.Resources.Channels.Insert(this.MySite.Uniq, this.Frequency, this.Number, this.RxFrequency, this.ControlChannel,
+                    retVal = Database.ExecuteScalarAs(GwDatabase.Procedures.Resources.Channels.Insert(this.MySite.Uniq, this.Frequency, this.Number, this.RxFrequency, this.ControlChannel,
                         this.Voice, this.Data, this.VOC, this.Offline, this.Alias, this.RIBTIB, this.TRIB, this.Failsoft, this.SlotCount, this.Key, this.DataRevert), windowsPrincipal);
                 }
                 catch (System.Data.SqlClient.SqlException sqlEx)
@@ -208,7 +208,7 @@ namespace GenWatchHelper.AliasHelper
                     {
                         try
                         {
-                            retVal = this.Database.ExecuteScalar(GwDatabase.Procedures.Resources.Channels.KeyBySiteKeyAndChannelKey(this.MySite.Uniq, this.Key));
+                            retVal = Database.ExecuteScalar(GwDatabase.Procedures.Resources.Channels.KeyBySiteKeyAndChannelKey(this.MySite.Uniq, this.Key));
                             this.Uniq = Convert.ToInt32(retVal);
                             this.PendingState = PendingStates.PendingReload;
                         }
@@ -246,7 +246,7 @@ namespace GenWatchHelper.AliasHelper
                     sql = sb.ToString();
                 else
                 {
-                    if (this.Database.ExecuteNonQueryAs(sb.ToString(), windowsPrincipal) <= 0)
+                    if (Database.ExecuteNonQueryAs(sb.ToString(), windowsPrincipal) <= 0)
                         return (false);
                 }
             }
@@ -274,7 +274,7 @@ namespace GenWatchHelper.AliasHelper
                         sql = sb.ToString();
                     else
                     {
-                        if (this.Database.ExecuteNonQueryAs(sb.ToString(), windowsPrincipal) <= 0)
+                        if (Database.ExecuteNonQueryAs(sb.ToString(), windowsPrincipal) <= 0)
                             return (false);
                     }
                 }

@@ -30,6 +30,8 @@ namespace GenWatchHelper.AliasHelper
         public bool RadioData;
         public bool DataRevert;
         public bool XnlMaster;
+        /// <summary>Set when the packet's source is a radio (not a repeater or the system).</summary>
+        public bool RadioSourced;
         /// <summary>-1: not heard through a satellite receiver.</summary>
         public int SatelliteReceiverId = -1;
 

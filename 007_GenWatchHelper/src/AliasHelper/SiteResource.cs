@@ -134,12 +134,12 @@ namespace GenWatchHelper.AliasHelper
             if (IsModuleInstance)
             {
                 object value = null;
-                try { value = Database.ExecuteScalarAs(Resources.Sites.Insert(MyZone.Uniq, Id, AddChildChannels, Alias, Latitude, Longitude, CoverageRadius, (int)ChannelKeyType), windowsPrincipal); }
+                try { value = Database.ExecuteScalarAs(GwDatabase.Procedures.Resources.Sites.Insert(MyZone.Uniq, Id, AddChildChannels, Alias, Latitude, Longitude, CoverageRadius, (int)ChannelKeyType), windowsPrincipal); }
                 catch (SqlException ex)
                 {
                     if (ex.Message.ToUpper().Contains("VIOLATION OF PRIMARY KEY CONSTRAINT"))
                     {
-                        try { value = Database.ExecuteScalar(Resources.Sites.KeyByZoneKeyAndId(MyZone.Uniq, Id)); Uniq = Convert.ToInt32(value); PendingState = PendingStates.PendingReload; }
+                        try { value = Database.ExecuteScalar(GwDatabase.Procedures.Resources.Sites.KeyByZoneKeyAndId(MyZone.Uniq, Id)); Uniq = Convert.ToInt32(value); PendingState = PendingStates.PendingReload; }
                         catch (SqlException) { value = 0; }
                     }
                     else { value = 0; }
@@ -169,7 +169,7 @@ namespace GenWatchHelper.AliasHelper
             //Do the deed...
             if (IsModuleInstance)
             {
-                StringBuilder query = new StringBuilder(Resources.Sites.Update(Uniq, AddChildChannels, Alias, Latitude, Longitude, CoverageRadius));
+                StringBuilder query = new StringBuilder(GwDatabase.Procedures.Resources.Sites.Update(Uniq, AddChildChannels, Alias, Latitude, Longitude, CoverageRadius));
                 if (batchQuery)
                 {
                     sql = query.ToString();
@@ -232,7 +232,7 @@ namespace GenWatchHelper.AliasHelper
             string wacnId = string.Empty;
             string systemId =string.Empty;
             string zoneId = string.Empty;
-            SqlDataReader reader = Database.ExecuteReader(Views.Resources.Sites.FullByKey(Uniq)); if (reader == null) { return false; }
+            SqlDataReader reader = Database.ExecuteReader(GwDatabase.Views.Resources.Sites.FullByKey(Uniq)); if (reader == null) { return false; }
             if (reader.Read())
             {
                 string key = string.Empty;
@@ -363,7 +363,7 @@ namespace GenWatchHelper.AliasHelper
             string wacnId = string.Empty;
             string systemId = string.Empty;
             string zoneId = string.Empty;
-            SqlDataReader reader = Database.ExecuteReader(Views.Resources.Sites.Full()); if (reader == null) { return false; }
+            SqlDataReader reader = Database.ExecuteReader(GwDatabase.Views.Resources.Sites.Full()); if (reader == null) { return false; }
             while (reader.Read())
             {
                 string key =string.Empty;

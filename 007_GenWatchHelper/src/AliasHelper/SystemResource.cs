@@ -248,7 +248,7 @@ namespace GenWatchHelper.AliasHelper
             {
                 if (IsModuleInstance)
                 {
-                    var returnValue = Database.ExecuteScalarAs(Procedures.Resources.Systems.InsertMinimum(this.MyWACN.Uniq,
+                    var returnValue = Database.ExecuteScalarAs(GwDatabase.Procedures.Resources.Systems.InsertMinimum(this.MyWACN.Uniq,
                         SystemId,
                         Alias,
                         (int)IdFormatOption,
@@ -295,7 +295,7 @@ namespace GenWatchHelper.AliasHelper
             {
                 if (IsModuleInstance)
                 {
-                    if (Database.ExecuteNonQueryAs(Procedures.Resources.Systems.Update(Uniq,
+                    if (Database.ExecuteNonQueryAs(GwDatabase.Procedures.Resources.Systems.Update(Uniq,
                                     Alias,
                                     (int)IdFormatOption,
                                     (int)SystemType,
@@ -344,7 +344,7 @@ namespace GenWatchHelper.AliasHelper
             {
                 if (IsModuleInstance)
                 {
-                    var cmd = new StringBuilder(Procedures.Resources.Systems.Delete(Uniq));
+                    var cmd = new StringBuilder(GwDatabase.Procedures.Resources.Systems.Delete(Uniq));
                     if (batchQuery)
                     {
                         sql = cmd.ToString();
@@ -372,7 +372,7 @@ namespace GenWatchHelper.AliasHelper
         }
         public override bool Reload()
         {
-            var reader = Database.ExecuteReader(Views.Resources.Systems.ByKey(Uniq));
+            var reader = Database.ExecuteReader(GwDatabase.Views.Resources.Systems.ByKey(Uniq));
             if (reader != null)
             {
                 if (reader.Read())
@@ -635,7 +635,7 @@ namespace GenWatchHelper.AliasHelper
         {
             ht.Clear();
             var wacnKey = string.Empty;
-            var reader = Database.ExecuteReader(Views.Resources.Systems.Full());
+            var reader = Database.ExecuteReader(GwDatabase.Views.Resources.Systems.Full());
 
             if (reader != null)
             {
@@ -692,7 +692,7 @@ namespace GenWatchHelper.AliasHelper
         public static IdFormatOptions GetSystemIdFormatOption(string wacnId, string systemId, IdFormatOptions defaultFormatOption)
         {
             var idFormatOption = defaultFormatOption;
-            var reader = Database.ExecuteReader(Views.Resources.Systems.FullById(wacnId, systemId));
+            var reader = Database.ExecuteReader(GwDatabase.Views.Resources.Systems.FullById(wacnId, systemId));
             if (reader != null)
             {
                 if (reader.HasRows && reader.Read())
@@ -890,22 +890,22 @@ namespace GenWatchHelper.AliasHelper
         {
             if (IdFormatOption == IdFormatOptions.f_I7T8)
             {
-                Database.ExecuteNonQuery(Procedures.Resources.Resources.DisplayIdUpdateToI7T8(Uniq));
+                Database.ExecuteNonQuery(GwDatabase.Procedures.Resources.Resources.DisplayIdUpdateToI7T8(Uniq));
                 return;
             }
             if (IdFormatOption == IdFormatOptions.f_78)
             {
-                Database.ExecuteNonQuery(Procedures.Resources.Resources.DisplayIdUpdateTo78(Uniq));
+                Database.ExecuteNonQuery(GwDatabase.Procedures.Resources.Resources.DisplayIdUpdateTo78(Uniq));
                 return;
             }
             if (IdFormatOption == IdFormatOptions.f_Numeric)
             {
-                Database.ExecuteNonQuery(Procedures.Resources.Resources.DisplayIdUpdateToNumeric(Uniq));
+                Database.ExecuteNonQuery(GwDatabase.Procedures.Resources.Resources.DisplayIdUpdateToNumeric(Uniq));
                 return;
             }
             if (IdFormatOption == IdFormatOptions.f_Hex)
             {
-                Database.ExecuteNonQuery(Procedures.Resources.Resources.DisplayIdUpdateToHex(Uniq));
+                Database.ExecuteNonQuery(GwDatabase.Procedures.Resources.Resources.DisplayIdUpdateToHex(Uniq));
                 return;
             }
         }

@@ -52,7 +52,7 @@ namespace GenWatchHelper.AliasHelper
 
 			if (IsModuleInstance)
 			{
-				object ob = Database.ExecuteScalarAs(Procedures.Resources.Wacns.Insert(WACNId, Alias, AddChildSystems), windowsPrincipal);
+				object ob = Database.ExecuteScalarAs(GwDatabase.Procedures.Resources.Wacns.Insert(WACNId, Alias, AddChildSystems), windowsPrincipal);
 
 				Uniq = ob == null ? 0 : Convert.ToInt32(ob);
 				if (Uniq == 0)
@@ -73,7 +73,7 @@ namespace GenWatchHelper.AliasHelper
 
 			if (IsModuleInstance)
 			{
-				if (Database.ExecuteNonQueryAs(Procedures.Resources.Wacns.Update(Uniq, Alias, AddChildSystems), windowsPrincipal) <= 0)
+				if (Database.ExecuteNonQueryAs(GwDatabase.Procedures.Resources.Wacns.Update(Uniq, Alias, AddChildSystems), windowsPrincipal) <= 0)
 					return false;
 			}
 			else
@@ -91,7 +91,7 @@ namespace GenWatchHelper.AliasHelper
 
 			if (IsModuleInstance)
 			{
-				var sb = new StringBuilder(Procedures.Resources.Wacns.Delete(Uniq));
+				var sb = new StringBuilder(GwDatabase.Procedures.Resources.Wacns.Delete(Uniq));
 
 				if (batchQuery)
 					sql = sb.ToString();
@@ -110,7 +110,7 @@ namespace GenWatchHelper.AliasHelper
 
 		public override bool Reload()
 		{
-			SqlDataReader ddr = Database.ExecuteReader(Views.Resources.Wacns.ByKey(Uniq));
+			SqlDataReader ddr = Database.ExecuteReader(GwDatabase.Views.Resources.Wacns.ByKey(Uniq));
 			if (ddr == null) return false;
             
 			if(ddr.Read())
@@ -190,7 +190,7 @@ namespace GenWatchHelper.AliasHelper
 		public static bool LoadList(bool isModuleInstance, ref Hashtable ht)
 		{
 			ht.Clear();
-			SqlDataReader ddr = Database.ExecuteReader(Views.Resources.Wacns.All());
+			SqlDataReader ddr = Database.ExecuteReader(GwDatabase.Views.Resources.Wacns.All());
 
 			if (ddr == null)
 				return false;

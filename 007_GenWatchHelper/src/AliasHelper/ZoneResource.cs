@@ -80,12 +80,12 @@ namespace GenWatchHelper.AliasHelper
             if (IsModuleInstance)
             {
                 object value = null;
-                try { value=Database.ExecuteScalarAs(Resources.Zones.Insert(MySystem.Uniq, Id, Alias, AddChildSites, SystemGroup), windowsPrincipal); }
+                try { value=Database.ExecuteScalarAs(GwDatabase.Procedures.Resources.Zones.Insert(MySystem.Uniq, Id, Alias, AddChildSites, SystemGroup), windowsPrincipal); }
                 catch (SqlException ex)
                 {
                     if (ex.Message.ToUpper().Contains("VIOLATION OF PRIMARY KEY CONSTRAINT"))
                     {
-                        try { value = Database.ExecuteScalar(Resources.Zones.KeyBySystemKeyAndId(MySystem.Uniq, Id)); Uniq = Convert.ToInt32(value); PendingState = PendingStates.PendingReload; }
+                        try { value = Database.ExecuteScalar(GwDatabase.Procedures.Resources.Zones.KeyBySystemKeyAndId(MySystem.Uniq, Id)); Uniq = Convert.ToInt32(value); PendingState = PendingStates.PendingReload; }
                         catch (SqlException) { value = 0; }
                     }
                     else { value = 0; }
@@ -114,7 +114,7 @@ namespace GenWatchHelper.AliasHelper
             //Do the deed...
             if (IsModuleInstance)
             {
-                StringBuilder query = new StringBuilder (Resources.Zones.Update(Uniq,Alias,AddChildSites, SystemGroup));
+                StringBuilder query = new StringBuilder (GwDatabase.Procedures.Resources.Zones.Update(Uniq,Alias,AddChildSites, SystemGroup));
                 if (batchQuery)
                 {
                     sql = query.ToString();
@@ -176,7 +176,7 @@ namespace GenWatchHelper.AliasHelper
 
             string wacnId = string.Empty;
             string systemId = string.Empty;
-            SqlDataReader reader = Database.ExecuteReader(Views.Resources.Zones.FullByKey(Uniq));
+            SqlDataReader reader = Database.ExecuteReader(GwDatabase.Views.Resources.Zones.FullByKey(Uniq));
             if (reader == null) { return false; }
             Boolean returnValue = false;
             if (reader.Read())
@@ -296,7 +296,7 @@ namespace GenWatchHelper.AliasHelper
             ht.Clear();
             string wacnId = string.Empty;
             string systemId = string.Empty;
-            SqlDataReader reader = Database.ExecuteReader(Views.Resources.Zones.Full()); if (reader == null) { return false; }
+            SqlDataReader reader = Database.ExecuteReader(GwDatabase.Views.Resources.Zones.Full()); if (reader == null) { return false; }
             while (reader.Read())
             {
                 string key = string.Empty;

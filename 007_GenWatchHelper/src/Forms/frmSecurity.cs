@@ -191,7 +191,7 @@ namespace GenWatchHelper.Forms
 
 		public frmSecurity(GroupSecurityConnectionType type, bool all, string filterUser, int maximumTalkgroups, string pWacnID, string pSystemID, GenWatchHelper.AliasHelper.LicenseInfrastructure licenseInf, GlobalSettings gSettings)
 		{
-			InitializeSecurityComponents();
+			InitializeComponent();
 			
 			globalSettings = gSettings;
 
@@ -203,7 +203,7 @@ namespace GenWatchHelper.Forms
 
         public frmSecurity(GroupSecurityConnectionType type, bool all, string filterUser, int maximumTalkgroups, string pWacnID, string pSystemID, GenEnumerationLib.RawDataArchiveOptions.Options rawDataOption, GenWatchHelper.AliasHelper.LicenseInfrastructure licenseInf, GlobalSettings gSettings)
         {
-            InitializeSecurityComponents();
+            InitializeComponent();
 
 			globalSettings = gSettings;
 
@@ -286,7 +286,7 @@ namespace GenWatchHelper.Forms
 		public void InitUserList()
 		{
 			System.Collections.ArrayList tempList = new System.Collections.ArrayList();
-			GET.GwSecurity.GetUserList(true, ref tempList);
+			GwSecurity.GetUserList(true, ref tempList);
 
 			cbFilterUser.Items.Clear();
 
@@ -370,7 +370,7 @@ namespace GenWatchHelper.Forms
 							// see if it already exists
 							if (!registeredNodes.Contains("SYSTEM " + keyVals[0] + " " + keyVals[1]))
 							{
-								siteNode = siteRoot.Nodes.Add(Jalrifen.GenWatchBase.GWCommon.GetFormattedSystemId(keyVals[1], this.globalSettings.SystemidFormat));
+								siteNode = siteRoot.Nodes.Add(GWCommon.GetFormattedSystemId(keyVals[1], this.globalSettings.SystemidFormat));
 								registeredNodes.Add("SYSTEM " + keyVals[0] + " " + keyVals[1], siteNode);
 							}
 							else
@@ -401,7 +401,7 @@ namespace GenWatchHelper.Forms
 							// see if it already exists
 							if (!registeredNodes.Contains("SYSTEM " + keyVals[0] + " " + keyVals[1]))
 							{
-                                siteNode = siteRoot.Nodes.Add(Jalrifen.GenWatchBase.GWCommon.GetFormattedSystemId(keyVals[1], this.globalSettings.SystemidFormat));
+                                siteNode = siteRoot.Nodes.Add(GWCommon.GetFormattedSystemId(keyVals[1], this.globalSettings.SystemidFormat));
 								registeredNodes.Add("SYSTEM " + keyVals[0] + " " + keyVals[1], siteNode);
 							}
 							else
@@ -429,7 +429,7 @@ namespace GenWatchHelper.Forms
 							// see if it already exists
 							if (!registeredNodes.Contains("SYSTEM " + keyVals[0] + " " + keyVals[1]))
 							{
-                                siteNode = siteRoot.Nodes.Add(keyVals[0] + " " + Jalrifen.GenWatchBase.GWCommon.GetFormattedSystemId(keyVals[1], this.globalSettings.SystemidFormat));
+                                siteNode = siteRoot.Nodes.Add(keyVals[0] + " " + GWCommon.GetFormattedSystemId(keyVals[1], this.globalSettings.SystemidFormat));
 								registeredNodes.Add("SYSTEM " + keyVals[0] + " " + keyVals[1], siteNode);
 							}
 							else
@@ -472,7 +472,7 @@ namespace GenWatchHelper.Forms
 				// do a quick sanity check
 				if (!user.HasSystem(WacnID, SystemID))
 				{
-					string message = "User " + user.UserName + " has no groups in his or her Group Filter under WACN:System ID " + WacnID + ":" +  Jalrifen.GenWatchBase.GWCommon.GetFormattedSystemId(SystemID, this.globalSettings.SystemidFormat) + ".\n\nSee the " + AppBranding.GetBrandedModuleName("GW_Security") + " Module Edit Screen section of the Core Manual for more information on adding groups to a Group Filter.";
+					string message = "User " + user.UserName + " has no groups in his or her Group Filter under WACN:System ID " + WacnID + ":" +  GWCommon.GetFormattedSystemId(SystemID, this.globalSettings.SystemidFormat) + ".\n\nSee the " + AppBranding.GetBrandedModuleName("GW_Security") + " Module Edit Screen section of the Core Manual for more information on adding groups to a Group Filter.";
 					frmMessageBox.ShowDialog(message, AppBranding.AppName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
 
 					cbFilterUser.SelectedIndex = -1;

@@ -184,7 +184,7 @@ namespace GenWatchHelper.Forms
 		        this.lblGenGETDataSourceValue.Text = database + "->" + instance;
 
 		        DataSet ds = null;
-		        string sql = Views.GenGet.Agents.ByAddressAndName(this.txtAddress.Text, this.txtName.Text);
+		        string sql = GwDatabase.Views.GenGet.Agents.ByAddressAndName(this.txtAddress.Text, this.txtName.Text);
 
 		        try
 		        {

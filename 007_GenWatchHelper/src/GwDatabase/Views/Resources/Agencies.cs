@@ -50,5 +50,16 @@ namespace GenWatchHelper.GwDatabase.Views.Resources
             ps.Params.Add(new DbParam("@userName", userName, SqlDbType.VarChar, 128));
             return join + " agy.Uniq IN (SELECT AgencyUniq FROM [Modules.Security.UserAgencies] WHERE UserName = {" + (ps.Params.Count - 1) + "})";
         }
+
+        /// <summary>Every agency (Uniq, LocationUniq, Agency), for the resource tree.</summary>
+        public static string All()
+        {
+            return "SELECT Uniq, LocationUniq, Agency FROM RES_Agencies ORDER BY Uniq";
+        }
+
+        public static string ByKey(int uniq)
+        {
+            return ViewQuery.Select("SELECT Uniq, LocationUniq, Agency FROM RES_Agencies WHERE Uniq = {0}", new DbParam("@uniq", uniq, SqlDbType.Int));
+        }
     }
 }

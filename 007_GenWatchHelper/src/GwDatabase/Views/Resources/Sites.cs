@@ -10,6 +10,20 @@ namespace GenWatchHelper.GwDatabase.Views.Resources
     /// </summary>
     public class Sites
     {
+        /// <summary>Every site with its zone, system and WACN (for the resource tree).</summary>
+        public static string Full()
+        {
+            return "SELECT * FROM RES_Sites_Full ORDER BY Uniq";
+        }
+
+        public static string FullByKey(int uniq)
+        {
+            ParamStatement ps = new ParamStatement();
+            ps.CommandText = "SELECT * FROM RES_Sites_Full WHERE Uniq = {0}";
+            ps.Params.Add(new DbParam("@uniq", uniq, SqlDbType.Int));
+            return ps.ToString();
+        }
+
         public static string BySelectorCriteria(string wacnId, string systemId, int zoneId, string id, string alias, IEnumerable<string> excluded)
         {
             return Select(wacnId, systemId, zoneId, id, alias, excluded, true);
@@ -35,6 +49,12 @@ namespace GenWatchHelper.GwDatabase.Views.Resources
                 + (restricted ? " AND site.Uniq IN (SELECT SiteUniq FROM [Modules.Security.UserSites] WHERE UserName = SUSER_SNAME())" : "")
                 + " ORDER BY site.ID";
             return ps.ToString();
+        }
+
+        public static string ByZoneUniqAndId(int zoneUniq, int id)
+        {
+            return ViewQuery.Select("SELECT * FROM RES_Sites WHERE ZoneUniq = {0} AND ID = {1}",
+                new DbParam("@zoneUniq", zoneUniq, SqlDbType.Int), new DbParam("@id", id, SqlDbType.Int));
         }
     }
 }

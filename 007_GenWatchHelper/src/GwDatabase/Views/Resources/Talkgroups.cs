@@ -73,5 +73,17 @@ namespace GenWatchHelper.GwDatabase.Views.Resources
             ps.CommandText = sql + " ORDER BY tg.ID";
             return ps.ToString();
         }
+
+        /// <summary>Every talkgroup and multigroup with its system, WACN and agency.</summary>
+        public static string Full()
+        {
+            return "SELECT * FROM RES_Talkgroups_Full ORDER BY Uniq";
+        }
+
+        public static string FullBySystemUniqAndId(int systemUniq, long id)
+        {
+            return ViewQuery.Select("SELECT * FROM RES_Talkgroups_Full WHERE SystemUniq = {0} AND ID = {1}",
+                new DbParam("@systemUniq", systemUniq, SqlDbType.Int), new DbParam("@id", id, SqlDbType.BigInt));
+        }
     }
 }
