@@ -17,6 +17,7 @@ using SylaRen.Helpers.Extensions;
 using SylaRen.Properties;
 using System.Diagnostics.CodeAnalysis;
 using SylaRen.Models;
+using static GenWatchHelper.AliasHelper.SystemResource;
 
 namespace SylaRen
 {

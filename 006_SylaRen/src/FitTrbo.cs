@@ -8,6 +8,8 @@ using System.Diagnostics.CodeAnalysis;
 using GenWatchPacketClasses.Millennium;
 using GenWatchTools;
 using GW_Trbo;
+using ModuleSettingsHelper = global::GenWatchHelper.ModuleSettingsHelper;
+using static GenWatchHelper.AliasHelper.SystemResource;
 
 namespace SylaRen
 {
@@ -56,7 +58,7 @@ namespace SylaRen
             Connection.Alias = "SylaRen.GW_Trbo.IP_Conn";
             SettingsXML = settings;
 
-            Connection.IdFormatOption = GenWatchHelper.AliasHelper.SystemResource.IdFormatOptions.Id;
+            Connection.IdFormatOption = (int)IdFormatOptions.f_Numeric;
 
             Connection.CurrentCallIndex = 1;
             Connection.SendConnectionStateNotification(GenWatchHelper.GWEnumerations.ConnectionStates.Established);

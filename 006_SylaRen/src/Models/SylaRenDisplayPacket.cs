@@ -8,6 +8,7 @@ using System;
 using System.Globalization;
 using GenWatchHelper;
 using GenWatchPacketClasses;
+using static GenWatchHelper.AliasHelper.SystemResource;
 
 namespace SylaRen.Models
 {
