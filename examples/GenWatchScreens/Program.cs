@@ -77,12 +77,22 @@ namespace GenWatchScreens
             Add(screens, "License Viewer", this.LicenseViewer);
             Add(screens, "Notification", this.Notify);
             Add(screens, "Security (connection filter)", this.SecurityScreen);
+            Add(screens, "Agency Selector", () => Pick(new frmAgencySelector(User(), 2, 1, new ArrayList(), this.globals)));
+            Add(screens, "Site Selector", () => Pick(new frmSiteSelector(User(), 1, 1, "BEE00", "1A2", 1, new ArrayList(), this.globals)));
+            Add(screens, "Subsite Selector", () => Pick(new frmSubsiteSelector(User(), 1, 1, "BEE00", "1A2", 1, 5, new ArrayList(), this.globals)));
+            Add(screens, "Talkgroup Selector", () => Pick(new frmTalkgroupSelector(User(), 2, 1, "BEE00", "1A2", GWEnumerations.RESOURCE_ModulationTypes.M_UNKNOWN,
+                GWEnumerations.RESOURCE_SecurityTypes.S_UNKNOWN, new ArrayList(), false, false, false, null, true, this.globals)));
+            Add(screens, "Unit ID Selector", () => Pick(new frmUnitIDSelector(User(), 1, 1, "BEE00", "1A2", new ArrayList(), this.globals)));
+            Add(screens, "SNMP Agent Selector", () => Pick(new frmSnmpAgentSelector(1, 1, this.globals)));
             var statusStrip = new StatusStrip();
             statusStrip.Items.Add(this.status);
             this.Controls.Add(statusStrip);
             this.Controls.Add(menu);
             this.MainMenuStrip = menu;
             this.notifications.socketq = new Genesis.Collections.ThreadQueue();
+            // The SNMP agents come from a GenGET database: the one on the stand-in.
+            GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.GenGETServerName, databaseServer);
+            GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.GenGETInstance, "GenGET");
         }
 
         private static void Add(ToolStripMenuItem menu, string text, Action open)
@@ -110,6 +120,10 @@ namespace GenWatchScreens
         {
             string folder = AppDomain.CurrentDomain.BaseDirectory;
             Database.ExecuteNonQuery(File.ReadAllText(Path.Combine(folder, "GW.sql")));
+            var genGet = Database.GetSqlAuthConnectionStringBuilder(Database.ServerName, "GenGET", Database.UserName, Database.Password, false, false).ToString();
+            Genesis.SQLCore.ExecuteNonQuery(File.ReadAllText(Path.Combine(folder, "GenGET.sql")) +
+                "INSERT INTO SnmpAgents (Address, Name) VALUES ('127.0.0.1', 'Site 5 router'); INSERT INTO SnmpAgents (Address, Name) VALUES ('127.0.0.2', 'Site 6 router');",
+                CommandType.Text, genGet);
             Database.ExecuteNonQuery(@"
                 INSERT INTO [Modules.Security.Users] (UserName, Role, UnixPass, CreateDate) VALUES ('Admin', 'Administrator', '', '2020-01-01');
                 INSERT INTO [Modules.Security.Users] (UserName, Role, UnixPass, CreateDate) VALUES ('Dispatcher', 'Operator', '', '2020-01-01');
@@ -242,6 +256,30 @@ namespace GenWatchScreens
                     Say("Security: " + result + ", filter user '" + screen.FilterUser + "', " + screen.CurrentTalkgroupCount + " groups of " + maximum + " licensed");
                 }
             }
+        }
+
+        /// <summary>
+        /// The logged-in user's security profile (Admin until someone logs in).
+        /// </summary>
+        private GwSecurity User()
+        {
+            return new GwSecurity(this.userName, this.ModuleName, string.Empty);
+        }
+
+        /// <summary>
+        /// Shows a resource selector and lists what the user chose.
+        /// </summary>
+        private void Pick(frmResourceSelectorBase selector)
+        {
+            DialogResult result = Show(selector);
+            var chosen = new System.Text.StringBuilder();
+            foreach (object item in selector.SelectedResources)
+            {
+                foreach (var field in item.GetType().GetFields())
+                    chosen.Append(field.Name).Append('=').Append(field.GetValue(item)).Append(' ');
+                chosen.Append("; ");
+            }
+            Say(selector.GetResourceName(true) + ": " + result + " " + chosen);
         }
 
         private void Notify()

@@ -131,5 +131,28 @@ namespace GenWatchHelper.Tests
             Assert.Contains("WHERE Source = @source AND Type = @type", sql);
             Assert.DoesNotContain("@isTrbo", sql);
         }
+
+        [Fact]
+        public void ResourceBuilders_ReadASetsValuesAndCallTheProcedureByNameWithItsValues()
+        {
+            WithStandIn(() =>
+            {
+                Database.ExecuteNonQuery(@"INSERT INTO RES_MessageSetValues (Uniq, MessageSetUniq, Position, Description)
+                    VALUES (1, 5, 2, 'En route'), (2, 5, 1, 'On scene'), (3, 6, 1, 'Other set')");
+
+                string view = GwDatabase.Views.Resources.MessageSetValues.ByMessageSetKey(5);
+                Assert.Contains("WHERE MessageSetUniq = @messageSetUniq ORDER BY Position", view);
+                DataTable rows = Read(view);
+                Assert.Equal(new[] { "On scene", "En route" }, new[] { rows.Rows[0]["Description"], rows.Rows[1]["Description"] });
+
+                string call = GwDatabase.Procedures.Resources.Tags.Update(7, "O'Neil", true, @"C:\Sounds\tag.wav");
+                Assert.Contains("EXEC dbo.[Resources.Tags.Update] @uniq = @uniq_2, @tag = @tag_2, @playWaveFile = @playWaveFile_2, @waveFilePath = @waveFilePath_2", call);
+                Assert.Contains("@uniq_2 = 7, @tag_2 = 'O''Neil', @playWaveFile_2 = 1, @waveFilePath_2 = 'C:\\Sounds\\tag.wav'", call);
+                Database.ExecuteNonQuery(call);
+                DataRow recorded = Read("SELECT Statement, Parameters FROM StandInLog WHERE Kind = 'procedure' ORDER BY Id").Rows[0];
+                Assert.Contains("Resources.Tags.Update", Convert.ToString(recorded["Statement"]));
+                Assert.Contains("O'Neil", Convert.ToString(recorded["Parameters"]));
+            });
+        }
     }
 }

@@ -14,3 +14,18 @@ namespace SylaRen.Helpers.Extensions
         }
     }
 }
+
+namespace SylaRen
+{
+    /// <summary>
+    /// The string compare the views call as an extension (SylaRenView): GWCommon's rule, which
+    /// ignores case.
+    /// </summary>
+    internal static class StringCompareExtensions
+    {
+        internal static bool StringCompare(this string string1, string string2)
+        {
+            return GenWatchHelper.GWCommon.StringCompare(string1, string2);
+        }
+    }
+}

@@ -12,6 +12,7 @@ using System.ComponentModel;
 using System.Threading;
 using GenWatchHelper;
 using GenWatchPacketClasses;
+using SystemTime = Genesis.SystemTime;
 
 namespace SylaRen.Models
 {
