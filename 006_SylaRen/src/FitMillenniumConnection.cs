@@ -158,7 +158,7 @@ namespace SylaRen
                             try
                             {
                                 this.CloseDataConnection(dataConnection);
-                                dataConnection = new TcpClient(this.HostName, 8001);
+                                dataConnection = new TcpClient(this.HostName, this.SocketPort);
                                 
                                 this.IsConnected = true;
                                 isChannelActive = false;
@@ -168,13 +168,13 @@ namespace SylaRen
                             }
                             catch (ArgumentException errArg)
                             {
-                                this.ErrorHandler.LogError(MethodBase.GetCurrentMethod(), "Millennium Connection", "Failed to connect to Millennium host " + this.HostName + " on port 8001\n" + errArg.Message, GenWatchPacketClasses.SysLogPacket.SysLogLevels.Error);
+                                this.ErrorHandler.LogError(MethodBase.GetCurrentMethod(), "Millennium Connection", "Failed to connect to Millennium host " + this.HostName + " on port " + this.SocketPort + "\n" + errArg.Message, GenWatchPacketClasses.SysLogPacket.SysLogLevels.Error);
                                 CloseDataConnection(dataConnection);
                                 this.IsConnected = false;
                             }
                             catch (SocketException errSocket)
                             {
-                                this.ErrorHandler.LogError(MethodBase.GetCurrentMethod(), "Millennium Connection", "Failed to connect to Millennium host " + this.HostName + " on port 8001\n" + errSocket.Message, GenWatchPacketClasses.SysLogPacket.SysLogLevels.Error);
+                                this.ErrorHandler.LogError(MethodBase.GetCurrentMethod(), "Millennium Connection", "Failed to connect to Millennium host " + this.HostName + " on port " + this.SocketPort + "\n" + errSocket.Message, GenWatchPacketClasses.SysLogPacket.SysLogLevels.Error);
                                 CloseDataConnection(dataConnection);
                                 this.IsConnected = false;
                             }
@@ -226,7 +226,7 @@ namespace SylaRen
                         if (this.PacketsToSend.Count > 0)
                         {
                             MillenniumPacket packet = (MillenniumPacket)this.PacketsToSend.Dequeue();
-                            if (packet.PacketType == MillenniumPacket.PacketTypes.RadioCommand)
+                            if (packet.PacketType == MillenniumPacket.PacketTypes.IRadioCommandMessage)
                             {
                                 IRadioCommandMessage rcMsg = (IRadioCommandMessage)packet;
                                 byte[] packetBytes = rcMsg.GetBytes(NextSequence());
@@ -240,7 +240,7 @@ namespace SylaRen
                                     this.OnActivityRxTx(this, new MillenniumActivityEventArgs(rcMsg));
                                 }
                             }
-                            else if (packet.PacketType == MillenniumPacket.PacketTypes.TSBK)
+                            else if (packet.PacketType == MillenniumPacket.PacketTypes.ITSBK)
                             {
                                 ITSBK tsbkMsg = (ITSBK)packet;
                                 byte[] packetBytes = tsbkMsg.GetBytes(NextSequence());
@@ -417,7 +417,7 @@ namespace SylaRen
 
                                             switch (newPacket.PacketType)
                                             {
-                                                case MillenniumPacket.PacketTypes.RspHandshake:
+                                                case MillenniumPacket.PacketTypes.ONotInitialized:
                                                     ControlChannelState = ControlChannelStates.Scanning;
                                                     if (!isKeyRequestSent)
                                                     {
@@ -452,7 +452,7 @@ namespace SylaRen
                                                         }
                                                     }
                                                     break;
-                                                case MillenniumPacket.PacketTypes.KeyRequest:
+                                                case MillenniumPacket.PacketTypes.OKeyRequestAckMessage:
                                                     IUnlockRequest unlockRequest = new IUnlockRequest();
                                                     byte[] unBytes = unlockRequest.GetBytes(this.NextSequence(), ((OKeyRequestAckMessage)newPacket).GetEncryptedKey());
                                                     if (!SendBytes(ref dataConnection, unBytes))
@@ -466,13 +466,13 @@ namespace SylaRen
                                                         this.OnActivityRxTx(this, new MillenniumActivityEventArgs(unlockRequest));
                                                     }
                                                     break;
-                                                case MillenniumPacket.PacketTypes.UnlockKey:
+                                                case MillenniumPacket.PacketTypes.OUnlockRequestAckMessage:
                                                     isUnlocked = true;
                                                     break;
-                                                case MillenniumPacket.PacketTypes.RfLinkActive:
+                                                case MillenniumPacket.PacketTypes.OAckInitialization:
                                                     TimeoutCheckCount = 0;
                                                     break;
-                                                case MillenniumPacket.PacketTypes.SyncResult:
+                                                case MillenniumPacket.PacketTypes.ONetworkIDDetected:
                                                     this.ControlChannelState = ControlChannelStates.Rx;
                                                     this.Nac = newPacket.Data[0] << 4;
                                                     this.Nac |= newPacket.Data[1];
@@ -482,7 +482,7 @@ namespace SylaRen
                                                     }
                                                     TimeoutCheckCount = 0;
                                                     break;
-                                                case MillenniumPacket.PacketTypes.TimingTimeout:
+                                                case MillenniumPacket.PacketTypes.ONetworkIDUndetected:
                                                     if (TimeoutCheckCount > 10)
                                                     {
                                                         TimeoutCheckCount = 0;
@@ -506,68 +506,68 @@ namespace SylaRen
                                                         TimeoutCheckCount++;
                                                     }
                                                     break;
-                                                case MillenniumPacket.PacketTypes.HostError:
+                                                case MillenniumPacket.PacketTypes.OErrorMessage:
                                                     break;
-                                                case MillenniumPacket.PacketTypes.TSBK:
+                                                case MillenniumPacket.PacketTypes.OTSBK:
                                                     OTSBK tsbk = newPacket as OTSBK;
                                                     TimeoutCheckCount = 0;
                                                     this.ProcessPacket(tsbk);
                                                     break;
-                                                case MillenniumPacket.PacketTypes.PacketDataHeader:
+                                                case MillenniumPacket.PacketTypes.OPacketDataHeader:
                                                     OPacketDataHeader pdHeader = newPacket as OPacketDataHeader;
                                                     TimeoutCheckCount = 0;
                                                     this.ProcessPacket(pdHeader);
                                                     break;
-                                                case MillenniumPacket.PacketTypes.PacketDataBlock:
+                                                case MillenniumPacket.PacketTypes.OPacketDataBlock:
                                                     OPacketDataBlock pdBlock = newPacket as OPacketDataBlock;
                                                     TimeoutCheckCount = 0;
                                                     this.ProcessPacket(pdBlock);
                                                     break;
-                                                case MillenniumPacket.PacketTypes.LinkControl:
+                                                case MillenniumPacket.PacketTypes.OLC:
                                                     OLC lc = newPacket as OLC;
                                                     this.ProcessPacket(lc);
                                                     break;
-                                                case MillenniumPacket.PacketTypes.LCFailedDecode:
+                                                case MillenniumPacket.PacketTypes.OLCFailedDecode:
                                                     OLCFailedDecode lcf = newPacket as OLCFailedDecode;
                                                     this.ProcessPacket(lcf);
                                                     break;
-                                                case MillenniumPacket.PacketTypes.NormalEntryVoiceDetected:
+                                                case MillenniumPacket.PacketTypes.ONormalEntryVoiceDetected:
                                                     ONormalEntryVoiceDetected ned = newPacket as ONormalEntryVoiceDetected;
                                                     this.ProcessPacket(ned);
                                                     break;
-                                                case MillenniumPacket.PacketTypes.LateEntryVoiceDetected:
+                                                case MillenniumPacket.PacketTypes.OLateEntryVoiceDetected:
                                                     OLateEntryVoiceDetected led = newPacket as OLateEntryVoiceDetected;
                                                     this.ProcessPacket(led);
                                                     break;
-                                                case MillenniumPacket.PacketTypes.LateEntryPidDetected:
+                                                case MillenniumPacket.PacketTypes.OLateEntryESYNCDetected:
                                                     OLateEntryESYNCDetected lpd = newPacket as OLateEntryESYNCDetected;
                                                     this.ProcessPacket(lpd);
                                                     break;
-                                                case MillenniumPacket.PacketTypes.LinkStatusData:
+                                                case MillenniumPacket.PacketTypes.OLSD:
                                                     OLSD lsd = newPacket as OLSD;
                                                     this.ProcessPacket(lsd);
                                                     break;
-                                                case MillenniumPacket.PacketTypes.LSFailedDecode:
+                                                case MillenniumPacket.PacketTypes.OLSDFailedDecode:
                                                     OLSDFailedDecode lsf = newPacket as OLSDFailedDecode;
                                                     this.ProcessPacket(lsf);
                                                     break;
-                                                case MillenniumPacket.PacketTypes.RadioStatus:
+                                                case MillenniumPacket.PacketTypes.ORadioStatus:
                                                     ORadioStatus rs = newPacket as ORadioStatus;
                                                     this.ProcessPacket(rs);
                                                     break;
-                                                case MillenniumPacket.PacketTypes.VoiceUndetectable:
+                                                case MillenniumPacket.PacketTypes.OVoiceUndetected:
                                                     OVoiceUndetected vd = newPacket as OVoiceUndetected;
                                                     this.ProcessPacket(vd);
                                                     break;
-                                                case MillenniumPacket.PacketTypes.RspDataAckMessage:
+                                                case MillenniumPacket.PacketTypes.ODataReceivedAckMessage:
                                                     ODataReceivedAckMessage dra = newPacket as ODataReceivedAckMessage;
                                                     this.ProcessPacket(dra);
                                                     break;
-                                                case MillenniumPacket.PacketTypes.RadioCommandAckMessage:
+                                                case MillenniumPacket.PacketTypes.ORadioCommandAckMessage:
                                                     ORadioCommandAckMessage rca = newPacket as ORadioCommandAckMessage;
                                                     this.ProcessPacket(rca);
                                                     break;
-                                                case MillenniumPacket.PacketTypes.ModemCommandAckMessage:
+                                                case MillenniumPacket.PacketTypes.OModemCommandAckMessage:
                                                     OModemCommandAckMessage mca = newPacket as OModemCommandAckMessage;
                                                     this.ProcessPacket(mca);
                                                     break;
@@ -902,21 +902,21 @@ namespace SylaRen
                     MessagePacketType.Error));
                 return false;
             }
-            else if (re.Type != EntryTypes.RAS)
+            else if (re.Type != EntryTypes.RASET_Phone)
             {
                 this.MessageQ.Enqueue(FitHelper.CreateMessagePacket("ValidateRasEntry: Failed-" + this.XTLDeviceName
-                    + " RasEntry.Type = " + re.Type.ToString() + " when " + EntryTypes.RAS.ToString() + " was expected",
+                    + " RasEntry.Type = " + re.Type.ToString() + " when " + EntryTypes.RASET_Phone.ToString() + " was expected",
                     MessagePacketType.Error));
                 return false;
             }
 
-            UInt32 win7Opts = Convert.ToUInt32(EntryOptions.RemoteDefaultGateway
-                | EntryOptions.SpecificIP | EntryOptions.Unknown20 | EntryOptions.DoNotNegotiateMultilink
-                | EntryOptions.Unknown40 | EntryOptions.Unknown80 | EntryOptions.RequireMSEncryptedPass);
-            UInt32 winXPOpts = Convert.ToUInt32(EntryOptions.RemoteDefaultGateway
-                | EntryOptions.SpecificIP | EntryOptions.Unknown20 | EntryOptions.DoNotNegotiateMultilink
-                | EntryOptions.Unknown40 | EntryOptions.Unknown80 | EntryOptions.RequireMSEncryptedPass
-                | EntryOptions.RequireMinimumEncrypt | EntryOptions.ModemLights);
+            UInt32 win7Opts = Convert.ToUInt32(EntryOptions.RASEO_RemoteDefaultGateway
+                | EntryOptions.RASEO_SpecificIpAddr | EntryOptions.RASEO_DisableLcpExtensions
+                | EntryOptions.RASEO_TerminalBeforeDial | EntryOptions.RASEO_TerminalAfterDial | EntryOptions.RASEO_RequireMsEncryptedPw);
+            UInt32 winXPOpts = Convert.ToUInt32(EntryOptions.RASEO_RemoteDefaultGateway
+                | EntryOptions.RASEO_SpecificIpAddr | EntryOptions.RASEO_DisableLcpExtensions
+                | EntryOptions.RASEO_TerminalBeforeDial | EntryOptions.RASEO_TerminalAfterDial | EntryOptions.RASEO_RequireMsEncryptedPw
+                | EntryOptions.RASEO_RequireDataEncryption | EntryOptions.RASEO_ModemLights);
 
             if (re.Options != win7Opts && re.Options != winXPOpts)
             {
@@ -936,11 +936,11 @@ namespace SylaRen
             re.NetProtocols = System.Convert.ToInt32(RasEntry.RasNetProtocols.IpV4 | RasEntry.RasNetProtocols.IpV6);
             re.CountryCode = 1;
             re.CountryID = 1;
-            re.Type = EntryTypes.RAS;
-            re.Options = Convert.ToUInt32(EntryOptions.RemoteDefaultGateway
-                | EntryOptions.SpecificIP | EntryOptions.Unknown20 | EntryOptions.DoNotNegotiateMultilink
-                | EntryOptions.Unknown40 | EntryOptions.Unknown80 | EntryOptions.RequireMSEncryptedPass
-                | EntryOptions.RequireMinimumEncrypt | EntryOptions.ModemLights);
+            re.Type = EntryTypes.RASET_Phone;
+            re.Options = Convert.ToUInt32(EntryOptions.RASEO_RemoteDefaultGateway
+                | EntryOptions.RASEO_SpecificIpAddr | EntryOptions.RASEO_DisableLcpExtensions
+                | EntryOptions.RASEO_TerminalBeforeDial | EntryOptions.RASEO_TerminalAfterDial | EntryOptions.RASEO_RequireMsEncryptedPw
+                | EntryOptions.RASEO_RequireDataEncryption | EntryOptions.RASEO_ModemLights);
             RasEntry.SetEntry(re);
             return re;
         }
@@ -1066,21 +1066,21 @@ namespace SylaRen
         }
         private void ProcessPacket( OPacketDataBlock packet)
         {
-            RSP25Packet rspPacket = new RSP25Packet(DataUnitType.PDU_ConfirmedDataBlock, packet.PacketDataBlock);
+            RSP25Packet rspPacket = new RSP25Packet(DataUnitType.Multiple_Block_Packet, packet.PacketDataBlock);
             rspPacket.NetworkID.NAC = this.Nac;
             rspPacket.Timestamp = packet.Timestamp;
             this.RSP25PacketQ.Enqueue(rspPacket);
         }
         private void ProcessPacket(OPacketDataHeader packet)
         {
-            RSP25Packet rspPacket = new RSP25Packet(DataUnitType.PDU_UnconfirmedDataHeader, packet.Header);
+            RSP25Packet rspPacket = new RSP25Packet(DataUnitType.Multiple_Block_Packet, packet.Header);
             rspPacket.NetworkID.NAC = this.Nac;
             rspPacket.Timestamp = packet.Timestamp;
             this.RSP25PacketQ.Enqueue(rspPacket);
         }
         private void ProcessPacket(OTSBK packet)
         {
-            RSP25Packet rspPacket = new RSP25Packet(DataUnitType.PDU_TSDUSBK, packet.TSBK);
+            RSP25Packet rspPacket = new RSP25Packet(DataUnitType.Single_Block_Packet, packet.TSBK);
             rspPacket.NetworkID.NAC = this.Nac;
             rspPacket.Timestamp = packet.Timestamp;
             this.RSP25PacketQ.Enqueue(rspPacket);
@@ -1131,16 +1131,16 @@ namespace SylaRen
 
             switch (StepSize)
             {
-                case IChannelInitialization.RangeIncrementStepSizes.Step2Dot5Khz:
+                case IChannelInitialization.RangeIncrementStepSizes.ri2_5Khz:
                     divisor = 2500;
                     break;
-                case IChannelInitialization.RangeIncrementStepSizes.Step3Dot125Khz:
+                case IChannelInitialization.RangeIncrementStepSizes.ri3_125Khz:
                     divisor = 3125;
                     break;
-                case IChannelInitialization.RangeIncrementStepSizes.Step5Khz:
+                case IChannelInitialization.RangeIncrementStepSizes.ri5_0Khz:
                     divisor = 5000;
                     break;
-                case IChannelInitialization.RangeIncrementStepSizes.Step6Dot25Khz:
+                case IChannelInitialization.RangeIncrementStepSizes.ri6_25Khz:
                     divisor = 6250;
                     break;
                 default:
@@ -1164,22 +1164,22 @@ namespace SylaRen
 
             switch (Frequency)
             {
-                case IChannelInitialization.RangeFrequencies.Range136Mhz:
+                case IChannelInitialization.RangeFrequencies.rf103To230:
                     baseChannel = 103000000;
                     break;
-                case IChannelInitialization.RangeFrequencies.Range150MHz:
+                case IChannelInitialization.RangeFrequencies.rf20To55_0025:
                     baseChannel = 20000000;
                     break;
-                case IChannelInitialization.RangeFrequencies.Range380Mhz:
+                case IChannelInitialization.RangeFrequencies.rf375To525:
                     baseChannel = 375000000;
                     break;
-                case IChannelInitialization.RangeFrequencies.Range450Mhz:
+                case IChannelInitialization.RangeFrequencies.rf63To93:
                     baseChannel = 63000000;
                     break;
-                case IChannelInitialization.RangeFrequencies.Range750Mhz:
+                case IChannelInitialization.RangeFrequencies.rf740To870:
                     baseChannel = 740000000;
                     break;
-                case IChannelInitialization.RangeFrequencies.Range800Mhz:
+                case IChannelInitialization.RangeFrequencies.rf801To963_835:
                     baseChannel = 801000000;
                     break;
                 default:

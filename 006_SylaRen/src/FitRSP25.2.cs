@@ -11,6 +11,7 @@ using GenWatchPacketClasses;
 using GenWatchTools;
 using GenWatchTools.P25;
 using Genesis.Ras;
+using static GenWatchHelper.AliasHelper.SystemResource;
 
 namespace SylaRen
 {
@@ -210,7 +211,7 @@ namespace SylaRen
                 else
                     apacket.SiteID = Convert.ToInt32(this.SiteID);
 
-                apacket.SystemType = (ushort)SystemType.P25;
+                apacket.SystemType = (ushort)SystemTypes.P25;
 
                 apacket.equipment = "P25";
             }

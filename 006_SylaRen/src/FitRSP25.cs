@@ -11,6 +11,7 @@ using GenWatchPacketClasses;
 using GenWatchTools;
 using GenWatchTools.P25;
 using GenWatchHelper;
+using ModuleSettingsHelper = global::GenWatchHelper.ModuleSettingsHelper;
 
 using System.Linq;
 using System.Xml.Linq;
@@ -89,9 +90,9 @@ namespace SylaRen
             RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Manufacturer ID", ((MFID)packet.ManufacturersID).ToString());
 
             // Check if packet contains an OpCode
-            if (packet.ManufacturersID != (byte)MFID.None
+            if (packet.ManufacturersID != StandardMFID.None
                 && packet.ManufacturersID != (byte)MFID.Motorola
-                && packet.ManufacturersID != (byte)MFID.RFS
+                && packet.ManufacturersID != StandardMFID.RFS
                )
             {
                 // MFID is valid, but different than what is normally seen
@@ -118,7 +119,7 @@ namespace SylaRen
             switch (packet.OutBoundOpcode)
             {
                 // GROUP_VOICE_CHANNEL_GRANT
-                case OutBoundPacketOpcodeType.GROUP_VOICE_CHANNEL_GRANT:
+                case OutBoundPacketOpcodeType.GRP_V_CH_GRANT:
                     {
                         ICallObject channelCall = new CallObject();
                         if (ValidChannel(packet.Channel1.ChannelIdentifier, ref g3Packet_1))
@@ -201,7 +202,7 @@ namespace SylaRen
 
 
                 // GROUP_CHANNEL_GRANT_UPDATE
-                case OutBoundPacketOpcodeType.GROUP_CHANNEL_GRANT_UPDATE:
+                case OutBoundPacketOpcodeType.GRP_V_CH_GRANT_UPDT:
                     {
                         // Setup channel(1)
                         // Need to clear a few data blocks
@@ -297,7 +298,7 @@ namespace SylaRen
 
 
                 // GROUP_CHANNEL_GRANT_UPDATE_EXPLICIT
-                case OutBoundPacketOpcodeType.GROUP_CHANNEL_GRANT_UPDATE_EXPLICIT:
+                case OutBoundPacketOpcodeType.GRP_V_CH_GRANT_UPDT_EXP:
                     {
                         if (ValidChannel(packet.Channel1.ChannelIdentifier, ref g3Packet_1))
                         {
@@ -341,7 +342,7 @@ namespace SylaRen
 
 
                 // UNIT_TO_UNIT_VOICE_CHANNEL_GRANT
-                case OutBoundPacketOpcodeType.UNIT_TO_UNIT_VOICE_CHANNEL_GRANT:
+                case OutBoundPacketOpcodeType.UU_V_CH_GRANT:
                     {
                         ICallObject channelCall = new CallObject();
                         if (ValidChannel(packet.Channel1.ChannelIdentifier, ref g3Packet_1))
@@ -420,7 +421,7 @@ namespace SylaRen
 
 
                 // UNIT_TO_UNIT_ANSWER_REQUEST
-                case OutBoundPacketOpcodeType.UNIT_TO_UNIT_ANSWER_REQUEST:
+                case OutBoundPacketOpcodeType.UU_ANS_REQ:
                     // Setup
                     // fill in special details
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
@@ -438,7 +439,7 @@ namespace SylaRen
 
 
                 // UNIT_TO_UNIT_VOICE_CHANNEL_GRANT_UPDATE
-                case OutBoundPacketOpcodeType.UNIT_TO_UNIT_VOICE_CHANNEL_GRANT_UPDATE:
+                case OutBoundPacketOpcodeType.UU_V_CH_GRANT_UPDT:
                     {
                         if (ValidChannel(packet.Channel1.ChannelIdentifier, ref g3Packet_1))
                         {
@@ -474,7 +475,7 @@ namespace SylaRen
                         break;
                     }
                 // TELEPHONE_INTERCONNECT_GRANT
-                case OutBoundPacketOpcodeType.TELEPHONE_INTERCONNECT_GRANT:
+                case OutBoundPacketOpcodeType.TELE_INT_CH_GRANT:
                     {
                         ICallObject channelCall = new CallObject();
                         if (ValidChannel(packet.Channel1.ChannelIdentifier, ref g3Packet_1))
@@ -553,7 +554,7 @@ namespace SylaRen
 
 
                 // TELEPHONE_INTERCONNECT_GRANT_UPDATE
-                case OutBoundPacketOpcodeType.TELEPHONE_INTERCONNECT_GRANT_UPDATE:
+                case OutBoundPacketOpcodeType.TELE_INT_CH_GRANT_UPDT:
                     {
                         if (ValidChannel(packet.Channel1.ChannelIdentifier, ref g3Packet_1))
                         {
@@ -590,7 +591,7 @@ namespace SylaRen
                     }
 
                 // TELEPHONE_INTERCONNECT_ANSWER_REQUEST
-                case OutBoundPacketOpcodeType.TELEPHONE_INTERCONNECT_ANSWER_REQUEST:
+                case OutBoundPacketOpcodeType.TELE_INT_ANS_REQ:
                     // Variables
                     Int64 Phone = 0;
 
@@ -619,7 +620,7 @@ namespace SylaRen
 
 
                 // INDIVIDUAL_DATA_CHANNEL_GRANT
-                case OutBoundPacketOpcodeType.INDIVIDUAL_DATA_CHANNEL_GRANT:
+                case OutBoundPacketOpcodeType.IND_DATA_CH_GRANT:
                     {
                         // setup additional details and datablock fields
                         if (ValidChannel(packet.Channel1.ChannelIdentifier, ref g3Packet_1))
@@ -652,7 +653,7 @@ namespace SylaRen
 
 
                 // GROUP_DATA_CHANNEL_GRANT
-                case OutBoundPacketOpcodeType.GROUP_DATA_CHANNEL_GRANT:
+                case OutBoundPacketOpcodeType.GRP_DATA_CH_GRANT:
                     {
                         // setup additional details and datablock fields
                         if (ValidChannel(packet.Channel1.ChannelIdentifier, ref g3Packet_1))
@@ -684,7 +685,7 @@ namespace SylaRen
                     }
 
                 // GROUP_DATA_CHANNEL_ANNOUNCEMENT
-                case OutBoundPacketOpcodeType.GROUP_DATA_CHANNEL_ANNOUNCEMENT:
+                case OutBoundPacketOpcodeType.GRP_DATA_CH_ANN:
                     {
                         // Setup channel(1)
                         // Need to clear a few data blocks
@@ -751,7 +752,7 @@ namespace SylaRen
                         break;
                     }
                 // GROUP_DATA_CHANNEL_ANNOUNCEMENT_EXPLICIT
-                case OutBoundPacketOpcodeType.GROUP_DATA_CHANNEL_ANNOUNCEMENT_EXPLICIT:
+                case OutBoundPacketOpcodeType.GRP_DATA_CH_ANN_EXP:
                     {
                         // setup additional details and datablock fields
                         if (ValidChannel(packet.Channel1.ChannelIdentifier, ref g3Packet_1))
@@ -788,7 +789,7 @@ namespace SylaRen
 
 
                 // SNDCP_DATA_CHANNEL_GRANT 
-                case OutBoundPacketOpcodeType.SNDCP_DATA_CHANNEL_GRANT:
+                case OutBoundPacketOpcodeType.SN_DATA_CH_GRANT:
                     {
                         // setup additional details and datablock fields
                         if (ValidChannel(packet.Channel1.ChannelIdentifier, ref g3Packet_1))
@@ -824,7 +825,7 @@ namespace SylaRen
                     }
 
                 // SNDCP_DATA_PAGE_REQUEST
-                case OutBoundPacketOpcodeType.SNDCP_DATA_PAGE_REQUEST:
+                case OutBoundPacketOpcodeType.SN_DATA_PAGE_REQ:
                     {
                         // fill in special details
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
@@ -840,7 +841,7 @@ namespace SylaRen
                     }
 
                 // SNDCP_DATA_CHANNEL_ANNOUNCEMENT_EXPLICIT
-                case OutBoundPacketOpcodeType.SNDCP_DATA_CHANNEL_ANNOUNCEMENT_EXPLICIT:
+                case OutBoundPacketOpcodeType.SN_DATA_CH_ANN_EXP:
                     {
                         // setup additional details and datablock fields
                         if (ValidChannel(packet.Channel1.ChannelIdentifier, ref g3Packet_1))
@@ -886,7 +887,7 @@ namespace SylaRen
 
 
                 // STATUS_UPDATE
-                case OutBoundPacketOpcodeType.STATUS_UPDATE:
+                case OutBoundPacketOpcodeType.STS_UPDT:
                     {
                         // fill in special details
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
@@ -903,7 +904,7 @@ namespace SylaRen
                     }
 
                 // STATUS_QUERY
-                case OutBoundPacketOpcodeType.STATUS_QUERY:
+                case OutBoundPacketOpcodeType.STS_Q:
                     {
                         // fill in special details
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
@@ -918,7 +919,7 @@ namespace SylaRen
                     }
 
                 // MESSAGE_UPDATE
-                case OutBoundPacketOpcodeType.MESSAGE_UPDATE:
+                case OutBoundPacketOpcodeType.MSG_UPDT:
                     {
                         // fill in special details
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
@@ -934,7 +935,7 @@ namespace SylaRen
                     }
 
                 // RADIO_UNIT_MONITOR_COMMAND
-                case OutBoundPacketOpcodeType.RADIO_UNIT_MONITOR_COMMAND:
+                case OutBoundPacketOpcodeType.RAD_MON_CMD:
                     {
                         // fill in special details
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
@@ -950,7 +951,7 @@ namespace SylaRen
 
 
                 // CALL_ALERT
-                case OutBoundPacketOpcodeType.CALL_ALERT:
+                case OutBoundPacketOpcodeType.CALL_ALRT:
                     // Setup
                     // fill in special details
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
@@ -966,14 +967,14 @@ namespace SylaRen
 
 
                 // ACKNOWLEDGE_RESPONSE
-                case OutBoundPacketOpcodeType.ACKNOWLEDGE_RESPONSE:
+                case OutBoundPacketOpcodeType.ACK_RSP_FNE:
                     // Setup
 
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "ID", packet.TargetAddress.ToString());
 
                     switch ((InBoundPacketOpcodeType)packet.ServiceType)
                     {
-                        case InBoundPacketOpcodeType.ADVANCED_TELEPHONE_INTERCONNECT_REQUEST:
+                        case InBoundPacketOpcodeType.TELE_INT_PSTN_REQ:
                             // fill in special details
                             RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
                             RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "P25 OSP Code", "ACK_RSP_FNE");
@@ -981,7 +982,7 @@ namespace SylaRen
                             RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Packet Type", "Ack Call Alert");
                             break;
 
-                        case InBoundPacketOpcodeType.CANCEL_SERVICE_REQUEST:
+                        case InBoundPacketOpcodeType.CAN_SRV_REQ:
                             // fill in special details
                             RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
                             RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "P25 OSP Code", "ACK_RSP_FNE");
@@ -989,7 +990,7 @@ namespace SylaRen
                             RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Packet Type", "Ack Cancel Service Request");
                             break;
 
-                        case InBoundPacketOpcodeType.EMERGENCY_ALARM_REQUEST:
+                        case InBoundPacketOpcodeType.EMRG_ALRM_REQ:
                             // Since we cannot always trust our timestamp from a call that retransmits frequently, we will
                             // check our SortedList to see if this is a true emergency alert.
 
@@ -1067,7 +1068,7 @@ namespace SylaRen
                     break;
 
                 // QUEUED_RESPONSE
-                case OutBoundPacketOpcodeType.QUEUED_RESPONSE:
+                case OutBoundPacketOpcodeType.QUE_RSP:
                     {
                         // Create call object so we can log the details
                         ICallObject queuedCallObject = new CallObject();
@@ -1092,22 +1093,22 @@ namespace SylaRen
                             switch ((InBoundPacketOpcodeType)packet.ServiceType)
                             {
                                 // GROUP CALLS
-                                case InBoundPacketOpcodeType.GROUP_VOICE_CHANNEL_REGISTRATION_REQUEST:
+                                case InBoundPacketOpcodeType.GRP_V_REQ:
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Group", "1");
                                     queuedCallObject.Group = 1;
                                     break;
 
                                 // PRIVATE CALLS
-                                case InBoundPacketOpcodeType.UNIT_TO_UNIT_VOICE_SERVICE_REQUEST:
-                                case InBoundPacketOpcodeType.UNIT_TO_UNIT_ANSWER_RESPONSE:
+                                case InBoundPacketOpcodeType.UU_V_REQ:
+                                case InBoundPacketOpcodeType.UU_ANS_RSP:
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Private", "1");
                                     queuedCallObject.Private = 1;
                                     break;
 
                                 // INTERCONNECT CALLS
-                                case InBoundPacketOpcodeType.TELEPHONE_INTERCONNECT_VOICE_CHANNEL_REQUEST:
-                                case InBoundPacketOpcodeType.TELEPHONE_INTERCONNECT_ANSWER_RESPONSE:
-                                case InBoundPacketOpcodeType.CHANNEL_GRANT_UPDATE:
+                                case InBoundPacketOpcodeType.TELE_INT_DIAL_REQ:
+                                case InBoundPacketOpcodeType.TELE_INT_ANS_RSP:
+                                case InBoundPacketOpcodeType.TELE_INT_PSTN_REQ:
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Interconnect", "1");
                                     queuedCallObject.Interconnect = 1;
                                     break;
@@ -1196,56 +1197,56 @@ namespace SylaRen
                     }
 
                 // EXTENDED_FUNCTION_COMMAND
-                case OutBoundPacketOpcodeType.EXTENDED_FUNCTION_COMMAND:
+                case OutBoundPacketOpcodeType.EXT_FNCT_CMD:
                     switch (packet.ExtendedFunctionClass)
                     {
-                        case ExtendedFunctionClassType.RADIO_EVENT_REPORT:
+                        case ExtendedFunctionClassType.ControlCommand_Unit:
                             switch (packet.ExtendedFunctionOperand)
                             {
                                 // reset
-                                case ExtendedFunctionOperandType.RESET:
+                                case ExtendedFunctionOperandType.RadioCheck:
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Packet Type", "Extended Function");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Extended Function", "Request Radio Affiliation");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "ID", packet.ExtendedFunctionSourceAddress.ToString());
                                     break;
-                                case ExtendedFunctionOperandType.DEREGISTRATION_REQ:
+                                case ExtendedFunctionOperandType.RadioDetach:
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Packet Type", "P25: Radio Detach");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "ID", packet.ExtendedFunctionSourceAddress.ToString());
                                     break;
-                                case ExtendedFunctionOperandType.CANCEL_SELECT_INHIBIT:
+                                case ExtendedFunctionOperandType.RadioUninhibit:
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Packet Type", "Extended Function");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Extended Function", "Cancel Selective Inhibit");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "ID", packet.ExtendedFunctionSourceAddress.ToString());
                                     break;
-                                case ExtendedFunctionOperandType.SELECT_INHIBIT:
+                                case ExtendedFunctionOperandType.RadioInhibit:
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Packet Type", "Extended Function");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Extended Function", "Selective Inhibit");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "ID", packet.ExtendedFunctionSourceAddress.ToString());
                                     break;
-                                case ExtendedFunctionOperandType.RESET_ACK:
+                                case ExtendedFunctionOperandType.RadioCheckACK:
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Packet Type", "Extended Function");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Extended Function", "Request Radio Affiliation");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Ack", "1");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "ID", packet.ExtendedFunctionSourceAddress.ToString());
                                     break;
-                                case ExtendedFunctionOperandType.DEREGISTRATION_REQ_ACK:
+                                case ExtendedFunctionOperandType.RadioDetachACK:
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Packet Type", "P25: Radio Detach ACK");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "ID", packet.ExtendedFunctionSourceAddress.ToString());
                                     break;
-                                case ExtendedFunctionOperandType.CANCEL_SELECT_INHIBIT_ACK:
+                                case ExtendedFunctionOperandType.RadioUninhibitACK:
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Packet Type", "Extended Function");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Extended Function", "Cancel Selective Inhibit");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Ack", "1");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "ID", packet.ExtendedFunctionSourceAddress.ToString());
                                     break;
-                                case ExtendedFunctionOperandType.SELECT_INHIBIT_ACK:
+                                case ExtendedFunctionOperandType.RadioInhibitACK:
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Packet Type", "Extended Function");
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Extended Function", "Selective Inhibit");
@@ -1268,7 +1269,7 @@ namespace SylaRen
                     break;
 
                 // DENY_RESPONSE
-                case OutBoundPacketOpcodeType.DENY_RESPONSE:
+                case OutBoundPacketOpcodeType.DENY_RSP:
                     // Setup
                     // fill in special details
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
@@ -1282,7 +1283,7 @@ namespace SylaRen
                     switch ((InBoundPacketOpcodeType)packet.ServiceType)
                     {
                         // GROUP CALLS
-                        case InBoundPacketOpcodeType.GROUP_VOICE_CHANNEL_REGISTRATION_REQUEST:
+                        case InBoundPacketOpcodeType.GRP_V_REQ:
                             if (packet.AdditionalInformationValid == true)
                             {
                                 RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Talkgroup", packet.GroupAddress1.ToString());
@@ -1291,12 +1292,12 @@ namespace SylaRen
                             break;
 
                         // PRIVATE CALLS
-                        case InBoundPacketOpcodeType.UNIT_TO_UNIT_VOICE_SERVICE_REQUEST:
-                        case InBoundPacketOpcodeType.UNIT_TO_UNIT_ANSWER_RESPONSE:
+                        case InBoundPacketOpcodeType.UU_V_REQ:
+                        case InBoundPacketOpcodeType.UU_ANS_RSP:
                         // INTERCONNECT CALLS
-                        case InBoundPacketOpcodeType.TELEPHONE_INTERCONNECT_VOICE_CHANNEL_REQUEST:
-                        case InBoundPacketOpcodeType.TELEPHONE_INTERCONNECT_ANSWER_RESPONSE:
-                        case InBoundPacketOpcodeType.CHANNEL_GRANT_UPDATE:
+                        case InBoundPacketOpcodeType.TELE_INT_DIAL_REQ:
+                        case InBoundPacketOpcodeType.TELE_INT_ANS_RSP:
+                        case InBoundPacketOpcodeType.TELE_INT_PSTN_REQ:
                             if (packet.AdditionalInformationValid == true)
                             {
                                 RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Target ID", packet.SourceAddress.ToString());
@@ -1394,7 +1395,7 @@ namespace SylaRen
                     break;
 
                 // GROUP_AFFILIATION_RESPONSE
-                case OutBoundPacketOpcodeType.GROUP_AFFILIATION_RESPONSE:
+                case OutBoundPacketOpcodeType.GRP_AFF_RSP:
                     // Setup
                     // fill in special details
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
@@ -1410,7 +1411,7 @@ namespace SylaRen
                     break;
 
                 // SECONDARY_CONTROL_CHANNEL_BROADCAST_EXPLICIT
-                case OutBoundPacketOpcodeType.SECONDARY_CONTROL_CHANNEL_BROADCAST_EXPLICIT:
+                case OutBoundPacketOpcodeType.SCCB_EXP:
                     // Setup
                     // fill in site specific details
                     if (!corruption)
@@ -1451,7 +1452,7 @@ namespace SylaRen
                     break;
 
                 // GROUP_AFFILIATION_QUERY
-                case OutBoundPacketOpcodeType.GROUP_AFFILIATION_QUERY:
+                case OutBoundPacketOpcodeType.GRP_AFF_Q:
                     // fill in special details
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "P25 OSP Code", "GRP_AFF_Q");
@@ -1464,7 +1465,7 @@ namespace SylaRen
                     break;
 
                 // LOCATION_REGISTRATION_RESPONSE
-                case OutBoundPacketOpcodeType.LOCATION_REGISTRATION_RESPONSE:
+                case OutBoundPacketOpcodeType.LOC_REG_RSP:
                     // fill in special details
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "P25 OSP Code", "LOC_REG_RSP");
@@ -1481,7 +1482,7 @@ namespace SylaRen
                     break;
 
                 // UNIT_REGISTRATION_RESPONSE
-                case OutBoundPacketOpcodeType.UNIT_REGISTRATION_RESPONSE:
+                case OutBoundPacketOpcodeType.U_REG_RSP:
                     // Setup
                     // fill in special details
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
@@ -1498,7 +1499,7 @@ namespace SylaRen
                     break;
 
                 // UNIT_REGISTRATION_COMMAND
-                case OutBoundPacketOpcodeType.UNIT_REGISTRATION_COMMAND:
+                case OutBoundPacketOpcodeType.U_REG_CMD:
                     // Setup
                     // fill in special details
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
@@ -1512,7 +1513,7 @@ namespace SylaRen
                     break;
 
                 // AUTHENTICATION_COMMAND
-                case OutBoundPacketOpcodeType.AUTHENTICATION_COMMAND:
+                case OutBoundPacketOpcodeType.AUTH_CMD:
                     // Setup
                     // fill in special details
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
@@ -1529,7 +1530,7 @@ namespace SylaRen
                     break;
 
                 // UNIT_DEREGISTRATION_ACK
-                case OutBoundPacketOpcodeType.UNIT_DEREGISTRATION_ACK:
+                case OutBoundPacketOpcodeType.U_DE_REG_ACK:
                     // Setup
                     // fill in special details
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
@@ -1549,7 +1550,7 @@ namespace SylaRen
                     break;
 
                 // SYSTEM_IDENTIFIER_UPDATE
-                case OutBoundPacketOpcodeType.SYSTEM_IDENTIFIER_UPDATE:
+                case OutBoundPacketOpcodeType.MOT_IDEN_UP_TDMA:
                     // Setup
                     // set the archive flag
                     g3Packet_1.Archive = false;
@@ -1582,7 +1583,7 @@ namespace SylaRen
                     break;
 
                 // IDENTIFIER_UPDATE_VU
-                case OutBoundPacketOpcodeType.IDENTIFIER_UPDATE_VU:
+                case OutBoundPacketOpcodeType.IDEN_UP_VU:
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Filler Packet", "1");
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "P25 OSP Code", "IDEN_UP_VU");
@@ -1612,7 +1613,7 @@ namespace SylaRen
                     break;
 
                 // TIME_DATE_ANNOUNCEMENT
-                case OutBoundPacketOpcodeType.TIME_DATE_ANNOUNCEMENT:
+                case OutBoundPacketOpcodeType.TIME_DATE_ANN:
                     // Setup
 
                     // fill in special details
@@ -1633,7 +1634,7 @@ namespace SylaRen
 
 
                 // ROAMING_ADDRESS_COMMAND
-                case OutBoundPacketOpcodeType.ROAMING_ADDRESS_COMMAND:
+                case OutBoundPacketOpcodeType.ROAM_ADDR_CMD:
                     // Setup
                     // fill in special details
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
@@ -1650,7 +1651,7 @@ namespace SylaRen
                     break;
 
                 // SYSTEM_SERVICE_BROADCAST
-                case OutBoundPacketOpcodeType.SYSTEM_SERVICE_BROADCAST:
+                case OutBoundPacketOpcodeType.SYS_SRV_BCST:
                     // Setup
                     // fill in special details
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
@@ -1663,7 +1664,7 @@ namespace SylaRen
                     break;
 
                 // SECONDARY_CONTROL_CHANNEL_BROADCAST
-                case OutBoundPacketOpcodeType.SECONDARY_CONTROL_CHANNEL_BROADCAST:
+                case OutBoundPacketOpcodeType.SCCB:
                     // Setup
                     // Need to clear a few data blocks
                     g3Packet_1.rawStatement[1, 0] = (byte)0;
@@ -1716,31 +1717,31 @@ namespace SylaRen
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Channel Type", ((byte)channels[packet.Channel1.ChannelIdentifier].channeltype).ToString());
                     }
 
-                    if ((packet.Channel1.SystemServiceClass & 0x80) == 0x80)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x80) == 0x80)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Authentication Service", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x4) == 0x4)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x4) == 0x4)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Backup Control Channel Only", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x1) == 0x1)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x1) == 0x1)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Composite Control Channel", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x10) == 0x10)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x10) == 0x10)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Data Service Requests", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x40) == 0x40)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x40) == 0x40)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Registration Services", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x2) == 0x2)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x2) == 0x2)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Update Control Channel", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x20) == 0x20)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x20) == 0x20)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Voice Service Requests", "1");
                     }
@@ -1773,31 +1774,31 @@ namespace SylaRen
                             RawDataDecoder.SetField(g3Packet_2.Decoder.Fields, "Slot Number", channels[packet.Channel2.ChannelIdentifier].GetSlotNumber(packet.Channel2.ChannelNumber).ToString());
                             RawDataDecoder.SetField(g3Packet_2.Decoder.Fields, "Channel Type", ((byte)channels[packet.Channel1.ChannelIdentifier].channeltype).ToString());
                         }
-                        if ((packet.Channel2.SystemServiceClass & 0x80) == 0x80)
+                        if (((int)packet.Channel2.SystemServiceClass & 0x80) == 0x80)
                         {
                             RawDataDecoder.SetField(g3Packet_2.Decoder.Fields, "CC Authentication Service", "1");
                         }
-                        if ((packet.Channel2.SystemServiceClass & 0x4) == 0x4)
+                        if (((int)packet.Channel2.SystemServiceClass & 0x4) == 0x4)
                         {
                             RawDataDecoder.SetField(g3Packet_2.Decoder.Fields, "CC Backup Control Channel Only", "1");
                         }
-                        if ((packet.Channel2.SystemServiceClass & 0x1) == 0x1)
+                        if (((int)packet.Channel2.SystemServiceClass & 0x1) == 0x1)
                         {
                             RawDataDecoder.SetField(g3Packet_2.Decoder.Fields, "CC Composite Control Channel", "1");
                         }
-                        if ((packet.Channel2.SystemServiceClass & 0x10) == 0x10)
+                        if (((int)packet.Channel2.SystemServiceClass & 0x10) == 0x10)
                         {
                             RawDataDecoder.SetField(g3Packet_2.Decoder.Fields, "CC Data Service Requests", "1");
                         }
-                        if ((packet.Channel2.SystemServiceClass & 0x40) == 0x40)
+                        if (((int)packet.Channel2.SystemServiceClass & 0x40) == 0x40)
                         {
                             RawDataDecoder.SetField(g3Packet_2.Decoder.Fields, "CC Registration Services", "1");
                         }
-                        if ((packet.Channel2.SystemServiceClass & 0x2) == 0x2)
+                        if (((int)packet.Channel2.SystemServiceClass & 0x2) == 0x2)
                         {
                             RawDataDecoder.SetField(g3Packet_2.Decoder.Fields, "CC Update Control Channel", "1");
                         }
-                        if ((packet.Channel2.SystemServiceClass & 0x20) == 0x20)
+                        if (((int)packet.Channel2.SystemServiceClass & 0x20) == 0x20)
                         {
                             RawDataDecoder.SetField(g3Packet_2.Decoder.Fields, "CC Voice Service Requests", "1");
                         }
@@ -1807,7 +1808,7 @@ namespace SylaRen
                     break;
 
                 // NETWORK_STATUS_BROADCAST
-                case OutBoundPacketOpcodeType.NETWORK_STATUS_BROADCAST:
+                case OutBoundPacketOpcodeType.NET_STS_BCST:
                     // Setup
                     // set the system and WACN ID
                     if (!corruption)
@@ -1827,31 +1828,31 @@ namespace SylaRen
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "P25 System", ReportedSystem);
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Local Registration Area", packet.LocationRegistrationArea.ToString());
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "System Service Class", ((int)packet.Channel1.SystemServiceClass).ToString());
-                    if ((packet.Channel1.SystemServiceClass & 0x80) == 0x80)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x80) == 0x80)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Authentication Service", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x4) == 0x4)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x4) == 0x4)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Backup Control Channel", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x1) == 0x1)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x1) == 0x1)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Composite Control Channel", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x10) == 0x10)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x10) == 0x10)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Data Service Requests", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x40) == 0x40)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x40) == 0x40)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Registration Services", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x2) == 0x2)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x2) == 0x2)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Update Control Channel", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x20) == 0x20)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x20) == 0x20)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Voice Service Requests", "1");
                     }
@@ -1861,7 +1862,7 @@ namespace SylaRen
                     break;
 
                 // RF_SUBSYSTEM_STATUS_BROADCAST
-                case OutBoundPacketOpcodeType.RF_SUBSYSTEM_STATUS_BROADCAST:
+                case OutBoundPacketOpcodeType.RFSS_STS_BCST:
                     // Setup
                     // fill in site specific details
                     if (!corruption)
@@ -1911,31 +1912,31 @@ namespace SylaRen
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Reason", "Offline");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x80) == 0x80)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x80) == 0x80)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Authentication Service", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x4) == 0x4)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x4) == 0x4)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Backup Control Channel", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x1) == 0x1)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x1) == 0x1)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Composite Control Channel", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x10) == 0x10)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x10) == 0x10)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Data Service Requests", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x40) == 0x40)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x40) == 0x40)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Registration Services", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x2) == 0x2)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x2) == 0x2)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Update Control Channel", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x20) == 0x20)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x20) == 0x20)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Voice Service Requests", "1");
                     }
@@ -1945,7 +1946,7 @@ namespace SylaRen
                     break;
 
                 // ADJACENT_STATUS_BROADCAST
-                case OutBoundPacketOpcodeType.ADJACENT_STATUS_BROADCAST:
+                case OutBoundPacketOpcodeType.ADJ_STS_BCST:
                     // Setup
                     if (ValidChannel(packet.Channel1.ChannelIdentifier, ref g3Packet_1))
                     {
@@ -1968,31 +1969,31 @@ namespace SylaRen
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Failure Condition", packet.FailureCondition.ToString());
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Valid", packet.Valid.ToString());
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Active Network Connection", packet.ActiveNetworkConnection ? "1" : "0");
-                    if ((packet.Channel1.SystemServiceClass & 0x80) == 0x80)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x80) == 0x80)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Authentication Service", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x4) == 0x4)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x4) == 0x4)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Backup Control Channel", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x1) == 0x1)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x1) == 0x1)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Composite Control Channel", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x10) == 0x10)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x10) == 0x10)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Data Service Requests", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x40) == 0x40)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x40) == 0x40)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Registration Services", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x2) == 0x2)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x2) == 0x2)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Update Control Channel", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x20) == 0x20)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x20) == 0x20)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Voice Service Requests", "1");
                     }
@@ -2013,7 +2014,7 @@ namespace SylaRen
                     break;
 
                 // IDENTIFIER_UPDATE
-                case OutBoundPacketOpcodeType.IDENTIFIER_UPDATE:
+                case OutBoundPacketOpcodeType.IDEN_UP:
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Filler Packet", "1");
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Double Packet", packet.Identifier.ToString());
@@ -2049,7 +2050,7 @@ namespace SylaRen
                     break;
 
                 // ADJACENT_STATUS_BROADCAST_IMPLICIT
-                case OutBoundPacketOpcodeType.ADJACENT_STATUS_BROADCAST_IMPLICIT:
+                case OutBoundPacketOpcodeType.ADJ_STS_BCST_UNC:
                     // Setup
                     // fill in special details
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
@@ -2069,31 +2070,31 @@ namespace SylaRen
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Failure Condition", packet.FailureCondition.ToString());
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Valid", packet.Valid.ToString());
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Active Network Connection", packet.ActiveNetworkConnection ? "1" : "0");
-                    if ((packet.Channel1.SystemServiceClass & 0x80) == 0x80)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x80) == 0x80)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Authentication Service", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x4) == 0x4)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x4) == 0x4)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Backup Control Channel", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x1) == 0x1)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x1) == 0x1)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Composite Control Channel", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x10) == 0x10)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x10) == 0x10)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Data Service Requests", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x40) == 0x40)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x40) == 0x40)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Registration Services", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x2) == 0x2)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x2) == 0x2)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Update Control Channel", "1");
                     }
-                    if ((packet.Channel1.SystemServiceClass & 0x20) == 0x20)
+                    if (((int)packet.Channel1.SystemServiceClass & 0x20) == 0x20)
                     {
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "CC Voice Service Requests", "1");
                     }
@@ -2103,7 +2104,7 @@ namespace SylaRen
                     break;
 
                 // MOTOROLA_CALL_ALERT_ACK
-                case OutBoundPacketOpcodeType.MOTOROLA_CALL_ALERT_ACK:
+                case OutBoundPacketOpcodeType.MOT_ACK_RSP_FNE:
                     // fill in special details
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Packet Type", "Call Alert");
@@ -2114,7 +2115,7 @@ namespace SylaRen
                     break;
 
                 // MOTOROLA_ADJACENT_STATUS_BCAST
-                case OutBoundPacketOpcodeType.MOTOROLA_ADJACENT_STATUS_BCAST:
+                case OutBoundPacketOpcodeType.MOT_ADJ_STS_BCST_SHRT_EXP:
                     if (ValidChannel(packet.Channel1.ChannelIdentifier, ref g3Packet_1))
                     {
                         packet.Frequency = GetFrequency(packet.Channel1.ChannelIdentifier, packet.Channel1.ChannelNumber);
@@ -2145,7 +2146,7 @@ namespace SylaRen
                     break;
 
                 // MOTOROLA_SEARCH_HOLD
-                case OutBoundPacketOpcodeType.MOTOROLA_SEARCH_HOLD:
+                case OutBoundPacketOpcodeType.MOT_ADJ_SITE_SRCH_HO:
                     // Setup
                     // fill in special details; this packet is not sent for processing
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
@@ -2154,7 +2155,7 @@ namespace SylaRen
                     break;
 
                 // MOTOROLA_POWER_CONTROL
-                case OutBoundPacketOpcodeType.MOTOROLA_POWER_CONTROL:
+                case OutBoundPacketOpcodeType.MOT_ADPT_PWR_CNTRL:
                     // Setup
                     if (ValidChannel(packet.Channel1.ChannelIdentifier, ref g3Packet_1))
                     {
@@ -2171,7 +2172,7 @@ namespace SylaRen
                     break;
 
                 // MOTOROLA_BASE_STATION_IDENTIFICATION
-                case OutBoundPacketOpcodeType.MOTOROLA_BASE_STATION_IDENTIFICATION:
+                case OutBoundPacketOpcodeType.MOT_BSI_GRANT:
                     // Setup
                     // fill in the generic fields
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
@@ -2230,7 +2231,7 @@ namespace SylaRen
                     break;
 
                 // EXTENDED_FUNCTION
-                case OutBoundPacketOpcodeType.EXTENDED_FUNCTION:
+                case OutBoundPacketOpcodeType.MOT_DENY_RSP:
                     // fill in special details
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Packet Type", "Extended Function");
@@ -2244,7 +2245,7 @@ namespace SylaRen
                         switch ((InBoundPacketOpcodeType)packet.ServiceType)
                         {
                             // GROUP CALLS
-                            case InBoundPacketOpcodeType.GROUP_VOICE_CHANNEL_REGISTRATION_REQUEST:
+                            case InBoundPacketOpcodeType.GRP_V_REQ:
                                 if (packet.AdditionalInformationValid == true)
                                 {
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Talkgroup", packet.GroupAddress1.ToString());
@@ -2253,12 +2254,12 @@ namespace SylaRen
                                 break;
 
                             // PRIVATE CALLS
-                            case InBoundPacketOpcodeType.UNIT_TO_UNIT_VOICE_SERVICE_REQUEST:
-                            case InBoundPacketOpcodeType.UNIT_TO_UNIT_ANSWER_RESPONSE:
+                            case InBoundPacketOpcodeType.UU_V_REQ:
+                            case InBoundPacketOpcodeType.UU_ANS_RSP:
                             // INTERCONNECT CALLS
-                            case InBoundPacketOpcodeType.TELEPHONE_INTERCONNECT_VOICE_CHANNEL_REQUEST:
-                            case InBoundPacketOpcodeType.TELEPHONE_INTERCONNECT_ANSWER_RESPONSE:
-                            case InBoundPacketOpcodeType.CHANNEL_GRANT_UPDATE:
+                            case InBoundPacketOpcodeType.TELE_INT_DIAL_REQ:
+                            case InBoundPacketOpcodeType.TELE_INT_ANS_RSP:
+                            case InBoundPacketOpcodeType.TELE_INT_PSTN_REQ:
                                 if (packet.AdditionalInformationValid == true)
                                 {
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Target ID", packet.SourceAddress.ToString());
@@ -2382,7 +2383,7 @@ namespace SylaRen
                     break;
 
                 // EMERGENCY_ALARM
-                case OutBoundPacketOpcodeType.EMERGENCY_ALARM:
+                case OutBoundPacketOpcodeType.MOT_EMR_ALRM:
                     // fill in special details
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Packet Type", "Affiliation Function");
@@ -2403,7 +2404,7 @@ namespace SylaRen
                     break;
 
                 // RESERVED
-                case OutBoundPacketOpcodeType.RESERVED:
+                case OutBoundPacketOpcodeType.MOT_EXT_FNCT_CMD:
                     // fill in special details
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Packet Type", "Extended Function");
@@ -2413,7 +2414,7 @@ namespace SylaRen
                     break;
 
                 // DYNAMIC_REGROUPING
-                case OutBoundPacketOpcodeType.DYNAMIC_REGROUPING:
+                case OutBoundPacketOpcodeType.MOT_GRG_ADD_CMD:
                     // Setup
                     // Build supergroup lists if necessary
                     if (!SuperGroups.ContainsKey(packet.SuperGroup))
@@ -2450,7 +2451,7 @@ namespace SylaRen
                     break;
 
                 // PATCH_GROUP_CHANNEL_GRANT
-                case OutBoundPacketOpcodeType.PATCH_GROUP_CHANNEL_GRANT:
+                case OutBoundPacketOpcodeType.MOT_GRG_CN_GRANT:
                     {
                         // Get the list of patched groups for this supergroup
                         string patchGroupList = GetGroupList(packet.SuperGroup);
@@ -2539,7 +2540,7 @@ namespace SylaRen
                     }
 
                 // PATCH_GROUP_CHANNEL_GRANT_UPDATE
-                case OutBoundPacketOpcodeType.PATCH_GROUP_CHANNEL_GRANT_UPDATE:
+                case OutBoundPacketOpcodeType.MOT_GRG_CN_GRANT_UPDT:
                     {
                         if (ValidChannel(packet.Channel1.ChannelIdentifier, ref g3Packet_1))
                         {
@@ -2611,7 +2612,7 @@ namespace SylaRen
                     }
 
                 // DYNAMIC_REGROUPING_TERMINATE
-                case OutBoundPacketOpcodeType.DYNAMIC_REGROUPING_TERMINATE:
+                case OutBoundPacketOpcodeType.MOT_GRG_DEL_CMD:
                     // Setup
                     // Clean up and dismantle a supergroup
                     if (!SuperGroups.ContainsKey(packet.SuperGroup))
@@ -2657,7 +2658,7 @@ namespace SylaRen
                     break;
 
                 // IDENTIFIER_UPDATE_TDMA
-                case OutBoundPacketOpcodeType.IDENTIFIER_UPDATE_TDMA:
+                case OutBoundPacketOpcodeType.IDEN_UP_TDMA:
                     // fill in special details
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Packet Type", "Identifier Update TDMA");
@@ -2692,7 +2693,7 @@ namespace SylaRen
                     break;
 
                 // QUEUED_RESPONSE_EXTENDED
-                case OutBoundPacketOpcodeType.QUEUED_RESPONSE_EXTENDED:
+                case OutBoundPacketOpcodeType.MOT_QUE_RSP:
                     {
                         // Create call object so we can log the details
                         ICallObject queuedCallObject = new CallObject();
@@ -2716,22 +2717,22 @@ namespace SylaRen
                             switch ((InBoundPacketOpcodeType)packet.ServiceType)
                             {
                                 // GROUP CALLS
-                                case InBoundPacketOpcodeType.GROUP_VOICE_CHANNEL_REGISTRATION_REQUEST:
+                                case InBoundPacketOpcodeType.GRP_V_REQ:
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Group", "1");
                                     queuedCallObject.Group = 1;
                                     break;
 
                                 // PRIVATE CALLS
-                                case InBoundPacketOpcodeType.UNIT_TO_UNIT_VOICE_SERVICE_REQUEST:
-                                case InBoundPacketOpcodeType.UNIT_TO_UNIT_ANSWER_RESPONSE:
+                                case InBoundPacketOpcodeType.UU_V_REQ:
+                                case InBoundPacketOpcodeType.UU_ANS_RSP:
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Private", "1");
                                     queuedCallObject.Private = 1;
                                     break;
 
                                 // INTERCONNECT CALLS
-                                case InBoundPacketOpcodeType.TELEPHONE_INTERCONNECT_VOICE_CHANNEL_REQUEST:
-                                case InBoundPacketOpcodeType.TELEPHONE_INTERCONNECT_ANSWER_RESPONSE:
-                                case InBoundPacketOpcodeType.CHANNEL_GRANT_UPDATE:
+                                case InBoundPacketOpcodeType.TELE_INT_DIAL_REQ:
+                                case InBoundPacketOpcodeType.TELE_INT_ANS_RSP:
+                                case InBoundPacketOpcodeType.TELE_INT_PSTN_REQ:
                                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Interconnect", "1");
                                     queuedCallObject.Interconnect = 1;
                                     break;
@@ -2845,7 +2846,7 @@ namespace SylaRen
                     }
 
                 // SCAN_MARKER
-                case OutBoundPacketOpcodeType.SCAN_MARKER:
+                case OutBoundPacketOpcodeType.MOT_SCN_MRK:
                     // fill in special details
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Packet Type", "Scan Marker");
@@ -2856,7 +2857,7 @@ namespace SylaRen
                     break;
 
                 // SYSTEM_INFORMATION
-                case OutBoundPacketOpcodeType.SYSTEM_INFORMATION:
+                case OutBoundPacketOpcodeType.MOT_SYS_BCST:
                     // set the archive flag
                     g3Packet_1.Archive = false;
                     // fill in special details
@@ -2884,13 +2885,13 @@ namespace SylaRen
                 case OutBoundPacketOpcodeType.RESERVED_17:
                 case OutBoundPacketOpcodeType.RESERVED_19:
                 case OutBoundPacketOpcodeType.RESERVED_1B:
-                case OutBoundPacketOpcodeType.RESERVED_1E:
+                case OutBoundPacketOpcodeType.RAD_MON_ENH_CMD:
                 case OutBoundPacketOpcodeType.RESERVED_22:
                 case OutBoundPacketOpcodeType.RESERVED_23:
                 case OutBoundPacketOpcodeType.RESERVED_25:
                 case OutBoundPacketOpcodeType.RESERVED_26:
-                case OutBoundPacketOpcodeType.SYNCHRONIZATION_BROADCAST:
-                case OutBoundPacketOpcodeType.ROAMING_ADDRESS_UPDATE:
+                case OutBoundPacketOpcodeType.SYNC_BCST:
+                case OutBoundPacketOpcodeType.ROAM_ADDR_UPDT:
                     break;
 
                 default:

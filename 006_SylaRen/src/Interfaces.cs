@@ -99,23 +99,6 @@ namespace SylaRen.Forms
         void CloseView();
     }
 
-    internal interface IRSP25SettingsModel : INotifyPropertyChanged
-    {
-        string Port { get; set; }
-        FitRSP25.ConnectionTypes ConnectionType { get; set; }
-        IList<string> Ports { get; set; }
-    }
-
-    internal interface IRSP25SettingsView
-    {
-        ISimpleDialogPresenter Presenter { get; set; }
-        string[] Ports { set; }
-        string Port { get; set; }
-        FitRSP25.ConnectionTypes ConnectionType { get; set; }
-        void ShowView();
-        void CloseView();
-    }
-
     internal interface IPacketTypeFilterSettingsModel
     {
         SortedList<string, bool> PacketTypes { get; set; }

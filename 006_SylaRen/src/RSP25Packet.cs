@@ -40,7 +40,7 @@ namespace SylaRen
 
             switch (dataUnitType)
             {
-                case DataUnitType.TSBK:
+                case DataUnitType.Single_Block_Packet:
                     ReceivedCRC = ((Databytes[10]) << 8) | (Databytes[11]);
 
                     if (ReceivedCRC == (long)CalculatedCRC)
@@ -51,7 +51,7 @@ namespace SylaRen
 
                 case DataUnitType.Header:
                     return true;
-                case DataUnitType.PDU:
+                case DataUnitType.Multiple_Block_Packet:
                     return true;
             }
             return false;

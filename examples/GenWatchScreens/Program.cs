@@ -66,7 +66,7 @@ namespace GenWatchScreens
             CreateDatabase();
 
             this.Text = "GenWatch screens (database " + databaseServer + ")";
-            this.ClientSize = new System.Drawing.Size(640, 200);
+            this.ClientSize = new System.Drawing.Size(900, 640);
             var menu = new MenuStrip();
             var screens = new ToolStripMenuItem("Screens");
             menu.Items.Add(screens);
@@ -84,6 +84,7 @@ namespace GenWatchScreens
                 GWEnumerations.RESOURCE_SecurityTypes.S_UNKNOWN, new ArrayList(), false, false, false, null, true, this.globals)));
             Add(screens, "Unit ID Selector", () => Pick(new frmUnitIDSelector(User(), 1, 1, "BEE00", "1A2", new ArrayList(), this.globals)));
             Add(screens, "SNMP Agent Selector", () => Pick(new frmSnmpAgentSelector(1, 1, this.globals)));
+            Add(screens, "Unit History", () => Say("History: " + Show(new frmHistory("BEE00", "1A2", 2001, "2001", "Medic 1", this.globals))));
             var statusStrip = new StatusStrip();
             statusStrip.Items.Add(this.status);
             this.Controls.Add(statusStrip);
@@ -143,7 +144,10 @@ namespace GenWatchScreens
                 INSERT INTO RES_Talkgroups_Full (Uniq, SystemUniq, WacnId, SystemId, ID, DisplayId, Alias, CADIAlias, AgencyUniq, Location, Agency, ModulationType, Band, SecurityType, IsMultigroup, MultigroupUniq)
                     VALUES (3, 1, 'BEE00', '1A2', 102, '102', 'EMS Tac 2', '', 3, 'South County', 'EMS', 0, 0, 0, 0, 0);
                 INSERT INTO RES_IDs_Full (Uniq, SystemUniq, WacnId, SystemId, ID, DisplayID, Alias, CADIAlias, Address, SerialNumber, AgencyUniq, Location, Agency, ModulationType, Band, SecurityType, DefaultGroup, DefaultGroup_Alias)
-                    VALUES (1, 1, 'BEE00', '1A2', 2001, '2001', 'Medic 1', '', '', '', 3, 'South County', 'EMS', 0, 0, 0, 100, 'EMS Dispatch');");
+                    VALUES (1, 1, 'BEE00', '1A2', 2001, '2001', 'Medic 1', '', '', '', 3, 'South County', 'EMS', 0, 0, 0, 100, 'EMS Dispatch');
+                INSERT INTO RES_Subsites_Full (Uniq, SiteUniq, WacnId, SystemId, ZoneId, SiteId, ID, Alias) VALUES (1, 1, 'BEE00', '1A2', 1, 5, 1, 'Hilltop north');
+                INSERT INTO ARC_Calls_ReportView (WacnId, SystemId, ZoneId, SiteId, Unit, ID_DisplayID, TG_DisplayID, ActivityType, StartDT, EndDT)
+                    VALUES ('BEE00', '1A2', 1, 5, 2001, '2001', '100', 'Group Call', datetime('now', 'localtime', '-1 hour'), datetime('now', 'localtime', '-59 minutes'));");
         }
 
         private void LoginLater()

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using GenWatchHelper;
@@ -50,6 +51,42 @@ namespace GenWatchHelper.Tests
                 for (int i = 0; i < 5; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
             }
             return texts;
+        }
+
+        /// <summary>
+        /// Starts the SQL Server stand-in on a free loopback port with the GenWatch schema and a few
+        /// rows (users, agencies, talkgroups of the EMS agency), points Database at it and runs the test.
+        /// </summary>
+        public static void WithDatabase(Action run)
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "gw-screens-" + Guid.NewGuid().ToString("N"));
+            var server = new SqlServerStandIn.SqlServer(folder);
+            server.Start(0);
+            try
+            {
+                Database.ServerName = "127.0.0.1," + server.Port;
+                Database.UserName = "Admin";
+                Database.Password = "admin";
+                Database.ExecuteNonQuery(System.IO.File.ReadAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GW.sql")));
+                Database.ExecuteNonQuery(@"
+                    INSERT INTO [Modules.Security.Users] (UserName, Role, UnixPass, CreateDate) VALUES ('Dispatcher', 'Operator', '', '2020-01-01');
+                    INSERT INTO RES_Locations (Uniq, Location) VALUES (1, 'North County');
+                    INSERT INTO RES_Locations (Uniq, Location) VALUES (2, 'South County');
+                    INSERT INTO RES_Agencies (Uniq, LocationUniq, Agency) VALUES (1, 1, 'Fire');
+                    INSERT INTO RES_Agencies (Uniq, LocationUniq, Agency) VALUES (3, 2, 'EMS');
+                    INSERT INTO RES_Agencies (Uniq, LocationUniq, Agency) VALUES (4, 2, 'EMS Air');
+                    INSERT INTO [Modules.Security.UserAgencies] (UserName, AgencyUniq) VALUES ('Dispatcher', 3);
+                    INSERT INTO [Modules.Security.UserAgencies] (UserName, AgencyUniq) VALUES ('Dispatcher', 4);
+                    INSERT INTO RES_Talkgroups_Full (Uniq, WacnId, SystemId, ID, DisplayId, Alias, AgencyUniq) VALUES (1, 'BEE00', '1A2', 100, '100', 'EMS Dispatch', 3);
+                    INSERT INTO RES_Talkgroups_Full (Uniq, WacnId, SystemId, ID, DisplayId, Alias, AgencyUniq) VALUES (2, 'BEE00', '1A2', 101, '101', 'EMS Tac 1', 3);
+                    INSERT INTO RES_Talkgroups_Full (Uniq, WacnId, SystemId, ID, DisplayId, Alias, AgencyUniq) VALUES (3, 'BEE00', '1A2', 102, '102', 'EMS Tac 2', 4);");
+                run();
+            }
+            finally
+            {
+                server.Stop();
+                try { System.IO.Directory.Delete(folder, true); } catch (System.IO.IOException) { }
+            }
         }
 
         public static T Find<T>(Control parent, string name) where T : Control
@@ -222,6 +259,131 @@ namespace GenWatchHelper.Tests
                 yield return c;
                 foreach (Control d in All(c)) yield return d;
             }
+        }
+
+        [Fact]
+        public void AgencySelectorListsTheUsersAgenciesFromTheDatabaseAndReturnsTheChoice()
+        {
+            Ui.WithDatabase(() =>
+            {
+                GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.AgencySelector, "South[VALUE SEPERATOR]");
+                var user = new GwSecurity("Dispatcher", "GW_Example", string.Empty);
+                var selector = new frmAgencySelector(user, 2, 1, new System.Collections.ArrayList(), new GlobalSettings());
+                ListView list = Ui.Find<ListView>(selector, "lvList");
+                Ui.Run(() => selector.ShowDialog(), onWindow: w => w.BeginInvoke(new MethodInvoker(() =>
+                {
+                    Assert.Equal(new[] { "EMS", "EMS Air" }, new[] { list.Items[0].SubItems[1].Text, list.Items[1].SubItems[1].Text });
+                    list.Items[1].Checked = true;
+                    Ui.Find<Button>(selector, "btnOK").PerformClick();
+                })));
+                Assert.Equal(DialogResult.OK, selector.DialogResult);
+                var chosen = (AgencyObject)Assert.Single(selector.SelectedResources);
+                Assert.Equal(4, chosen.Uniq);
+                Assert.Equal("South County", chosen.Location);
+                selector.Dispose();
+            });
+        }
+
+        [Fact]
+        public void SelectorRefusesOkBelowTheMinimumAndChecksPastTheMaximum()
+        {
+            var rows = new System.Data.DataTable();
+            rows.Columns.Add("Uniq", typeof(int)); rows.Columns.Add("Location"); rows.Columns.Add("Agency");
+            rows.Rows.Add(1, "North County", "Fire"); rows.Rows.Add(2, "North County", "Police");
+            var selector = new frmAgencySelector(null, 1, new System.Collections.ArrayList(), rows, new GlobalSettings());
+            selector.MinSelection = 1;
+            ListView list = Ui.Find<ListView>(selector, "lvList");
+            List<string> texts = Ui.Run(() => selector.ShowDialog(), onWindow: w => w.BeginInvoke(new MethodInvoker(() =>
+            {
+                Ui.Find<Button>(selector, "btnOK").PerformClick();
+                list.Items[0].Checked = true;
+                list.Items[1].Checked = true;
+                selector.DialogResult = DialogResult.Cancel;
+            })));
+            Assert.Contains("Please select at least 1 agency.", texts[0]);
+            Assert.True(list.Items[0].Checked);
+            Assert.False(list.Items[1].Checked);
+            Assert.Empty(selector.SelectedResources);
+            selector.Dispose();
+        }
+
+        [Fact]
+        public void GlobalSettingsChosenOnTheScreenAreStoredAndReadBack()
+        {
+            Ui.WithDatabase(() =>
+            {
+                var screen = new frmGlobalSettings(new GlobalSettings());
+                Ui.Run(() => screen.ShowDialog(), onWindow: w => w.BeginInvoke(new MethodInvoker(() =>
+                {
+                    Ui.Find<ComboBox>(screen, "cboCoordinateFormat").SelectedIndex = 1;
+                    Ui.Find<ComboBox>(screen, "cboUnitOfMeasure").SelectedIndex = 1;
+                    Ui.Find<Button>(screen, "btnOK").PerformClick();
+                })));
+                Assert.Equal(DialogResult.OK, screen.DialogResult);
+                string error = string.Empty;
+                new AppMain().ServiceExecuteNonQuery(screen.UpdateSQL, ref error);
+                Assert.Equal(string.Empty, error);
+
+                var stored = new GlobalSettings();
+                stored.ReadSettings();
+                Assert.Equal(CoordinateFormats.DegreeMinutesSeconds, stored.CoordinateFormat);
+                Assert.Equal(UnitsOfMeasure.Metric, stored.UnitOfMeasure);
+                screen.Dispose();
+            });
+        }
+
+        private static System.Data.DataTable Recorded(string like)
+        {
+            var table = new System.Data.DataTable();
+            using (var reader = Database.ExecuteReader("SELECT Statement, Parameters FROM StandInLog WHERE Statement LIKE '" + like + "' ORDER BY Id"))
+                table.Load(reader);
+            return table;
+        }
+
+        [Fact]
+        public void HistoryAsksTheDatabaseForTheUnitsCallsInTheRange()
+        {
+            Ui.WithDatabase(() =>
+            {
+                GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.GenGETServerName, string.Empty);
+                var history = new frmHistory("BEE00", "1A2", 2001, "2001", "Medic 1", new GlobalSettings());
+                string progress = null;
+                Ui.Run(() => history.ShowDialog(), onWindow: w => w.BeginInvoke(new MethodInvoker(() =>
+                {
+                    Ui.Find<DateTimePicker>(history, "dtFrom").Value = new DateTime(2026, 3, 1, 8, 0, 0);
+                    Ui.Find<DateTimePicker>(history, "dtTo").Value = new DateTime(2026, 3, 1, 20, 0, 0);
+                    Ui.Find<Button>(history, "btnRefresh").PerformClick();
+                    progress = Ui.Find<Label>(history, "lblProgress").Text;
+                    history.Close();
+                })));
+                Assert.EndsWith("record(s) found.", progress);
+                System.Data.DataRow asked = Recorded("%ARC_Calls_ReportView%").Rows[0];
+                Assert.Contains("@unitId=2001", Convert.ToString(asked["Parameters"]));
+                Assert.Contains("2026-03-01 08:00", Convert.ToString(asked["Parameters"]));
+                Assert.Contains("2026-03-01 20:00", Convert.ToString(asked["Parameters"]));
+                history.Dispose();
+            });
+        }
+
+        [Fact]
+        public void HistoryWithTheRangeReversedAsksBeforeSearchingAndCancelStopsIt()
+        {
+            Ui.WithDatabase(() =>
+            {
+                GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.GenGETServerName, string.Empty);
+                var history = new frmHistory("BEE00", "1A2", 2001, "2001", "Medic 1", new GlobalSettings());
+                List<string> texts = Ui.Run(() => history.ShowDialog(), DialogResult.Cancel, w => w.BeginInvoke(new MethodInvoker(() =>
+                {
+                    Ui.Find<DateTimePicker>(history, "dtFrom").Value = new DateTime(2026, 3, 2, 8, 0, 0);
+                    Ui.Find<DateTimePicker>(history, "dtTo").Value = new DateTime(2026, 3, 1, 8, 0, 0);
+                    Ui.Find<Button>(history, "btnRefresh").PerformClick();
+                    history.Close();
+                })));
+                Assert.Contains(texts, t => t.StartsWith("The To date/time entered is earlier than the From date/time."));
+                Assert.DoesNotContain(Recorded("%ARC_Calls_ReportView%").Rows.Cast<System.Data.DataRow>(),
+                    r => Convert.ToString(r["Parameters"]).Contains("2026-03-02 08:00"));
+                history.Dispose();
+            });
         }
     }
 }

@@ -29,3 +29,17 @@ namespace SylaRen
         }
     }
 }
+
+namespace SylaRen
+{
+    /// <summary>
+    /// An enum's display text as the views call it (SylaRenView): GWEnumerations' Description rule.
+    /// </summary>
+    internal static class EnumExtensions
+    {
+        internal static string StringValueOf(this System.Enum value)
+        {
+            return GenWatchHelper.GWEnumerations.StringValueOf(value);
+        }
+    }
+}

@@ -1080,12 +1080,15 @@ namespace SylaRen.Views
         private void lvBusies_ColumnWidthChanged(object sender, ColumnWidthChangedEventArgs e)
         {
             // The column name passed matches the BusiesColumnWidths property, so each drag of a
-            // column edge is handed to the presenter.
+            // column edge is handed to the presenter. Mono also raises the event while
+            // InitializeComponent sets the widths, before a presenter is attached.
+            if (Presenter == null) return;
             Presenter.UpdateColumnWidths("BusiesColumnWidths");
         }
 
         private void lvActivity_ColumnWidthChanged(object sender, ColumnWidthChangedEventArgs e)
         {
+            if (Presenter == null) return;
             Presenter.UpdateColumnWidths("ActivitiesColumnWidths");
         }
 

@@ -111,6 +111,14 @@ namespace GenWatchHelper.Forms
 
         protected virtual void ListView_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
+            // A check past MaxSelection that got through (Mono does not always keep ItemCheck's
+            // NewValue) is taken back here.
+            if (e.Item.Checked && this.GetSelectedCount() > this.MaxSelection)
+            {
+                e.Item.Checked = false;
+                this.lblSelected.ForeColor = AppFormBranding.GetBrand().LabelAttentionTextColor;
+                return;
+            }
             int count = this.GetSelectedCount();
             this.lblSelected.Text = "Selected: " + count + " / " + this.MaxSelection;
             if (count < this.MaxSelection)
