@@ -8,11 +8,9 @@
  *     it (SetLicense): the module then applies its own limits, and refuses what they refuse;
  *   - starts the module, prints every packet the module puts out (to the other modules and to the
  *     GUI clients), hands it the radio commands typed on the console, and stops it.
- * With -behind-licence it also starts the connections of the same settings behind the module's
- * licence check (the way 006 SylaRen runs TRBO connections without a licence): the module's own
- * TrboCommCollection holds them and routes the commands, and their packets are printed too.
+ * What the licence refuses stays refused: the host starts nothing behind the module's licence check.
  *
- *   TrboHost.exe [settings file, default trbohost.txt] [-behind-licence]
+ *   TrboHost.exe [settings file, default trbohost.txt]
  * Console: check <radio id> | inhibit <radio id> | uninhibit <radio id> | alert <radio id> | quit
  */
 using System;
@@ -41,13 +39,7 @@ namespace TrboHost
 
         public static int Main(string[] args)
         {
-            string settingsFile = "trbohost.txt";
-            bool behindLicence = false;
-            foreach (string arg in args)
-            {
-                if (arg == "-behind-licence") behindLicence = true;
-                else settingsFile = arg;
-            }
+            string settingsFile = args.Length > 0 ? args[0] : "trbohost.txt";
             NameValueCollection settings = ReadSettings(settingsFile);
             Database.ServerName = settings["database"] ?? "127.0.0.1";
             Database.UserName = settings["user"] ?? string.Empty;
@@ -66,12 +58,6 @@ namespace TrboHost
             module.Start();
             Say("host", "module started");
 
-            TrboCommCollection behind = null;
-            if (behindLicence)
-            {
-                behind = StartBehindLicence(moduleId, license);
-            }
-
             ManualResetEvent stop = new ManualResetEvent(false);
             Console.CancelKeyPress += delegate(object sender, ConsoleCancelEventArgs e) { e.Cancel = true; stop.Set(); };
             Thread input = new Thread(delegate()
@@ -79,7 +65,7 @@ namespace TrboHost
                 string line;
                 while ((line = Console.In.ReadLine()) != null && line.Trim() != "quit")
                 {
-                    Command(line, module, behind);
+                    Command(line, module);
                 }
                 stop.Set();
             });
@@ -88,18 +74,12 @@ namespace TrboHost
             Say("host", "running; commands: check|inhibit|uninhibit|alert <radio id>, quit");
             stop.WaitOne();
 
-            if (behind != null)
-            {
-                for (int i = 0; i < behind.Count; i++)
-                {
-                    behind[i].Stop();
-                }
-                behind.StopConnections();
-            }
             module.Stop();
             Say("host", "module stopped");
             Thread.Sleep(500);
             running = false;
+            // threads left running after Stop (the connections' own) must not keep the host process alive
+            Environment.Exit(0);
             return 0;
         }
 
@@ -146,54 +126,8 @@ namespace TrboHost
             return license;
         }
 
-        /// <summary>
-        /// The enabled connections of the module's settings, started behind the licence check in the
-        /// module's own collection (the module's GetSettings, which applies the licence, is left out).
-        /// </summary>
-        private static TrboCommCollection StartBehindLicence(string moduleId, XmlLicense license)
-        {
-            Say("host", "BEHIND THE LICENCE CHECK: the connections below run without the module's licence limits");
-            LicenseInfrastructure licenseInf = new LicenseInfrastructure();
-            licenseInf.LoadInfrastructure(license);
-            ThreadQueue packets = new ThreadQueue();
-            EventLog log = null;
-            TrboCommCollection connections = new TrboCommCollection(ref licenseInf, ref packets, ref log, new ArrayList());
-            Print("behind licence", packets);
-            ArrayList aliases = new ArrayList();
-            using (SqlDataReader reader = Database.ExecuteReader(GenWatchHelper.GwDatabase.Views.Core.ModuleSettings.ByModuleIdAndFieldNameAndChildFieldNameAndChildFieldValue(moduleId, "Connection", "Enabled", "1")))
-            {
-                while (reader != null && reader.Read())
-                {
-                    aliases.Add(reader["FieldValue"].ToString());
-                }
-            }
-            foreach (string alias in aliases)
-            {
-                ModuleSettingsHelper.Setting setting = null;
-                ModuleSettingsHelper.Setting.ReadSetting(0, moduleId, 0, "Connection", alias, true, ref setting);
-                TrboConnection.Sources source = (TrboConnection.Sources)Convert.ToInt32(setting.GetChildSettingValue("Source"));
-                TrboConnection connection;
-                if (source == TrboConnection.Sources.RfControlStation)
-                {
-                    connection = new XNL_Conn(ref packets);
-                }
-                else
-                {
-                    connection = new IP_Conn(ref packets, source);
-                }
-                connection.ModuleID = moduleId;
-                connection.Index = connections.Count;
-                connection.Alias = alias;
-                connection.SetConnectionSettings(setting);
-                connections.Add(connection);
-                Say("behind licence", "starting " + connection.Description);
-                connections.StartConnection(alias);
-            }
-            return connections;
-        }
-
         /// <summary>A radio command from the console, as a dispatcher's ISW packet for the TRBO module.</summary>
-        private static void Command(string line, GenWatchMod module, TrboCommCollection behind)
+        private static void Command(string line, GenWatchMod module)
         {
             string[] words = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0)
@@ -222,14 +156,6 @@ namespace TrboHost
             GCPacket packet = IswPacket(packetType, function, id, target);
             Say("host", "command " + line.Trim() + " -> module");
             module.Put(ref packet);
-            if (behind != null)
-            {
-                ISWPacketQueueObject isw = new ISWPacketQueueObject();
-                isw.Packet = IswPacket(packetType, function, id, target);
-                isw.PacketType = ISWPacketQueueObject.Type.GENWATCH3_DATA_PACKET;
-                Say("host", "command " + line.Trim() + " -> connections behind the licence check");
-                behind.ProcessISW(isw);
-            }
         }
 
         private static ModuleSettingsHelper.Setting FirstConnection(string moduleId)
@@ -265,7 +191,8 @@ namespace TrboHost
             }
             else
             {
-                GenWatchTools.RawDataDecoder.SetField(packet.Decoder.Fields, "ID", "0", true);
+                // a call alert comes from the connection's own radio id
+                GenWatchTools.RawDataDecoder.SetField(packet.Decoder.Fields, "ID", target == null ? "0" : target.GetChildSettingValue("RadioID"), true);
                 GenWatchTools.RawDataDecoder.SetField(packet.Decoder.Fields, "Target ID", id.ToString(CultureInfo.InvariantCulture), true);
             }
             packet.Increment();

@@ -34,6 +34,7 @@ namespace TrboRepeater
         private uint callSequence = 1;
         private int keepAlives;
         private int xnlRequests;
+        private readonly Dictionary<uint, DateTime> lastAnswer = new Dictionary<uint, DateTime>();
 
         public int Port
         {
@@ -297,9 +298,16 @@ namespace TrboRepeater
                 Say("CSBK " + csbk.c_Opcode + " from peer " + peer + ": not served by this stand-in");
                 return;
             }
-            Say("CSBK " + what + " from peer " + peer + " on slot " + (channel + 1) + ", " + csbk.i_SrcID + " -> " + csbk.i_TgtID + ": repeated, radio " + csbk.i_TgtID + " answers");
+            // the addressed radio hears the command once (on the first slot it comes on) and answers it
+            DateTime last;
+            bool answers = !lastAnswer.TryGetValue(csbk.i_TgtID, out last) || (DateTime.Now - last).TotalSeconds > 8;
+            Say("CSBK " + what + " from peer " + peer + " on slot " + (channel + 1) + ", " + csbk.i_SrcID + " -> " + csbk.i_TgtID + ": repeated" + (answers ? ", radio " + csbk.i_TgtID + " answers" : string.Empty));
             SendCallStatus(peer, channel, RCM_CALL_TRANSMISSION_STATUS.CallStatuses.CallStartedSuccessfully, requestType, csbk.i_SrcID, csbk.i_TgtID);
-            SendCallStatus(PeerId, channel, RCM_CALL_TRANSMISSION_STATUS.CallStatuses.CallStartedSuccessfully, responseType, csbk.i_TgtID, csbk.i_SrcID);
+            if (answers)
+            {
+                lastAnswer[csbk.i_TgtID] = DateTime.Now;
+                SendCallStatus(PeerId, channel, RCM_CALL_TRANSMISSION_STATUS.CallStatuses.CallStartedSuccessfully, responseType, csbk.i_TgtID, csbk.i_SrcID);
+            }
         }
 
         private void SendCallStatus(uint sourcePeer, byte channel, RCM_CALL_TRANSMISSION_STATUS.CallStatuses status, RCM_CALL_TRANSMISSION_STATUS.CallTypes type, uint source, uint target)

@@ -59,7 +59,7 @@ namespace GenWatchHelper.Tests
                 Database.UserName = null;
                 Database.Password = null;
                 server.Stop();
-                try { Directory.Delete(folder, true); } catch (IOException) { }
+                File.WriteAllText("/tmp/probe007/treefolder.txt", folder); //DEBUG
             }
         }
     }

@@ -29,7 +29,8 @@ namespace SylaRen.Tests
         public XElement Connections { get { return new XElement("Connections"); } }
         public string Validate() { return "Invalid License Key."; }
         public void Initialize() { }
-        public void Invalidate(string reason) { }
+        public string InvalidatedFor;
+        public void Invalidate(string reason) { InvalidatedFor = reason; }
         public void DisplayMessage(string reason, bool newLicense) { }
         public void Dispose() { }
     }

@@ -17,14 +17,16 @@ namespace SylaRen.Tests
     /// The main window's packet pipeline, fed through the connection's message queue as the
     /// window's timer drains it.
     /// </summary>
+    [Collection("settings store")]
     public class MainViewTests : IDisposable
     {
         private readonly SylaRenView _view = new SylaRenView();
         private readonly FitConnection _connection;
+        private readonly RefusedLicense _license = new RefusedLicense();
 
         public MainViewTests()
         {
-            var model = new SylaRenModel(new MemoryProperties(), new RefusedLicense());
+            var model = new SylaRenModel(new MemoryProperties(), _license);
             new SylaRenPresenter(_view, model);
             _connection = new FitConnection(new XElement("Connection", new XElement("Channels", ""), new XElement("SystemID", "1A2")), new MemoryProperties());
             Field("_connection").SetValue(_view, _connection);
@@ -108,6 +110,17 @@ namespace SylaRen.Tests
             Assert.Equal("Group Call", activity.Items[0].Text);
             Assert.True(_view.PacketTypes["Group Call"]);
             Assert.False(_view.PacketTypes["End of Call"]);
+        }
+
+        [Fact]
+        public void AControlChannelOfAnotherSystemInvalidatesTheLicence()
+        {
+            // The connection is licensed for system 0x1A2 (418); IDs up to 256 are not compared.
+            Feed(Packet("Site Identification", "Reported System ID", "200"), Packet("Site Identification", "Reported System ID", "418"));
+            Assert.Null(_license.InvalidatedFor);
+
+            Feed(Packet("Site Identification", "Reported System ID", "300"));
+            Assert.Contains("different ID than the licensed System ID", _license.InvalidatedFor);
         }
 
         public void Dispose()

@@ -7,7 +7,8 @@ using Xunit;
 namespace SylaRen.Tests
 {
     /// <summary>
-    /// Both tests use the user settings store; it is reset afterwards.
+    /// Both tests use the user settings store; it is reset afterwards. The windows, which read the
+    /// configuration too, run in the same (non-parallel) collection.
     /// </summary>
     [Collection("settings store")]
     public class SettingsTests : IDisposable
