@@ -145,7 +145,7 @@ namespace Genesis
                 builder2 = new StringBuilder(builder2.ToString().Remove(0, 12));
                 try
                 {
-                    builder2 = new StringBuilder(builder2.ToString().Remove(builder2.Length - i_length));
+                    builder2 = new StringBuilder(builder2.ToString().Substring(0, builder2.Length - i_length));
                 }
                 catch (ArgumentOutOfRangeException) { return String.Empty; }
 

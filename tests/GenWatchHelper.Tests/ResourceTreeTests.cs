@@ -4,6 +4,9 @@ using System.IO;
 using GenWatchHelper.AliasHelper;
 using Xunit;
 
+// The tests of this project share the static Database settings (server, user), so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace GenWatchHelper.Tests
 {
     public class ResourceTreeTests
@@ -59,7 +62,7 @@ namespace GenWatchHelper.Tests
                 Database.UserName = null;
                 Database.Password = null;
                 server.Stop();
-                File.WriteAllText("/tmp/probe007/treefolder.txt", folder); //DEBUG
+                try { Directory.Delete(folder, true); } catch (IOException) { }
             }
         }
     }

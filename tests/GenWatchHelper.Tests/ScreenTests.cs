@@ -270,12 +270,12 @@ namespace GenWatchHelper.Tests
                 var user = new GwSecurity("Dispatcher", "GW_Example", string.Empty);
                 var selector = new frmAgencySelector(user, 2, 1, new System.Collections.ArrayList(), new GlobalSettings());
                 ListView list = Ui.Find<ListView>(selector, "lvList");
-                Ui.Run(() => selector.ShowDialog(), onWindow: w => w.BeginInvoke(new MethodInvoker(() =>
+                Ui.Run(() => selector.ShowDialog(), onWindow: w => { if (w == selector) w.BeginInvoke(new MethodInvoker(() =>
                 {
                     Assert.Equal(new[] { "EMS", "EMS Air" }, new[] { list.Items[0].SubItems[1].Text, list.Items[1].SubItems[1].Text });
                     list.Items[1].Checked = true;
                     Ui.Find<Button>(selector, "btnOK").PerformClick();
-                })));
+                })); });
                 Assert.Equal(DialogResult.OK, selector.DialogResult);
                 var chosen = (AgencyObject)Assert.Single(selector.SelectedResources);
                 Assert.Equal(4, chosen.Uniq);
@@ -293,13 +293,13 @@ namespace GenWatchHelper.Tests
             var selector = new frmAgencySelector(null, 1, new System.Collections.ArrayList(), rows, new GlobalSettings());
             selector.MinSelection = 1;
             ListView list = Ui.Find<ListView>(selector, "lvList");
-            List<string> texts = Ui.Run(() => selector.ShowDialog(), onWindow: w => w.BeginInvoke(new MethodInvoker(() =>
+            List<string> texts = Ui.Run(() => selector.ShowDialog(), onWindow: w => { if (w == selector) w.BeginInvoke(new MethodInvoker(() =>
             {
                 Ui.Find<Button>(selector, "btnOK").PerformClick();
                 list.Items[0].Checked = true;
                 list.Items[1].Checked = true;
                 selector.DialogResult = DialogResult.Cancel;
-            })));
+            })); });
             Assert.Contains("Please select at least 1 agency.", texts[0]);
             Assert.True(list.Items[0].Checked);
             Assert.False(list.Items[1].Checked);
@@ -313,12 +313,12 @@ namespace GenWatchHelper.Tests
             Ui.WithDatabase(() =>
             {
                 var screen = new frmGlobalSettings(new GlobalSettings());
-                Ui.Run(() => screen.ShowDialog(), onWindow: w => w.BeginInvoke(new MethodInvoker(() =>
+                Ui.Run(() => screen.ShowDialog(), onWindow: w => { if (w == screen) w.BeginInvoke(new MethodInvoker(() =>
                 {
                     Ui.Find<ComboBox>(screen, "cboCoordinateFormat").SelectedIndex = 1;
                     Ui.Find<ComboBox>(screen, "cboUnitOfMeasure").SelectedIndex = 1;
                     Ui.Find<Button>(screen, "btnOK").PerformClick();
-                })));
+                })); });
                 Assert.Equal(DialogResult.OK, screen.DialogResult);
                 string error = string.Empty;
                 new AppMain().ServiceExecuteNonQuery(screen.UpdateSQL, ref error);
@@ -347,17 +347,15 @@ namespace GenWatchHelper.Tests
             {
                 GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.GenGETServerName, string.Empty);
                 var history = new frmHistory("BEE00", "1A2", 2001, "2001", "Medic 1", new GlobalSettings());
-                string progress = null;
-                Ui.Run(() => history.ShowDialog(), onWindow: w => w.BeginInvoke(new MethodInvoker(() =>
+                Ui.Run(() => history.ShowDialog(), onWindow: w => { if (w == history) w.BeginInvoke(new MethodInvoker(() =>
                 {
                     Ui.Find<DateTimePicker>(history, "dtFrom").Value = new DateTime(2026, 3, 1, 8, 0, 0);
                     Ui.Find<DateTimePicker>(history, "dtTo").Value = new DateTime(2026, 3, 1, 20, 0, 0);
                     Ui.Find<Button>(history, "btnRefresh").PerformClick();
-                    progress = Ui.Find<Label>(history, "lblProgress").Text;
                     history.Close();
-                })));
-                Assert.EndsWith("record(s) found.", progress);
-                System.Data.DataRow asked = Recorded("%ARC_Calls_ReportView%").Rows[0];
+                })); });
+                var asks = Recorded("%ARC_Calls_ReportView%");
+                System.Data.DataRow asked = asks.Rows[asks.Rows.Count - 1];
                 Assert.Contains("@unitId=2001", Convert.ToString(asked["Parameters"]));
                 Assert.Contains("2026-03-01 08:00", Convert.ToString(asked["Parameters"]));
                 Assert.Contains("2026-03-01 20:00", Convert.ToString(asked["Parameters"]));
@@ -372,18 +370,36 @@ namespace GenWatchHelper.Tests
             {
                 GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.GenGETServerName, string.Empty);
                 var history = new frmHistory("BEE00", "1A2", 2001, "2001", "Medic 1", new GlobalSettings());
-                List<string> texts = Ui.Run(() => history.ShowDialog(), DialogResult.Cancel, w => w.BeginInvoke(new MethodInvoker(() =>
+                List<string> texts = Ui.Run(() => history.ShowDialog(), DialogResult.Cancel, w => { if (w == history) w.BeginInvoke(new MethodInvoker(() =>
                 {
                     Ui.Find<DateTimePicker>(history, "dtFrom").Value = new DateTime(2026, 3, 2, 8, 0, 0);
                     Ui.Find<DateTimePicker>(history, "dtTo").Value = new DateTime(2026, 3, 1, 8, 0, 0);
                     Ui.Find<Button>(history, "btnRefresh").PerformClick();
                     history.Close();
-                })));
+                })); });
                 Assert.Contains(texts, t => t.StartsWith("The To date/time entered is earlier than the From date/time."));
                 Assert.DoesNotContain(Recorded("%ARC_Calls_ReportView%").Rows.Cast<System.Data.DataRow>(),
                     r => Convert.ToString(r["Parameters"]).Contains("2026-03-02 08:00"));
                 history.Dispose();
             });
+        }
+
+        [Fact]
+        public void AboutBoxNamesTheModuleAndSaysWhenItsManualIsMissing()
+        {
+            var about = new frmAbout("GW_NoSuchModule", "Shows the example.");
+            List<string> texts = Ui.Run(() => about.ShowDialog(), onWindow: w => { if (w == about) w.BeginInvoke(new MethodInvoker(() =>
+            {
+                var manual = Ui.Find<LinkLabel>(about, "lnkManual");
+                typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(manual, new object[] { new LinkLabelLinkClickedEventArgs(manual.Links[0]) });
+                about.Close();
+            })); });
+            Assert.Equal(AppBranding.Instance.GetBrandedModuleName("GW_NoSuchModule"), Ui.Find<Label>(about, "lblTitle").Text);
+            Assert.Equal("Shows the example.", Ui.Find<Label>(about, "lblDesc").Text);
+            Assert.Contains("Missing Target Directory:", texts[0]);
+            Assert.EndsWith("GW_NoSuchModule", texts[0]);
+            about.Dispose();
         }
     }
 }

@@ -38,11 +38,6 @@ namespace GenWatchHelper.Forms
         /// </summary>
         public ArrayList SelectedResources = new ArrayList();
 
-        public frmResourceSelectorBase()
-            : this(1, -1, new GlobalSettings())
-        {
-        }
-
         public frmResourceSelectorBase(int maxSelection, int minSelection, GlobalSettings globals)
         {
             this.MaxSelection = maxSelection;
