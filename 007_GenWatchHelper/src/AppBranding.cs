@@ -78,6 +78,14 @@ namespace GenWatchHelper
         }
 
         /// <summary>
+        /// The name the brand shows for the GW_RCM module.
+        /// </summary>
+        public string RCMModName
+        {
+            get { return GetBrandedModuleName("GW_RCM"); }
+        }
+
+        /// <summary>
         /// A module's name ("GW_Security") as the brand shows it: the generic brand keeps it, any other
         /// brand puts its product name in place of the leading "GW".
         /// </summary>

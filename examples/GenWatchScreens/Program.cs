@@ -53,7 +53,7 @@ namespace GenWatchScreens
         private readonly GlobalSettings globals = new GlobalSettings();
         private readonly ToolStripStatusLabel status = new ToolStripStatusLabel("Ready");
         private readonly frmGUINotification notifications = new frmGUINotification();
-        private string userName = "Admin";
+        private string userName = "Dispatcher";
 
         public ExampleMain(string databaseServer, string user, string password)
         {
@@ -150,7 +150,11 @@ namespace GenWatchScreens
                     VALUES ('BEE00', '1A2', 1, 5, 2001, '2001', '100', 'Group Call', datetime('now', 'localtime', '-1 hour'), datetime('now', 'localtime', '-59 minutes'));");
         }
 
-        private void LoginLater()
+        /// <summary>
+        /// The login screen. FormLogin is not in the build yet (it waits for AppBranding.RCMModName);
+        /// once it is, this body and a menu item "Login" (Add(screens, "Login", this.Login)) come back.
+        /// </summary>
+        private void Login()
         {
             /*
             using (var login = new FormLogin(this))
@@ -263,7 +267,7 @@ namespace GenWatchScreens
         }
 
         /// <summary>
-        /// The logged-in user's security profile (Admin until someone logs in).
+        /// The logged-in user's security profile (the dispatcher until someone logs in).
         /// </summary>
         private GwSecurity User()
         {

@@ -401,5 +401,31 @@ namespace GenWatchHelper.Tests
             Assert.EndsWith("GW_NoSuchModule", texts[0]);
             about.Dispose();
         }
+    
+        [Fact]
+        public void SecurityFilterUserWithMoreGroupsThanLicensedCannotBeSaved()
+        {
+            Ui.WithDatabase(() =>
+            {
+                using (var infrastructure = new GenWatchHelper.AliasHelper.LicenseInfrastructure())
+                {
+                    infrastructure.LoadInfrastructure(new GenLicense.XmlLicense("<License />"));
+                    var screen = new frmSecurity(frmSecurity.GroupSecurityConnectionType.TRBO, false, string.Empty, 2, "BEE00", "1A2", infrastructure, new GlobalSettings());
+                    bool okWithThree = true;
+                    List<string> texts = Ui.Run(() => screen.ShowDialog(), onWindow: w => { if (w == screen) w.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        Assert.True(Ui.Find<RadioButton>(screen, "rbFilter").Checked);
+                        Ui.Find<Button>(screen, "btnOK").PerformClick();
+                        Ui.Find<ComboBox>(screen, "cbFilterUser").SelectedItem = "Dispatcher";
+                        okWithThree = Ui.Find<Button>(screen, "btnOK").Enabled;
+                        screen.DialogResult = DialogResult.Cancel;
+                    })); });
+                    Assert.Contains("You must select a Filter User", texts[0]);
+                    Assert.Equal(3, screen.CurrentTalkgroupCount);
+                    Assert.False(okWithThree);
+                    screen.Dispose();
+                }
+            });
+        }
     }
 }
