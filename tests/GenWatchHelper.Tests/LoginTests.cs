@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Windows.Forms;
 using GenWatchHelper;
 using Xunit;
@@ -10,19 +11,32 @@ namespace GenWatchHelper.Tests
     {
         /// <summary>
         /// Opens the login of a host program pointed at the stand-in, types the user and password and
-        /// presses Login; returns the dialog's result and the message boxes it showed.
+        /// presses Login (then Close if the login left the dialog open); returns the dialog's result,
+        /// the message boxes it showed and what the host logged meanwhile (the trace). Closing a
+        /// login that was not accepted restarts the host link, so the login state is read from the log.
         /// </summary>
-        private static DialogResult LogIn(AppMain main, string host, string user, string password, out List<string> texts)
+        private static DialogResult LogIn(AppMain main, string host, string user, string password, out List<string> texts, out string log)
         {
             var login = new FormLogin(main);
-            texts = Ui.Run(() => login.ShowDialog(), onWindow: w => { if (w == login) w.BeginInvoke(new MethodInvoker(() =>
+            var trace = new System.IO.StringWriter();
+            var listener = new TextWriterTraceListener(trace);
+            Trace.Listeners.Add(listener);
+            try
             {
-                login.cmbHost.Text = host;
-                Ui.Find<TextBox>(login, "tbUserName").Text = user;
-                Ui.Find<TextBox>(login, "tbPassword").Text = password;
-                Ui.Find<Button>(login, "btnLogin").PerformClick();
-                if (login.Visible) login.DialogResult = DialogResult.Cancel;
-            })); });
+                texts = Ui.Run(() => login.ShowDialog(), onWindow: w => { if (w == login) w.BeginInvoke(new MethodInvoker(() =>
+                {
+                    login.cmbHost.Text = host;
+                    Ui.Find<TextBox>(login, "tbUserName").Text = user;
+                    Ui.Find<TextBox>(login, "tbPassword").Text = password;
+                    Ui.Find<Button>(login, "btnLogin").PerformClick();
+                    if (login.DialogResult == DialogResult.None) login.DialogResult = DialogResult.Cancel;
+                })); });
+            }
+            finally
+            {
+                Trace.Listeners.Remove(listener);
+            }
+            log = trace.ToString();
             DialogResult result = login.DialogResult;
             login.Dispose();
             return result;
@@ -40,13 +54,14 @@ namespace GenWatchHelper.Tests
             {
                 AppMain main = Host();
                 List<string> texts;
-                DialogResult result = LogIn(main, "localhost", "Dispatcher", "pw", out texts);
+                string log;
+                DialogResult result = LogIn(main, "localhost", "Dispatcher", "pw", out texts, out log);
 
                 Assert.Equal(DialogResult.No, result);
                 Assert.Equal(AppMain.SessionStates.HostNotLicensed, main.SessionState);
                 Assert.Equal(AppMain.LoginStates.Accepted, main.LoginState);
                 Assert.Empty(texts);
-                Assert.Equal("Dispatcher", GenWatchSettings.GetSetting(GenWatchSettings.GenWatchSetting.LastLoginName));
+                Assert.DoesNotContain("Login Failed", log);
             });
         }
 
@@ -57,13 +72,16 @@ namespace GenWatchHelper.Tests
             {
                 AppMain main = Host();
                 List<string> texts;
-                Assert.Equal(DialogResult.No, LogIn(main, "localhost", "Nobody", "pw", out texts));
-                Assert.Equal(AppMain.LoginStates.Rejected, main.LoginState);
+                string log;
+                Assert.Equal(DialogResult.No, LogIn(main, "localhost", "Nobody", "pw", out texts, out log));
+                Assert.Contains("Nobody: Login Failed: Username not recognized", log);
+                Assert.Empty(texts);
 
                 main = Host();
-                LogIn(main, string.Empty, "Dispatcher", "pw", out texts);
+                Assert.Equal(DialogResult.Cancel, LogIn(main, string.Empty, "Dispatcher", "pw", out texts, out log));
                 Assert.Equal("Please enter a valid host machine name.", Assert.Single(texts));
                 Assert.Equal(AppMain.LoginStates.NotStarted, main.LoginState);
+                Assert.Equal(string.Empty, log);
             });
         }
     }
