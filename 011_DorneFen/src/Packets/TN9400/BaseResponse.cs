@@ -181,6 +181,9 @@ namespace DorneFen.Packets.Tn9400
                     case ResponseTypes.RcgaNotification:
                         response = new RcgaNotification(dip);
                         break;
+                    case ResponseTypes.NetworkInformation:
+                        response = new NetworkInformation(dip);
+                        break;
                     case ResponseTypes.ReceiveData:
                         response = new ReceiveData(dip);
                         break;
