@@ -25,5 +25,15 @@ namespace GenWatchHelper
             cb.DisplayMember = "LongValue";
             cb.DataSource = items;
         }
+
+        /// <summary>
+        /// Binds the box to a list of ComboBoxItemObject rows: LongValue shown, ShortValue the value.
+        /// </summary>
+        public static void SetArrayListDataSource(this ComboBox cb, ArrayList items)
+        {
+            cb.ValueMember = "ShortValue";
+            cb.DisplayMember = "LongValue";
+            cb.DataSource = items;
+        }
     }
 }

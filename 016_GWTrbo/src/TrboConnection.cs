@@ -274,6 +274,7 @@ namespace GW_Trbo
             apacket.PacketType = "OSW";
             apacket.Source = "GW_TRBO";
             apacket.TimeStamp = oaTime;
+            apacket.Decoder.SetPacketDateTime(oaTime);
             apacket.equipment = equipment;
             apacket.WacnID = WacnID;
             apacket.SystemID = SystemID;
