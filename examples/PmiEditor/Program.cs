@@ -11,6 +11,8 @@ using System.Configuration;
 using System.Linq;
 using System.Windows.Forms;
 using astro25.ralromex.com;
+using baseline = astro25.ralromex.com.v0200.baseline;
+using recordQuery = astro25.ralromex.com.v0200.recordQuery;
 using pmi;
 using pmi.xsd;
 

@@ -96,7 +96,7 @@ namespace SqlServerStandIn
         Result Execute(string call, Dictionary<string, Variable> vars)
         {
             var m = Regex.Match(call, @"^\s*((?:\[[^\]]+\]|[\w#]+)(?:\s*\.\s*(?:\[[^\]]+\]|[\w#]+))*)\s*(.*)$", RegexOptions.Singleline);
-            string name = Regex.Replace(m.Groups[1].Value, @"[\[\]\s]", "");
+            string name = ProcedureKey(m.Groups[1].Value);
             var args = new List<Tuple<string, string, bool>>(); // parameter name (or null), value text, OUTPUT
             foreach (string arg in SplitTop(m.Groups[2].Value, ','))
             {
@@ -127,14 +127,12 @@ namespace SqlServerStandIn
                 return r;
             }
 
-            string[] parts = name.Split('.');
-            string key = parts.Length == 1 ? "dbo." + name : parts[parts.Length - 2] + "." + parts[parts.Length - 1];
             string[] declared = new string[0];
             string body = null;
             using (var cmd = db.CreateCommand())
             {
                 cmd.CommandText = "SELECT Parameters, Body FROM StandInProcedures WHERE Name = @n COLLATE NOCASE";
-                cmd.Parameters.Add(new SqliteParameter("@n", key));
+                cmd.Parameters.Add(new SqliteParameter("@n", name));
                 using (var r = cmd.ExecuteReader())
                     if (r.Read())
                     {
@@ -166,11 +164,11 @@ namespace SqlServerStandIn
 
             if (body == null)
             {
-                store.Record(database, "procedure", key, parameters, "recorded, no body in the schema");
+                store.Record(database, "procedure", name, parameters, "recorded, no body in the schema");
                 return new Result();
             }
             var result = Run(body, scope);
-            store.Record(database, "procedure", key, parameters, "ran its body: " + Outcome(result));
+            store.Record(database, "procedure", name, parameters, "ran its body: " + Outcome(result));
             if (output == null)
                 return result;
             var last = result.Sets.LastOrDefault();
@@ -179,12 +177,18 @@ namespace SqlServerStandIn
             return new Result { RecordsAffected = result.RecordsAffected };
         }
 
+        /// <summary>schema.name of a procedure's (possibly bracketed, dotted) name; dbo when it names none.</summary>
+        static string ProcedureKey(string text)
+        {
+            var parts = Regex.Matches(text, @"\[[^\]]+\]|[\w#]+").Cast<Match>().Select(p => p.Value.Trim('[', ']')).ToArray();
+            return parts.Length == 1 ? "dbo." + parts[0] : parts[parts.Length - 2] + "." + parts[parts.Length - 1];
+        }
+
         /// <summary>CREATE PROCEDURE name [@p type [= default] [OUTPUT], ...] AS body</summary>
         void DefineProcedure(string text)
         {
             var m = Regex.Match(text, @"^\s*CREATE\s+(?:OR\s+ALTER\s+)?PROC(?:EDURE)?\s+((?:\[[^\]]+\]|\w+)(?:\s*\.\s*(?:\[[^\]]+\]|\w+))?)\s*\(?(.*?)\)?\s+AS\s+(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
-            string name = Regex.Replace(m.Groups[1].Value, @"[\[\]\s]", "");
-            if (!name.Contains(".")) name = "dbo." + name;
+            string name = ProcedureKey(m.Groups[1].Value);
             using (var cmd = db.CreateCommand())
             {
                 cmd.CommandText = "INSERT OR REPLACE INTO StandInProcedures (Name, Parameters, Body) VALUES (@n, @p, @b)";

@@ -150,7 +150,7 @@ namespace GenWatchHelper.Tests
                 Assert.Contains("@uniq_2 = 7, @tag_2 = 'O''Neil', @playWaveFile_2 = 1, @waveFilePath_2 = 'C:\\Sounds\\tag.wav'", call);
                 Database.ExecuteNonQuery(call);
                 DataRow recorded = Read("SELECT Statement, Parameters FROM StandInLog WHERE Kind = 'procedure' ORDER BY Id").Rows[0];
-                Assert.EndsWith("Tags.Update", Convert.ToString(recorded["Statement"]));
+                Assert.Equal("dbo.Resources.Tags.Update", Convert.ToString(recorded["Statement"]));
                 Assert.Contains("O'Neil", Convert.ToString(recorded["Parameters"]));
             });
         }

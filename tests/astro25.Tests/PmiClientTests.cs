@@ -8,6 +8,14 @@ using pmi.xsd;
 using Talkgroup = astro25.ralromex.com.Talkgroup;
 using TalkgroupList = astro25.ralromex.com.TalkgroupList;
 using GroupType = astro25.ralromex.com.GroupType;
+using baseline = astro25.ralromex.com.v0200.baseline;
+using recordQuery = astro25.ralromex.com.v0200.recordQuery;
+using distributionRequest = astro25.ralromex.com.v0200.distributionRequest;
+using uncAccountType = astro25.ralromex.com.v0200.uncAccountType;
+using PmJob = astro25.ralromex.com.v0200.PmJob;
+using PmJobList = astro25.ralromex.com.v0200.PmJobList;
+using PmJobJobStatus = astro25.ralromex.com.v0200.PmJobJobStatus;
+using PmJobJobType = astro25.ralromex.com.v0200.PmJobJobType;
 using PmiServerStandIn;
 using Xunit;
 

@@ -1,6 +1,7 @@
 using System.Net;
 using pmi.xsd;
 using astro25.ralromex.com;
+using baseline = astro25.ralromex.com.v0200.baseline;
 
 namespace pmi
 {

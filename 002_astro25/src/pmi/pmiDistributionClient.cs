@@ -4,6 +4,9 @@ using System.ServiceModel;
 using System.Net;
 using pmi.xsd;
 using astro25.ralromex.com;
+using distributionRequest = astro25.ralromex.com.v0200.distributionRequest;
+using PmJob = astro25.ralromex.com.v0200.PmJob;
+using PmJobList = astro25.ralromex.com.v0200.PmJobList;
 
 namespace pmi
 {

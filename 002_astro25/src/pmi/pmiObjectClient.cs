@@ -12,6 +12,8 @@ namespace pmi
     using System.Xml.Serialization;
     using v0100 = astro25.ralromex.com.v0100;
     using v0200 = astro25.ralromex.com.v0200;
+    using distributionRequest = astro25.ralromex.com.v0200.distributionRequest;
+    using recordQuery = astro25.ralromex.com.v0200.recordQuery;
 
     public class pmiObjectClient
     {
@@ -341,13 +343,13 @@ namespace pmi
             #region RecordTypes derived enumerations
             /* From RecordTypes enumeration */
             if (inputType == typeof(distributionRequest))
-                return typeof(v0100.distributionRequest);
-            if (inputType == typeof(astro25.ralromex.com.AccessPointName))
-                return typeof(v0100.AccessPointName);
-            if (inputType == typeof(astro25.ralromex.com.AccessPointNameList))
-                return typeof(v0100.AccessPointNameList);
+                return typeof(v0200.distributionRequest);
+            if (inputType == typeof(v0200.AccessPointName))
+                return typeof(v0200.AccessPointName);
+            if (inputType == typeof(v0200.AccessPointNameList))
+                return typeof(v0200.AccessPointNameList);
             if (inputType == typeof(astro25.ralromex.com.deletedAccessPointNameList))
-                return typeof(v0100.deletedAccessPointNameList);
+                return typeof(v0200.deletedAccessPointNameList);
             if (inputType == typeof(astro25.ralromex.com.AcimConventionalChannel))
                 return typeof(v0100.AcimConventionalChannel);
             if (inputType == typeof(astro25.ralromex.com.AcimConventionalChannelList))
@@ -418,163 +420,163 @@ namespace pmi
                 return typeof(v0100.ConventionalBroadcastDataAgency);
             if (inputType == typeof(astro25.ralromex.com.ConventionalBroadcastDataAgencyList))
                 return typeof(v0100.ConventionalBroadcastDataAgencyList);
-            if (inputType == typeof(astro25.ralromex.com.deletedConventionalBroadcastDataAgencyList))
+            if (inputType == typeof(v0200.deletedConventionalBroadcastDataAgencyList))
                 return typeof(v0100.deletedConventionalBroadcastDataAgencyList);
             if (inputType == typeof(astro25.ralromex.com.ConventionalChannelGroup))
                 return typeof(v0100.ConventionalChannelGroup);
             if (inputType == typeof(astro25.ralromex.com.ConventionalChannelGroupList))
                 return typeof(v0100.ConventionalChannelGroupList);
-            if (inputType == typeof(astro25.ralromex.com.deletedConventionalChannelGroupList))
+            if (inputType == typeof(v0200.deletedConventionalChannelGroupList))
                 return typeof(v0100.deletedConventionalChannelGroupList);
             if (inputType == typeof(astro25.ralromex.com.ConventionalHomeZoneMap))
                 return typeof(v0100.ConventionalHomeZoneMap);
             if (inputType == typeof(astro25.ralromex.com.ConventionalHomeZoneMapList))
                 return typeof(v0100.ConventionalHomeZoneMapList);
-            if (inputType == typeof(astro25.ralromex.com.deletedConventionalHomeZoneMapList))
+            if (inputType == typeof(v0200.deletedConventionalHomeZoneMapList))
                 return typeof(v0100.deletedConventionalHomeZoneMapList);
             if (inputType == typeof(astro25.ralromex.com.ConventionalSite))
                 return typeof(v0100.ConventionalSite);
             if (inputType == typeof(astro25.ralromex.com.ConventionalSiteList))
                 return typeof(v0100.ConventionalSiteList);
-            if (inputType == typeof(astro25.ralromex.com.deletedConventionalSiteList))
+            if (inputType == typeof(v0200.deletedConventionalSiteList))
                 return typeof(v0100.deletedConventionalSiteList);
             if (inputType == typeof(astro25.ralromex.com.ConvVoiceAndDataUnit))
                 return typeof(v0100.ConvVoiceAndDataUnit);
             if (inputType == typeof(astro25.ralromex.com.ConvVoiceAndDataUnitList))
                 return typeof(v0100.ConvVoiceAndDataUnitList);
-            if (inputType == typeof(astro25.ralromex.com.deletedConvVoiceAndDataUnitList))
+            if (inputType == typeof(v0200.deletedConvVoiceAndDataUnitList))
                 return typeof(v0100.deletedConvVoiceAndDataUnitList);
             if (inputType == typeof(astro25.ralromex.com.ConvVoiceUnit))
                 return typeof(v0100.ConvVoiceUnit);
             if (inputType == typeof(astro25.ralromex.com.ConvVoiceUnitList))
                 return typeof(v0100.ConvVoiceUnitList);
-            if (inputType == typeof(astro25.ralromex.com.deletedConvVoiceUnitList))
+            if (inputType == typeof(v0200.deletedConvVoiceUnitList))
                 return typeof(v0100.deletedConvVoiceUnitList);
             if (inputType == typeof(astro25.ralromex.com.DataSteeringProfile))
                 return typeof(v0100.DataSteeringProfile);
             if (inputType == typeof(astro25.ralromex.com.DataSteeringProfileList))
                 return typeof(v0100.DataSteeringProfileList);
-            if (inputType == typeof(astro25.ralromex.com.deletedDataSteeringProfileList))
+            if (inputType == typeof(v0200.deletedDataSteeringProfileList))
                 return typeof(v0100.deletedDataSteeringProfileList);
             if (inputType == typeof(astro25.ralromex.com.DefaultGroupAccessPermissions))
                 return typeof(v0100.DefaultGroupAccessPermissions);
             if (inputType == typeof(astro25.ralromex.com.DefaultGroupAccessPermissionsList))
                 return typeof(v0100.DefaultGroupAccessPermissionsList);
-            if (inputType == typeof(astro25.ralromex.com.deletedDefaultGroupAccessPermissionsList))
+            if (inputType == typeof(v0200.deletedDefaultGroupAccessPermissionsList))
                 return typeof(v0100.deletedDefaultGroupAccessPermissionsList);
             if (inputType == typeof(astro25.ralromex.com.DefaultRadioAccessPermissions))
                 return typeof(v0100.DefaultRadioAccessPermissions);
             if (inputType == typeof(astro25.ralromex.com.DefaultRadioAccessPermissionsList))
                 return typeof(v0100.DefaultRadioAccessPermissionsList);
-            if (inputType == typeof(astro25.ralromex.com.deletedDefaultRadioAccessPermissionsList))
+            if (inputType == typeof(v0200.deletedDefaultRadioAccessPermissionsList))
                 return typeof(v0100.deletedDefaultRadioAccessPermissionsList);
             if (inputType == typeof(astro25.ralromex.com.DigitalConventionalChannel))
                 return typeof(v0100.DigitalConventionalChannel);
             if (inputType == typeof(astro25.ralromex.com.DigitalConventionalChannelList))
                 return typeof(v0100.DigitalConventionalChannelList);
-            if (inputType == typeof(astro25.ralromex.com.deletedDigitalConventionalChannelList))
+            if (inputType == typeof(v0200.deletedDigitalConventionalChannelList))
                 return typeof(v0100.deletedDigitalConventionalChannelList);
             if (inputType == typeof(astro25.ralromex.com.ForeignGroup))
                 return typeof(v0100.ForeignGroup);
             if (inputType == typeof(astro25.ralromex.com.ForeignGroupList))
                 return typeof(v0100.ForeignGroupList);
-            if (inputType == typeof(astro25.ralromex.com.deletedForeignGroupList))
+            if (inputType == typeof(v0200.deletedForeignGroupList))
                 return typeof(v0100.deletedForeignGroupList);
             if (inputType == typeof(astro25.ralromex.com.ForeignGroupCapabilityProfile))
                 return typeof(v0100.ForeignGroupCapabilityProfile);
             if (inputType == typeof(astro25.ralromex.com.ForeignGroupCapabilityProfileList))
                 return typeof(v0100.ForeignGroupCapabilityProfileList);
-            if (inputType == typeof(astro25.ralromex.com.deletedForeignGroupCapabilityProfileList))
+            if (inputType == typeof(v0200.deletedForeignGroupCapabilityProfileList))
                 return typeof(v0100.deletedForeignGroupCapabilityProfileList);
             if (inputType == typeof(astro25.ralromex.com.ForeignGroupSiteAccessProfile))
                 return typeof(v0100.ForeignGroupSiteAccessProfile);
             if (inputType == typeof(astro25.ralromex.com.ForeignGroupSiteAccessProfileList))
                 return typeof(v0100.ForeignGroupSiteAccessProfileList);
-            if (inputType == typeof(astro25.ralromex.com.deletedForeignGroupSiteAccessProfileList))
+            if (inputType == typeof(v0200.deletedForeignGroupSiteAccessProfileList))
                 return typeof(v0100.deletedForeignGroupSiteAccessProfileList);
             if (inputType == typeof(astro25.ralromex.com.ForeignSystem))
                 return typeof(v0100.ForeignSystem);
             if (inputType == typeof(astro25.ralromex.com.ForeignSystemList))
                 return typeof(v0100.ForeignSystemList);
-            if (inputType == typeof(astro25.ralromex.com.deletedForeignSystemList))
+            if (inputType == typeof(v0200.deletedForeignSystemList))
                 return typeof(v0100.deletedForeignSystemList);
             if (inputType == typeof(astro25.ralromex.com.GpiomAIS))
                 return typeof(v0100.GpiomAIS);
             if (inputType == typeof(astro25.ralromex.com.GpiomAISList))
                 return typeof(v0100.GpiomAISList);
-            if (inputType == typeof(astro25.ralromex.com.deletedGpiomAISList))
+            if (inputType == typeof(v0100.deletedGpiomAISList))
                 return typeof(v0100.deletedGpiomAISList);
             if (inputType == typeof(astro25.ralromex.com.GpiomDispatchConsole))
                 return typeof(v0100.GpiomDispatchConsole);
             if (inputType == typeof(astro25.ralromex.com.GpiomDispatchConsoleList))
                 return typeof(v0100.GpiomDispatchConsoleList);
-            if (inputType == typeof(astro25.ralromex.com.deletedGpiomDispatchConsoleList))
+            if (inputType == typeof(v0100.deletedGpiomDispatchConsoleList))
                 return typeof(v0100.deletedGpiomDispatchConsoleList);
             if (inputType == typeof(astro25.ralromex.com.GroupCapabilityProfile))
                 return typeof(v0100.GroupCapabilityProfile);
             if (inputType == typeof(astro25.ralromex.com.GroupCapabilityProfileList))
                 return typeof(v0100.GroupCapabilityProfileList);
-            if (inputType == typeof(astro25.ralromex.com.deletedGroupCapabilityProfileList))
+            if (inputType == typeof(v0200.deletedGroupCapabilityProfileList))
                 return typeof(v0100.deletedGroupCapabilityProfileList);
             if (inputType == typeof(astro25.ralromex.com.GroupSiteAccessProfile))
                 return typeof(v0100.GroupSiteAccessProfile);
             if (inputType == typeof(astro25.ralromex.com.GroupSiteAccessProfileList))
                 return typeof(v0100.GroupSiteAccessProfileList);
-            if (inputType == typeof(astro25.ralromex.com.deletedGroupSiteAccessProfileList))
+            if (inputType == typeof(v0200.deletedGroupSiteAccessProfileList))
                 return typeof(v0100.deletedGroupSiteAccessProfileList);
             if (inputType == typeof(astro25.ralromex.com.HomeZoneMap))
                 return typeof(v0100.HomeZoneMap);
             if (inputType == typeof(astro25.ralromex.com.HomeZoneMapList))
                 return typeof(v0100.HomeZoneMapList);
-            if (inputType == typeof(astro25.ralromex.com.deletedHomeZoneMapList))
+            if (inputType == typeof(v0200.deletedHomeZoneMapList))
                 return typeof(v0100.deletedHomeZoneMapList);
             if (inputType == typeof(astro25.ralromex.com.HpdRadio))
                 return typeof(v0100.HpdRadio);
             if (inputType == typeof(astro25.ralromex.com.HpdRadioList))
                 return typeof(v0100.HpdRadioList);
-            if (inputType == typeof(astro25.ralromex.com.deletedHpdRadioList))
+            if (inputType == typeof(v0200.deletedHpdRadioList))
                 return typeof(v0100.deletedHpdRadioList);
             if (inputType == typeof(astro25.ralromex.com.IndividualSiteAccessProfile))
                 return typeof(v0100.IndividualSiteAccessProfile);
             if (inputType == typeof(astro25.ralromex.com.IndividualSiteAccessProfileList))
                 return typeof(v0100.IndividualSiteAccessProfileList);
-            if (inputType == typeof(astro25.ralromex.com.deletedIndividualSiteAccessProfileList))
+            if (inputType == typeof(v0200.deletedIndividualSiteAccessProfileList))
                 return typeof(v0100.deletedIndividualSiteAccessProfileList);
             if (inputType == typeof(astro25.ralromex.com.InterconnectSubsystem))
                 return typeof(v0100.InterconnectSubsystem);
             if (inputType == typeof(astro25.ralromex.com.InterconnectSubsystemList))
                 return typeof(v0100.InterconnectSubsystemList);
-            if (inputType == typeof(astro25.ralromex.com.deletedInterconnectSubsystemList))
+            if (inputType == typeof(v0200.deletedInterconnectSubsystemList))
                 return typeof(v0100.deletedInterconnectSubsystemList);
             if (inputType == typeof(astro25.ralromex.com.InterconnectUserProfile))
                 return typeof(v0100.InterconnectUserProfile);
             if (inputType == typeof(astro25.ralromex.com.InterconnectUserProfileList))
                 return typeof(v0100.InterconnectUserProfileList);
-            if (inputType == typeof(astro25.ralromex.com.deletedInterconnectUserProfileList))
+            if (inputType == typeof(v0200.deletedInterconnectUserProfileList))
                 return typeof(v0100.deletedInterconnectUserProfileList);
             if (inputType == typeof(astro25.ralromex.com.IvdRadio))
                 return typeof(v0100.IvdRadio);
             if (inputType == typeof(astro25.ralromex.com.IvdRadioList))
                 return typeof(v0100.IvdRadioList);
-            if (inputType == typeof(astro25.ralromex.com.deletedIvdRadioList))
+            if (inputType == typeof(v0200.deletedIvdRadioList))
                 return typeof(v0100.deletedIvdRadioList);
             if (inputType == typeof(astro25.ralromex.com.KeyManagementFacility))
                 return typeof(v0100.KeyManagementFacility);
             if (inputType == typeof(astro25.ralromex.com.KeyManagementFacilityList))
                 return typeof(v0100.KeyManagementFacilityList);
-            if (inputType == typeof(astro25.ralromex.com.deletedKeyManagementFacilityList))
+            if (inputType == typeof(v0200.deletedKeyManagementFacilityList))
                 return typeof(v0100.deletedKeyManagementFacilityList);
             if (inputType == typeof(astro25.ralromex.com.Mdc1200ConventionalChannel))
                 return typeof(v0100.Mdc1200ConventionalChannel);
             if (inputType == typeof(astro25.ralromex.com.Mdc1200ConventionalChannelList))
                 return typeof(v0100.Mdc1200ConventionalChannelList);
-            if (inputType == typeof(astro25.ralromex.com.deletedMdc1200ConventionalChannelList))
+            if (inputType == typeof(v0200.deletedMdc1200ConventionalChannelList))
                 return typeof(v0100.deletedMdc1200ConventionalChannelList);
             if (inputType == typeof(astro25.ralromex.com.MessageSet))
                 return typeof(v0100.MessageSet);
             if (inputType == typeof(astro25.ralromex.com.MessageSetList))
                 return typeof(v0100.MessageSetList);
-            if (inputType == typeof(astro25.ralromex.com.deletedMessageSetList))
+            if (inputType == typeof(v0200.deletedMessageSetList))
                 return typeof(v0100.deletedMessageSetList);
             if (inputType == typeof(astro25.ralromex.com.MixedModeConventionalChannel))
                 return typeof(v0100.MixedModeConventionalChannel);
@@ -686,11 +688,11 @@ namespace pmi
         {
             #region v0200 RecordTypes derived enumerations
             /* From RecordTypes enumeration */
-            if (inputType == typeof(astro25.ralromex.com.distributionRequest))
+            if (inputType == typeof(v0200.distributionRequest))
                 return typeof(v0200.distributionRequest);
-            if (inputType == typeof(astro25.ralromex.com.AccessPointName))
+            if (inputType == typeof(v0200.AccessPointName))
                 return typeof(v0200.AccessPointName);
-            if (inputType == typeof(astro25.ralromex.com.AccessPointNameList))
+            if (inputType == typeof(v0200.AccessPointNameList))
                 return typeof(v0200.AccessPointNameList);
             if (inputType == typeof(astro25.ralromex.com.deletedAccessPointNameList))
                 return typeof(v0200.deletedAccessPointNameList);
@@ -764,151 +766,151 @@ namespace pmi
                 return typeof(v0200.ConventionalBroadcastDataAgency);
             if (inputType == typeof(astro25.ralromex.com.ConventionalBroadcastDataAgencyList))
                 return typeof(v0200.ConventionalBroadcastDataAgencyList);
-            if (inputType == typeof(astro25.ralromex.com.deletedConventionalBroadcastDataAgencyList))
+            if (inputType == typeof(v0200.deletedConventionalBroadcastDataAgencyList))
                 return typeof(v0200.deletedConventionalBroadcastDataAgencyList);
             if (inputType == typeof(astro25.ralromex.com.ConventionalChannelGroup))
                 return typeof(v0200.ConventionalChannelGroup);
             if (inputType == typeof(astro25.ralromex.com.ConventionalChannelGroupList))
                 return typeof(v0200.ConventionalChannelGroupList);
-            if (inputType == typeof(astro25.ralromex.com.deletedConventionalChannelGroupList))
+            if (inputType == typeof(v0200.deletedConventionalChannelGroupList))
                 return typeof(v0200.deletedConventionalChannelGroupList);
             if (inputType == typeof(astro25.ralromex.com.ConventionalHomeZoneMap))
                 return typeof(v0200.ConventionalHomeZoneMap);
             if (inputType == typeof(astro25.ralromex.com.ConventionalHomeZoneMapList))
                 return typeof(v0200.ConventionalHomeZoneMapList);
-            if (inputType == typeof(astro25.ralromex.com.deletedConventionalHomeZoneMapList))
+            if (inputType == typeof(v0200.deletedConventionalHomeZoneMapList))
                 return typeof(v0200.deletedConventionalHomeZoneMapList);
             if (inputType == typeof(astro25.ralromex.com.ConventionalSite))
                 return typeof(v0200.ConventionalSite);
             if (inputType == typeof(astro25.ralromex.com.ConventionalSiteList))
                 return typeof(v0200.ConventionalSiteList);
-            if (inputType == typeof(astro25.ralromex.com.deletedConventionalSiteList))
+            if (inputType == typeof(v0200.deletedConventionalSiteList))
                 return typeof(v0200.deletedConventionalSiteList);
             if (inputType == typeof(astro25.ralromex.com.ConvVoiceAndDataUnit))
                 return typeof(v0200.ConvVoiceAndDataUnit);
             if (inputType == typeof(astro25.ralromex.com.ConvVoiceAndDataUnitList))
                 return typeof(v0200.ConvVoiceAndDataUnitList);
-            if (inputType == typeof(astro25.ralromex.com.deletedConvVoiceAndDataUnitList))
+            if (inputType == typeof(v0200.deletedConvVoiceAndDataUnitList))
                 return typeof(v0200.deletedConvVoiceAndDataUnitList);
             if (inputType == typeof(astro25.ralromex.com.ConvVoiceUnit))
                 return typeof(v0200.ConvVoiceUnit);
             if (inputType == typeof(astro25.ralromex.com.ConvVoiceUnitList))
                 return typeof(v0200.ConvVoiceUnitList);
-            if (inputType == typeof(astro25.ralromex.com.deletedConvVoiceUnitList))
+            if (inputType == typeof(v0200.deletedConvVoiceUnitList))
                 return typeof(v0200.deletedConvVoiceUnitList);
             if (inputType == typeof(astro25.ralromex.com.DataSteeringProfile))
                 return typeof(v0200.DataSteeringProfile);
             if (inputType == typeof(astro25.ralromex.com.DataSteeringProfileList))
                 return typeof(v0200.DataSteeringProfileList);
-            if (inputType == typeof(astro25.ralromex.com.deletedDataSteeringProfileList))
+            if (inputType == typeof(v0200.deletedDataSteeringProfileList))
                 return typeof(v0200.deletedDataSteeringProfileList);
             if (inputType == typeof(astro25.ralromex.com.DefaultGroupAccessPermissions))
                 return typeof(v0200.DefaultGroupAccessPermissions);
             if (inputType == typeof(astro25.ralromex.com.DefaultGroupAccessPermissionsList))
                 return typeof(v0200.DefaultGroupAccessPermissionsList);
-            if (inputType == typeof(astro25.ralromex.com.deletedDefaultGroupAccessPermissionsList))
+            if (inputType == typeof(v0200.deletedDefaultGroupAccessPermissionsList))
                 return typeof(v0200.deletedDefaultGroupAccessPermissionsList);
             if (inputType == typeof(astro25.ralromex.com.DefaultRadioAccessPermissions))
                 return typeof(v0200.DefaultRadioAccessPermissions);
             if (inputType == typeof(astro25.ralromex.com.DefaultRadioAccessPermissionsList))
                 return typeof(v0200.DefaultRadioAccessPermissionsList);
-            if (inputType == typeof(astro25.ralromex.com.deletedDefaultRadioAccessPermissionsList))
+            if (inputType == typeof(v0200.deletedDefaultRadioAccessPermissionsList))
                 return typeof(v0200.deletedDefaultRadioAccessPermissionsList);
             if (inputType == typeof(astro25.ralromex.com.DigitalConventionalChannel))
                 return typeof(v0200.DigitalConventionalChannel);
             if (inputType == typeof(astro25.ralromex.com.DigitalConventionalChannelList))
                 return typeof(v0200.DigitalConventionalChannelList);
-            if (inputType == typeof(astro25.ralromex.com.deletedDigitalConventionalChannelList))
+            if (inputType == typeof(v0200.deletedDigitalConventionalChannelList))
                 return typeof(v0200.deletedDigitalConventionalChannelList);
             if (inputType == typeof(astro25.ralromex.com.ForeignGroup))
                 return typeof(v0200.ForeignGroup);
             if (inputType == typeof(astro25.ralromex.com.ForeignGroupList))
                 return typeof(v0200.ForeignGroupList);
-            if (inputType == typeof(astro25.ralromex.com.deletedForeignGroupList))
+            if (inputType == typeof(v0200.deletedForeignGroupList))
                 return typeof(v0200.deletedForeignGroupList);
             if (inputType == typeof(astro25.ralromex.com.ForeignGroupCapabilityProfile))
                 return typeof(v0200.ForeignGroupCapabilityProfile);
             if (inputType == typeof(astro25.ralromex.com.ForeignGroupCapabilityProfileList))
                 return typeof(v0200.ForeignGroupCapabilityProfileList);
-            if (inputType == typeof(astro25.ralromex.com.deletedForeignGroupCapabilityProfileList))
+            if (inputType == typeof(v0200.deletedForeignGroupCapabilityProfileList))
                 return typeof(v0200.deletedForeignGroupCapabilityProfileList);
             if (inputType == typeof(astro25.ralromex.com.ForeignGroupSiteAccessProfile))
                 return typeof(v0200.ForeignGroupSiteAccessProfile);
             if (inputType == typeof(astro25.ralromex.com.ForeignGroupSiteAccessProfileList))
                 return typeof(v0200.ForeignGroupSiteAccessProfileList);
-            if (inputType == typeof(astro25.ralromex.com.deletedForeignGroupSiteAccessProfileList))
+            if (inputType == typeof(v0200.deletedForeignGroupSiteAccessProfileList))
                 return typeof(v0200.deletedForeignGroupSiteAccessProfileList);
             if (inputType == typeof(astro25.ralromex.com.ForeignSystem))
                 return typeof(v0200.ForeignSystem);
             if (inputType == typeof(astro25.ralromex.com.ForeignSystemList))
                 return typeof(v0200.ForeignSystemList);
-            if (inputType == typeof(astro25.ralromex.com.deletedForeignSystemList))
+            if (inputType == typeof(v0200.deletedForeignSystemList))
                 return typeof(v0200.deletedForeignSystemList);
             if (inputType == typeof(astro25.ralromex.com.GroupCapabilityProfile))
                 return typeof(v0200.GroupCapabilityProfile);
             if (inputType == typeof(astro25.ralromex.com.GroupCapabilityProfileList))
                 return typeof(v0200.GroupCapabilityProfileList);
-            if (inputType == typeof(astro25.ralromex.com.deletedGroupCapabilityProfileList))
+            if (inputType == typeof(v0200.deletedGroupCapabilityProfileList))
                 return typeof(v0200.deletedGroupCapabilityProfileList);
             if (inputType == typeof(astro25.ralromex.com.GroupSiteAccessProfile))
                 return typeof(v0200.GroupSiteAccessProfile);
             if (inputType == typeof(astro25.ralromex.com.GroupSiteAccessProfileList))
                 return typeof(v0200.GroupSiteAccessProfileList);
-            if (inputType == typeof(astro25.ralromex.com.deletedGroupSiteAccessProfileList))
+            if (inputType == typeof(v0200.deletedGroupSiteAccessProfileList))
                 return typeof(v0200.deletedGroupSiteAccessProfileList);
             if (inputType == typeof(astro25.ralromex.com.HomeZoneMap))
                 return typeof(v0200.HomeZoneMap);
             if (inputType == typeof(astro25.ralromex.com.HomeZoneMapList))
                 return typeof(v0200.HomeZoneMapList);
-            if (inputType == typeof(astro25.ralromex.com.deletedHomeZoneMapList))
+            if (inputType == typeof(v0200.deletedHomeZoneMapList))
                 return typeof(v0200.deletedHomeZoneMapList);
             if (inputType == typeof(astro25.ralromex.com.HpdRadio))
                 return typeof(v0200.HpdRadio);
             if (inputType == typeof(astro25.ralromex.com.HpdRadioList))
                 return typeof(v0200.HpdRadioList);
-            if (inputType == typeof(astro25.ralromex.com.deletedHpdRadioList))
+            if (inputType == typeof(v0200.deletedHpdRadioList))
                 return typeof(v0200.deletedHpdRadioList);
             if (inputType == typeof(astro25.ralromex.com.IndividualSiteAccessProfile))
                 return typeof(v0200.IndividualSiteAccessProfile);
             if (inputType == typeof(astro25.ralromex.com.IndividualSiteAccessProfileList))
                 return typeof(v0200.IndividualSiteAccessProfileList);
-            if (inputType == typeof(astro25.ralromex.com.deletedIndividualSiteAccessProfileList))
+            if (inputType == typeof(v0200.deletedIndividualSiteAccessProfileList))
                 return typeof(v0200.deletedIndividualSiteAccessProfileList);
             if (inputType == typeof(astro25.ralromex.com.InterconnectSubsystem))
                 return typeof(v0200.InterconnectSubsystem);
             if (inputType == typeof(astro25.ralromex.com.InterconnectSubsystemList))
                 return typeof(v0200.InterconnectSubsystemList);
-            if (inputType == typeof(astro25.ralromex.com.deletedInterconnectSubsystemList))
+            if (inputType == typeof(v0200.deletedInterconnectSubsystemList))
                 return typeof(v0200.deletedInterconnectSubsystemList);
             if (inputType == typeof(astro25.ralromex.com.InterconnectUserProfile))
                 return typeof(v0200.InterconnectUserProfile);
             if (inputType == typeof(astro25.ralromex.com.InterconnectUserProfileList))
                 return typeof(v0200.InterconnectUserProfileList);
-            if (inputType == typeof(astro25.ralromex.com.deletedInterconnectUserProfileList))
+            if (inputType == typeof(v0200.deletedInterconnectUserProfileList))
                 return typeof(v0200.deletedInterconnectUserProfileList);
             if (inputType == typeof(astro25.ralromex.com.IvdRadio))
                 return typeof(v0200.IvdRadio);
             if (inputType == typeof(astro25.ralromex.com.IvdRadioList))
                 return typeof(v0200.IvdRadioList);
-            if (inputType == typeof(astro25.ralromex.com.deletedIvdRadioList))
+            if (inputType == typeof(v0200.deletedIvdRadioList))
                 return typeof(v0200.deletedIvdRadioList);
             if (inputType == typeof(astro25.ralromex.com.KeyManagementFacility))
                 return typeof(v0200.KeyManagementFacility);
             if (inputType == typeof(astro25.ralromex.com.KeyManagementFacilityList))
                 return typeof(v0200.KeyManagementFacilityList);
-            if (inputType == typeof(astro25.ralromex.com.deletedKeyManagementFacilityList))
+            if (inputType == typeof(v0200.deletedKeyManagementFacilityList))
                 return typeof(v0200.deletedKeyManagementFacilityList);
             if (inputType == typeof(astro25.ralromex.com.Mdc1200ConventionalChannel))
                 return typeof(v0200.Mdc1200ConventionalChannel);
             if (inputType == typeof(astro25.ralromex.com.Mdc1200ConventionalChannelList))
                 return typeof(v0200.Mdc1200ConventionalChannelList);
-            if (inputType == typeof(astro25.ralromex.com.deletedMdc1200ConventionalChannelList))
+            if (inputType == typeof(v0200.deletedMdc1200ConventionalChannelList))
                 return typeof(v0200.deletedMdc1200ConventionalChannelList);
             if (inputType == typeof(astro25.ralromex.com.MessageSet))
                 return typeof(v0200.MessageSet);
             if (inputType == typeof(astro25.ralromex.com.MessageSetList))
                 return typeof(v0200.MessageSetList);
-            if (inputType == typeof(astro25.ralromex.com.deletedMessageSetList))
+            if (inputType == typeof(v0200.deletedMessageSetList))
                 return typeof(v0200.deletedMessageSetList);
             if (inputType == typeof(astro25.ralromex.com.MixedModeConventionalChannel))
                 return typeof(v0200.MixedModeConventionalChannel);
@@ -1018,7 +1020,7 @@ namespace pmi
                 return typeof(v0200.DataAgencyGroup);
             if (inputType == typeof(astro25.ralromex.com.DataAgencyGroupList))
                 return typeof(v0200.DataAgencyGroupList);
-            if (inputType == typeof(astro25.ralromex.com.deletedDataAgencyGroupList))
+            if (inputType == typeof(v0200.deletedDataAgencyGroupList))
                 return typeof(v0200.deletedDataAgencyGroupList);
             if (inputType == typeof(astro25.ralromex.com.RfCrossBusyCrossMute))
                 return typeof(v0200.RfCrossBusyCrossMute);

@@ -3,6 +3,7 @@ namespace pmi.xsd
     using System;
     using System.ServiceModel;
     using astro25.ralromex.com;
+    using v0200 = astro25.ralromex.com.v0200;
 
     // The event arguments that PmiFaultHandler, pmiObjectClient and PmiClient raise: each carries the fault (or exception) it
     // reports, which a host can hand on to new PmiErrorResult(PmiFaultTypes.X, args.Fault).
@@ -153,53 +154,53 @@ namespace pmi.xsd
     /// <summary>The PMI fault wsDistNEOutOfSync.</summary>
     public class DistNEOutOfSyncArgs : EventArgs
     {
-        private wsDistNEOutOfSync fault;
+        private v0200.wsDistNEOutOfSync fault;
 
-        public DistNEOutOfSyncArgs(wsDistNEOutOfSync fault)
+        public DistNEOutOfSyncArgs(v0200.wsDistNEOutOfSync fault)
         {
             this.fault = fault;
         }
 
-        public wsDistNEOutOfSync Fault => fault;
+        public v0200.wsDistNEOutOfSync Fault => fault;
     }
 
     /// <summary>The PMI fault wsDistUnknownNE.</summary>
     public class DistUnknownNEArgs : EventArgs
     {
-        private wsDistUnknownNE fault;
+        private v0200.wsDistUnknownNE fault;
 
-        public DistUnknownNEArgs(wsDistUnknownNE fault)
+        public DistUnknownNEArgs(v0200.wsDistUnknownNE fault)
         {
             this.fault = fault;
         }
 
-        public wsDistUnknownNE Fault => fault;
+        public v0200.wsDistUnknownNE Fault => fault;
     }
 
     /// <summary>The PMI fault wsDistValidationError.</summary>
     public class DistValidationErrorArgs : EventArgs
     {
-        private wsDistValidationError fault;
+        private v0200.wsDistValidationError fault;
 
-        public DistValidationErrorArgs(wsDistValidationError fault)
+        public DistValidationErrorArgs(v0200.wsDistValidationError fault)
         {
             this.fault = fault;
         }
 
-        public wsDistValidationError Fault => fault;
+        public v0200.wsDistValidationError Fault => fault;
     }
 
     /// <summary>The PMI fault wsFailedToDetermineID.</summary>
     public class FailedToDetermineIDArgs : EventArgs
     {
-        private wsFailedToDetermineID fault;
+        private v0200.wsFailedToDetermineID fault;
 
-        public FailedToDetermineIDArgs(wsFailedToDetermineID fault)
+        public FailedToDetermineIDArgs(v0200.wsFailedToDetermineID fault)
         {
             this.fault = fault;
         }
 
-        public wsFailedToDetermineID Fault => fault;
+        public v0200.wsFailedToDetermineID Fault => fault;
     }
 
     /// <summary>The PMI fault wsFaultMessage.</summary>
@@ -218,235 +219,235 @@ namespace pmi.xsd
     /// <summary>The PMI fault wsInternalError.</summary>
     public class InternalErrorArgs : EventArgs
     {
-        private wsInternalError fault;
+        private v0200.wsInternalError fault;
 
-        public InternalErrorArgs(wsInternalError fault)
+        public InternalErrorArgs(v0200.wsInternalError fault)
         {
             this.fault = fault;
         }
 
-        public wsInternalError Fault => fault;
+        public v0200.wsInternalError Fault => fault;
     }
 
     /// <summary>The PMI fault wsJobRecordNotFound.</summary>
     public class JobRecordNotFoundArgs : EventArgs
     {
-        private wsJobRecordNotFound fault;
+        private v0200.wsJobRecordNotFound fault;
 
-        public JobRecordNotFoundArgs(wsJobRecordNotFound fault)
+        public JobRecordNotFoundArgs(v0200.wsJobRecordNotFound fault)
         {
             this.fault = fault;
         }
 
-        public wsJobRecordNotFound Fault => fault;
+        public v0200.wsJobRecordNotFound Fault => fault;
     }
 
     /// <summary>The PMI fault wsLicenseError.</summary>
     public class LicenseErrorArgs : EventArgs
     {
-        private wsLicenseError fault;
+        private v0200.wsLicenseError fault;
 
-        public LicenseErrorArgs(wsLicenseError fault)
+        public LicenseErrorArgs(v0200.wsLicenseError fault)
         {
             this.fault = fault;
         }
 
-        public wsLicenseError Fault => fault;
+        public v0200.wsLicenseError Fault => fault;
     }
 
     /// <summary>The PMI fault wsMismatchedDbVersion.</summary>
     public class MismatchedDbVersionArgs : EventArgs
     {
-        private wsMismatchedDbVersion fault;
+        private v0200.wsMismatchedDbVersion fault;
 
-        public MismatchedDbVersionArgs(wsMismatchedDbVersion fault)
+        public MismatchedDbVersionArgs(v0200.wsMismatchedDbVersion fault)
         {
             this.fault = fault;
         }
 
-        public wsMismatchedDbVersion Fault => fault;
+        public v0200.wsMismatchedDbVersion Fault => fault;
     }
 
     /// <summary>The PMI fault wsMissingDataToVersion.</summary>
     public class MissingDataToVersionArgs : EventArgs
     {
-        private wsMissingDataToVersion fault;
+        private v0200.wsMissingDataToVersion fault;
 
-        public MissingDataToVersionArgs(wsMissingDataToVersion fault)
+        public MissingDataToVersionArgs(v0200.wsMissingDataToVersion fault)
         {
             this.fault = fault;
         }
 
-        public wsMissingDataToVersion Fault => fault;
+        public v0200.wsMissingDataToVersion Fault => fault;
     }
 
     /// <summary>The PMI fault wsNoDefaultValueDefined.</summary>
     public class NoDefaultValueDefinedArgs : EventArgs
     {
-        private wsNoDefaultValueDefined fault;
+        private v0200.wsNoDefaultValueDefined fault;
 
-        public NoDefaultValueDefinedArgs(wsNoDefaultValueDefined fault)
+        public NoDefaultValueDefinedArgs(v0200.wsNoDefaultValueDefined fault)
         {
             this.fault = fault;
         }
 
-        public wsNoDefaultValueDefined Fault => fault;
+        public v0200.wsNoDefaultValueDefined Fault => fault;
     }
 
     /// <summary>The PMI fault wsNoNEInitialized.</summary>
     public class NoNEInitializedArgs : EventArgs
     {
-        private wsNoNEInitialized fault;
+        private v0200.wsNoNEInitialized fault;
 
-        public NoNEInitializedArgs(wsNoNEInitialized fault)
+        public NoNEInitializedArgs(v0200.wsNoNEInitialized fault)
         {
             this.fault = fault;
         }
 
-        public wsNoNEInitialized Fault => fault;
+        public v0200.wsNoNEInitialized Fault => fault;
     }
 
     /// <summary>The PMI fault wsObjectObsolete.</summary>
     public class ObjectObsoleteArgs : EventArgs
     {
-        private wsObjectObsolete fault;
+        private v0200.wsObjectObsolete fault;
 
-        public ObjectObsoleteArgs(wsObjectObsolete fault)
+        public ObjectObsoleteArgs(v0200.wsObjectObsolete fault)
         {
             this.fault = fault;
         }
 
-        public wsObjectObsolete Fault => fault;
+        public v0200.wsObjectObsolete Fault => fault;
     }
 
     /// <summary>The PMI fault wsPageNotFound.</summary>
     public class PageNotFoundArgs : EventArgs
     {
-        private wsPageNotFound fault;
+        private v0200.wsPageNotFound fault;
 
-        public PageNotFoundArgs(wsPageNotFound fault)
+        public PageNotFoundArgs(v0200.wsPageNotFound fault)
         {
             this.fault = fault;
         }
 
-        public wsPageNotFound Fault => fault;
+        public v0200.wsPageNotFound Fault => fault;
     }
 
     /// <summary>The PMI fault wsRecordNotFound.</summary>
     public class RecordNotFoundArgs : EventArgs
     {
-        private wsRecordNotFound fault;
+        private v0200.wsRecordNotFound fault;
 
-        public RecordNotFoundArgs(wsRecordNotFound fault)
+        public RecordNotFoundArgs(v0200.wsRecordNotFound fault)
         {
             this.fault = fault;
         }
 
-        public wsRecordNotFound Fault => fault;
+        public v0200.wsRecordNotFound Fault => fault;
     }
 
     /// <summary>The PMI fault wsSchemaViolation.</summary>
     public class SchemaViolationArgs : EventArgs
     {
-        private wsSchemaViolation fault;
+        private v0200.wsSchemaViolation fault;
 
-        public SchemaViolationArgs(wsSchemaViolation fault)
+        public SchemaViolationArgs(v0200.wsSchemaViolation fault)
         {
             this.fault = fault;
         }
 
-        public wsSchemaViolation Fault => fault;
+        public v0200.wsSchemaViolation Fault => fault;
     }
 
     /// <summary>The PMI fault wsServerBusy.</summary>
     public class ServerBusyArgs : EventArgs
     {
-        private wsServerBusy fault;
+        private v0200.wsServerBusy fault;
 
-        public ServerBusyArgs(wsServerBusy fault)
+        public ServerBusyArgs(v0200.wsServerBusy fault)
         {
             this.fault = fault;
         }
 
-        public wsServerBusy Fault => fault;
+        public v0200.wsServerBusy Fault => fault;
     }
 
     /// <summary>The PMI fault wsUnauthorizedUNCUser.</summary>
     public class UnauthorizedUNCUserArgs : EventArgs
     {
-        private wsUnauthorizedUNCUser fault;
+        private v0200.wsUnauthorizedUNCUser fault;
 
-        public UnauthorizedUNCUserArgs(wsUnauthorizedUNCUser fault)
+        public UnauthorizedUNCUserArgs(v0200.wsUnauthorizedUNCUser fault)
         {
             this.fault = fault;
         }
 
-        public wsUnauthorizedUNCUser Fault => fault;
+        public v0200.wsUnauthorizedUNCUser Fault => fault;
     }
 
     /// <summary>The PMI fault wsUnauthorizedUser.</summary>
     public class UnauthorizedUserArgs : EventArgs
     {
-        private wsUnauthorizedUser fault;
+        private v0200.wsUnauthorizedUser fault;
 
-        public UnauthorizedUserArgs(wsUnauthorizedUser fault)
+        public UnauthorizedUserArgs(v0200.wsUnauthorizedUser fault)
         {
             this.fault = fault;
         }
 
-        public wsUnauthorizedUser Fault => fault;
+        public v0200.wsUnauthorizedUser Fault => fault;
     }
 
     /// <summary>The PMI fault wsUNCAccountNotAvailable.</summary>
     public class UNCAccountNotAvailableArgs : EventArgs
     {
-        private wsUNCAccountNotAvailable fault;
+        private v0200.wsUNCAccountNotAvailable fault;
 
-        public UNCAccountNotAvailableArgs(wsUNCAccountNotAvailable fault)
+        public UNCAccountNotAvailableArgs(v0200.wsUNCAccountNotAvailable fault)
         {
             this.fault = fault;
         }
 
-        public wsUNCAccountNotAvailable Fault => fault;
+        public v0200.wsUNCAccountNotAvailable Fault => fault;
     }
 
     /// <summary>The PMI fault wsUnknownResourceId.</summary>
     public class UnknownResourceIdArgs : EventArgs
     {
-        private wsUnknownResourceId fault;
+        private v0200.wsUnknownResourceId fault;
 
-        public UnknownResourceIdArgs(wsUnknownResourceId fault)
+        public UnknownResourceIdArgs(v0200.wsUnknownResourceId fault)
         {
             this.fault = fault;
         }
 
-        public wsUnknownResourceId Fault => fault;
+        public v0200.wsUnknownResourceId Fault => fault;
     }
 
     /// <summary>The PMI fault wsUnsupportedVersion.</summary>
     public class UnsupportedVersionArgs : EventArgs
     {
-        private wsUnsupportedVersion fault;
+        private v0200.wsUnsupportedVersion fault;
 
-        public UnsupportedVersionArgs(wsUnsupportedVersion fault)
+        public UnsupportedVersionArgs(v0200.wsUnsupportedVersion fault)
         {
             this.fault = fault;
         }
 
-        public wsUnsupportedVersion Fault => fault;
+        public v0200.wsUnsupportedVersion Fault => fault;
     }
 
     /// <summary>The PMI fault wsWrongDataVersions.</summary>
     public class WrongDataVersionsArgs : EventArgs
     {
-        private wsWrongDataVersions fault;
+        private v0200.wsWrongDataVersions fault;
 
-        public WrongDataVersionsArgs(wsWrongDataVersions fault)
+        public WrongDataVersionsArgs(v0200.wsWrongDataVersions fault)
         {
             this.fault = fault;
         }
 
-        public wsWrongDataVersions Fault => fault;
+        public v0200.wsWrongDataVersions Fault => fault;
     }
 
 }

@@ -363,7 +363,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsDistValidationError")
             {
-                astro25.ralromex.com.wsDistValidationError ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsDistValidationError), responseStream) as astro25.ralromex.com.wsDistValidationError;
+                astro25.ralromex.com.v0200.wsDistValidationError ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsDistValidationError), responseStream) as astro25.ralromex.com.v0200.wsDistValidationError;
                 if ((DistValidationErrorEvent != null))
                 {
                     DistValidationErrorEvent(this, new DistValidationErrorArgs(ex));
@@ -371,7 +371,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsFailedToDetermineID")
             {
-                astro25.ralromex.com.wsFailedToDetermineID ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsFailedToDetermineID), responseStream) as astro25.ralromex.com.wsFailedToDetermineID;
+                astro25.ralromex.com.v0200.wsFailedToDetermineID ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsFailedToDetermineID), responseStream) as astro25.ralromex.com.v0200.wsFailedToDetermineID;
                 if ((FailedToDetermineIDEvent != null))
                 {
                     FailedToDetermineIDEvent(this, new FailedToDetermineIDArgs(ex));
@@ -379,7 +379,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsInternalError")
             {
-                astro25.ralromex.com.wsInternalError ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsInternalError), responseStream) as astro25.ralromex.com.wsInternalError;
+                astro25.ralromex.com.v0200.wsInternalError ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsInternalError), responseStream) as astro25.ralromex.com.v0200.wsInternalError;
                 if ((InternalErrorEvent != null))
                 {
                     InternalErrorEvent(this, new InternalErrorArgs(ex));
@@ -387,7 +387,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsJobRecordNotFound")
             {
-                astro25.ralromex.com.wsJobRecordNotFound ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsJobRecordNotFound), responseStream) as astro25.ralromex.com.wsJobRecordNotFound;
+                astro25.ralromex.com.v0200.wsJobRecordNotFound ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsJobRecordNotFound), responseStream) as astro25.ralromex.com.v0200.wsJobRecordNotFound;
                 if ((JobRecordNotFoundEvent != null))
                 {
                     JobRecordNotFoundEvent(this, new JobRecordNotFoundArgs(ex));
@@ -395,7 +395,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsLicenseError")
             {
-                astro25.ralromex.com.wsLicenseError ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsLicenseError), responseStream) as astro25.ralromex.com.wsLicenseError;
+                astro25.ralromex.com.v0200.wsLicenseError ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsLicenseError), responseStream) as astro25.ralromex.com.v0200.wsLicenseError;
                 if ((LicenseErrorEvent != null))
                 {
                     LicenseErrorEvent(this, new LicenseErrorArgs(ex));
@@ -403,7 +403,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsMismatchedDbVersion")
             {
-                astro25.ralromex.com.wsMismatchedDbVersion ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsMismatchedDbVersion), responseStream) as astro25.ralromex.com.wsMismatchedDbVersion;
+                astro25.ralromex.com.v0200.wsMismatchedDbVersion ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsMismatchedDbVersion), responseStream) as astro25.ralromex.com.v0200.wsMismatchedDbVersion;
                 if ((MismatchedDbVersionEvent != null))
                 {
                     MismatchedDbVersionEvent(this, new MismatchedDbVersionArgs(ex));
@@ -411,7 +411,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsMissingDataToVersion")
             {
-                astro25.ralromex.com.wsMissingDataToVersion ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsMissingDataToVersion), responseStream) as astro25.ralromex.com.wsMissingDataToVersion;
+                astro25.ralromex.com.v0200.wsMissingDataToVersion ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsMissingDataToVersion), responseStream) as astro25.ralromex.com.v0200.wsMissingDataToVersion;
                 if ((MissingDataToVersionEvent != null))
                 {
                     MissingDataToVersionEvent(this, new MissingDataToVersionArgs(ex));
@@ -419,7 +419,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsNoDefaultValueDefined")
             {
-                astro25.ralromex.com.wsNoDefaultValueDefined ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsNoDefaultValueDefined), responseStream) as astro25.ralromex.com.wsNoDefaultValueDefined;
+                astro25.ralromex.com.v0200.wsNoDefaultValueDefined ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsNoDefaultValueDefined), responseStream) as astro25.ralromex.com.v0200.wsNoDefaultValueDefined;
                 if ((NoDefaultValueDefinedEvent != null))
                 {
                     NoDefaultValueDefinedEvent(this, new NoDefaultValueDefinedArgs(ex));
@@ -427,7 +427,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsNoNEInitialized")
             {
-                astro25.ralromex.com.wsNoNEInitialized ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsNoNEInitialized), responseStream) as astro25.ralromex.com.wsNoNEInitialized;
+                astro25.ralromex.com.v0200.wsNoNEInitialized ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsNoNEInitialized), responseStream) as astro25.ralromex.com.v0200.wsNoNEInitialized;
                 if ((NoNEInitializedEvent != null))
                 {
                     NoNEInitializedEvent(this, new NoNEInitializedArgs(ex));
@@ -435,7 +435,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsPageNotFound")
             {
-                astro25.ralromex.com.wsPageNotFound ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsPageNotFound), responseStream) as astro25.ralromex.com.wsPageNotFound;
+                astro25.ralromex.com.v0200.wsPageNotFound ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsPageNotFound), responseStream) as astro25.ralromex.com.v0200.wsPageNotFound;
                 if ((PageNotFoundEvent != null))
                 {
                     PageNotFoundEvent(this, new PageNotFoundArgs(ex));
@@ -443,7 +443,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsRecordNotFound")
             {
-                astro25.ralromex.com.wsRecordNotFound ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsRecordNotFound), responseStream) as astro25.ralromex.com.wsRecordNotFound;
+                astro25.ralromex.com.v0200.wsRecordNotFound ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsRecordNotFound), responseStream) as astro25.ralromex.com.v0200.wsRecordNotFound;
                 if ((RecordNotFoundEvent != null))
                 {
                     RecordNotFoundEvent(this, new RecordNotFoundArgs(ex));
@@ -451,7 +451,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsSchemaViolation")
             {
-                astro25.ralromex.com.wsSchemaViolation ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsSchemaViolation), responseStream) as astro25.ralromex.com.wsSchemaViolation;
+                astro25.ralromex.com.v0200.wsSchemaViolation ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsSchemaViolation), responseStream) as astro25.ralromex.com.v0200.wsSchemaViolation;
                 if ((SchemaViolationEvent != null))
                 {
                     SchemaViolationEvent(this, new SchemaViolationArgs(ex));
@@ -459,7 +459,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsServerBusy")
             {
-                astro25.ralromex.com.wsServerBusy ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsServerBusy), responseStream) as astro25.ralromex.com.wsServerBusy;
+                astro25.ralromex.com.v0200.wsServerBusy ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsServerBusy), responseStream) as astro25.ralromex.com.v0200.wsServerBusy;
                 if ((ServerBusyEvent != null))
                 {
                     ServerBusyEvent(this, new ServerBusyArgs(ex));
@@ -467,7 +467,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsUnauthorizedUNCUser")
             {
-                astro25.ralromex.com.wsUnauthorizedUNCUser ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsUnauthorizedUNCUser), responseStream) as astro25.ralromex.com.wsUnauthorizedUNCUser;
+                astro25.ralromex.com.v0200.wsUnauthorizedUNCUser ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsUnauthorizedUNCUser), responseStream) as astro25.ralromex.com.v0200.wsUnauthorizedUNCUser;
                 if ((UnauthorizedUNCUserEvent != null))
                 {
                     UnauthorizedUNCUserEvent(this, new UnauthorizedUNCUserArgs(ex));
@@ -475,7 +475,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsUnauthorizedUser")
             {
-                astro25.ralromex.com.wsUnauthorizedUser ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsUnauthorizedUser), responseStream) as astro25.ralromex.com.wsUnauthorizedUser;
+                astro25.ralromex.com.v0200.wsUnauthorizedUser ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsUnauthorizedUser), responseStream) as astro25.ralromex.com.v0200.wsUnauthorizedUser;
                 if ((UnauthorizedUserEvent != null))
                 {
                     UnauthorizedUserEvent(this, new UnauthorizedUserArgs(ex));
@@ -483,7 +483,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsUNCAccountNotAvailable")
             {
-                astro25.ralromex.com.wsUNCAccountNotAvailable ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsUNCAccountNotAvailable), responseStream) as astro25.ralromex.com.wsUNCAccountNotAvailable;
+                astro25.ralromex.com.v0200.wsUNCAccountNotAvailable ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsUNCAccountNotAvailable), responseStream) as astro25.ralromex.com.v0200.wsUNCAccountNotAvailable;
                 if ((UNCAccountNotAvailableEvent != null))
                 {
                     UNCAccountNotAvailableEvent(this, new UNCAccountNotAvailableArgs(ex));
@@ -491,7 +491,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsUnknownResourceId")
             {
-                astro25.ralromex.com.wsUnknownResourceId ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsUnknownResourceId), responseStream) as astro25.ralromex.com.wsUnknownResourceId;
+                astro25.ralromex.com.v0200.wsUnknownResourceId ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsUnknownResourceId), responseStream) as astro25.ralromex.com.v0200.wsUnknownResourceId;
                 if ((UnknownResourceIdEvent != null))
                 {
                     UnknownResourceIdEvent(this, new UnknownResourceIdArgs(ex));
@@ -499,7 +499,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsUnsupportedVersion")
             {
-                astro25.ralromex.com.wsUnsupportedVersion ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsUnsupportedVersion), responseStream) as astro25.ralromex.com.wsUnsupportedVersion;
+                astro25.ralromex.com.v0200.wsUnsupportedVersion ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsUnsupportedVersion), responseStream) as astro25.ralromex.com.v0200.wsUnsupportedVersion;
                 if ((UnsupportedVersionEvent != null))
                 {
                     UnsupportedVersionEvent(this, new UnsupportedVersionArgs(ex));
@@ -507,7 +507,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsWrongDataVersions")
             {
-                astro25.ralromex.com.wsWrongDataVersions ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsWrongDataVersions), responseStream) as astro25.ralromex.com.wsWrongDataVersions;
+                astro25.ralromex.com.v0200.wsWrongDataVersions ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsWrongDataVersions), responseStream) as astro25.ralromex.com.v0200.wsWrongDataVersions;
                 if ((WrongDataVersionsEvent != null))
                 {
                     WrongDataVersionsEvent(this, new WrongDataVersionsArgs(ex));
@@ -539,7 +539,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsDistNEOutOfSync")
             {
-                astro25.ralromex.com.wsDistNEOutOfSync ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsDistNEOutOfSync), responseStream) as astro25.ralromex.com.wsDistNEOutOfSync;
+                astro25.ralromex.com.v0200.wsDistNEOutOfSync ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsDistNEOutOfSync), responseStream) as astro25.ralromex.com.v0200.wsDistNEOutOfSync;
                 if ((DistNEOutOfSyncEvent != null))
                 {
                     DistNEOutOfSyncEvent(this, new DistNEOutOfSyncArgs(ex));
@@ -547,7 +547,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsDistUnknownNE")
             {
-                astro25.ralromex.com.wsDistUnknownNE ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsDistUnknownNE), responseStream) as astro25.ralromex.com.wsDistUnknownNE;
+                astro25.ralromex.com.v0200.wsDistUnknownNE ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsDistUnknownNE), responseStream) as astro25.ralromex.com.v0200.wsDistUnknownNE;
                 if ((DistUnknownNEEvent != null))
                 {
                     DistUnknownNEEvent(this, new DistUnknownNEArgs(ex));
@@ -555,7 +555,7 @@ namespace pmi.xsd
             }
             else if (elementName == "wsObjectObsolete")
             {
-                astro25.ralromex.com.wsObjectObsolete ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.wsObjectObsolete), responseStream) as astro25.ralromex.com.wsObjectObsolete;
+                astro25.ralromex.com.v0200.wsObjectObsolete ex = this.HandlePmiFaultMessage(typeof(astro25.ralromex.com.v0200.wsObjectObsolete), responseStream) as astro25.ralromex.com.v0200.wsObjectObsolete;
                 if ((ObjectObsoleteEvent != null))
                 {
                     ObjectObsoleteEvent(this, new ObjectObsoleteArgs(ex));

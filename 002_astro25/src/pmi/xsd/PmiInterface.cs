@@ -26,9 +26,9 @@ namespace pmi.xsd
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         [System.ComponentModel.Browsable(false)]
-        public astro25.ralromex.com.AccessPointName AstroObject { get { lock(astroLock) { return astroObject; } } set {  lock(astroLock) {  astroObject = value; } }}
+        public astro25.ralromex.com.v0200.AccessPointName AstroObject { get { lock(astroLock) { return astroObject; } } set {  lock(astroLock) {  astroObject = value; } }}
         private System.Object astroLock = new System.Object();
-        private astro25.ralromex.com.AccessPointName astroObject = new astro25.ralromex.com.AccessPointName() ;
+        private astro25.ralromex.com.v0200.AccessPointName astroObject = new astro25.ralromex.com.v0200.AccessPointName() ;
 
         [CreateOnly(true)]
         [System.ComponentModel.DisplayName("APN Network ID")]
@@ -56,7 +56,7 @@ namespace pmi.xsd
         {
         }
 
-        public AccessPointName(astro25.ralromex.com.AccessPointName p)
+        public AccessPointName(astro25.ralromex.com.v0200.AccessPointName p)
         {
             AstroObject = p;
         }
