@@ -51,23 +51,24 @@ namespace GenWatchHelper
 
         public static SqlConnectionStringBuilder GetSqlAuthConnectionStringBuilder(string server, string database, string user, string pwd, bool pooled, bool persistSecurityInfo)
         {
-            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
-            builder.DataSource = server;
-            builder.InitialCatalog = database;
+            SqlConnectionStringBuilder builder = GetConnectionStringBuilder(server, database, pooled, persistSecurityInfo);
             builder.UserID = user;
             builder.Password = pwd;
-            builder.Pooling = pooled;
-            builder.PersistSecurityInfo = persistSecurityInfo;
-            builder.ApplicationName = AppBranding.Instance.AppName;
             return builder;
         }
 
         public static SqlConnectionStringBuilder GetWindowsAuthConnectionStringBuilder(string server, string database, bool pooled, bool persistSecurityInfo)
         {
+            SqlConnectionStringBuilder builder = GetConnectionStringBuilder(server, database, pooled, persistSecurityInfo);
+            builder.IntegratedSecurity = true;
+            return builder;
+        }
+
+        private static SqlConnectionStringBuilder GetConnectionStringBuilder(string server, string database, bool pooled, bool persistSecurityInfo)
+        {
             SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
             builder.DataSource = server;
             builder.InitialCatalog = database;
-            builder.IntegratedSecurity = true;
             builder.Pooling = pooled;
             builder.PersistSecurityInfo = persistSecurityInfo;
             builder.ApplicationName = AppBranding.Instance.AppName;

@@ -5,6 +5,7 @@ namespace DrasaRex.Module.ToSQL
 	using System.Windows.Forms;
 
 	using DrasaRex.CMAF;
+	using DrasaRex.Windows.Forms;
 
 	/// <summary>
 	/// Edits the settings of a ToSQL module: the connection string, the DB queue folder and the
@@ -47,25 +48,9 @@ namespace DrasaRex.Module.ToSQL
 			fReaders.Columns.Add(CMAFReaderSetting.PipeSettingName, "Reader pipe");
 			fReaders.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 
-			Button ok = new Button();
-			ok.Text = "OK";
-			ok.DialogResult = DialogResult.OK;
-			ok.Click += new EventHandler(ok_Click);
-			Button cancel = new Button();
-			cancel.Text = "Cancel";
-			cancel.DialogResult = DialogResult.Cancel;
-			FlowLayoutPanel buttons = new FlowLayoutPanel();
-			buttons.Dock = DockStyle.Bottom;
-			buttons.FlowDirection = FlowDirection.RightToLeft;
-			buttons.Height = 35;
-			buttons.Controls.Add(cancel);
-			buttons.Controls.Add(ok);
-
 			Controls.Add(fReaders);
 			Controls.Add(fields);
-			Controls.Add(buttons);
-			AcceptButton = ok;
-			CancelButton = cancel;
+			Button ok = DialogButtons.AddOkCancel(this, ok_Click);
 
 			fConnectionString.ReadOnly = fDBQPath.ReadOnly = fReaders.ReadOnly = readOnly;
 			fReaders.AllowUserToAddRows = !readOnly;

@@ -148,6 +148,30 @@ namespace GenWatchHelper.AliasHelper
 			return true;
 		}
 
+		/// <summary>
+		/// Delete of a talkgroup or unit ID: a module instance runs the statement that its procedure
+		/// builder gives for Uniq (or hands it back in sql for a batch); any other is marked pending delete.
+		/// </summary>
+		protected bool DeleteThrough(Func<int, string> deleteStatement, ref string sql, bool batchQuery, string windowsPrincipal)
+		{
+			if (IsModuleInstance)
+			{
+				string statement = deleteStatement(Uniq);
+				if (batchQuery)
+					sql = statement;
+				else if (Database.ExecuteNonQueryAs(statement, windowsPrincipal) <= 0)
+					return false;
+			}
+			else
+			{
+				PendingState = PendingStates.PendingDelete;
+			}
+
+			if (!Silent && OnDeleted != null)
+				OnDeleted(this, windowsPrincipal);
+			return true;
+		}
+
 		public virtual bool Reload()
 		{
 			if (PendingState == PendingStates.PendingReload)

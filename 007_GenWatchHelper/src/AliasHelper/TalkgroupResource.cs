@@ -46,30 +46,9 @@ namespace GenWatchHelper.AliasHelper
             MySystem = mySystem;
         }
 
-        public override bool Delete(string windowsPrincipal)
-        {
-            string sql = string.Empty;
-            return Delete(ref sql, false, windowsPrincipal);
-        }
-
         public override bool Delete(ref string sql, bool batchQuery, string windowsPrincipal)
         {
-            if (IsModuleInstance)
-            {
-                string statement = GwDatabase.Procedures.Resources.Talkgroups.Delete(Uniq);
-                if (batchQuery)
-                    sql = statement;
-                else if (Database.ExecuteNonQueryAs(statement, windowsPrincipal) <= 0)
-                    return false;
-            }
-            else
-            {
-                PendingState = PendingStates.PendingDelete;
-            }
-
-            if (!Silent && OnDeleted != null)
-                OnDeleted(this, windowsPrincipal);
-            return true;
+            return DeleteThrough(GwDatabase.Procedures.Resources.Talkgroups.Delete, ref sql, batchQuery, windowsPrincipal);
         }
 
         public override string GetResourceKeyString()

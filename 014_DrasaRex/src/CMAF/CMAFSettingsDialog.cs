@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DrasaRex.Module;
+using DrasaRex.Windows.Forms;
 
 namespace DrasaRex.CMAF
 {
@@ -29,24 +30,8 @@ namespace DrasaRex.CMAF
             fGrid.Columns.Add("Filter", "Filter");
             fGrid.Columns[2].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 
-            Button ok = new Button();
-            ok.Text = "OK";
-            ok.DialogResult = DialogResult.OK;
-            ok.Click += new EventHandler(ok_Click);
-            Button cancel = new Button();
-            cancel.Text = "Cancel";
-            cancel.DialogResult = DialogResult.Cancel;
-            FlowLayoutPanel buttons = new FlowLayoutPanel();
-            buttons.Dock = DockStyle.Bottom;
-            buttons.FlowDirection = FlowDirection.RightToLeft;
-            buttons.Height = 35;
-            buttons.Controls.Add(cancel);
-            buttons.Controls.Add(ok);
-
             Controls.Add(fGrid);
-            Controls.Add(buttons);
-            AcceptButton = ok;
-            CancelButton = cancel;
+            DialogButtons.AddOkCancel(this, ok_Click);
         }
 
         public Settings Settings

@@ -34,24 +34,8 @@ namespace DrasaRex.Windows.Forms
                 fGrid.Rows[row].Cells[1].ReadOnly = !(value is string || value is bool || (value != null && value.GetType().IsPrimitive));
             }
 
-            Button ok = new Button();
-            ok.Text = "OK";
-            ok.DialogResult = DialogResult.OK;
-            ok.Click += new EventHandler(ok_Click);
-            Button cancel = new Button();
-            cancel.Text = "Cancel";
-            cancel.DialogResult = DialogResult.Cancel;
-            FlowLayoutPanel buttons = new FlowLayoutPanel();
-            buttons.Dock = DockStyle.Bottom;
-            buttons.FlowDirection = FlowDirection.RightToLeft;
-            buttons.Height = 35;
-            buttons.Controls.Add(cancel);
-            buttons.Controls.Add(ok);
-
             Controls.Add(fGrid);
-            Controls.Add(buttons);
-            AcceptButton = ok;
-            CancelButton = cancel;
+            DialogButtons.AddOkCancel(this, ok_Click);
         }
 
         private void ok_Click(object sender, EventArgs e)
