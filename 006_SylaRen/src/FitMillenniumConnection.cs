@@ -582,7 +582,7 @@ namespace SylaRen
                                         }
 
                                         packet.Position++;
-                                        if (packet.Position >= readBuffer.Count)
+                                        if (!packet.PacketRead && packet.Position >= readBuffer.Count)
                                         {
                                             readPosWarned = true;
                                         }

@@ -283,6 +283,7 @@ namespace SylaRen
             if (millennium.MillenniumDeviceType == FitMillenniumConnection.MillenniumDeviceTypes.XTL)
             {
                 millennium.XTLDeviceName = GetNeXTLDeviceName();
+                millennium.devicelost += delegate { LogError("The XTL radio is not among the dial-up devices (Motorola XTL Series Mobile Radio)."); };
             }
             millennium.IncrementStepSizeRx = SettingEnum<IChannelInitialization.RangeIncrementStepSizes>("Increment_Step_Size_RX");
             millennium.IncrementStepSizeTx = SettingEnum<IChannelInitialization.RangeIncrementStepSizes>("Increment_Step_Size_TX");

@@ -42,6 +42,7 @@ namespace MillenniumReceiverStandIn
         private readonly List<FeedLine> fFeed;
         private readonly object fSendLock = new object();
         private Socket fSocket;
+        private TcpListener fListener;
         private byte fSequence;
         private byte[] fChallenge;
         private volatile bool fUnlocked;
@@ -137,16 +138,29 @@ namespace MillenniumReceiverStandIn
 
         public void Run(IPEndPoint endPoint)
         {
-            TcpListener listener = new TcpListener(endPoint);
-            listener.Start();
+            fListener = new TcpListener(endPoint);
+            fListener.Start();
             Say("listening on " + endPoint);
             while (true)
             {
-                Socket socket = listener.AcceptSocket();
+                Socket socket;
+                try { socket = fListener.AcceptSocket(); }
+                catch (SocketException) { return; }
+                catch (ObjectDisposedException) { return; }
                 Say("host connected from " + socket.RemoteEndPoint);
                 Serve(socket);
                 Say("host gone");
             }
+        }
+
+        // Ends Run: the listener and the host's socket are closed.
+        public void Stop()
+        {
+            if (fListener != null)
+                fListener.Stop();
+            Socket socket = fSocket;
+            if (socket != null)
+                socket.Close();
         }
 
         private void Serve(Socket socket)
