@@ -89,7 +89,7 @@ namespace SqlServerStandIn
             var result = new Result();
             using (var cmd = db.CreateCommand())
             {
-                cmd.CommandText = Regex.Replace(sql, @"(?<![\w\]])(\[dbo\]|dbo)\s*\.\s*|\s+WITH\s*\(\s*NOLOCK\s*\)|\(\s*NOLOCK\s*\)", "", RegexOptions.IgnoreCase);
+                cmd.CommandText = Sqlite(Regex.Replace(sql, @"(?<![\w\]])(\[dbo\]|dbo)\s*\.\s*|\s+WITH\s*\(\s*NOLOCK\s*\)|\(\s*NOLOCK\s*\)", "", RegexOptions.IgnoreCase));
                 foreach (var p in parameters)
                     cmd.Parameters.Add(new SqliteParameter(p.Name.StartsWith("@") ? p.Name : "@" + p.Name, SqliteValue(p.Value)));
                 using (var reader = cmd.ExecuteReader())
@@ -119,6 +119,18 @@ namespace SqlServerStandIn
                 }
             }
             return result;
+        }
+
+        /// <summary>
+        /// Three T-SQL forms in SQLite's words: ISNULL is IFNULL, CONVERT(datetime, text[, style]) is the
+        /// text (dates are kept as ISO text, which compares in order), SELECT TOP n is a LIMIT n.
+        /// </summary>
+        static string Sqlite(string sql)
+        {
+            sql = Regex.Replace(sql, @"\bISNULL\s*\(", "IFNULL(", RegexOptions.IgnoreCase);
+            sql = Regex.Replace(sql, @"\bCONVERT\s*\(\s*datetime\s*,\s*([^,()]+?)\s*(,\s*\d+\s*)?\)", "$1", RegexOptions.IgnoreCase);
+            var top = Regex.Match(sql, @"^\s*SELECT\s+TOP\s*\(?\s*(\d+)\s*\)?\s", RegexOptions.IgnoreCase);
+            return top.Success ? "SELECT " + sql.Substring(top.Length).TrimEnd().TrimEnd(';') + " LIMIT " + top.Groups[1].Value : sql;
         }
 
         /// <summary>Runs a statement in SQLite as it is and records it.</summary>

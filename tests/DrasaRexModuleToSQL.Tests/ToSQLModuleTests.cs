@@ -157,7 +157,7 @@ namespace DrasaRexModuleToSQL.Tests
             {
                 // The client's pool refuses the connection string for a while after a failed connection.
                 List<string> rows = Statements();
-                for (int i = 0; i < 200 && !rows.Contains("INSERT INTO Calls VALUES (2)"); i++)
+                for (int i = 0; i < 200 && !(rows.Contains("INSERT INTO Calls VALUES (1)") && rows.Contains("INSERT INTO Calls VALUES (2)")); i++)
                 {
                     Thread.Sleep(100);
                     rows = Statements();

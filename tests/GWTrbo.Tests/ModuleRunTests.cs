@@ -129,14 +129,14 @@ namespace GWTrbo.Tests
         [Fact]
         public void TheLinkGoesDownWhenTheRepeaterStopsAndComesBackWithIt()
         {
-            bool down = false;
+            System.Threading.ManualResetEvent down = new System.Threading.ManualResetEvent(false);
             Start(1500);
-            connection.OnLinkDown += (s, e) => down = true;
+            connection.OnLinkDown += (s, e) => down.Set();
             int port = repeater.Port;
 
             repeater.Stop();
             Assert.NotNull(NextConnectionState(GWEnumerations.ConnectionStates.NoDataReceived));
-            Assert.True(down);
+            Assert.True(down.WaitOne(5000)); // raised on the timer's thread just after the state packet goes out
             Assert.False(connection.LinkUp);
 
             repeater = new MasterRepeater();

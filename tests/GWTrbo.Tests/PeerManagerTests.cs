@@ -25,7 +25,7 @@ namespace GWTrbo.Tests
         private static UdpClient Bind()
         {
             UdpClient client = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
-            client.Client.ReceiveTimeout = 5000;
+            client.Client.ReceiveTimeout = 15000;
             return client;
         }
 

@@ -7,6 +7,7 @@ using Xunit;
 
 namespace GenWatchHelper.Tests
 {
+    [Collection("Windows")] // one form test at a time: Mono's WinForms shares its open forms and modality across threads
     public class LoginTests
     {
         /// <summary>

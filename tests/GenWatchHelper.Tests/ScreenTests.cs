@@ -89,12 +89,30 @@ namespace GenWatchHelper.Tests
             }
         }
 
+        /// <summary>
+        /// Runs the action on the form's thread once the form takes input: while a message box of the
+        /// form's own (such as one its start-up refresh shows) is open, the form is disabled and
+        /// ignores clicks and Close.
+        /// </summary>
+        public static void WhenEnabled(Form form, Action action)
+        {
+            var wait = new Timer { Interval = 50 };
+            wait.Tick += delegate
+            {
+                if (!form.Enabled) return;
+                wait.Dispose();
+                action();
+            };
+            wait.Start();
+        }
+
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true)[0];
         }
     }
 
+    [Collection("Windows")] // one form test at a time: Mono's WinForms shares its open forms and modality across threads
     public class ScreenTests
     {
         [Fact]
@@ -220,7 +238,7 @@ namespace GenWatchHelper.Tests
         [Fact]
         public void ActivationHandsTheChosenLicenseUpdateFileToItsCaller()
         {
-            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "gw-activation-test.lic");
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "gw-activation-" + Guid.NewGuid().ToString("N") + ".lic");
             System.IO.File.WriteAllText(file, "update");
             string chosen = null;
             var activation = new GenWatchHelper.Forms.frmActivateProducts("REQ-7", "[NOT SET]", true);
@@ -346,19 +364,23 @@ namespace GenWatchHelper.Tests
             Ui.WithDatabase(() =>
             {
                 GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.GenGETServerName, string.Empty);
+                Database.ExecuteNonQuery(@"INSERT INTO ARC_Calls_ReportView (WacnId, SystemId, ZoneId, SiteId, Unit, TargetUnit, TG_DisplayID, ActivityType, StartDT, EndDT)
+                    VALUES ('BEE00', '1A2', 1, 3, 2001, 0, '100', 'Group Call', '2026-03-01 09:00:00.000', '2026-03-01 09:00:05.000'),
+                           ('BEE00', '1A2', 1, 3, 2001, 0, '100', 'Group Call', '2026-03-01 21:00:00.000', '2026-03-01 21:00:05.000')");
                 var history = new frmHistory("BEE00", "1A2", 2001, "2001", "Medic 1", new GlobalSettings());
-                Ui.Run(() => history.ShowDialog(), onWindow: w => { if (w == history) w.BeginInvoke(new MethodInvoker(() =>
+                Ui.Run(() => history.ShowDialog(), onWindow: w => { if (w == history) Ui.WhenEnabled(history, () =>
                 {
                     Ui.Find<DateTimePicker>(history, "dtFrom").Value = new DateTime(2026, 3, 1, 8, 0, 0);
                     Ui.Find<DateTimePicker>(history, "dtTo").Value = new DateTime(2026, 3, 1, 20, 0, 0);
                     Ui.Find<Button>(history, "btnRefresh").PerformClick();
                     history.Close();
-                })); });
+                }); });
                 var asks = Recorded("%ARC_Calls_ReportView%");
                 System.Data.DataRow asked = asks.Rows[asks.Rows.Count - 1];
                 Assert.Contains("@unitId=2001", Convert.ToString(asked["Parameters"]));
                 Assert.Contains("2026-03-01 08:00", Convert.ToString(asked["Parameters"]));
                 Assert.Contains("2026-03-01 20:00", Convert.ToString(asked["Parameters"]));
+                Assert.Equal("1 record(s) found.", Ui.Find<Label>(history, "lblProgress").Text);
                 history.Dispose();
             });
         }
@@ -370,13 +392,13 @@ namespace GenWatchHelper.Tests
             {
                 GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.GenGETServerName, string.Empty);
                 var history = new frmHistory("BEE00", "1A2", 2001, "2001", "Medic 1", new GlobalSettings());
-                List<string> texts = Ui.Run(() => history.ShowDialog(), DialogResult.Cancel, w => { if (w == history) w.BeginInvoke(new MethodInvoker(() =>
+                List<string> texts = Ui.Run(() => history.ShowDialog(), DialogResult.Cancel, w => { if (w == history) Ui.WhenEnabled(history, () =>
                 {
                     Ui.Find<DateTimePicker>(history, "dtFrom").Value = new DateTime(2026, 3, 2, 8, 0, 0);
                     Ui.Find<DateTimePicker>(history, "dtTo").Value = new DateTime(2026, 3, 1, 8, 0, 0);
                     Ui.Find<Button>(history, "btnRefresh").PerformClick();
                     history.Close();
-                })); });
+                }); });
                 Assert.Contains(texts, t => t.StartsWith("The To date/time entered is earlier than the From date/time."));
                 Assert.DoesNotContain(Recorded("%ARC_Calls_ReportView%").Rows.Cast<System.Data.DataRow>(),
                     r => Convert.ToString(r["Parameters"]).Contains("2026-03-02 08:00"));
