@@ -2,13 +2,16 @@ using System;
 
 namespace DorneFen.SystemResources
 {
+    /// <summary>
+    /// A radio or a talkgroup of a system, known by its id.
+    /// </summary>
     [Serializable()]
-    public class P25Subscriber : P25BaseResource
+    public abstract class P25IdResource : P25BaseResource
     {
         public P25System ParentSystem;
         public int Id;
 
-        public P25Subscriber(P25System parentSystem, int uniq, int id)
+        protected P25IdResource(P25System parentSystem, int uniq, int id)
         {
             ParentSystem = parentSystem;
             Uniq = uniq;
@@ -21,6 +24,14 @@ namespace DorneFen.SystemResources
         public string GetId(P25Site site)
         {
             return Id.ToString();
+        }
+    }
+
+    [Serializable()]
+    public class P25Subscriber : P25IdResource
+    {
+        public P25Subscriber(P25System parentSystem, int uniq, int id) : base(parentSystem, uniq, id)
+        {
         }
     }
 
@@ -41,26 +52,13 @@ namespace DorneFen.SystemResources
     }
 
     [Serializable()]
-    public class P25Group : P25BaseResource
+    public class P25Group : P25IdResource
     {
-        public P25System ParentSystem;
-        public int Id;
         public bool IsAnnouncementGroup;
         public int MultiGroupUniq;
 
-        public P25Group(P25System parentSystem, int uniq, int id)
+        public P25Group(P25System parentSystem, int uniq, int id) : base(parentSystem, uniq, id)
         {
-            ParentSystem = parentSystem;
-            Uniq = uniq;
-            Id = id;
-        }
-
-        /// <summary>
-        /// The talkgroup id as shown for a call at the given site.
-        /// </summary>
-        public string GetId(P25Site site)
-        {
-            return Id.ToString();
         }
     }
 
