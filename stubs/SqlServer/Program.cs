@@ -20,6 +20,9 @@ namespace SqlServerStandIn
             if (string.IsNullOrEmpty(folder))
                 folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
             var server = new SqlServer(folder);
+            // Logins: "user=password" pairs separated by ';' (none: every login is taken).
+            foreach (string login in (ConfigurationManager.AppSettings["Logins"] ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                server.Logins[login.Split('=')[0]] = login.Substring(login.IndexOf('=') + 1);
             // Schema files: the arguments, else the setting Schema (file paths separated by ';').
             string schema = args.Length > 0 ? string.Join(";", args) : ConfigurationManager.AppSettings["Schema"] ?? "";
             foreach (string file in schema.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))

@@ -16,6 +16,8 @@ namespace SqlServerStandIn
         readonly List<TcpClient> clients = new List<TcpClient>();
         public Store Store { get; private set; }
         public int Port { get; private set; }
+        /// <summary>SQL Server logins and their passwords; while it is empty, every login is taken.</summary>
+        public readonly Dictionary<string, string> Logins = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         public SqlServer(string dataFolder)
         {
@@ -170,6 +172,13 @@ namespace SqlServerStandIn
             string user = LoginString(m, 40);
             string db = LoginString(m, 68);
             if (db.Length > 0) database = db;
+            string password;
+            if (server.Logins.Count > 0 && !(server.Logins.TryGetValue(user, out password) && password == Password(m)))
+            {
+                server.Store.Log(database, "login", "user " + user + " refused", "");
+                Send(w => { w.Error(18456, "Login failed for user '" + user + "'."); w.Done(2, 0, 0); });
+                return;
+            }
             server.Store.Log(database, "login", "user " + user + ", application " + LoginString(m, 48), "");
             Send(w =>
             {
@@ -184,6 +193,19 @@ namespace SqlServerStandIn
                 w.Byte(0xAD); w.UShort(a.Length); w.Bytes(a);
                 w.Done(0, 0, 0);
             });
+        }
+
+        /// <summary>The login's password, which TDS sends with each byte's halves swapped and XORed with 0xA5.</summary>
+        static string Password(byte[] m)
+        {
+            int offset = BitConverter.ToUInt16(m, 44), count = BitConverter.ToUInt16(m, 46);
+            byte[] b = new byte[count * 2];
+            for (int i = 0; i < b.Length; i++)
+            {
+                int x = m[offset + i] ^ 0xA5;
+                b[i] = (byte)((x << 4 | x >> 4) & 0xFF);
+            }
+            return Encoding.Unicode.GetString(b);
         }
 
         static string LoginString(byte[] m, int at)

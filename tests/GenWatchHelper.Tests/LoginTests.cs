@@ -67,7 +67,7 @@ namespace GenWatchHelper.Tests
         }
 
         [Fact]
-        public void LoginIsRefusedForAnUnknownUserAndForAMissingHostName()
+        public void LoginIsRefusedForAnUnknownUserAWrongPasswordAndAMissingHostName()
         {
             Ui.WithDatabase(() =>
             {
@@ -77,6 +77,9 @@ namespace GenWatchHelper.Tests
                 Assert.Equal(DialogResult.No, LogIn(main, "localhost", "Nobody", "pw", out texts, out log));
                 Assert.Contains("Nobody: Login Failed: Username not recognized", log);
                 Assert.Empty(texts);
+
+                Assert.Equal(DialogResult.No, LogIn(Host(), "localhost", "Dispatcher", "wrong", out texts, out log));
+                Assert.StartsWith("Login failed:\n\nPlease double check your username and password", Assert.Single(texts));
 
                 main = Host();
                 Assert.Equal(DialogResult.Cancel, LogIn(main, string.Empty, "Dispatcher", "pw", out texts, out log));

@@ -61,6 +61,9 @@ namespace GenWatchHelper.Tests
         {
             string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "gw-screens-" + Guid.NewGuid().ToString("N"));
             var server = new SqlServerStandIn.SqlServer(folder);
+            server.Logins["Admin"] = "admin";
+            server.Logins["Dispatcher"] = "pw";
+            server.Logins["Nobody"] = "pw";
             server.Start(0);
             try
             {
