@@ -113,6 +113,24 @@ namespace SylaRen.Tests
         }
 
         [Fact]
+        public void PauseKeepsRowsOutOfTheActivityPaneButStillArchivesThem()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "sylaren-pause-" + Guid.NewGuid().ToString("N"));
+            _connection.rda = new RawDataArchiver(dir, 7);   // as a started connection has it
+            var pause = (ToolStripMenuItem)Field("btnPause").GetValue(_view);
+            pause.PerformClick();
+            Feed(Packet("Group Call", "Talkgroup", "100"));
+            pause.PerformClick();
+            Feed(Packet("Group Call", "Talkgroup", "200"));
+            _connection.rda.CloseFilestream();
+
+            Assert.Equal(new[] { "200" }, List("lvActivity").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+            string archived = System.IO.File.ReadAllText(System.IO.Directory.GetFiles(dir, "GW3_*.RAW").Single());
+            Assert.StartsWith("Group Call\t100", archived);   // the paused row; a batch is written when the next one begins
+            System.IO.Directory.Delete(dir, true);
+        }
+
+        [Fact]
         public void AControlChannelOfAnotherSystemInvalidatesTheLicence()
         {
             // The connection is licensed for system 0x1A2 (418); IDs up to 256 are not compared.
