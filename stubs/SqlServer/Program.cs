@@ -22,7 +22,10 @@ namespace SqlServerStandIn
             var server = new SqlServer(folder);
             // Logins: "user=password" pairs separated by ';' (none: every login is taken).
             foreach (string login in (ConfigurationManager.AppSettings["Logins"] ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
-                server.Logins[login.Split('=')[0]] = login.Substring(login.IndexOf('=') + 1);
+            {
+                int equals = login.IndexOf('=');
+                server.Logins[login.Substring(0, equals)] = login.Substring(equals + 1);
+            }
             // Schema files: the arguments, else the setting Schema (file paths separated by ';').
             string schema = args.Length > 0 ? string.Join(";", args) : ConfigurationManager.AppSettings["Schema"] ?? "";
             foreach (string file in schema.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))

@@ -81,7 +81,7 @@ namespace SqlServerStandIn
         }
 
         /// <summary>
-        /// One statement in SQLite (the dbo schema prefix, NOLOCK hints dropped);
+        /// One statement in SQLite (in SQLite's words, see Sqlite);
         /// result columns carry the declared types of the columns they come from.
         /// </summary>
         public Result Execute(SqliteConnection db, string sql, List<Parameter> parameters)
@@ -89,7 +89,7 @@ namespace SqlServerStandIn
             var result = new Result();
             using (var cmd = db.CreateCommand())
             {
-                cmd.CommandText = Sqlite(Regex.Replace(sql, @"(?<![\w\]])(\[dbo\]|dbo)\s*\.\s*|\s+WITH\s*\(\s*NOLOCK\s*\)|\(\s*NOLOCK\s*\)", "", RegexOptions.IgnoreCase));
+                cmd.CommandText = Sqlite(sql);
                 foreach (var p in parameters)
                     cmd.Parameters.Add(new SqliteParameter(p.Name.StartsWith("@") ? p.Name : "@" + p.Name, SqliteValue(p.Value)));
                 using (var reader = cmd.ExecuteReader())
@@ -122,11 +122,13 @@ namespace SqlServerStandIn
         }
 
         /// <summary>
-        /// Three T-SQL forms in SQLite's words: ISNULL is IFNULL, CONVERT(datetime, text[, style]) is the
-        /// text (dates are kept as ISO text, which compares in order), SELECT TOP n is a LIMIT n.
+        /// T-SQL in SQLite's words: the dbo schema prefix and NOLOCK hints go, ISNULL is IFNULL,
+        /// CONVERT(datetime, text[, style]) is the text (dates are kept as ISO text, which compares in
+        /// order), SELECT TOP n is a LIMIT n.
         /// </summary>
         static string Sqlite(string sql)
         {
+            sql = Regex.Replace(sql, @"(?<![\w\]])(\[dbo\]|dbo)\s*\.\s*|\s+WITH\s*\(\s*NOLOCK\s*\)|\(\s*NOLOCK\s*\)", "", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\bISNULL\s*\(", "IFNULL(", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\bCONVERT\s*\(\s*datetime\s*,\s*([^,()]+?)\s*(,\s*\d+\s*)?\)", "$1", RegexOptions.IgnoreCase);
             var top = Regex.Match(sql, @"^\s*SELECT\s+TOP\s*\(?\s*(\d+)\s*\)?\s", RegexOptions.IgnoreCase);
