@@ -235,7 +235,7 @@ namespace GW_Trbo {
                     }
                     break;
                 case ((ushort)XNL.Opcodes.XNL_DATA_MSG):
-                    if (m_XnlState >= XNL_CONNECTION_STATE.XNL_WAIT_DEV_INIT_COMPLETE)
+                    if (m_XnlState >= XNL_CONNECTION_STATE.XNL_WAIT_DEV_INIT_STATUS)
                     {
                         Decode_XNL_Data_Msg(msg);
                     }

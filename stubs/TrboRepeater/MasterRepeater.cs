@@ -7,8 +7,12 @@
  * the call-monitoring traffic a user feeds it (Play, one line a message, see traffic.txt). A command
  * CSBK that a peer sends on a slot is repeated the way the code expects from a repeater: the
  * preamble is reported as a preamble transmission, and the command as a request followed by the
- * addressed radio's response. It neither keys a transmitter nor holds radios; XNL/XCMP (RDAC) and
- * wireline requests are only logged. No authentication key: packets with an HMAC trailer are not checked.
+ * addressed radio's response. It neither keys a transmitter nor holds radios. As the site's XNL
+ * master (RDAC over IP_XCMP_XNL_DATA, see XnlMaster) it logs a peer in with the repeater test key,
+ * answers the alarm query with the alarms the traffic set, broadcasts each alarm as it is played and
+ * answers radio status requests as a repeater with no receiver measurement (result Failure); other
+ * XCMP requests are acknowledged only. Wireline requests are only logged. No authentication key:
+ * packets with an HMAC trailer are not checked.
  */
 using System;
 using System.Collections.Generic;
@@ -16,6 +20,8 @@ using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using GenWatchHelper;
+using Genesis.Helper_Classes;
 using GW_Trbo;
 
 namespace TrboRepeater
@@ -33,7 +39,8 @@ namespace TrboRepeater
         private Thread receiver;
         private uint callSequence = 1;
         private int keepAlives;
-        private int xnlRequests;
+        private readonly Dictionary<uint, XnlMaster> xnlClients = new Dictionary<uint, XnlMaster>();
+        private readonly Dictionary<RepeaterObject.AlarmNames, byte[]> alarms = new Dictionary<RepeaterObject.AlarmNames, byte[]>();
         private readonly Dictionary<uint, DateTime> lastAnswer = new Dictionary<uint, DateTime>();
 
         public int Port
@@ -68,6 +75,14 @@ namespace TrboRepeater
                 receiver.Join(1000);
                 receiver = null;
             }
+            lock (xnlClients)
+            {
+                foreach (XnlMaster client in xnlClients.Values)
+                {
+                    client.Dispose();
+                }
+                xnlClients.Clear();
+            }
         }
 
         public void Dispose()
@@ -80,10 +95,15 @@ namespace TrboRepeater
             return new IP.PeerMode(IP.SlotAssignments.MultiSiteCallSupport, IP.SlotAssignments.MultiSiteCallSupport, IP.SignalingModes.DigitalMode, IP.PeerStatuses.Enabled);
         }
 
-        private static IP.PeerService RepeaterServices()
+        private IP.PeerService RepeaterServices()
         {
-            // master, voice, data, XNL master (a repeater), call monitoring and CSBK calls
-            return new IP.PeerService(true, true, true, false, false, true, false, false, false, false, false, false, false, true, true, false, false, false, false,
+            bool xnlConnected;
+            lock (xnlClients)
+            {
+                xnlConnected = new List<XnlMaster>(xnlClients.Values).Exists(c => c.Connected);
+            }
+            // master, voice, data, XNL master (a repeater) with its XNL connection, call monitoring and CSBK calls
+            return new IP.PeerService(true, true, true, false, false, true, xnlConnected, false, false, false, false, false, false, true, true, false, false, false, false,
                 default(IP.MnisStatuses), false, false, false, false, false);
         }
 
@@ -220,15 +240,70 @@ namespace TrboRepeater
                     RepeatCsbk(data);
                     break;
                 case IP.Opcodes.IP_XCMP_XNL_DATA:
-                    xnlRequests++;
-                    if (xnlRequests == 1)
-                    {
-                        Say("XNL/XCMP (RDAC) request from " + from + ": not served by this stand-in (further ones are not logged)");
-                    }
+                    IP_XCMP_XNL_DATA xnl = new IP_XCMP_XNL_DATA(data);
+                    byte[] payload = xnl.Payload.ToArray();
+                    XnlClient(xnl.i_peerID, from, new XNL.xnl_msg_hdr_t(payload).xnl_opcode == XNL.Opcodes.XNL_DEVICE_MASTER_QUERY).Receive(payload);
                     break;
                 default:
                     Say("packet " + opcode + " (" + data.Length + " bytes) from " + from + ": not served by this stand-in");
                     break;
+            }
+        }
+
+        /// <summary>The XNL session of a peer; a device master query starts a new one.</summary>
+        private XnlMaster XnlClient(uint peer, IPEndPoint from, bool fresh)
+        {
+            lock (xnlClients)
+            {
+                XnlMaster client;
+                if (xnlClients.TryGetValue(peer, out client) && !fresh)
+                {
+                    return client;
+                }
+                if (client != null)
+                {
+                    client.Dispose();
+                }
+                client = new XnlMaster(new XNLKey(TrboConnection.Sources.IPSC), bytes => Send(new IP_XCMP_XNL_DATA(PeerId, bytes).Bytes, from));
+                XnlMaster session = client;
+                client.Log += line => Say("XNL peer " + peer + ": " + line);
+                client.XcmpReceived += (opcode, message) => AnswerXcmp(session, peer, opcode, message);
+                xnlClients[peer] = client;
+                return client;
+            }
+        }
+
+        /// <summary>Answers the XCMP requests a repeater stand-in can answer: the alarm query and radio status.</summary>
+        private void AnswerXcmp(XnlMaster client, uint peer, XCMP.Opcodes opcode, byte[] message)
+        {
+            ushort transId = new XNL.xnl_msg_hdr_t(message).trans_id;
+            if (opcode == XCMP.Opcodes.XCMP_ALARM_CTRL_REQ)
+            {
+                ByteSetter reply = new ByteSetter();
+                reply.AddByteArray(new byte[14]);
+                reply.AddUshort((ushort)XCMP.Opcodes.XCMP_ALARM_CTRL_REPLY);
+                reply.AddByte((byte)XCMP.Results.Success);
+                reply.AddByte(message[16]); // the function asked for
+                lock (alarms)
+                {
+                    reply.AddByte((byte)alarms.Count);
+                    foreach (byte[] alarm in alarms.Values)
+                    {
+                        reply.AddByteArray(alarm);
+                    }
+                    Say("alarm query of peer " + peer + ": " + alarms.Count + " alarm(s)");
+                }
+                client.SendXcmp(reply.ToArray(), transId);
+            }
+            else if (opcode == XCMP.Opcodes.XCMP_RADIO_STATUS_REQ)
+            {
+                // no receiver here: no measurement or status to give
+                XCMP.xcmp_radio_status_reply_t reply = new XCMP.xcmp_radio_status_reply_t();
+                reply.xcmp_opcode = (ushort)XCMP.Opcodes.XCMP_RADIO_STATUS_REPLY;
+                reply.result = (byte)XCMP.Results.Failure;
+                reply.condition = message[16];
+                reply.statusBytes = new byte[0];
+                client.SendXcmp(reply.Bytes, transId);
             }
         }
 
@@ -335,8 +410,9 @@ namespace TrboRepeater
         ///   cts slot=&lt;1|2&gt; status=&lt;CallStatuses&gt; type=&lt;CallTypes&gt; source=&lt;radio id&gt; target=&lt;radio or group id&gt; [peer=&lt;source peer id&gt;]
         ///   ccn slot1=&lt;RepeaterCallStates&gt; slot2=&lt;RepeaterCallStates&gt;
         ///   blocked status=&lt;RepeatBlockStatuses&gt;
+        ///   alarm name=&lt;RepeaterObject.AlarmNames&gt; state=&lt;alarm_data.States&gt; type=&lt;alarm_data.Types&gt;
         /// Values are the names (or numbers) of the enums of 016's RCM_CALL_TRANSMISSION_STATUS,
-        /// RCM_CALL_CONTROL_NOTIFICATION and RCM_REPEAT_BLOCKED_INDICATION.
+        /// RCM_CALL_CONTROL_NOTIFICATION, RCM_REPEAT_BLOCKED_INDICATION and XCMP.alarm_data (007's AlarmNames).
         /// </summary>
         public void Play(string line)
         {
@@ -379,6 +455,32 @@ namespace TrboRepeater
                     ccn.Slot1CallState = Parse<RCM_CALL_CONTROL_NOTIFICATION.RepeaterCallStates>(values, "slot1");
                     ccn.Slot2CallState = Parse<RCM_CALL_CONTROL_NOTIFICATION.RepeaterCallStates>(values, "slot2");
                     SendToPeers(ccn.GetBytes().ByteList.ToArray());
+                    break;
+                case "alarm":
+                    ByteSetter alarm = new ByteSetter();
+                    alarm.AddByte((byte)Parse<XCMP.alarm_data.Types>(values, "type"));
+                    alarm.AddByte((byte)Parse<XCMP.alarm_data.States>(values, "state"));
+                    RepeaterObject.AlarmNames name = Parse<RepeaterObject.AlarmNames>(values, "name");
+                    alarm.AddByte((byte)name);
+                    alarm.AddUint((uint)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds, true);
+                    lock (alarms)
+                    {
+                        alarms[name] = alarm.ToArray();
+                    }
+                    lock (xnlClients)
+                    {
+                        foreach (XnlMaster client in xnlClients.Values)
+                        {
+                            ByteSetter broadcast = new ByteSetter();
+                            broadcast.AddByteArray(new byte[14]);
+                            broadcast.AddUshort((ushort)XCMP.Opcodes.XCMP_ALARM_CTRL_BRDCST);
+                            broadcast.AddByteArray(alarm.ToArray());
+                            if (client.Connected)
+                            {
+                                client.SendXcmp(broadcast.ToArray());
+                            }
+                        }
+                    }
                     break;
                 case "blocked":
                     RCM_REPEAT_BLOCKED_INDICATION blocked = new RCM_REPEAT_BLOCKED_INDICATION(new byte[6]);

@@ -23,8 +23,8 @@ namespace SylaRen.Forms
                     new XElement("Authentication", string.Empty),
                     new XElement("OTALogging", false),
                     new XElement("ReportLEPackets", false),
-                    new XElement("SlotInfo1", string.Empty),
-                    new XElement("SlotInfo2", string.Empty),
+                    new XElement("SlotInfo1", "|0"),
+                    new XElement("SlotInfo2", "|0"),
                     new XElement("SiteId", 1),
                     new XElement("RadioId", 1));
             }
