@@ -158,7 +158,7 @@ namespace GenWatchHelper
 
         public static String GetUserDocumentsDirectory()
         {
-            return Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\GenWatch3";
+            return Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Genesis\\GenWatch3";
         }
 
         public static void AddText(FileStream fs, string value)

@@ -685,7 +685,7 @@ namespace SylaRen.Views
                             {
                                 RawDataDecoder.SetField(mp.apacket.Decoder.Fields, "Channel Key", mp.apacket.Helper().GetFieldString("Channel Position"), true);
                             }
-                            else if (mp.apacket.equipment.StringCompare("TRBO RF Control Station"))
+                            else if (mp.apacket.equipment.StringCompare("RF Control Station"))
                             {
                                 RawDataDecoder.SetField(mp.apacket.Decoder.Fields, "Channel Key", mp.apacket.Decoder.Settings["XNL Device IP Address"], true);
                             }
@@ -907,8 +907,6 @@ namespace SylaRen.Views
             StopConnection();
 
             MessageTimer.Stop();
-
-            Application.Exit();
         }
 
         /// <summary>
