@@ -43,17 +43,20 @@ namespace GenWatchHelper
         public SortedList<string, AppMain> Apps = new SortedList<string, AppMain>();
 
         /// <summary>
-        /// Drops the link to the host (e.g. after the host or the database machine changed) and
-        /// connects again; a host that is not licensed says so at once.
+        /// Drops the link to the host (e.g. after the host or the database machine changed); the
+        /// next login starts a new session.
         /// </summary>
         public void ReStart()
         {
             this.LoginState = LoginStates.NotStarted;
             this.mAppInitialized = false;
             this.SessionResult = string.Empty;
-            this.SessionState = IsHostLicensed() ? SessionStates.NotStarted : SessionStates.HostNotLicensed;
+            this.SessionState = SessionStates.NotStarted;
         }
 
+        /// <summary>
+        /// The host answers a new session; one that is not licensed says so, and the login ends.
+        /// </summary>
         public void StartSession()
         {
             this.SessionState = SessionStates.Pending;
@@ -64,6 +67,8 @@ namespace GenWatchHelper
                 return;
             }
             this.SessionState = IsHostLicensed() ? SessionStates.Accepted : SessionStates.HostNotLicensed;
+            if (this.SessionState == SessionStates.HostNotLicensed)
+                frmMessageBox.ShowDialog("The host " + this.ModuleComputerName + " is not licensed.", "Host Not Licensed");
         }
 
         public void WaitForSession(int seconds, ToolStripProgressBar progress)

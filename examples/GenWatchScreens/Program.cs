@@ -30,6 +30,9 @@ namespace GenWatchScreens
                 Directory.Delete(folder, true);
 
             var sqlServer = new SqlServerStandIn.SqlServer(folder);
+            // Logins: "user=password" pairs separated by ';', as the stand-in's own setting.
+            foreach (string login in (ConfigurationManager.AppSettings["Logins"] ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                sqlServer.Logins[login.Substring(0, login.IndexOf('='))] = login.Substring(login.IndexOf('=') + 1);
             sqlServer.Start(port);
             try
             {
@@ -70,6 +73,7 @@ namespace GenWatchScreens
             var menu = new MenuStrip();
             var screens = new ToolStripMenuItem("Screens");
             menu.Items.Add(screens);
+            Add(screens, "Login", this.Login);
             Add(screens, "Global Settings", this.GlobalSettingsScreen);
             Add(screens, "Data Source", this.DataSource);
             Add(screens, "About", () => Show(new frmAbout("GW_Example", "Opens each GenWatch screen.")));
@@ -151,18 +155,17 @@ namespace GenWatchScreens
         }
 
         /// <summary>
-        /// The login screen. FormLogin is not in the build yet (it waits for AppBranding.RCMModName);
-        /// once it is, this body and a menu item "Login" (Add(screens, "Login", this.Login)) come back.
+        /// The login screen; the user it accepts is the one the selectors then work for.
         /// </summary>
         private void Login()
         {
-            /*
             using (var login = new FormLogin(this))
             {
                 DialogResult result = login.ShowDialog(this);
-                this.userName = login.UserName;
-                Say("Login: " + result + "; session " + this.SessionState + ", login " + this.LoginState + ", user " + login.UserName + " (" + login.UserRole + ")");
-            }*/
+                if (result == DialogResult.Yes)
+                    this.userName = login.UserName;
+                Say("Login: " + result + "; user " + this.userName);
+            }
         }
 
         private void GlobalSettingsScreen()

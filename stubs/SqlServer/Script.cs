@@ -1,10 +1,12 @@
 // Stand-in for Microsoft SQL Server: the T-SQL batch forms that SQLite cannot run as they are.
 // A batch is split at GO lines; CREATE PROCEDURE keeps a procedure (its body in plain SQLite SQL over
-// its named parameters) in the table StandInProcedures; the text form of sp_executesql runs its
-// statement with the values given; DECLARE/SET/SELECT of @variables keep variables; EXEC of a
-// procedure is recorded with its parameter values and, where the loaded schema defines the procedure,
-// runs its body (an OUTPUT parameter gets the first value of the body's last result). Every other
-// statement runs in SQLite as it is, with the variables it names bound.
+// its named parameters) in the table StandInProcedures, CREATE FUNCTION a scalar function (the
+// expression it returns) in StandInFunctions; the text form of sp_executesql runs its statement with
+// the values given; DECLARE/SET/SELECT of @variables keep variables, SET of a session option is taken;
+// EXEC of a procedure (and its call as RPC) is recorded with its parameter values and, where the
+// loaded schema defines the procedure, runs its body (an OUTPUT parameter gets the value the body sets
+// it to, else the first value of the body's last result). Every other statement runs in SQLite as it
+// is, with the variables it names bound.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -21,12 +23,15 @@ namespace SqlServerStandIn
         {
             public string Type;
             public object Value = DBNull.Value;
+            /// <summary>Set by DECLARE ... = or SET.</summary>
+            public bool Assigned;
         }
 
         static readonly Regex GoLine = new Regex(@"^\s*GO\s*;?\s*$", RegexOptions.IgnoreCase | RegexOptions.Multiline);
         static readonly Regex CreateProc = new Regex(@"^\s*CREATE\s+(OR\s+ALTER\s+)?PROC(EDURE)?\s", RegexOptions.IgnoreCase);
+        static readonly Regex CreateFunction = new Regex(@"^\s*CREATE\s+(?:OR\s+ALTER\s+)?FUNCTION\s+((?:\[[^\]]+\]|\w+)(?:\s*\.\s*(?:\[[^\]]+\]|\w+))?)\s*\((.*?)\)\s*RETURNS\s+.+?\s+AS\s+BEGIN\s+RETURN\s+(.*)\bEND\s*;?\s*$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
         static readonly Regex Keyword = new Regex(@"\G(DECLARE|SET|EXEC|EXECUTE|SELECT|INSERT|UPDATE|DELETE|CREATE|DROP)\b", RegexOptions.IgnoreCase);
-        static readonly Regex ScriptWord = new Regex(@"^(DECLARE|EXEC|EXECUTE|SET\s+@)", RegexOptions.IgnoreCase);
+        static readonly Regex ScriptWord = new Regex(@"^(DECLARE|EXEC|EXECUTE|SET\s+(@|\w+\s+(ON|OFF)\b))", RegexOptions.IgnoreCase);
 
         readonly Store store;
         readonly string database;
@@ -42,7 +47,7 @@ namespace SqlServerStandIn
         /// <summary>Whether a text needs this runner: GO lines, CREATE PROCEDURE, DECLARE, SET @v or EXEC statements.</summary>
         public static bool Needed(string sql)
         {
-            return GoLine.IsMatch(sql) || Statements(sql).Any(s => CreateProc.IsMatch(s) || ScriptWord.IsMatch(s));
+            return GoLine.IsMatch(sql) || Statements(sql).Any(s => CreateProc.IsMatch(s) || CreateFunction.IsMatch(s) || ScriptWord.IsMatch(s));
         }
 
         /// <summary>Runs a batch; onlyCalls: it held EXEC statements alone (each recorded by itself).</summary>
@@ -55,6 +60,7 @@ namespace SqlServerStandIn
                 if (part.Trim().Length == 0) continue;
                 onlyCalls &= Statements(part).All(s => Regex.IsMatch(s, @"^EXEC(UTE)?\s", RegexOptions.IgnoreCase));
                 if (CreateProc.IsMatch(part)) { DefineProcedure(part); continue; }
+                if (CreateFunction.IsMatch(part)) { Define("StandInFunctions", CreateFunction.Match(part).Groups, true); continue; }
                 var vars = new Dictionary<string, Variable>(StringComparer.OrdinalIgnoreCase);
                 foreach (var p in parameters)
                     vars[p.Name.StartsWith("@") ? p.Name : "@" + p.Name] = new Variable { Value = p.Value ?? DBNull.Value };
@@ -84,6 +90,8 @@ namespace SqlServerStandIn
                     int eq = rest.IndexOf('=');
                     Assign(vars, rest.Substring(0, eq).Trim(), Evaluate(rest.Substring(eq + 1), vars));
                 }
+                else if (first == "SET")
+                    continue; // a session option (NOCOUNT, ANSI_NULLS ...)
                 else if (first == "EXEC" || first == "EXECUTE")
                     Merge(result, Execute(rest, vars));
                 else
@@ -127,6 +135,24 @@ namespace SqlServerStandIn
                 return r;
             }
 
+            var parameters = new List<Parameter>();
+            foreach (var a in args)
+                parameters.Add(new Parameter { Name = a.Item1, Value = Evaluate(a.Item2, vars), Output = a.Item3 });
+            var result = Call(name, parameters);
+            for (int i = 0; i < args.Count; i++)
+                if (args[i].Item3 && args[i].Item2.StartsWith("@") && vars.ContainsKey(args[i].Item2))
+                    Assign(vars, args[i].Item2, parameters[i].Value);
+            return result;
+        }
+
+        /// <summary>
+        /// A procedure call (EXEC or RPC), recorded with its values (a value without a name takes the
+        /// declared name of its place); where a schema defines the procedure, its body runs. An OUTPUT
+        /// parameter then gets the value the body sets it to, else the first value of the body's last
+        /// result, which is not returned as rows.
+        /// </summary>
+        public Result Call(string name, List<Parameter> parameters)
+        {
             string[] declared = new string[0];
             string body = null;
             using (var cmd = db.CreateCommand())
@@ -150,16 +176,12 @@ namespace SqlServerStandIn
                 scope[d.Groups[1].Value] = new Variable { Type = d.Groups[2].Value };
                 if (d.Groups[4].Success) scope[d.Groups[1].Value].Value = Evaluate(d.Groups[4].Value, scope);
             }
-            var parameters = new List<Parameter>();
-            string output = null, target = null;
-            for (int i = 0; i < args.Count; i++)
+            for (int i = 0; i < parameters.Count; i++)
             {
-                string pname = args[i].Item1 ?? (i < names.Count ? names[i] : "@" + (i + 1));
-                object value = Evaluate(args[i].Item2, vars);
-                if (!scope.ContainsKey(pname)) scope[pname] = new Variable();
-                scope[pname].Value = value;
-                parameters.Add(new Parameter { Name = pname, Value = value });
-                if (args[i].Item3) { output = pname; target = args[i].Item2; }
+                var p = parameters[i];
+                p.Name = string.IsNullOrEmpty(p.Name) ? (i < names.Count ? names[i] : "@" + (i + 1)) : p.Name.StartsWith("@") ? p.Name : "@" + p.Name;
+                if (!scope.ContainsKey(p.Name)) scope[p.Name] = new Variable();
+                scope[p.Name].Value = p.Value ?? DBNull.Value;
             }
 
             if (body == null)
@@ -169,16 +191,21 @@ namespace SqlServerStandIn
             }
             var result = Run(body, scope);
             store.Record(database, "procedure", name, parameters, "ran its body: " + Outcome(result));
-            if (output == null)
-                return result;
             var last = result.Sets.LastOrDefault();
-            if (target.StartsWith("@") && vars.ContainsKey(target))
-                Assign(vars, target, last != null && last.Rows.Count > 0 ? last.Rows[0][0] : DBNull.Value);
-            return new Result { RecordsAffected = result.RecordsAffected };
+            foreach (var p in parameters.Where(p => p.Output))
+            {
+                if (scope[p.Name].Assigned) p.Value = scope[p.Name].Value;
+                else
+                {
+                    p.Value = last != null && last.Rows.Count > 0 ? last.Rows[0][0] : DBNull.Value;
+                    result.Sets.Remove(last);
+                }
+            }
+            return result;
         }
 
         /// <summary>schema.name of a procedure's (possibly bracketed, dotted) name; dbo when it names none.</summary>
-        static string ProcedureKey(string text)
+        public static string ProcedureKey(string text)
         {
             var parts = Regex.Matches(text, @"\[[^\]]+\]|[\w#]+").Cast<Match>().Select(p => p.Value.Trim('[', ']')).ToArray();
             return parts.Length == 1 ? "dbo." + parts[0] : parts[parts.Length - 2] + "." + parts[parts.Length - 1];
@@ -188,13 +215,22 @@ namespace SqlServerStandIn
         void DefineProcedure(string text)
         {
             var m = Regex.Match(text, @"^\s*CREATE\s+(?:OR\s+ALTER\s+)?PROC(?:EDURE)?\s+((?:\[[^\]]+\]|\w+)(?:\s*\.\s*(?:\[[^\]]+\]|\w+))?)\s*\(?(.*?)\)?\s+AS\s+(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
-            string name = ProcedureKey(m.Groups[1].Value);
+            Define("StandInProcedures", m.Groups, false);
+        }
+
+        /// <summary>
+        /// Keeps a procedure (its schema.name) or a scalar function (CREATE FUNCTION name (@p type, ...)
+        /// RETURNS type AS BEGIN RETURN expression END: its name alone, the expression in plain SQLite SQL).
+        /// </summary>
+        void Define(string table, GroupCollection g, bool bareName)
+        {
+            string name = ProcedureKey(g[1].Value);
             using (var cmd = db.CreateCommand())
             {
-                cmd.CommandText = "INSERT OR REPLACE INTO StandInProcedures (Name, Parameters, Body) VALUES (@n, @p, @b)";
-                cmd.Parameters.Add(new SqliteParameter("@n", name));
-                cmd.Parameters.Add(new SqliteParameter("@p", m.Groups[2].Value.Trim()));
-                cmd.Parameters.Add(new SqliteParameter("@b", m.Groups[3].Value.Trim()));
+                cmd.CommandText = "INSERT OR REPLACE INTO " + table + " (Name, Parameters, Body) VALUES (@n, @p, @b)";
+                cmd.Parameters.Add(new SqliteParameter("@n", bareName ? name.Substring(name.LastIndexOf('.') + 1) : name));
+                cmd.Parameters.Add(new SqliteParameter("@p", g[2].Value.Trim()));
+                cmd.Parameters.Add(new SqliteParameter("@b", g[3].Value.Trim().TrimEnd(';')));
                 cmd.ExecuteNonQuery();
             }
         }
@@ -231,11 +267,15 @@ namespace SqlServerStandIn
         void Assign(Dictionary<string, Variable> vars, string name, object value)
         {
             Variable v;
+            DateTime when;
             if (!vars.TryGetValue(name, out v)) vars[name] = v = new Variable();
+            v.Assigned = true;
             string type = (v.Type ?? "").ToLowerInvariant();
             if (value is DBNull || value == null) v.Value = DBNull.Value;
             else if (type.StartsWith("bigint")) v.Value = Convert.ToInt64(value, CultureInfo.InvariantCulture);
             else if (type.StartsWith("int") || type.StartsWith("smallint") || type.StartsWith("tinyint")) v.Value = Convert.ToInt32(value, CultureInfo.InvariantCulture);
+            else if (Regex.IsMatch(type, @"^(small)?datetime2?\b|^date\b") && value is string && DateTime.TryParse((string)value, CultureInfo.InvariantCulture, DateTimeStyles.None, out when))
+                v.Value = when; // kept as ISO text with a space, as the tables hold it
             else v.Value = value;
         }
 
@@ -320,7 +360,7 @@ namespace SqlServerStandIn
         }
 
         /// <summary>The text with what stands in quotes and comments blanked out.</summary>
-        static string Outside(string text)
+        internal static string Outside(string text)
         {
             var b = new StringBuilder(text);
             Walk(text, (i, top) => { }, i => b[i] = ' ');

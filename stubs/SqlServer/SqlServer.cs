@@ -260,10 +260,9 @@ namespace SqlServerStandIn
             }
             else
             {
-                // A stored procedure: recorded with its parameters, nothing is computed.
-                server.Store.Record(database, "procedure", name, parameters);
-                w.Byte(0x79); w.Int(0);
-                w.Done(more ? 1 : 0, 0, 0, 0xFE);
+                // A stored procedure: recorded with its parameters; where a schema gives its body, that runs.
+                var result = server.Store.Call(database, name, parameters);
+                w.Result(result, true, more, parameters.FindAll(p => p.Output));
             }
         }
 

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
@@ -47,7 +48,8 @@ namespace SqlServerStandIn
                 using (var cmd = db.CreateCommand())
                 {
                     cmd.CommandText = "CREATE TABLE IF NOT EXISTS StandInLog (Id INTEGER PRIMARY KEY, Time TEXT, Kind TEXT, Statement TEXT, Parameters TEXT, Outcome TEXT);"
-                        + "CREATE TABLE IF NOT EXISTS StandInProcedures (Name TEXT PRIMARY KEY COLLATE NOCASE, Parameters TEXT, Body TEXT)";
+                        + "CREATE TABLE IF NOT EXISTS StandInProcedures (Name TEXT PRIMARY KEY COLLATE NOCASE, Parameters TEXT, Body TEXT);"
+                        + "CREATE TABLE IF NOT EXISTS StandInFunctions (Name TEXT PRIMARY KEY COLLATE NOCASE, Parameters TEXT, Body TEXT)";
                     cmd.ExecuteNonQuery();
                 }
                 databases.Add(database, db);
@@ -80,6 +82,13 @@ namespace SqlServerStandIn
             }
         }
 
+        /// <summary>A stored procedure called as RPC: recorded, and its body run where a schema defines it (see Script.Call).</summary>
+        public Result Call(string database, string name, List<Parameter> parameters)
+        {
+            lock (gate)
+                return new Script(this, database, Open(database)).Call(Script.ProcedureKey(name), parameters);
+        }
+
         /// <summary>
         /// One statement in SQLite (in SQLite's words, see Sqlite);
         /// result columns carry the declared types of the columns they come from.
@@ -89,7 +98,7 @@ namespace SqlServerStandIn
             var result = new Result();
             using (var cmd = db.CreateCommand())
             {
-                cmd.CommandText = Sqlite(sql);
+                cmd.CommandText = Sqlite(sql, Functions(db));
                 foreach (var p in parameters)
                     cmd.Parameters.Add(new SqliteParameter(p.Name.StartsWith("@") ? p.Name : "@" + p.Name, SqliteValue(p.Value)));
                 using (var reader = cmd.ExecuteReader())
@@ -121,18 +130,114 @@ namespace SqlServerStandIn
             return result;
         }
 
+        /// <summary>The scalar functions the schemas define: name, parameter names, the expression it returns.</summary>
+        static Dictionary<string, Tuple<string[], string>> Functions(SqliteConnection db)
+        {
+            var functions = new Dictionary<string, Tuple<string[], string>>(StringComparer.OrdinalIgnoreCase);
+            using (var cmd = db.CreateCommand())
+            {
+                cmd.CommandText = "SELECT Name, Parameters, Body FROM StandInFunctions";
+                using (var r = cmd.ExecuteReader())
+                    while (r.Read())
+                        functions[r.GetString(0)] = Tuple.Create(Regex.Matches(r.GetString(1), @"@\w+").Cast<Match>().Select(m => m.Value).ToArray(), r.GetString(2));
+            }
+            return functions;
+        }
+
         /// <summary>
-        /// T-SQL in SQLite's words: the dbo schema prefix and NOLOCK hints go, ISNULL is IFNULL,
-        /// CONVERT(datetime, text[, style]) is the text (dates are kept as ISO text, which compares in
-        /// order), SELECT TOP n is a LIMIT n.
+        /// T-SQL in SQLite's words: the dbo schema prefix and NOLOCK hints go, a call of a schema's
+        /// scalar function is its expression over the arguments, ISNULL is IFNULL, CONVERT(datetime,
+        /// text[, style]) is the text (dates are kept as ISO text, which compares in order),
+        /// DATEPART (hour, dw, millisecond) and DATEDIFF (millisecond, second) are computed from the
+        /// text, and SELECT TOP n, wherever it stands, is that SELECT with LIMIT n.
         /// </summary>
-        static string Sqlite(string sql)
+        static string Sqlite(string sql, Dictionary<string, Tuple<string[], string>> functions)
         {
             sql = Regex.Replace(sql, @"(?<![\w\]])(\[dbo\]|dbo)\s*\.\s*|\s+WITH\s*\(\s*NOLOCK\s*\)|\(\s*NOLOCK\s*\)", "", RegexOptions.IgnoreCase);
+            foreach (var f in functions)
+                sql = Calls(sql, f.Key, args => Expand(f.Value, args));
             sql = Regex.Replace(sql, @"\bISNULL\s*\(", "IFNULL(", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\bCONVERT\s*\(\s*datetime\s*,\s*([^,()]+?)\s*(,\s*\d+\s*)?\)", "$1", RegexOptions.IgnoreCase);
-            var top = Regex.Match(sql, @"^\s*SELECT\s+TOP\s*\(?\s*(\d+)\s*\)?\s", RegexOptions.IgnoreCase);
-            return top.Success ? "SELECT " + sql.Substring(top.Length).TrimEnd().TrimEnd(';') + " LIMIT " + top.Groups[1].Value : sql;
+            sql = Calls(sql, "DATEPART", a => Part(a[0], a[1]));
+            sql = Calls(sql, "DATEDIFF", a => a[0].Trim().ToLowerInvariant() == "millisecond" ? "CAST(round((julianday(" + a[2] + ") - julianday(" + a[1] + ")) * 86400000) AS INTEGER)"
+                : a[0].Trim().ToLowerInvariant() == "second" ? "(CAST(strftime('%s', " + a[2] + ") AS INTEGER) - CAST(strftime('%s', " + a[1] + ") AS INTEGER))" : null);
+            Match top;
+            while ((top = Regex.Match(Script.Outside(sql), @"\bSELECT\s+(DISTINCT\s+)?TOP\s*\(?\s*(\d+)\s*\)?\s", RegexOptions.IgnoreCase)).Success)
+            {
+                int end = Close(Script.Outside(sql), top.Index + top.Length, ';');
+                sql = sql.Substring(0, top.Index) + "SELECT " + top.Groups[1].Value + sql.Substring(top.Index + top.Length, end - top.Index - top.Length)
+                    + "\nLIMIT " + top.Groups[2].Value + " " + sql.Substring(end);
+            }
+            return sql;
+        }
+
+        /// <summary>A function's expression with each parameter standing for its argument.</summary>
+        static string Expand(Tuple<string[], string> function, string[] args)
+        {
+            string body = function.Item2;
+            var text = new StringBuilder("(");
+            int at = 0;
+            foreach (Match p in Regex.Matches(Script.Outside(body), @"@\w+"))
+            {
+                int i = Array.FindIndex(function.Item1, n => n.Equals(p.Value, StringComparison.OrdinalIgnoreCase));
+                text.Append(body, at, p.Index - at).Append(i >= 0 && i < args.Length ? "(" + args[i] + ")" : p.Value);
+                at = p.Index + p.Length;
+            }
+            return text.Append(body, at, body.Length - at).Append(")").ToString();
+        }
+
+        /// <summary>DATEPART(part, d) for the parts the statements take (hour, dw: Sunday 1, millisecond); null for another.</summary>
+        static string Part(string part, string d)
+        {
+            switch (part.Trim().ToLowerInvariant())
+            {
+                case "hour": return "CAST(strftime('%H', " + d + ") AS INTEGER)";
+                case "dw": return "(CAST(strftime('%w', " + d + ") AS INTEGER) + 1)";
+                case "millisecond": return "CAST(substr(strftime('%f', " + d + "), 4) AS INTEGER)";
+                default: return null;
+            }
+        }
+
+        /// <summary>
+        /// Each call name(arguments) outside quotes and comments, the innermost first, replaced by what
+        /// rewrite makes of its arguments (null: the call stays as it is).
+        /// </summary>
+        static string Calls(string sql, string name, Func<string[], string> rewrite)
+        {
+            if (sql.IndexOf(name, StringComparison.OrdinalIgnoreCase) < 0) return sql;
+            var call = new Regex(@"(?<![\w@.\]\[])" + Regex.Escape(name) + @"\s*\(", RegexOptions.IgnoreCase | RegexOptions.RightToLeft);
+            for (int limit = sql.Length; ;)
+            {
+                string outside = Script.Outside(sql);
+                Match m = call.Match(outside, 0, limit);
+                if (!m.Success) return sql;
+                var args = new List<string>();
+                int from = m.Index + m.Length, end;
+                while (true)
+                {
+                    end = Close(outside, from, ',');
+                    args.Add(sql.Substring(from, end - from));
+                    if (end >= outside.Length || outside[end] != ',') break;
+                    from = end + 1;
+                }
+                string text = rewrite(args.ToArray());
+                if (text != null) sql = sql.Substring(0, m.Index) + text + sql.Substring(Math.Min(sql.Length, end + 1));
+                limit = m.Index;
+            }
+        }
+
+        /// <summary>Where the text from start ends: at the ) that closes its level, at the stop character on that level, or at the end.</summary>
+        static int Close(string outside, int start, char stop)
+        {
+            int depth = 0;
+            for (int i = start; i < outside.Length; i++)
+            {
+                char c = outside[i];
+                if (c == '(') depth++;
+                else if (c == ')' && depth-- == 0) return i;
+                else if (c == stop && depth == 0) return i;
+            }
+            return outside.Length;
         }
 
         /// <summary>Runs a statement in SQLite as it is and records it.</summary>

@@ -13,6 +13,8 @@ namespace SqlServerStandIn
     {
         public string Name;
         public object Value;
+        /// <summary>An OUTPUT parameter: its value goes back to the caller.</summary>
+        public bool Output;
 
         public override string ToString()
         {
@@ -55,7 +57,7 @@ namespace SqlServerStandIn
         public Parameter Parameter()
         {
             var p = new Parameter { Name = Unicode(Byte()) };
-            Byte(); // status flags
+            p.Output = (Byte() & 0x01) != 0; // status flags: by reference
             p.Value = Value(Byte());
             return p;
         }
@@ -218,8 +220,8 @@ namespace SqlServerStandIn
             Byte(token); UShort(status); UShort(command); Long(count);
         }
 
-        /// <summary>The tokens of a batch's (or an sp_executesql call's) result.</summary>
-        public void Result(Result r, bool inProc, bool more)
+        /// <summary>The tokens of a batch's (or an RPC call's) result; outputs: the call's OUTPUT parameters.</summary>
+        public void Result(Result r, bool inProc, bool more, List<Parameter> outputs = null)
         {
             byte done = inProc ? (byte)0xFF : (byte)0xFD;
             foreach (var set in r.Sets)
@@ -233,6 +235,8 @@ namespace SqlServerStandIn
             }
             Done(status | 0x0001, 0xC3, Math.Max(0, r.RecordsAffected), 0xFF);
             Byte(0x79); Int(0);
+            foreach (var p in outputs ?? new List<Parameter>())
+                ReturnValue(p);
             Done(more ? 1 : 0, 0xE0, 0, 0xFE);
         }
 
@@ -248,21 +252,7 @@ namespace SqlServerStandIn
             {
                 kinds[c] = ColumnKind(set, c, out scales[c]);
                 Int(0); UShort(0x0001);
-                switch (kinds[c])
-                {
-                    case Kind.Bit: Byte(0x68); Byte(1); break;
-                    case Kind.Int: Byte(0x26); Byte(4); break;
-                    case Kind.BigInt: Byte(0x26); Byte(8); break;
-                    case Kind.TinyInt: Byte(0x26); Byte(1); break;
-                    case Kind.SmallInt: Byte(0x26); Byte(2); break;
-                    case Kind.DateTimeOffset: Byte(0x2B); Byte(7); break;
-                    case Kind.Float: Byte(0x6D); Byte(8); break;
-                    case Kind.Decimal: Byte(0x6A); Byte(17); Byte(38); Byte((byte)scales[c]); break;
-                    case Kind.DateTime: Byte(0x6F); Byte(8); break;
-                    case Kind.Guid: Byte(0x24); Byte(16); break;
-                    case Kind.NVarChar: Byte(0xE7); UShort(0xFFFF); Bytes(Collation); break;
-                    case Kind.VarBinary: Byte(0xA5); UShort(0xFFFF); break;
-                }
+                TypeInfo(kinds[c], scales[c]);
                 BVarChar(set.Names[c]);
             }
             foreach (var row in set.Rows)
@@ -272,6 +262,38 @@ namespace SqlServerStandIn
                     Value(kinds[c], scales[c], row[c]);
             }
             Done(0x0011, 0xC1, set.Rows.Count, done);
+        }
+
+        /// <summary>RETURNVALUE: an OUTPUT parameter's name, type (from its value) and value.</summary>
+        void ReturnValue(Parameter p)
+        {
+            int scale;
+            var set = new ResultSet { Names = new[] { p.Name } };
+            set.Rows.Add(new[] { p.Value });
+            Kind kind = ColumnKind(set, 0, out scale);
+            Byte(0xAC); UShort(0); BVarChar(p.Name.StartsWith("@") ? p.Name : "@" + p.Name);
+            Byte(0x01); Int(0); UShort(0x0001);
+            TypeInfo(kind, scale);
+            Value(kind, scale, p.Value);
+        }
+
+        void TypeInfo(Kind kind, int scale)
+        {
+            switch (kind)
+            {
+                case Kind.Bit: Byte(0x68); Byte(1); break;
+                case Kind.Int: Byte(0x26); Byte(4); break;
+                case Kind.BigInt: Byte(0x26); Byte(8); break;
+                case Kind.TinyInt: Byte(0x26); Byte(1); break;
+                case Kind.SmallInt: Byte(0x26); Byte(2); break;
+                case Kind.DateTimeOffset: Byte(0x2B); Byte(7); break;
+                case Kind.Float: Byte(0x6D); Byte(8); break;
+                case Kind.Decimal: Byte(0x6A); Byte(17); Byte(38); Byte((byte)scale); break;
+                case Kind.DateTime: Byte(0x6F); Byte(8); break;
+                case Kind.Guid: Byte(0x24); Byte(16); break;
+                case Kind.NVarChar: Byte(0xE7); UShort(0xFFFF); Bytes(Collation); break;
+                case Kind.VarBinary: Byte(0xA5); UShort(0xFFFF); break;
+            }
         }
 
         static Kind ColumnKind(ResultSet set, int c, out int scale)

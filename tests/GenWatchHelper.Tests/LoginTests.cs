@@ -12,11 +12,11 @@ namespace GenWatchHelper.Tests
     {
         /// <summary>
         /// Opens the login of a host program pointed at the stand-in, types the user and password and
-        /// presses Login (then Close if the login left the dialog open); returns the dialog's result,
+        /// presses Login (then Close if the login left the dialog open); returns the closed dialog,
         /// the message boxes it showed and what the host logged meanwhile (the trace). Closing a
         /// login that was not accepted restarts the host link, so the login state is read from the log.
         /// </summary>
-        private static DialogResult LogIn(AppMain main, string host, string user, string password, out List<string> texts, out string log)
+        private static FormLogin LogIn(AppMain main, string host, string user, string password, out List<string> texts, out string log)
         {
             var login = new FormLogin(main);
             var trace = new System.IO.StringWriter();
@@ -38,9 +38,8 @@ namespace GenWatchHelper.Tests
                 Trace.Listeners.Remove(listener);
             }
             log = trace.ToString();
-            DialogResult result = login.DialogResult;
             login.Dispose();
-            return result;
+            return login;
         }
 
         private static AppMain Host()
@@ -48,21 +47,42 @@ namespace GenWatchHelper.Tests
             return new AppMain { ModuleComputerName = "localhost", DatabaseComputerName = Database.ServerName, ModuleName = "GW_Example" };
         }
 
+        /// <summary>
+        /// A host that has accepted the session: the test begins behind the host's licence check.
+        /// </summary>
+        private static AppMain AcceptedSession()
+        {
+            AppMain main = Host();
+            main.SessionState = AppMain.SessionStates.Accepted;
+            return main;
+        }
+
         [Fact]
-        public void LoginOfAKnownUserEndsBecauseTheHostIsNotLicensed()
+        public void LoginEndsAtTheUnlicensedHostBeforeAnyPasswordIsChecked()
         {
             Ui.WithDatabase(() =>
             {
-                AppMain main = Host();
                 List<string> texts;
                 string log;
-                DialogResult result = LogIn(main, "localhost", "Dispatcher", "pw", out texts, out log);
+                Assert.Equal(DialogResult.No, LogIn(Host(), "localhost", "Dispatcher", "wrong", out texts, out log).DialogResult);
+                Assert.Equal("The host localhost is not licensed.", Assert.Single(texts));
+                Assert.Equal(string.Empty, log);
+            });
+        }
 
-                Assert.Equal(DialogResult.No, result);
-                Assert.Equal(AppMain.SessionStates.HostNotLicensed, main.SessionState);
+        [Fact]
+        public void AdministratorBehindAnAcceptedSessionIsLoggedInWithTheRoleOfTheDatabase()
+        {
+            Ui.WithDatabase(() =>
+            {
+                Database.ExecuteNonQuery("INSERT INTO [Modules.Security.Users] (UserName, Role, UnixPass, CreateDate) VALUES ('Admin', 'Administrator', '', '2020-01-01')");
+                List<string> texts;
+                string log;
+                AppMain main = AcceptedSession();
+                FormLogin login = LogIn(main, "localhost", "Admin", "admin", out texts, out log);
                 Assert.Equal(AppMain.LoginStates.Accepted, main.LoginState);
+                Assert.Equal("Administrator", login.UserRole);
                 Assert.Empty(texts);
-                Assert.DoesNotContain("Login Failed", log);
             });
         }
 
@@ -71,18 +91,17 @@ namespace GenWatchHelper.Tests
         {
             Ui.WithDatabase(() =>
             {
-                AppMain main = Host();
                 List<string> texts;
                 string log;
-                Assert.Equal(DialogResult.No, LogIn(main, "localhost", "Nobody", "pw", out texts, out log));
+                Assert.Equal(DialogResult.No, LogIn(AcceptedSession(), "localhost", "Nobody", "pw", out texts, out log).DialogResult);
                 Assert.Contains("Nobody: Login Failed: Username not recognized", log);
                 Assert.Empty(texts);
 
-                Assert.Equal(DialogResult.No, LogIn(Host(), "localhost", "Dispatcher", "wrong", out texts, out log));
+                Assert.Equal(DialogResult.Cancel, LogIn(AcceptedSession(), "localhost", "Dispatcher", "wrong", out texts, out log).DialogResult);
                 Assert.StartsWith("Login failed:\n\nPlease double check your username and password", Assert.Single(texts));
 
-                main = Host();
-                Assert.Equal(DialogResult.Cancel, LogIn(main, string.Empty, "Dispatcher", "pw", out texts, out log));
+                AppMain main = Host();
+                Assert.Equal(DialogResult.Cancel, LogIn(main, string.Empty, "Dispatcher", "pw", out texts, out log).DialogResult);
                 Assert.Equal("Please enter a valid host machine name.", Assert.Single(texts));
                 Assert.Equal(AppMain.LoginStates.NotStarted, main.LoginState);
                 Assert.Equal(string.Empty, log);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using GenWatchHelper.GwDatabase.Views.Reports;
 using Xunit;
@@ -58,14 +59,68 @@ namespace GenWatchHelper.Tests
                 DataRow recorded = log.Rows[log.Rows.Count - 1];
                 Assert.Contains("AND StartDT >= @startDt and StartDT <= @endDt", Convert.ToString(recorded["Statement"]));
                 Assert.Contains("2026-03-01", Convert.ToString(recorded["Parameters"]) + Convert.ToString(recorded["Statement"]));
-                if (Convert.ToString(recorded["Outcome"]).StartsWith("ran"))
-                {
-                    // Where the stand-in could run it, the one interconnect call of the range comes back.
-                    Assert.Equal(1, rows.Rows.Count);
-                    Assert.Equal(90.0, Convert.ToDouble(rows.Rows[0]["Elapsed Time"]), 3);
-                }
-                else
-                    Assert.Equal(0, rows.Rows.Count);
+                // The one interconnect call of the range comes back.
+                Assert.Equal(1, rows.Rows.Count);
+                Assert.Equal(90.0, Convert.ToDouble(rows.Rows[0]["Elapsed Time"]), 3);
+            });
+        }
+
+        [Fact]
+        public void BusyDetail_ListsTheBusiesOfTheRangeWithTheirNumericSystemIdAndTheirTimeWithinTheRange()
+        {
+            WithStandIn(() =>
+            {
+                Database.ExecuteNonQuery(@"INSERT INTO ARC_Busies_ReportView (SystemId, ZoneId, SiteId, Site_Alias, Unit, Talkgroup, GroupAlias, [Group], Private, Interconnect, Emergency, Coded, Multigroup, Multiselect, Patch, RadioData, StartDT, EndDT)
+                    VALUES ('1A2', 1, 5, 'Hilltop', 2001, 100, 'EMS Dispatch', 1, 0, 0, 0, 0, 0, 0, 0, 0, '2026-03-01 07:59:30.000', '2026-03-01 08:00:45.500'),
+                           ('1A2', 1, 5, 'Hilltop', 2002, 101, 'EMS Tac 1', 1, 0, 0, 0, 0, 0, 0, 0, 0, '2026-03-01 08:30:00.000', '2026-03-01 08:30:02.250'),
+                           ('1A2', 1, 5, 'Hilltop', 2003, 101, 'EMS Tac 1', 1, 0, 0, 0, 0, 0, 0, 0, 0, '2026-03-01 09:30:00.000', '2026-03-01 09:31:00.000')");
+
+                // group busies, coded or clear, emergency or not, plain talkgroups
+                DataTable rows = Read(BusyDetail.Unfiltered(From, To, false, true, false, false, false, false, true, true, false, false, false, false, true, false, SystemIdFormats.Numeric));
+
+                Assert.Equal(new object[] { "EMS Dispatch", "EMS Tac 1" }, new[] { rows.Rows[0]["Talkgroup Alias"], rows.Rows[1]["Talkgroup Alias"] });
+                Assert.Equal(418, Convert.ToInt32(rows.Rows[0]["System ID"]));
+                Assert.Equal("Talkgroup", rows.Rows[0]["Call Subtype"]);
+                Assert.Equal(45.5, Convert.ToDouble(rows.Rows[0]["Elapsed Time"]), 3); // from the range's start
+                Assert.Equal(2.25, Convert.ToDouble(rows.Rows[1]["Elapsed Time"]), 3);
+            });
+        }
+
+        [Fact]
+        public void GroupPTTs_DurationByHourFilesEachGroupsAirtimeUnderTheHoursOfTheStoredRanges()
+        {
+            WithStandIn(() =>
+            {
+                Database.ExecuteNonQuery(@"INSERT INTO RPT_TempTimeRanges (Source, Type, sdt, edt)
+                    VALUES ('ws-1', 60, '2026-03-01 10:00:00.000', '2026-03-01 11:00:00.000'), ('ws-1', 60, '2026-03-01 11:00:00.000', '2026-03-01 12:00:00.000');
+                    INSERT INTO ARC_Calls_ReportView (SystemId, Talkgroup, GroupUniq, GroupDisplayID, GroupAlias, GroupLocation, GroupAgency, ChannelUniq, [Group], Emergency, [FDMA Multiplier], StartDT, EndDT)
+                    VALUES ('1A2', 100, 1, '100', 'EMS Dispatch', 'South County', 'EMS', 7, 1, 0, 1, '2026-03-01 10:58:30.000', '2026-03-01 11:01:00.000')");
+
+                DataTable rows = Read(GroupPTTs.PttDurationByHour(SystemIdFormats.Numeric, false, "ws-1"));
+
+                Assert.Equal(1, rows.Rows.Count);
+                Assert.Equal(418, Convert.ToInt32(rows.Rows[0]["System ID"]));
+                Assert.Equal("EMS Dispatch", rows.Rows[0]["Talkgroup Alias"]);
+                Assert.Equal(90.0, Convert.ToDouble(rows.Rows[0]["10:00"]), 3);
+                Assert.Equal(60.0, Convert.ToDouble(rows.Rows[0]["11:00"]), 3);
+                Assert.Equal(0.0, Convert.ToDouble(rows.Rows[0]["09:00"]), 3);
+            });
+        }
+
+        [Fact]
+        public void RoleByName_CalledAsRpcRunsItsSchemaBodyAndReturnsItsRows()
+        {
+            WithStandIn(() =>
+            {
+                Database.ExecuteNonQuery("INSERT INTO [Modules.Security.Users] (UserName, Role) VALUES ('Dispatcher', 'Operator'), ('Admin', 'Admin')");
+
+                var rows = new DataTable();
+                using (var reader = Genesis.SQLCore.ExecuteReader("dbo.[Modules.Security.Users.User.RoleByName]", CommandType.StoredProcedure,
+                    Database.GetConnectionString(false), new[] { new SqlParameter("@userName", "Dispatcher") }))
+                    rows.Load(reader);
+
+                Assert.Equal(1, rows.Rows.Count);
+                Assert.Equal("Operator", rows.Rows[0]["Role"]);
             });
         }
 
@@ -79,7 +134,7 @@ namespace GenWatchHelper.Tests
 
                 string sql = GwDatabase.Views.Resources.Agencies.BySelectorCriteriaWithViewAllAgenciesPrivilege("No", "", new[] { "North-|-Police" });
                 Assert.Contains("loc.Location LIKE @loc_Location AND NOT (loc.Location = @excluded AND agy.Agency = @excluded_2)", sql);
-                Assert.Contains("@loc_Location = 'No%', @excluded = 'North', @excluded_2 = 'Police'", sql);
+                Assert.Contains("@loc_Location = '%No%', @excluded = 'North', @excluded_2 = 'Police'", sql);
 
                 DataTable rows = Read(sql);
                 Assert.Equal(1, rows.Rows.Count);

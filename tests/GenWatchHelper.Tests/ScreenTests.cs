@@ -186,19 +186,19 @@ namespace GenWatchHelper.Tests
         }
 
         [Fact]
-        public void DataSourceSelectorReturnsTheTypedServerAndInstance()
+        public void DataSourceSelectorHandsTheTypedServerAndInstanceToItsCallerOnClosing()
         {
             var selector = new frmDataSourceSelector("OLDSERVER", "GW", true);
+            string closed = null;
+            selector.OnDialogClosed += delegate { closed = selector.DialogResult + " " + selector.DatabaseServerName + " " + selector.DatabaseInstanceName; };
             selector.Shown += delegate
             {
                 Ui.Find<TextBox>(selector, "txtDatabaseServer").Text = " 127.0.0.1 ";
                 Ui.Find<ComboBox>(selector, "cbDatabaseInstance").Text = "GW_Restore";
                 Ui.Find<Button>(selector, "btnOK").PerformClick();
             };
-            DialogResult result = selector.ShowDialog();
-            Assert.Equal(DialogResult.OK, result);
-            Assert.Equal("127.0.0.1", selector.DatabaseServerName);
-            Assert.Equal("GW_Restore", selector.DatabaseInstanceName);
+            selector.ShowDialog(null, false);
+            Assert.Equal("OK 127.0.0.1 GW_Restore", closed);
             selector.Dispose();
         }
 

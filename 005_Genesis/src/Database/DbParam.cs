@@ -149,6 +149,8 @@ namespace Genesis.Database
 							return s.Trim() == "1" || (s.Trim() != "0" && bool.Parse(s));
 						return Convert.ToBoolean(value, inv);
 					case SqlDbType.Decimal: return Convert.ToDecimal(value, inv);
+					case SqlDbType.Float:
+					case SqlDbType.Real: return Convert.ToDouble(value, inv);
 					case SqlDbType.DateTime:
 						if (value is DateTimeOffset)
 							return ((DateTimeOffset)value).DateTime;
@@ -193,6 +195,8 @@ namespace Genesis.Database
 					case SqlDbType.SmallInt:
 					case SqlDbType.TinyInt:
 					case SqlDbType.Bit:
+					case SqlDbType.Float:
+					case SqlDbType.Real:
 					case SqlDbType.DateTime:
 					case SqlDbType.UniqueIdentifier:
 						return DbType.ToString().ToLowerInvariant();

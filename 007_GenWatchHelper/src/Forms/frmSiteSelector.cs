@@ -225,7 +225,7 @@ namespace GenWatchHelper.Forms
             if (!User.HasPrivilege("ViewAllSites") && !GWCommon.StringCompare("GW_Security", User.ModuleName))
             {
                 sql = GwDatabase.Views.Resources.Sites.BySelectorCriteria(
-                    WacnId, SystemId, ZoneId, txtId.Text, txtAlias.Text, excludedList);
+                    WacnId, SystemId, ZoneId, txtId.Text, txtAlias.Text, excludedList, User.UserName);
             }
             else // global security override by priv or visualization
             {

@@ -187,7 +187,7 @@ namespace GenWatchHelper.Forms
 
             if (User.HasPrivilege("ViewAllSites") == false && GWCommon.StringCompare("GW_Security", User.ModuleName) == false)
             {
-                sql = Subsites.BySelectorCriteria(WacnId, SystemId, this.ZoneId, this.SiteId, txtId.Text, this.txtAlias.Text, excludedList);
+                sql = Subsites.BySelectorCriteria(WacnId, SystemId, this.ZoneId, this.SiteId, txtId.Text, this.txtAlias.Text, excludedList, User.UserName);
             }
             else
             {

@@ -1000,7 +1000,7 @@ namespace GenWatchHelper.Forms
                 {
                     UnitIdObject unitId = new UnitIdObject();
                     unitId.WacnId = Convert.ToString(grid[grid.Columns["WacnId"].Index, i].Value);
-                    unitId.SystemId = Convert.ToString(grid[grid.Columns["SystemID"].Index, i].Value);
+                    unitId.SystemId = Convert.ToString(grid[grid.Columns["SystemId"].Index, i].Value);
                     unitId.Uniq = Convert.ToInt32(grid[grid.Columns["Uniq"].Index, i].Value);
                     unitId.Id = Convert.ToInt64(grid[grid.Columns["ID"].Index, i].Value);
                     unitId.DisplayId = Convert.ToString(grid[grid.Columns["DisplayID"].Index, i].Value);
@@ -1073,9 +1073,9 @@ namespace GenWatchHelper.Forms
 
         protected override void Dialog_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (e.CloseReason == CloseReason.UserClosing)
+            if (e.CloseReason == CloseReason.UserClosing && this.DialogResult == DialogResult.None)
             {
-                // Ignore user closing, but cancel.
+                // Ignore user closing, but cancel (Mono reports the close of OK and Cancel as user closing too).
                 e.Cancel = true;
                 return;
             }

@@ -23,14 +23,23 @@ namespace GenWatchHelper.GwDatabase
         }
 
         /// <summary>
-        /// " AND column LIKE value%" for a filter the user typed, or nothing when it is empty.
+        /// " AND column LIKE %value%" for a filter the user typed (the text anywhere in the column), or nothing when it is empty.
         /// </summary>
         internal static string Like(ParamStatement statement, string column, string value)
         {
             if (string.IsNullOrEmpty(value))
                 return string.Empty;
-            statement.Params.Add(new DbParam("@" + column.Replace(".", "_"), value, SqlDbType.VarChar, 200, DbParam.StringOptions.AppendWildcard));
+            statement.Params.Add(new DbParam("@" + column.Replace(".", "_"), "%" + value, SqlDbType.VarChar, 200, DbParam.StringOptions.AppendWildcard));
             return " AND " + column + " LIKE {" + (statement.Params.Count - 1) + "}";
+        }
+
+        /// <summary>
+        /// " AND column IN (the sites given to the user in [Modules.Security.UserSites])".
+        /// </summary>
+        internal static string UserSites(ParamStatement statement, string column, string userName)
+        {
+            statement.Params.Add(new DbParam("@userName", userName, SqlDbType.VarChar, 128));
+            return " AND " + column + " IN (SELECT SiteUniq FROM [Modules.Security.UserSites] WHERE UserName = {" + (statement.Params.Count - 1) + "})";
         }
 
         /// <summary>

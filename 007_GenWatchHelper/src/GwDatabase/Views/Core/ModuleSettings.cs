@@ -59,7 +59,7 @@ namespace GenWatchHelper.GwDatabase.Views.Core
         }
 
         /// <summary>
-        /// One row with the WacnId, SystemId, LicensedSites and Source settings of a TRBO connection.
+        /// One row with the WacnId, SystemId, LicensedSites, Source and RDAC settings of a TRBO connection.
         /// </summary>
         public static string ValidateTrboSystem(int connectionId)
         {
@@ -69,6 +69,7 @@ namespace GenWatchHelper.GwDatabase.Views.Core
                     , ISNULL((SELECT TOP 1 FieldValue FROM [Core.ModuleSettings] WHERE Parent = {0} AND FieldName = 'SYSTEMID'), '') AS SystemId
                     , ISNULL((SELECT TOP 1 FieldValue FROM [Core.ModuleSettings] WHERE Parent = {0} AND FieldName = 'LicensedSites'), '') AS LicensedSites
                     , ISNULL((SELECT TOP 1 FieldValue FROM [Core.ModuleSettings] WHERE Parent = {0} AND FieldName = 'Source'), '') AS Source
+                    , ISNULL((SELECT TOP 1 FieldValue FROM [Core.ModuleSettings] WHERE Parent = {0} AND FieldName = 'RDAC'), '') AS RDAC
                 FROM [Core.ModuleSettings]
                 WHERE ID = {0}";
             ps.Params.Add(new DbParam("@connectionId", connectionId, SqlDbType.Int));

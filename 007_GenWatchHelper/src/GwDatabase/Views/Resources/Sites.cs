@@ -24,17 +24,17 @@ namespace GenWatchHelper.GwDatabase.Views.Resources
             return ps.ToString();
         }
 
-        public static string BySelectorCriteria(string wacnId, string systemId, int zoneId, string id, string alias, IEnumerable<string> excluded)
+        public static string BySelectorCriteria(string wacnId, string systemId, int zoneId, string id, string alias, IEnumerable<string> excluded, string userName)
         {
-            return Select(wacnId, systemId, zoneId, id, alias, excluded, true);
+            return Select(wacnId, systemId, zoneId, id, alias, excluded, userName);
         }
 
         public static string BySelectorCriteriaWithViewAllSitesPrivilege(string wacnId, string systemId, int zoneId, string id, string alias, IEnumerable<string> excluded)
         {
-            return Select(wacnId, systemId, zoneId, id, alias, excluded, false);
+            return Select(wacnId, systemId, zoneId, id, alias, excluded, null);
         }
 
-        private static string Select(string wacnId, string systemId, int zoneId, string id, string alias, IEnumerable<string> excluded, bool restricted)
+        private static string Select(string wacnId, string systemId, int zoneId, string id, string alias, IEnumerable<string> excluded, string userName)
         {
             ParamStatement ps = new ParamStatement();
             ps.Params.Add(new DbParam("@wacnId", wacnId, SqlDbType.VarChar, 5));
@@ -46,7 +46,7 @@ namespace GenWatchHelper.GwDatabase.Views.Resources
                 + CommonParams.Like(ps, "CAST(site.ID AS VARCHAR(10))", id)
                 + CommonParams.Like(ps, "site.Alias", alias)
                 + CommonParams.Excluding(ps, excluded, "site.WacnId", "site.SystemId", "site.ZoneId", "site.ID")
-                + (restricted ? " AND site.Uniq IN (SELECT SiteUniq FROM [Modules.Security.UserSites] WHERE UserName = SUSER_SNAME())" : "")
+                + (userName == null ? "" : CommonParams.UserSites(ps, "site.Uniq", userName))
                 + " ORDER BY site.ID";
             return ps.ToString();
         }

@@ -10,17 +10,17 @@ namespace GenWatchHelper.GwDatabase.Views.Resources
     /// </summary>
     public class Subsites
     {
-        public static string BySelectorCriteria(string wacnId, string systemId, int zoneId, int siteId, string id, string alias, IEnumerable<string> excluded)
+        public static string BySelectorCriteria(string wacnId, string systemId, int zoneId, int siteId, string id, string alias, IEnumerable<string> excluded, string userName)
         {
-            return Select(wacnId, systemId, zoneId, siteId, id, alias, excluded, true);
+            return Select(wacnId, systemId, zoneId, siteId, id, alias, excluded, userName);
         }
 
         public static string BySelectorCriteriaWithViewAllSitesPrivilege(string wacnId, string systemId, int zoneId, int siteId, string id, string alias, IEnumerable<string> excluded)
         {
-            return Select(wacnId, systemId, zoneId, siteId, id, alias, excluded, false);
+            return Select(wacnId, systemId, zoneId, siteId, id, alias, excluded, null);
         }
 
-        private static string Select(string wacnId, string systemId, int zoneId, int siteId, string id, string alias, IEnumerable<string> excluded, bool restricted)
+        private static string Select(string wacnId, string systemId, int zoneId, int siteId, string id, string alias, IEnumerable<string> excluded, string userName)
         {
             ParamStatement ps = new ParamStatement();
             CommonParams.FullyQualifiedSiteId(ps.Params, wacnId, systemId, zoneId, siteId);
@@ -30,7 +30,7 @@ namespace GenWatchHelper.GwDatabase.Views.Resources
                 + CommonParams.Like(ps, "CAST(sub.ID AS VARCHAR(10))", id)
                 + CommonParams.Like(ps, "sub.Alias", alias)
                 + CommonParams.Excluding(ps, excluded, "sub.WacnId", "sub.SystemId", "sub.ZoneId", "sub.SiteId", "sub.ID")
-                + (restricted ? " AND sub.SiteUniq IN (SELECT SiteUniq FROM [Modules.Security.UserSites] WHERE UserName = SUSER_SNAME())" : "")
+                + (userName == null ? "" : CommonParams.UserSites(ps, "sub.SiteUniq", userName))
                 + " ORDER BY sub.ID";
             return ps.ToString();
         }
