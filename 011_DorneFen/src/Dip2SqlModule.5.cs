@@ -212,7 +212,8 @@ namespace DorneFen
 			{
 				ExecuteNonQuery(DorneFen.CallProcessing.Database.PacketProcessor.InsertAircallChannelUse(e.Call.Uniq, use));
 			}
-			ExecuteNonQuery(DorneFen.CallProcessing.Database.PacketProcessor.SetCALLPTTREQUESTProcessedByUniqs(e.Call.Uniq, e.Call.PttUniqs));
+			if (e.Call.CallType != Aircall.CallTypes.Data)  //a data call's PttUniqs are its SN_DATA_CHN_GNT rows, set below
+				ExecuteNonQuery(DorneFen.CallProcessing.Database.PacketProcessor.SetCALLPTTREQUESTProcessedByUniqs(e.Call.Uniq, e.Call.PttUniqs));
 			if (e.Call.CallType == Aircall.CallTypes.Group)
 			{
 				if (e.Call.IspUniqs.Count > 0)

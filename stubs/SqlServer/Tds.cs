@@ -303,7 +303,7 @@ namespace SqlServerStandIn
             string type = set.Types != null && c < set.Types.Length && set.Types[c] != null ? set.Types[c].Split('(')[0].Trim().ToLowerInvariant() : "";
             switch (type)
             {
-                case "bigint": return Kind.BigInt;
+                case "bigint": case "integer": return Kind.BigInt; // SQLite's INTEGER is 64 bits wide
                 case "int": return Kind.Int;
                 case "smallint": return Kind.SmallInt;
                 case "tinyint": return Kind.TinyInt;

@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Text;
 using DALMEZA.TrunkingSingleBlock.Inbound;
 using DALMEZA.TrunkingSingleBlock.Outbound;
 using DorneFen.Packets;
+using DorneFen.Packets.RENVIREX;
 using DorneFen.Packets.RENVIREX.Codeword;
 using DorneFen.Packets.TN9400;
 using DorneFen.Packets.Tn9400;
@@ -42,6 +44,15 @@ namespace DorneFen.Tests
             PttNotification ptt = Assert.IsType<PttNotification>(Parse("{\"seq\":1,\"ptt\":{\"time\":\"2014-02-03T16:02:08.0422\",\"type\":\"U\",\"orig\":\"A43972CC0013EC\",\"orig_type\":\"P\",\"dest\":\"5551234\",\"call_id\":\"c1\",\"source\":0,\"reason\":\"S\"}}"));
             Assert.Equal("5551234", ptt.DialedNumber);
             Assert.Null(ptt.Destination);
+        }
+
+        [Fact]
+        public void DataEnd_ShowsItsUnitsId()
+        {
+            DataEndNotification end = Assert.IsType<DataEndNotification>(Parse("{\"seq\":1,\"dataend\":{\"time\":\"2014-02-03T16:02:08.0422\",\"suid\":\"A43972CC0013EC\",\"octets_to_su\":10,\"octets_from_su\":20}}"));
+            NameValueCollection fields = new NameValueCollection();
+            new RenviRexDataEnd(end.RawData, "A4397", "2CC", 1, 5, end).GetFields(fields);
+            Assert.Equal("5100", fields["ID"]);
         }
 
         [Fact]

@@ -190,5 +190,111 @@ namespace DorneFen.Tests
                 calls.Where(c => c.StartsWith("DIP.CALLPTTREQUEST_UpdateProcessed|")).Select(c => c.Split('|')[1]).ToArray());
             Assert.Contains("DIP.GRP_V_CH_GRANT_UpdateProcessed|@Uniq=2; @Processed=1; @AircallUniq=1", calls);
         }
+
+        /// <summary>Lets the last aircall pass lie two minutes back, so that the next loop runs the pending passes.</summary>
+        private void RunAircallPass()
+        {
+            ((CallProcessingManager)typeof(Dip2SqlModule).GetField("callProcessingManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(module))
+                .SetLastCallProcessingDt(DateTime.Now.AddMinutes(-2));
+        }
+
+        private static string Cw(int seq, string time, string dir, string data)
+        {
+            return Json(seq, "cw", Time + time + "\",\"dir\":\"" + dir + "\",\"site\":1,\"channel\":0,\"data\":\"" + data + "\"");
+        }
+
+        private static string ChannelFree(int seq, string time, int channel)
+        {
+            return Json(seq, "channelfree", Time + time + "\",\"channel\":{\"is_explicit\":false,\"channel_identity_t\":1,\"channel_number_t\":" + channel + "}");
+        }
+
+        [Fact]
+        public void AircallPass_WritesThePrivateAndTheInterconnectCall_AndMarksTheirRowsProcessed()
+        {
+            dip.Feed(new[] {
+                // unit 5100 calls unit 5101: UU_V_REQ, its PTT, UU_V_CH_GRANT on channel 1-43, end, channel free
+                Cw(11, "20.000", "U", "%84%00%00%00%00%13%ED%00%13%EC%00%00"),
+                Json(12, "ptt", Time + "20.020\",\"type\":\"U\",\"orig\":\"A43972CC0013EC\",\"orig_type\":\"S\",\"dest\":\"A43972CC0013ED\",\"call_id\":\"1321-BB0001\",\"source\":0,\"reason\":\"S\""),
+                Cw(13, "20.050", "D", "%84%00%10%2B%00%13%ED%00%13%EC%00%00"),
+                Json(14, "end", Time + "26.000\",\"type\":\"U\",\"call_id\":\"1321-BB0001\",\"reason\":\"O\""),
+                ChannelFree(15, "26.500", 43),
+                // unit 5103 dials 5551234: multi-block TELE_INT_DIAL_REQ, TELE_INT_CH_GRANT on 1-46, its PTT, end, channel free
+                Cw(21, "40.000", "U", "%15%3D%00%00%13%EF%01%00%00%00%00%00%08%07%00%55%51%23%4F%FF%00%00%00%00"),
+                Cw(22, "40.050", "D", "%88%00%00%10%2E%00%00%00%13%EF%00%00"),
+                Json(23, "ptt", Time + "40.100\",\"type\":\"U\",\"orig\":\"A43972CC0013EF\",\"orig_type\":\"S\",\"dest\":\"5551234\",\"call_id\":\"1321-CC0003\",\"source\":0,\"reason\":\"S\""),
+                Json(24, "end", Time + "45.000\",\"type\":\"U\",\"call_id\":\"1321-CC0003\",\"reason\":\"O\""),
+                ChannelFree(25, "45.300", 46) }, 0);
+            WaitForCall("DIP.ChannelFree_Insert", 2, 15000);
+            RunAircallPass();
+            List<string> calls = WaitForCall("DIP.UU_V_CH_GRANT_UpdateProcessed", 1, 15000);
+
+            string[] aircalls = calls.Where(c => c.StartsWith("dbo.ARC_Aircall_Insert|")).ToArray();
+            Assert.Equal(2, aircalls.Length);
+            // the interconnect pass runs first: unit 5103 (RadioID 3) to the dialled number on channel 2; then unit 5100 to 5101 on channel 1
+            Assert.Contains("@RFSSUniq=1; @RadioIDUniq=3;", aircalls[0]);
+            Assert.Contains("@CallType=I; @Type=1; @Duration=4950; @AirSec=4950; @ChanSec=4950; @TargetRadioIDUniq=0; @TargetGroupIDUniq=0; @DialedNumber=5551234;", aircalls[0]);
+            Assert.Contains("@Interconnect=1;", aircalls[0]);
+            Assert.Contains("@RFSSUniq=1; @RadioIDUniq=1;", aircalls[1]);
+            Assert.Contains("@CallType=P; @Type=1; @Duration=5950; @AirSec=5950; @ChanSec=5950; @TargetRadioIDUniq=2;", aircalls[1]);
+            Assert.Contains("@CZ_UCN=1321-BB0001; @EndReason=0;", aircalls[1]);
+            Assert.Equal(new[] { "@AirCallUniq=1; @Sequence=1; @TxChannelUniq=2; @RxChannelUniq=0; @RadioIDUniq=3;", "@AirCallUniq=2; @Sequence=1; @TxChannelUniq=1; @RxChannelUniq=0; @RadioIDUniq=1;" },
+                calls.Where(c => c.StartsWith("dbo.ARC_AircallSource_Insert|")).Select(c => c.Substring(c.IndexOf('|') + 1, c.IndexOf(" @DT=") - c.IndexOf('|') - 1)).ToArray());
+            Assert.Equal(2, calls.Count(c => c.StartsWith("dbo.ARC_AircallChannelUse_Insert|")));
+            foreach (string marked in new[] { "TELE_INT_DIAL_REQ|@Uniq=1; @Processed=1; @AircallUniq=1", "TELE_INT_CH_GRANT|@Uniq=1; @Processed=1; @AircallUniq=1", "ChannelFree|@Uniq=2; @Processed=1; @AircallUniq=1",
+                "UU_V_REQ|@Uniq=1; @Processed=1; @AircallUniq=2", "UU_V_CH_GRANT|@Uniq=1; @Processed=1; @AircallUniq=2", "ChannelFree|@Uniq=1; @Processed=1; @AircallUniq=2", "CALLEND|@Uniq=1; @Processed=1; @AircallUniq=2" })
+                Assert.Contains("DIP." + marked.Replace("|", "_UpdateProcessed|"), calls);
+        }
+
+        [Fact]
+        public void LinkRecovery_ClearsTheGroupAircallALateGrantFallsIn_AndThePassWritesItAgain()
+        {
+            dip.Feed(new[] { Reg, Ptt1, Grant, Ptt2, Grant2, End, ChannelFree(8, "12.500", 42) }, 0);
+            WaitForCall("DIP.ChannelFree_Insert", 1, 15000);
+            RunAircallPass();
+            WaitForCall("DIP.GRP_V_CH_GRANT_UpdateProcessed", 1, 15000);
+
+            // a grant of the call's talkgroup at 10:00:06, read after the link came back (more than 5 s behind the newest codeword)
+            dip.Feed(new[] { Cw(9, "06.000", "D", "%80%00%00%10%2A%0F%A1%00%13%EC%00%00") }, 0);
+            WaitForCall("DIP.GRP_V_CH_GRANT_Insert", 3, 15000);
+            Assert.Contains("@linkRecovery=1;", Calls().Last(c => c.StartsWith("DIP.GRP_V_CH_GRANT_Insert|")));
+            object monitor = typeof(Dip2SqlModule).GetField("LinkRecoveryMon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(module);
+            monitor.GetType().GetField("LastLinkRecoveryProcessingDt", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(monitor, DateTime.Now.AddHours(-1));
+            List<string> calls = WaitForCall("dbo.LinkRecovery_ClearAircallGroupRecordsByAircallUniq", 1, 15000);
+            Assert.Contains("dbo.LinkRecovery_ClearAircallGroupRecordsByAircallUniq|@AirCallUniq=1", calls);
+
+            RunAircallPass();
+            calls = WaitForCall("dbo.ARC_Aircall_Insert", 2, 15000);
+            Assert.Contains("@CZ_UCN=1321-AACC12;", calls.Last(c => c.StartsWith("dbo.ARC_Aircall_Insert|")));
+        }
+
+        [Fact]
+        public void AircallPass_WritesTheDataCallAndTheCallThatEndedBusy_AndMarksTheirRowsProcessed()
+        {
+            dip.Feed(new[] {
+                // unit 5102: SN_DATA_CH_GRANT on channels 1-44/1-45, data end, channel free
+                Cw(31, "30.000", "D", "%94%00%00%10%2C%10%2D%00%13%EE%00%00"),
+                Json(32, "dataend", Time + "33.000\",\"suid\":\"A43972CC0013EE\",\"octets_to_su\":10,\"octets_from_su\":20"),
+                ChannelFree(33, "33.500", 44),
+                // unit 5100 asks for talkgroup 4001 (GRP_V_REQ), is queued busy (QUE_RSP reason 0x40), then denied (DENY_RSP)
+                Cw(41, "50.000", "U", "%80%00%00%00%00%0F%A1%00%13%EC%00%00"),
+                Cw(42, "50.050", "D", "%A1%00%80%40%00%0F%A1%00%13%EC%00%00"),
+                Cw(43, "55.000", "D", "%A7%00%80%10%00%0F%A1%00%13%EC%00%00") }, 0);
+            WaitForCall("DIP.DENY_RSP_Insert", 1, 15000);
+            RunAircallPass();
+            List<string> calls = WaitForCall("dbo.ARC_BusySite_Insert", 1, 15000);
+
+            string[] aircalls = calls.Where(c => c.StartsWith("dbo.ARC_Aircall_Insert|")).ToArray();
+            Assert.Equal(2, aircalls.Length);
+            Assert.Contains("@RFSSUniq=1; @RadioIDUniq=1;", aircalls[0]);
+            Assert.Contains("@CallType=D; @Type=3; @Duration=3000; @AirSec=3000; @ChanSec=3000;", aircalls[0]);
+            Assert.Contains("@CallType=G; @Type=2; @Duration=4950; @AirSec=0; @ChanSec=0; @TargetRadioIDUniq=0; @TargetGroupIDUniq=1;", aircalls[1]);
+            Assert.Contains("dbo.ARC_AircallSource_Insert|@AirCallUniq=1; @Sequence=1; @TxChannelUniq=1; @RxChannelUniq=2; @RadioIDUniq=1;", Call(calls, "dbo.ARC_AircallSource_Insert"));
+            Assert.Contains("@AircallUniq=2; @Sequence=1;", Call(calls, "dbo.ARC_AirCallBusy_Insert"));
+            Assert.Contains("@Status=2; @Reason=64;", Call(calls, "dbo.ARC_AirCallBusy_Insert"));
+            foreach (string marked in new[] { "SN_DATA_CHN_GNT|@Uniq=1; @Processed=1; @AircallUniq=1", "DATAEND|@Uniq=1; @Processed=1; @AircallUniq=1", "ChannelFree|@Uniq=1; @Processed=1; @AircallUniq=1",
+                "QUE_RSP|@Uniq=1; @Processed=1; @AircallUniq=2", "DENY_RSP|@Uniq=1; @Processed=1; @AircallUniq=2", "GRP_V_REQ|@Uniq=1; @Processed=1; @AircallUniq=2" })
+                Assert.Contains("DIP." + marked.Replace("|", "_UpdateProcessed|"), calls);
+            Assert.DoesNotContain(calls, c => c.StartsWith("DIP.CALLPTTREQUEST_UpdateProcessed|"));
+        }
     }
 }

@@ -1,12 +1,11 @@
 -- The DIP to SQL module's database (011 Dip2SqlModule, ToSQL connection string, e.g. Initial Catalog=GenGET):
--- the tables its stored procedures write, each procedure it calls by name and the view its group-call
--- aircall pass reads, in their plainest working form. The procedure bodies are plain SQLite SQL over
--- their named parameters, as the SQL Server stand-in (stubs/SqlServer, Script.cs) runs them; an
+-- the tables its stored procedures write, each procedure it calls by name and the views its aircall
+-- and link-recovery passes read, in their plainest working form. The procedure bodies are plain SQLite
+-- SQL over their named parameters, as the SQL Server stand-in (stubs/SqlServer, Script.cs) runs them; an
 -- *_Insert adds its row and selects the new Uniq, a RES_*_Insert adds a resource once and selects its
 -- Uniq, an *_UpdateProcessed marks a row as taken into an aircall. Start the stand-in with this file:
 --   mono stubs/SqlServer/bin/Debug/net48/SqlServer.exe 011_DorneFen/bin/Debug/net48/Schema/Dip2Sql.sql
--- The procedures the module calls that are not here (the purges, the link-recovery clears) are only
--- recorded by the stand-in, and the views other than CallProcessing_GroupCallDetail give no rows.
+-- The procedures the module calls that are not here (the purges) are only recorded by the stand-in.
 
 -- System resources (dbo.RES_*): added once, found again by their ids.
 CREATE TABLE IF NOT EXISTS RES_Wacns (Uniq INTEGER PRIMARY KEY, Wacn int);
@@ -327,7 +326,7 @@ CREATE PROCEDURE [DIP].[RFSS_STS_BCST_Insert] @DT datetimeoffset, @rfssUniq bigi
 INSERT INTO DIP_RFSS_STS_BCST (DT, rfssUniq, ChannelUniq, CompositeControlChannel, UpdateControlChannelOnly, BackupControlChannelOnly, DataServiceRequestsOnly, VoiceServiceRequestsOnly, RegistrationServicesOnly, AuthenticationServiceOnly, Voice, ControlChannel, ActiveNetworkConnection, SiteUniq) VALUES (@DT, @rfssUniq, @ChannelUniq, @CompositeControlChannel, @UpdateControlChannelOnly, @BackupControlChannelOnly, @DataServiceRequestsOnly, @VoiceServiceRequestsOnly, @RegistrationServicesOnly, @AuthenticationServiceOnly, @Voice, @ControlChannel, @ActiveNetworkConnection, @SiteUniq);
 SELECT last_insert_rowid();
 GO
-CREATE TABLE IF NOT EXISTS DIP_SN_DATA_CHN_GNT (Uniq INTEGER PRIMARY KEY, dt datetimeoffset, siteUniq bigint, targetAddressUniq bigint, nSAPI bigint, emergency bigint, fullDuplex bit, halfDuplex bit, packetMode bit, protected bit, reserved bit, TxChannelUniq bigint, RxChannelUniq bigint, Processed bit DEFAULT 0, AircallUniq bigint);
+CREATE TABLE IF NOT EXISTS DIP_SN_DATA_CHN_GNT (Uniq INTEGER PRIMARY KEY, dt datetimeoffset, siteUniq bigint, targetAddressUniq bigint, nSAPI bigint, emergency bit, fullDuplex bit, halfDuplex bit, packetMode bit, protected bit, reserved bit, TxChannelUniq bigint, RxChannelUniq bigint, Processed bit DEFAULT 0, AircallUniq bigint);
 GO
 CREATE PROCEDURE [DIP].[SN_DATA_CHN_GNT_Insert] @dt datetimeoffset, @siteUniq bigint, @targetAddressUniq bigint, @nSAPI bigint, @emergency bigint, @fullDuplex bit, @halfDuplex bit, @packetMode bit, @protected bit, @reserved bit, @TxChannelUniq bigint, @RxChannelUniq bigint, @record_Id bigint = NULL OUTPUT AS
 INSERT INTO DIP_SN_DATA_CHN_GNT (dt, siteUniq, targetAddressUniq, nSAPI, emergency, fullDuplex, halfDuplex, packetMode, protected, reserved, TxChannelUniq, RxChannelUniq) VALUES (@dt, @siteUniq, @targetAddressUniq, @nSAPI, @emergency, @fullDuplex, @halfDuplex, @packetMode, @protected, @reserved, @TxChannelUniq, @RxChannelUniq);
@@ -399,10 +398,10 @@ CREATE PROCEDURE [DIP].[TELE_INT_ANS_RSP_Insert] @dt datetimeoffset, @siteUniq b
 INSERT INTO DIP_TELE_INT_ANS_RSP (dt, siteUniq, sourceAddressUniq, answerResponse, priorityLevel, emergency, fullDuplex, halfDuplex, packetMode, protected, reserved) VALUES (@dt, @siteUniq, @sourceAddressUniq, @answerResponse, @priorityLevel, @emergency, @fullDuplex, @halfDuplex, @packetMode, @protected, @reserved);
 SELECT last_insert_rowid();
 GO
-CREATE TABLE IF NOT EXISTS DIP_TELE_INT_CH_GRANT (Uniq INTEGER PRIMARY KEY, dt datetimeoffset, siteUniq bigint, sourceOrTargetAddressUniq bigint, priorityLevel bigint, emergency bigint, fullDuplex int, halfDuplex bit, packetMode bit, protected bit, reserved bit, txChannelIUniq bigint, rxChannelIUniq bigint, callTimer int, txChannelUniq bigint, rxChannelUniq bigint, Processed bit DEFAULT 0, AircallUniq bigint);
+CREATE TABLE IF NOT EXISTS DIP_TELE_INT_CH_GRANT (Uniq INTEGER PRIMARY KEY, dt datetimeoffset, siteUniq bigint, sourceOrTargetAddressUniq bigint, priorityLevel bigint, emergency bit, fullDuplex int, halfDuplex bit, packetMode bit, protected bit, reserved bit, txChannelIUniq bigint, rxChannelIUniq bigint, callTimer int, txChannelUniq bigint, rxChannelUniq bigint, Processed bit DEFAULT 0, AircallUniq bigint);
 GO
 CREATE PROCEDURE [DIP].[TELE_INT_CH_GRANT_Insert] @dt datetimeoffset, @siteUniq bigint, @sourceOrTargetAddressUniq bigint, @priorityLevel bigint, @emergency bigint, @fullDuplex int, @halfDuplex bit, @packetMode bit, @protected bit, @reserved bit, @txChannelIUniq bigint, @rxChannelIUniq bigint, @callTimer int, @txChannelUniq bigint, @rxChannelUniq bigint, @record_Id bigint = NULL OUTPUT AS
-INSERT INTO DIP_TELE_INT_CH_GRANT (dt, siteUniq, sourceOrTargetAddressUniq, priorityLevel, emergency, fullDuplex, halfDuplex, packetMode, protected, reserved, txChannelIUniq, rxChannelIUniq, callTimer, txChannelUniq, rxChannelUniq) VALUES (@dt, @siteUniq, @sourceOrTargetAddressUniq, @priorityLevel, @emergency, @fullDuplex, @halfDuplex, @packetMode, @protected, @reserved, @txChannelIUniq, @rxChannelIUniq, @callTimer, @txChannelUniq, @rxChannelUniq);
+INSERT INTO DIP_TELE_INT_CH_GRANT (dt, siteUniq, sourceOrTargetAddressUniq, priorityLevel, emergency, fullDuplex, halfDuplex, packetMode, protected, reserved, txChannelIUniq, rxChannelIUniq, callTimer, txChannelUniq, rxChannelUniq) VALUES (@dt, @siteUniq, @sourceOrTargetAddressUniq, @priorityLevel, @emergency, @fullDuplex, @halfDuplex, @packetMode, @protected, @reserved, @txChannelIUniq, @rxChannelIUniq, @callTimer, IFNULL(@txChannelUniq, @txChannelIUniq), IFNULL(@rxChannelUniq, @rxChannelIUniq));
 SELECT last_insert_rowid();
 GO
 CREATE TABLE IF NOT EXISTS DIP_TELE_INT_PSTN_REQ (Uniq INTEGER PRIMARY KEY, dt datetimeoffset, siteUniq bigint, sourceAddressUniq bigint, pstnAddress tinyint, priorityLevel tinyint, emergency bit, fullDuplex bit, halfDuplex bit, packetMode bit, protected bit, reserved bit, Processed bit DEFAULT 0, AircallUniq bigint);
@@ -593,4 +592,243 @@ LEFT JOIN DIP_ChannelFree f ON f.Uniq = (SELECT c.Uniq FROM DIP_ChannelFree c WH
   AND c.Processed = 0 AND julianday(c.dt) >= julianday(e.dt) ORDER BY julianday(c.dt) LIMIT 1)
 WHERE p.type = 'G' AND p.reason = 'S' AND p.Processed = 0
 ORDER BY p.callId, julianday(p.dt);
+GO
+
+-- The private calls: as the group calls, with the unit-to-unit grant (UU_V_CH_GRANT) from the PTT's
+-- originator to its destination unit and the originator's request (UU_V_REQ).
+CREATE VIEW IF NOT EXISTS CallProcessing_PrivateCallDetail AS
+SELECT p.Uniq AS PTT_Uniq, p.dt AS PTT_DT, p.originatingIdUniq AS PTT_OriginatingIdUniq, p.destinationSubscriberAddressUniq AS PTT_DestinationSubscriberAddressUniq,
+  p.callId AS PTT_CallId, p.rfssUniq AS PTT_RfssUniq, i.Uniq AS ISP_Uniq, i.fullDuplex AS FullDuplex, i.protected AS Protected, i.siteUniq AS ISP_SiteUniq,
+  o.Uniq AS OSP_Uniq, o.dt AS OSP_DT, o.channelUniq AS TxChannelUniq, o.siteUniq AS OSP_SiteUniq,
+  e.Uniq AS CALLEND_Uniq, e.reason AS CALLEND_Reason, e.dt AS CALLEND_DT, p.PttEnd AS PTTEnd, IFNULL(f.Uniq, 0) AS CF_Uniq
+FROM DIP_CALLPTTREQUEST p
+JOIN DIP_CALLEND e ON e.callId = p.callId AND e.Processed = 0
+JOIN DIP_UU_V_CH_GRANT o ON o.Uniq = (SELECT g.Uniq FROM DIP_UU_V_CH_GRANT g WHERE g.sourceAddressUniq = p.originatingIdUniq AND g.targetAddressUniq = p.destinationSubscriberAddressUniq
+  AND g.Processed = 0 AND julianday(g.dt) BETWEEN julianday(p.dt) - 2.0 / 86400 AND julianday(e.dt) ORDER BY julianday(g.dt) LIMIT 1)
+LEFT JOIN DIP_UU_V_REQ i ON i.Uniq = (SELECT q.Uniq FROM DIP_UU_V_REQ q WHERE q.sourceAddressUniq = p.originatingIdUniq AND q.targetIdUniq = p.destinationSubscriberAddressUniq
+  AND q.Processed = 0 AND julianday(q.dt) BETWEEN julianday(p.dt) - 2.0 / 86400 AND julianday(p.dt) + 2.0 / 86400 ORDER BY julianday(q.dt) LIMIT 1)
+LEFT JOIN DIP_ChannelFree f ON f.Uniq = (SELECT c.Uniq FROM DIP_ChannelFree c WHERE c.siteUniq = o.siteUniq AND c.txChannelUniq = o.channelUniq
+  AND c.Processed = 0 AND julianday(c.dt) >= julianday(e.dt) ORDER BY julianday(c.dt) LIMIT 1)
+WHERE p.type = 'U' AND p.reason = 'S' AND p.Processed = 0
+ORDER BY p.callId, julianday(p.dt);
+GO
+
+-- The data calls: one row a data channel grant (SN_DATA_CHN_GNT, the PTT of a data call) not yet
+-- processed, with the first data end (DATAEND) of its unit after it and the first channel free of its
+-- channel after it (the pass makes one aircall of the grants a channel free ends). A data end has no
+-- reason: the code ends a data call on its timer ('T').
+CREATE VIEW IF NOT EXISTS CallProcessing_DataCallDetail AS
+SELECT g.Uniq AS PTT_Uniq, g.dt AS PTT_DT, g.targetAddressUniq AS PTT_OriginatingIdUniq, '' AS PTT_CallId, s.RfssUniq AS PTT_RfssUniq,
+  g.siteUniq AS OSP_SiteUniq, g.dt AS OSP_DT, g.emergency AS Emergency, g.fullDuplex AS FullDuplex, g.protected AS Protected,
+  g.TxChannelUniq AS TxChannelUniq, g.RxChannelUniq AS RxChannelUniq,
+  d.Uniq AS CALLEND_Uniq, 'T' AS CALLEND_Reason, d.dt AS CALLEND_DT, f.Uniq AS CF_Uniq, d.dt AS PTTEnd
+FROM DIP_SN_DATA_CHN_GNT g
+JOIN RES_Sites s ON s.Uniq = g.siteUniq
+JOIN DIP_DATAEND d ON d.Uniq = (SELECT x.Uniq FROM DIP_DATAEND x WHERE x.SuidUniq = g.targetAddressUniq AND x.Processed = 0
+  AND julianday(x.dt) >= julianday(g.dt) ORDER BY julianday(x.dt) LIMIT 1)
+JOIN DIP_ChannelFree f ON f.Uniq = (SELECT c.Uniq FROM DIP_ChannelFree c WHERE c.siteUniq = g.siteUniq AND c.txChannelUniq = g.TxChannelUniq
+  AND c.Processed = 0 AND julianday(c.dt) >= julianday(g.dt) ORDER BY julianday(c.dt) LIMIT 1)
+WHERE g.Processed = 0
+ORDER BY f.Uniq, julianday(g.dt);
+GO
+
+-- The interconnect calls, as the group and private calls: a PTT from the telephone (originator type
+-- 'P') to a talkgroup with its group grant; a unit's PTT to a dialled number with the unit's dial
+-- request (TELE_INT_DIAL_REQ) and interconnect grant (TELE_INT_CH_GRANT); a PTT from the telephone to
+-- a unit with the unit's answer (TELE_INT_ANS_RSP) and interconnect grant. In the last, the aircall
+-- takes PTT_OriginatingIdUniq as its target radio (the caller is no radio): it is the called unit.
+CREATE VIEW IF NOT EXISTS CallProcessing_InterconnectCallDetailPstnToGroup AS
+SELECT p.Uniq AS PTT_Uniq, p.dt AS PTT_DT, p.originatingIdUniq AS PTT_OriginatingIdUniq, p.destinationGroupAddressUniq AS PTT_DestinationGroupAddressUniq,
+  p.callId AS PTT_CallId, p.rfssUniq AS PTT_RfssUniq, o.Uniq AS OSP_Uniq, o.siteUniq AS OSP_SiteUniq, o.dt AS OSP_DT,
+  o.emergency AS Emergency, o.fullDuplex AS FullDuplex, o.protected AS Protected, o.txChannelUniq AS TxChannelUniq, o.rxChannelUniq AS RxChannelUniq,
+  e.Uniq AS CALLEND_Uniq, e.reason AS CALLEND_Reason, e.dt AS CALLEND_DT, p.PttEnd AS PTTEnd, IFNULL(f.Uniq, 0) AS CF_Uniq
+FROM DIP_CALLPTTREQUEST p
+JOIN DIP_CALLEND e ON e.callId = p.callId AND e.Processed = 0
+JOIN DIP_GRP_V_CH_GRANT o ON o.Uniq = (SELECT g.Uniq FROM DIP_GRP_V_CH_GRANT g WHERE g.groupAddressUniq = p.destinationGroupAddressUniq AND g.Processed = 0
+  AND julianday(g.dt) BETWEEN julianday(p.dt) - 2.0 / 86400 AND julianday(e.dt) ORDER BY julianday(g.dt) LIMIT 1)
+LEFT JOIN DIP_ChannelFree f ON f.Uniq = (SELECT c.Uniq FROM DIP_ChannelFree c WHERE c.siteUniq = o.siteUniq AND c.txChannelUniq = o.txChannelUniq
+  AND c.Processed = 0 AND julianday(c.dt) >= julianday(e.dt) ORDER BY julianday(c.dt) LIMIT 1)
+WHERE p.type = 'G' AND p.originatingType = 'P' AND p.reason = 'S' AND p.Processed = 0
+ORDER BY p.callId, julianday(p.dt);
+GO
+CREATE VIEW IF NOT EXISTS CallProcessing_InterconnectCallDetailUnitToPstn AS
+SELECT p.Uniq AS PTT_Uniq, p.dt AS PTT_DT, p.originatingIdUniq AS PTT_OriginatingIdUniq, p.destinationGroupAddressUniq AS PTT_DestinationGroupAddressUniq,
+  p.dialedNumber AS PTT_DialedNumber, p.callId AS PTT_CallId, p.rfssUniq AS PTT_RfssUniq, i.Uniq AS ISP_Uniq, i.sourceAddressUniq AS ISP_SourceAddressUniq,
+  o.Uniq AS OSP_Uniq, o.siteUniq AS OSP_SiteUniq, o.dt AS OSP_DT,
+  o.emergency AS Emergency, o.fullDuplex AS FullDuplex, o.protected AS Protected, o.txChannelUniq AS TxChannelUniq, o.rxChannelUniq AS RxChannelUniq,
+  e.Uniq AS CALLEND_Uniq, e.reason AS CALLEND_Reason, e.dt AS CALLEND_DT, p.PttEnd AS PTTEnd, IFNULL(f.Uniq, 0) AS CF_Uniq
+FROM DIP_CALLPTTREQUEST p
+JOIN DIP_CALLEND e ON e.callId = p.callId AND e.Processed = 0
+JOIN DIP_TELE_INT_CH_GRANT o ON o.Uniq = (SELECT g.Uniq FROM DIP_TELE_INT_CH_GRANT g WHERE g.sourceOrTargetAddressUniq = p.originatingIdUniq AND g.Processed = 0
+  AND julianday(g.dt) BETWEEN julianday(p.dt) - 2.0 / 86400 AND julianday(e.dt) ORDER BY julianday(g.dt) LIMIT 1)
+LEFT JOIN DIP_TELE_INT_DIAL_REQ i ON i.Uniq = (SELECT q.Uniq FROM DIP_TELE_INT_DIAL_REQ q WHERE q.sourceAddressUniq = p.originatingIdUniq AND q.Processed = 0
+  AND julianday(q.dt) BETWEEN julianday(p.dt) - 2.0 / 86400 AND julianday(p.dt) + 2.0 / 86400 ORDER BY julianday(q.dt) LIMIT 1)
+LEFT JOIN DIP_ChannelFree f ON f.Uniq = (SELECT c.Uniq FROM DIP_ChannelFree c WHERE c.siteUniq = o.siteUniq AND c.txChannelUniq = o.txChannelUniq
+  AND c.Processed = 0 AND julianday(c.dt) >= julianday(e.dt) ORDER BY julianday(c.dt) LIMIT 1)
+WHERE p.type = 'U' AND p.dialedNumber IS NOT NULL AND p.reason = 'S' AND p.Processed = 0
+ORDER BY p.callId, julianday(p.dt);
+GO
+CREATE VIEW IF NOT EXISTS CallProcessing_InterconnctCallDetailPstnToUnit AS
+SELECT p.Uniq AS PTT_Uniq, p.dt AS PTT_DT, p.destinationSubscriberAddressUniq AS PTT_OriginatingIdUniq, p.destinationSubscriberAddressUniq AS PTT_DestinationSubscriberAddressUniq,
+  p.callId AS PTT_CallId, p.rfssUniq AS PTT_RfssUniq, i.Uniq AS ISP_Uniq, o.Uniq AS OSP_Uniq, o.siteUniq AS OSP_SiteUniq, o.dt AS OSP_DT,
+  o.emergency AS Emergency, o.fullDuplex AS FullDuplex, o.protected AS Protected, o.txChannelUniq AS TxChannelUniq, o.rxChannelUniq AS RxChannelUniq,
+  e.Uniq AS CALLEND_Uniq, e.reason AS CALLEND_Reason, e.dt AS CALLEND_DT, p.PttEnd AS PTTEnd, IFNULL(f.Uniq, 0) AS CF_Uniq
+FROM DIP_CALLPTTREQUEST p
+JOIN DIP_CALLEND e ON e.callId = p.callId AND e.Processed = 0
+JOIN DIP_TELE_INT_CH_GRANT o ON o.Uniq = (SELECT g.Uniq FROM DIP_TELE_INT_CH_GRANT g WHERE g.sourceOrTargetAddressUniq = p.destinationSubscriberAddressUniq AND g.Processed = 0
+  AND julianday(g.dt) BETWEEN julianday(p.dt) - 2.0 / 86400 AND julianday(e.dt) ORDER BY julianday(g.dt) LIMIT 1)
+LEFT JOIN DIP_TELE_INT_ANS_RSP i ON i.Uniq = (SELECT q.Uniq FROM DIP_TELE_INT_ANS_RSP q WHERE q.sourceAddressUniq = p.destinationSubscriberAddressUniq AND q.Processed = 0
+  AND julianday(q.dt) BETWEEN julianday(p.dt) - 2.0 / 86400 AND julianday(p.dt) + 2.0 / 86400 ORDER BY julianday(q.dt) LIMIT 1)
+LEFT JOIN DIP_ChannelFree f ON f.Uniq = (SELECT c.Uniq FROM DIP_ChannelFree c WHERE c.siteUniq = o.siteUniq AND c.txChannelUniq = o.txChannelUniq
+  AND c.Processed = 0 AND julianday(c.dt) >= julianday(e.dt) ORDER BY julianday(c.dt) LIMIT 1)
+WHERE p.type = 'U' AND p.originatingType = 'P' AND p.reason = 'S' AND p.Processed = 0
+ORDER BY p.callId, julianday(p.dt);
+GO
+
+-- The calls that ended busy: one row a deny (DENY_RSP, sourceAddressUniq the requesting unit) of a
+-- queued request not yet processed, with the unit's last request before it and the first busy queue
+-- response (QUE_RSP) between the two. The busy runs from the queue response to the deny (PTT_DT); the
+-- call has no call id, and its end reason is a timeout ('T'). The deregistration forms take the unit's
+-- deregistration (U_DE_REG_ACK) for the deny, ended by the unit ('O'). A data request is denied
+-- unqueued: its busy is the deny alone.
+CREATE VIEW IF NOT EXISTS CallProcessing_GroupCallEndedBusyDetail AS
+SELECT i.Uniq AS ISP_Uniq, q.dt AS OSP_DT, q.dt AS Q_DT, q.Uniq AS OSP_Uniq, q.Uniq AS Q_Uniq, q.siteUniq AS SiteUniq, '' AS PTT_CallId,
+  d.sourceAddressUniq AS PTT_OriginatingIdUniq, s.RfssUniq AS PTT_RfssUniq, d.dt AS CALLEND_DT, d.dt AS PTT_DT, 'T' AS CALLEND_Reason, d.Uniq AS CALLEND_Uniq,
+  q.reasonCode AS ReasonCode, i.protected AS Protected, i.emergency AS Emergency, i.groupAddressUniq AS PTT_DestinationGroupAddressUniq, NULL AS PTT_DestinationSubscriberAddressUniq
+FROM DIP_DENY_RSP d
+JOIN DIP_GRP_V_REQ i ON i.Uniq = (SELECT r.Uniq FROM DIP_GRP_V_REQ r WHERE r.sourceAddressUniq = d.sourceAddressUniq AND r.Processed = 0
+  AND julianday(r.dt) <= julianday(d.dt) ORDER BY julianday(r.dt) DESC LIMIT 1)
+JOIN DIP_QUE_RSP q ON q.Uniq = (SELECT u.Uniq FROM DIP_QUE_RSP u WHERE u.targetAddressUniq = d.sourceAddressUniq AND u.serviceTypeOpcode = d.requestedOpcode
+  AND u.busy = 1 AND u.Processed = 0 AND julianday(u.dt) BETWEEN julianday(i.dt) AND julianday(d.dt) ORDER BY julianday(u.dt) LIMIT 1)
+JOIN RES_Sites s ON s.Uniq = q.siteUniq
+WHERE d.requestedOpcode = 0 AND d.Processed = 0
+ORDER BY julianday(d.dt);
+GO
+CREATE VIEW IF NOT EXISTS CallProcessing_GroupCallEndedBusyByDeregistrationDetail AS
+SELECT i.Uniq AS ISP_Uniq, q.dt AS OSP_DT, q.dt AS Q_DT, q.Uniq AS OSP_Uniq, q.Uniq AS Q_Uniq, q.siteUniq AS SiteUniq, '' AS PTT_CallId,
+  a.sourceIdUniq AS PTT_OriginatingIdUniq, s.RfssUniq AS PTT_RfssUniq, a.dt AS CALLEND_DT, a.dt AS PTT_DT, 'O' AS CALLEND_Reason, a.Uniq AS CALLEND_Uniq,
+  q.reasonCode AS ReasonCode, i.protected AS Protected, i.emergency AS Emergency, i.groupAddressUniq AS PTT_DestinationGroupAddressUniq, NULL AS PTT_DestinationSubscriberAddressUniq
+FROM DIP_U_DE_REG_ACK a
+JOIN DIP_GRP_V_REQ i ON i.Uniq = (SELECT r.Uniq FROM DIP_GRP_V_REQ r WHERE r.sourceAddressUniq = a.sourceIdUniq AND r.Processed = 0
+  AND julianday(r.dt) <= julianday(a.dt) ORDER BY julianday(r.dt) DESC LIMIT 1)
+JOIN DIP_QUE_RSP q ON q.Uniq = (SELECT u.Uniq FROM DIP_QUE_RSP u WHERE u.targetAddressUniq = a.sourceIdUniq AND u.serviceTypeOpcode = 0
+  AND u.busy = 1 AND u.Processed = 0 AND julianday(u.dt) BETWEEN julianday(i.dt) AND julianday(a.dt) ORDER BY julianday(u.dt) LIMIT 1)
+JOIN RES_Sites s ON s.Uniq = q.siteUniq
+WHERE a.Processed = 0
+ORDER BY julianday(a.dt);
+GO
+CREATE VIEW IF NOT EXISTS CallProcessing_PrivateCallEndedBusyDetail AS
+SELECT i.Uniq AS ISP_Uniq, q.dt AS OSP_DT, q.dt AS Q_DT, q.Uniq AS OSP_Uniq, q.Uniq AS Q_Uniq, q.siteUniq AS SiteUniq, '' AS PTT_CallId,
+  d.sourceAddressUniq AS PTT_OriginatingIdUniq, s.RfssUniq AS PTT_RfssUniq, d.dt AS CALLEND_DT, d.dt AS PTT_DT, 'T' AS CALLEND_Reason, d.Uniq AS CALLEND_Uniq,
+  q.reasonCode AS ReasonCode, i.protected AS Protected, i.emergency AS Emergency, NULL AS PTT_DestinationGroupAddressUniq, i.targetIdUniq AS PTT_DestinationSubscriberAddressUniq
+FROM DIP_DENY_RSP d
+JOIN DIP_UU_V_REQ i ON i.Uniq = (SELECT r.Uniq FROM DIP_UU_V_REQ r WHERE r.sourceAddressUniq = d.sourceAddressUniq AND r.Processed = 0
+  AND julianday(r.dt) <= julianday(d.dt) ORDER BY julianday(r.dt) DESC LIMIT 1)
+JOIN DIP_QUE_RSP q ON q.Uniq = (SELECT u.Uniq FROM DIP_QUE_RSP u WHERE u.targetAddressUniq = d.sourceAddressUniq AND u.serviceTypeOpcode = d.requestedOpcode
+  AND u.busy = 1 AND u.Processed = 0 AND julianday(u.dt) BETWEEN julianday(i.dt) AND julianday(d.dt) ORDER BY julianday(u.dt) LIMIT 1)
+JOIN RES_Sites s ON s.Uniq = q.siteUniq
+WHERE d.requestedOpcode = 4 AND d.Processed = 0
+ORDER BY julianday(d.dt);
+GO
+CREATE VIEW IF NOT EXISTS CallProcessing_PrivateCallEndedBusyByDeregistrationDetail AS
+SELECT i.Uniq AS ISP_Uniq, q.dt AS OSP_DT, q.dt AS Q_DT, q.Uniq AS OSP_Uniq, q.Uniq AS Q_Uniq, q.siteUniq AS SiteUniq, '' AS PTT_CallId,
+  a.sourceIdUniq AS PTT_OriginatingIdUniq, s.RfssUniq AS PTT_RfssUniq, a.dt AS CALLEND_DT, a.dt AS PTT_DT, 'O' AS CALLEND_Reason, a.Uniq AS CALLEND_Uniq,
+  q.reasonCode AS ReasonCode, i.protected AS Protected, i.emergency AS Emergency, NULL AS PTT_DestinationGroupAddressUniq, i.targetIdUniq AS PTT_DestinationSubscriberAddressUniq
+FROM DIP_U_DE_REG_ACK a
+JOIN DIP_UU_V_REQ i ON i.Uniq = (SELECT r.Uniq FROM DIP_UU_V_REQ r WHERE r.sourceAddressUniq = a.sourceIdUniq AND r.Processed = 0
+  AND julianday(r.dt) <= julianday(a.dt) ORDER BY julianday(r.dt) DESC LIMIT 1)
+JOIN DIP_QUE_RSP q ON q.Uniq = (SELECT u.Uniq FROM DIP_QUE_RSP u WHERE u.targetAddressUniq = a.sourceIdUniq AND u.serviceTypeOpcode = 4
+  AND u.busy = 1 AND u.Processed = 0 AND julianday(u.dt) BETWEEN julianday(i.dt) AND julianday(a.dt) ORDER BY julianday(u.dt) LIMIT 1)
+JOIN RES_Sites s ON s.Uniq = q.siteUniq
+WHERE a.Processed = 0
+ORDER BY julianday(a.dt);
+GO
+CREATE VIEW IF NOT EXISTS CallProcessing_InterconnectPstnToUnitCallEndedBusyDetail AS
+SELECT i.Uniq AS ISP_Uniq, q.dt AS OSP_DT, q.dt AS Q_DT, q.Uniq AS OSP_Uniq, q.Uniq AS Q_Uniq, q.siteUniq AS SiteUniq, '' AS PTT_CallId,
+  d.sourceAddressUniq AS PTT_OriginatingIdUniq, s.RfssUniq AS PTT_RfssUniq, d.dt AS CALLEND_DT, d.dt AS PTT_DT, 'T' AS CALLEND_Reason, d.Uniq AS CALLEND_Uniq,
+  q.reasonCode AS ReasonCode, NULL AS Protected, NULL AS Emergency, NULL AS PTT_DestinationGroupAddressUniq, d.sourceAddressUniq AS PTT_DestinationSubscriberAddressUniq
+FROM DIP_DENY_RSP d
+JOIN DIP_TELE_INT_ANS_REQ i ON i.Uniq = (SELECT r.Uniq FROM DIP_TELE_INT_ANS_REQ r WHERE r.targetAddressUniq = d.sourceAddressUniq AND r.Processed = 0
+  AND julianday(r.dt) <= julianday(d.dt) ORDER BY julianday(r.dt) DESC LIMIT 1)
+JOIN DIP_QUE_RSP q ON q.Uniq = (SELECT u.Uniq FROM DIP_QUE_RSP u WHERE u.targetAddressUniq = d.sourceAddressUniq AND u.serviceTypeOpcode = d.requestedOpcode
+  AND u.busy = 1 AND u.Processed = 0 AND julianday(u.dt) BETWEEN julianday(i.dt) AND julianday(d.dt) ORDER BY julianday(u.dt) LIMIT 1)
+JOIN RES_Sites s ON s.Uniq = q.siteUniq
+WHERE d.requestedOpcode = 10 AND d.Processed = 0
+ORDER BY julianday(d.dt);
+GO
+CREATE VIEW IF NOT EXISTS CallProcessing_InterconnectUnitToPstnCallEndedBusyDetail AS
+SELECT i.Uniq AS ISP_Uniq, q.dt AS OSP_DT, q.dt AS Q_DT, q.Uniq AS OSP_Uniq, q.Uniq AS Q_Uniq, q.siteUniq AS SiteUniq, '' AS PTT_CallId,
+  d.sourceAddressUniq AS PTT_OriginatingIdUniq, s.RfssUniq AS PTT_RfssUniq, d.dt AS CALLEND_DT, d.dt AS PTT_DT, i.digits AS PTT_DialedNumber, 'T' AS CALLEND_Reason,
+  d.Uniq AS CALLEND_Uniq, q.reasonCode AS ReasonCode, i.protected AS Protected, i.emergency AS Emergency, NULL AS PTT_DestinationGroupAddressUniq, NULL AS PTT_DestinationSubscriberAddressUniq
+FROM DIP_DENY_RSP d
+JOIN DIP_TELE_INT_DIAL_REQ i ON i.Uniq = (SELECT r.Uniq FROM DIP_TELE_INT_DIAL_REQ r WHERE r.sourceAddressUniq = d.sourceAddressUniq AND r.Processed = 0
+  AND julianday(r.dt) <= julianday(d.dt) ORDER BY julianday(r.dt) DESC LIMIT 1)
+JOIN DIP_QUE_RSP q ON q.Uniq = (SELECT u.Uniq FROM DIP_QUE_RSP u WHERE u.targetAddressUniq = d.sourceAddressUniq AND u.serviceTypeOpcode = d.requestedOpcode
+  AND u.busy = 1 AND u.Processed = 0 AND julianday(u.dt) BETWEEN julianday(i.dt) AND julianday(d.dt) ORDER BY julianday(u.dt) LIMIT 1)
+JOIN RES_Sites s ON s.Uniq = q.siteUniq
+WHERE d.requestedOpcode = 8 AND d.Processed = 0
+ORDER BY julianday(d.dt);
+GO
+CREATE VIEW IF NOT EXISTS CallProcessing_DataCallEndedBusyDetail AS
+SELECT d.dt AS OSP_DT, d.dt AS Q_DT, d.Uniq AS OSP_Uniq, d.siteUniq AS SiteUniq, '' AS PTT_CallId, d.sourceAddressUniq AS PTT_OriginatingIdUniq,
+  s.RfssUniq AS PTT_RfssUniq, d.dt AS CALLEND_DT, d.dt AS PTT_DT, 'T' AS CALLEND_Reason, d.Uniq AS CALLEND_Uniq, d.reasonCode AS ReasonCode,
+  d.protected AS Protected, d.emergency AS Emergency, d.groupAddressUniq AS PTT_DestinationGroupAddressUniq, d.targetAddressUniq AS PTT_DestinationSubscriberAddressUniq
+FROM DIP_DENY_RSP d
+JOIN RES_Sites s ON s.Uniq = d.siteUniq
+WHERE d.requestedOpcode IN (18, 19) AND d.Processed = 0
+ORDER BY julianday(d.dt);
+GO
+
+-- The busies of calls that went through: one row a busy queue response not yet processed, with the
+-- first granted PTT of its unit after it, once that PTT is in an aircall (AC_Uniq). The busy runs from
+-- the queue response to that PTT.
+CREATE VIEW IF NOT EXISTS CallProcessing_BusyDetail AS
+SELECT q.Uniq AS Q_Uniq, q.dt AS Q_DT, q.targetAddressUniq AS TargetAddressUniq, q.reasonCode AS ReasonCode, q.emergency AS Emergency, q.protected AS Protected,
+  q.siteUniq AS SiteUniq, p.Uniq AS PTT_Uniq, p.type AS Type, p.callId AS CallId, p.dt AS PTT_DT, p.AircallUniq AS AC_Uniq,
+  CAST(round((julianday(p.dt) - julianday(q.dt)) * 86400000) AS INTEGER) AS Duration
+FROM DIP_QUE_RSP q
+JOIN DIP_CALLPTTREQUEST p ON p.Uniq = (SELECT t.Uniq FROM DIP_CALLPTTREQUEST t WHERE t.originatingIdUniq = q.targetAddressUniq AND t.reason = 'S'
+  AND julianday(t.dt) >= julianday(q.dt) ORDER BY julianday(t.dt) LIMIT 1)
+WHERE q.busy = 1 AND q.Processed = 0 AND p.AircallUniq IS NOT NULL
+ORDER BY p.AircallUniq, julianday(q.dt);
+GO
+
+-- Link recovery: the aircalls during which a grant of their talkgroup (or unit pair) came in late
+-- (linkRecovery, after the link to the DIP server was lost) and is not processed yet. Their clear
+-- procedures give the aircall's rows back to the next aircall pass and delete the aircall.
+CREATE VIEW IF NOT EXISTS LinkRecovery_GetGroupAircallUniqs AS
+SELECT DISTINCT g.AircallUniq AS AircallUniq
+FROM DIP_GRP_V_CH_GRANT g
+JOIN ARC_Aircall a ON a.Uniq = g.AircallUniq
+JOIN DIP_GRP_V_CH_GRANT l ON l.groupAddressUniq = g.groupAddressUniq AND l.linkRecovery = 1 AND l.Processed = 0
+  AND julianday(l.dt) BETWEEN julianday(a.DT) AND julianday(a.DT) + a.Duration / 86400000.0
+WHERE g.Processed = 1;
+GO
+CREATE VIEW IF NOT EXISTS LinkRecovery_GetPrivateAircallUniqs AS
+SELECT DISTINCT g.AircallUniq AS AircallUniq
+FROM DIP_UU_V_CH_GRANT g
+JOIN ARC_Aircall a ON a.Uniq = g.AircallUniq
+JOIN DIP_UU_V_CH_GRANT l ON l.sourceAddressUniq = g.sourceAddressUniq AND l.targetAddressUniq = g.targetAddressUniq AND l.linkRecovery = 1 AND l.Processed = 0
+  AND julianday(l.dt) BETWEEN julianday(a.DT) AND julianday(a.DT) + a.Duration / 86400000.0
+WHERE g.Processed = 1;
+GO
+CREATE PROCEDURE dbo.[LinkRecovery_ClearAircallGroupRecordsByAircallUniq] @AirCallUniq bigint AS
+UPDATE DIP_CALLPTTREQUEST SET Processed = 0, AircallUniq = NULL WHERE AircallUniq = @AirCallUniq;
+UPDATE DIP_CALLEND SET Processed = 0, AircallUniq = NULL WHERE AircallUniq = @AirCallUniq;
+UPDATE DIP_GRP_V_REQ SET Processed = 0, AircallUniq = NULL WHERE AircallUniq = @AirCallUniq;
+UPDATE DIP_GRP_V_CH_GRANT SET Processed = 0, AircallUniq = NULL WHERE AircallUniq = @AirCallUniq;
+UPDATE DIP_ChannelFree SET Processed = 0, AircallUniq = NULL WHERE AircallUniq = @AirCallUniq;
+DELETE FROM ARC_AircallSource WHERE AirCallUniq = @AirCallUniq;
+DELETE FROM ARC_AircallChannelUse WHERE AirCallUniq = @AirCallUniq;
+DELETE FROM ARC_Aircall WHERE Uniq = @AirCallUniq;
+GO
+CREATE PROCEDURE dbo.[LinkRecovery_ClearAircallUnitToUnitRecordsByAircallUniq] @AirCallUniq bigint AS
+UPDATE DIP_CALLPTTREQUEST SET Processed = 0, AircallUniq = NULL WHERE AircallUniq = @AirCallUniq;
+UPDATE DIP_CALLEND SET Processed = 0, AircallUniq = NULL WHERE AircallUniq = @AirCallUniq;
+UPDATE DIP_UU_V_REQ SET Processed = 0, AircallUniq = NULL WHERE AircallUniq = @AirCallUniq;
+UPDATE DIP_UU_V_CH_GRANT SET Processed = 0, AircallUniq = NULL WHERE AircallUniq = @AirCallUniq;
+UPDATE DIP_ChannelFree SET Processed = 0, AircallUniq = NULL WHERE AircallUniq = @AirCallUniq;
+DELETE FROM ARC_AircallSource WHERE AirCallUniq = @AirCallUniq;
+DELETE FROM ARC_AircallChannelUse WHERE AirCallUniq = @AirCallUniq;
+DELETE FROM ARC_Aircall WHERE Uniq = @AirCallUniq;
 GO

@@ -20,7 +20,7 @@ namespace DorneFen.Packets.RENVIREX
 			base.GetFields(fields);
 			fields.Add("Packet Type", "DIP Data Call End");
 			fields.Add("Sequence Number", this.End.SequenceNumber.ToString());
-			fields.Add("ID", this.End.Suid.ToString());
+			fields.Add("ID", this.End.Suid.IntValue.ToString());
 			fields.Add("Octets Sent To Subscriber", this.End.OctetsToSu.ToString());
 			fields.Add("Octets Sent by Subscriber", this.End.OctetsFromSu.ToString());
 		}
