@@ -167,6 +167,7 @@ namespace GW_Trbo
                 lossOfDataTimer.Dispose();
                 lossOfDataTimer = null;
             }
+            ErrorHandler.Dispose();
         }
 
         public abstract bool SendISWPacket(ISWPacketQueueObject iswpkt, ref ISWPacketQueueObject.Statuses commandStatus);
