@@ -45,19 +45,7 @@ namespace GWTrbo.Tests
 
         private GenWatch3DataPacket NextPacket(string packetType)
         {
-            DateTime until = DateTime.Now.AddSeconds(5);
-            while (DateTime.Now < until)
-            {
-                if (packetsOut.WaitforCount(100) > 0)
-                {
-                    GenWatch3DataPacket packet = packetsOut.Dequeue() as GenWatch3DataPacket;
-                    if (packet != null && packet.Decoder.Fields["Packet Type"] == packetType)
-                    {
-                        return packet;
-                    }
-                }
-            }
-            return null;
+            return PacketQueue.Next<GenWatch3DataPacket>(packetsOut, 5, packet => packet.Decoder.Fields["Packet Type"] == packetType);
         }
 
         [Fact]

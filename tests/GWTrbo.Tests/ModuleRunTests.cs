@@ -63,19 +63,7 @@ namespace GWTrbo.Tests
 
         private GCPacket Next(Func<GCPacket, bool> wanted)
         {
-            DateTime until = DateTime.Now.AddSeconds(8);
-            while (DateTime.Now < until)
-            {
-                if (packetsOut.WaitforCount(100) > 0)
-                {
-                    GCPacket packet = packetsOut.Dequeue() as GCPacket;
-                    if (packet != null && wanted(packet))
-                    {
-                        return packet;
-                    }
-                }
-            }
-            return null;
+            return PacketQueue.Next(packetsOut, 8, wanted);
         }
 
         private GCPacket NextPacketType(string packetType)

@@ -72,16 +72,7 @@ namespace GWTrbo.Tests
 
         private GCPacket Next(string packetType)
         {
-            DateTime until = DateTime.Now.AddSeconds(8);
-            while (DateTime.Now < until)
-            {
-                GenWatch3DataPacket packet = packetsOut.WaitforCount(100) > 0 ? packetsOut.Dequeue() as GenWatch3DataPacket : null;
-                if (packet != null && packet.Decoder.Fields["Packet Type"] == packetType)
-                {
-                    return packet;
-                }
-            }
-            return null;
+            return PacketQueue.Next<GenWatch3DataPacket>(packetsOut, 8, packet => packet.Decoder.Fields["Packet Type"] == packetType);
         }
 
         public void Dispose()

@@ -20,19 +20,7 @@ namespace GWTrbo.Tests
 
         private GenWatch3DataPacket Next(Func<GenWatch3DataPacket, bool> wanted)
         {
-            DateTime until = DateTime.Now.AddSeconds(10);
-            while (DateTime.Now < until)
-            {
-                if (packetsOut.WaitforCount(100) > 0)
-                {
-                    GenWatch3DataPacket packet = packetsOut.Dequeue() as GenWatch3DataPacket;
-                    if (packet != null && wanted(packet))
-                    {
-                        return packet;
-                    }
-                }
-            }
-            return null;
+            return PacketQueue.Next(packetsOut, 10, wanted);
         }
 
         [Fact]
