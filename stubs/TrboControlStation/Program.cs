@@ -6,7 +6,6 @@
  * end of input or Ctrl-C stops the radio.
  */
 using System;
-using System.IO;
 using System.Net;
 using System.Threading;
 
@@ -28,46 +27,10 @@ namespace TrboControlStation
             {
                 station.Log += delegate(string line) { Console.WriteLine(line); };
                 station.Start(IPAddress.Parse(args[0]));
-                Thread input = new Thread(delegate()
-                {
-                    if (traffic != null)
-                    {
-                        Console.WriteLine("waiting for an XNL client to log in before playing " + traffic);
-                        while (station.ConnectedClients == 0) Thread.Sleep(200);
-                        Thread.Sleep(1000);
-                        PlayFile(station, traffic);
-                    }
-                    string line;
-                    while ((line = Console.In.ReadLine()) != null && line.Trim() != "quit")
-                    {
-                        if (line.StartsWith("play ")) PlayFile(station, line.Substring(5).Trim());
-                        else Play(station, line);
-                    }
-                    stop.Set();
-                });
-                input.IsBackground = true;
-                input.Start();
-                stop.WaitOne();
+                TrboRepeater.Program.PlayConsole(station.Play, traffic, "an XNL client to log in", () => station.ConnectedClients > 0, 1000, stop);
                 Console.WriteLine("control station stopped");
             }
             return 0;
-        }
-
-        private static void PlayFile(ControlStation station, string file)
-        {
-            foreach (string line in File.ReadAllLines(file)) Play(station, line);
-        }
-
-        private static void Play(ControlStation station, string line)
-        {
-            try
-            {
-                station.Play(line);
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine("not played: " + line + " (" + ex.Message + ")");
-            }
         }
     }
 }

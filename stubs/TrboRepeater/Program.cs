@@ -31,42 +31,51 @@ namespace TrboRepeater
                 repeater.PeerId = peerId;
                 repeater.Log += delegate(string line) { Console.WriteLine(line); };
                 repeater.Start(port);
-                Thread input = new Thread(delegate()
-                {
-                    if (traffic != null)
-                    {
-                        Console.WriteLine("waiting for a peer to register before playing " + traffic);
-                        while (repeater.RegisteredPeers.Length == 0) Thread.Sleep(200);
-                        Thread.Sleep(2000);
-                        PlayFile(repeater, traffic);
-                    }
-                    string line;
-                    while ((line = Console.In.ReadLine()) != null && line.Trim() != "quit")
-                    {
-                        if (line.StartsWith("play ")) PlayFile(repeater, line.Substring(5).Trim());
-                        else Play(repeater, line);
-                    }
-                    stop.Set();
-                });
-                input.IsBackground = true;
-                input.Start();
-                stop.WaitOne();
+                PlayConsole(repeater.Play, traffic, "a peer to register", () => repeater.RegisteredPeers.Length > 0, 2000, stop);
                 repeater.Stop();
                 Console.WriteLine("master repeater stopped");
             }
             return 0;
         }
 
-        private static void PlayFile(MasterRepeater repeater, string file)
+        /// <summary>
+        /// Plays the traffic file once ready holds (and settle ms more), then each line typed ("play
+        /// <file>" plays a file), until "quit", the end of input or stop; returns once stop is set.
+        /// </summary>
+        public static void PlayConsole(Action<string> play, string traffic, string waitingFor, Func<bool> ready, int settle, ManualResetEvent stop)
         {
-            foreach (string line in File.ReadAllLines(file)) Play(repeater, line);
+            Thread input = new Thread(delegate()
+            {
+                if (traffic != null)
+                {
+                    Console.WriteLine("waiting for " + waitingFor + " before playing " + traffic);
+                    while (!ready()) Thread.Sleep(200);
+                    Thread.Sleep(settle);
+                    PlayFile(play, traffic);
+                }
+                string line;
+                while ((line = Console.In.ReadLine()) != null && line.Trim() != "quit")
+                {
+                    if (line.StartsWith("play ")) PlayFile(play, line.Substring(5).Trim());
+                    else Play(play, line);
+                }
+                stop.Set();
+            });
+            input.IsBackground = true;
+            input.Start();
+            stop.WaitOne();
         }
 
-        private static void Play(MasterRepeater repeater, string line)
+        private static void PlayFile(Action<string> play, string file)
+        {
+            foreach (string line in File.ReadAllLines(file)) Play(play, line);
+        }
+
+        private static void Play(Action<string> play, string line)
         {
             try
             {
-                repeater.Play(line);
+                play(line);
             }
             catch (Exception ex)
             {
