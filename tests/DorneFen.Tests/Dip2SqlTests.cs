@@ -226,7 +226,7 @@ namespace DorneFen.Tests
                 ChannelFree(25, "45.300", 46) }, 0);
             WaitForCall("DIP.ChannelFree_Insert", 2, 15000);
             RunAircallPass();
-            List<string> calls = WaitForCall("DIP.UU_V_CH_GRANT_UpdateProcessed", 1, 15000);
+            List<string> calls = WaitForCall("DIP.CALLEND_UpdateProcessed", 2, 15000);
 
             string[] aircalls = calls.Where(c => c.StartsWith("dbo.ARC_Aircall_Insert|")).ToArray();
             Assert.Equal(2, aircalls.Length);
@@ -281,7 +281,7 @@ namespace DorneFen.Tests
                 Cw(43, "55.000", "D", "%A7%00%80%10%00%0F%A1%00%13%EC%00%00") }, 0);
             WaitForCall("DIP.DENY_RSP_Insert", 1, 15000);
             RunAircallPass();
-            List<string> calls = WaitForCall("dbo.ARC_BusySite_Insert", 1, 15000);
+            List<string> calls = WaitForCall("DIP.GRP_V_REQ_UpdateProcessed", 1, 15000);
 
             string[] aircalls = calls.Where(c => c.StartsWith("dbo.ARC_Aircall_Insert|")).ToArray();
             Assert.Equal(2, aircalls.Length);
