@@ -9,6 +9,9 @@ using GenWatchHelper;
 using GW_Trbo;
 using Xunit;
 
+// Tests of several classes reach DPAPI, whose Mono key store is made on first use without a lock, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace GWTrbo.Tests
 {
     /// <summary>A PeerManager joining a master that the test plays on 127.0.0.1.</summary>
