@@ -902,7 +902,8 @@ namespace GenWatchHelper
 
         private void FormLogin_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (e.CloseReason == CloseReason.UserClosing && this.LoggingIn)
+            // The form's own DialogResult closes it (Mono reports that close as user closing too).
+            if (e.CloseReason == CloseReason.UserClosing && this.LoggingIn && this.DialogResult == DialogResult.None)
             {
                 e.Cancel = true;
                 return;

@@ -82,7 +82,7 @@ namespace GW_Trbo
         public RawDataArchiveOptions.Options RawDataOption = RawDataArchiveOptions.Options.DoNotArchive;
         public IP.FirmwareVersion TrboProtocolVersion = IP.FirmwareVersion.R1_7;
         public XNLKey Key;
-        /// <summary>The system's id format (a SystemResource.IdFormatOptions value; 007's SystemResource is not in the build yet).</summary>
+        /// <summary>The system's id format (a value of 007's SystemResource.IdFormatOptions).</summary>
         public int IdFormatOption;
         public LicenseInfrastructure LicenseInf;
         public ModuleSettingsHelper.Setting ConnectionSettings;

@@ -98,6 +98,9 @@ namespace GenWatchScreens
             // The SNMP agents come from a GenGET database: the one on the stand-in.
             GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.GenGETServerName, databaseServer);
             GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.GenGETInstance, "GenGET");
+            // Unit History logs in to it as the GUI's user: the login and password of this program's own connection.
+            GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.LastLoginName, user);
+            GwSecurity.GuiPassword = password;
         }
 
         private static void Add(ToolStripMenuItem menu, string text, Action open)

@@ -4,7 +4,7 @@
 // keeps plain tables in SQLite and records every statement and procedure call (SqlServer.log and
 // the table StandInLog of each database). It computes nothing of the project. A schema file given as
 // an argument (or in the setting Schema) is run in each database when it is first opened: its plain
-// tables, views, procedures and scalar functions (see Script.cs) are what the stand-in then runs.
+// tables, views, procedures and functions (see Script.cs) are what the stand-in then runs.
 using System;
 using System.Configuration;
 using System.IO;

@@ -1,7 +1,7 @@
 // Stand-in for Microsoft SQL Server: the T-SQL batch forms that SQLite cannot run as they are.
 // A batch is split at GO lines; CREATE PROCEDURE keeps a procedure (its body in plain SQLite SQL over
-// its named parameters) in the table StandInProcedures, CREATE FUNCTION a scalar function (the
-// expression it returns) in StandInFunctions; the text form of sp_executesql runs its statement with
+// its named parameters) in the table StandInProcedures, CREATE FUNCTION a function (the expression
+// or SELECT it returns) in StandInFunctions; the text form of sp_executesql runs its statement with
 // the values given; DECLARE/SET/SELECT of @variables keep variables, SET of a session option is taken;
 // EXEC of a procedure (and its call as RPC) is recorded with its parameter values and, where the
 // loaded schema defines the procedure, runs its body (an OUTPUT parameter gets the value the body sets
@@ -29,7 +29,7 @@ namespace SqlServerStandIn
 
         static readonly Regex GoLine = new Regex(@"^\s*GO\s*;?\s*$", RegexOptions.IgnoreCase | RegexOptions.Multiline);
         static readonly Regex CreateProc = new Regex(@"^\s*CREATE\s+(OR\s+ALTER\s+)?PROC(EDURE)?\s", RegexOptions.IgnoreCase);
-        static readonly Regex CreateFunction = new Regex(@"^\s*CREATE\s+(?:OR\s+ALTER\s+)?FUNCTION\s+((?:\[[^\]]+\]|\w+)(?:\s*\.\s*(?:\[[^\]]+\]|\w+))?)\s*\((.*?)\)\s*RETURNS\s+.+?\s+AS\s+BEGIN\s+RETURN\s+(.*)\bEND\s*;?\s*$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+        static readonly Regex CreateFunction = new Regex(@"^\s*CREATE\s+(?:OR\s+ALTER\s+)?FUNCTION\s+((?:\[[^\]]+\]|\w+)(?:\s*\.\s*(?:\[[^\]]+\]|\w+))?)\s*\((.*?)\)\s*RETURNS\s+.+?\s+AS\s+(?<begin>BEGIN\s+)?RETURN\s+(.*?)(?(begin)\s*\bEND)\s*;?\s*$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
         static readonly Regex Keyword = new Regex(@"\G(DECLARE|SET|EXEC|EXECUTE|SELECT|INSERT|UPDATE|DELETE|CREATE|DROP)\b", RegexOptions.IgnoreCase);
         static readonly Regex ScriptWord = new Regex(@"^(DECLARE|EXEC|EXECUTE|SET\s+(@|\w+\s+(ON|OFF)\b))", RegexOptions.IgnoreCase);
 
@@ -219,8 +219,9 @@ namespace SqlServerStandIn
         }
 
         /// <summary>
-        /// Keeps a procedure (its schema.name) or a scalar function (CREATE FUNCTION name (@p type, ...)
-        /// RETURNS type AS BEGIN RETURN expression END: its name alone, the expression in plain SQLite SQL).
+        /// Keeps a procedure (its schema.name) or a function (CREATE FUNCTION name (@p type, ...)
+        /// RETURNS type AS BEGIN RETURN expression END, or RETURNS TABLE AS RETURN (SELECT ...): its name
+        /// alone, the expression or SELECT in plain SQLite SQL).
         /// </summary>
         void Define(string table, GroupCollection g, bool bareName)
         {

@@ -130,7 +130,7 @@ namespace SqlServerStandIn
             return result;
         }
 
-        /// <summary>The scalar functions the schemas define: name, parameter names, the expression it returns.</summary>
+        /// <summary>The functions the schemas define: name, parameter names, the expression or SELECT it returns.</summary>
         static Dictionary<string, Tuple<string[], string>> Functions(SqliteConnection db)
         {
             var functions = new Dictionary<string, Tuple<string[], string>>(StringComparer.OrdinalIgnoreCase);
@@ -145,19 +145,37 @@ namespace SqlServerStandIn
         }
 
         /// <summary>
-        /// T-SQL in SQLite's words: the dbo schema prefix and NOLOCK hints go, a call of a schema's
-        /// scalar function is its expression over the arguments, ISNULL is IFNULL, CONVERT(datetime,
-        /// text[, style]) is the text (dates are kept as ISO text, which compares in order),
-        /// DATEPART (hour, dw, millisecond) and DATEDIFF (millisecond, second) are computed from the
-        /// text, and SELECT TOP n, wherever it stands, is that SELECT with LIMIT n.
+        /// T-SQL in SQLite's words: the dbo schema prefix and NOLOCK hints go, a @variable has one
+        /// spelling (T-SQL takes its name in any case, SQLite binds it as written), + beside a text operand
+        /// (a 'literal', a conversion to a char type, REPLICATE) is ||, ( SELECT ... ) UNION ( SELECT
+        /// ... ) loses the members' parentheses, a call of a schema's function (scalar or table) is its
+        /// expression over the arguments, ISNULL is IFNULL, CONVERT(datetime, text[, style]) is the text
+        /// (dates are kept as ISO text, which compares in order), CONVERT(type, x[, style]) is CAST(x AS
+        /// type), a numeric(p, s) or decimal(p, s) with a scale is REAL, REPLICATE and LEN are built
+        /// from SQLite's functions, INFORMATION_SCHEMA.COLUMNS lists the columns of the tables, an item
+        /// "name = expression" of a select list is "expression AS name", DATEPART (hour, dw,
+        /// millisecond) and DATEDIFF (millisecond, second) are computed from the text, and SELECT TOP
+        /// n, wherever it stands, is that SELECT with LIMIT n.
         /// </summary>
         static string Sqlite(string sql, Dictionary<string, Tuple<string[], string>> functions)
         {
             sql = Regex.Replace(sql, @"(?<![\w\]])(\[dbo\]|dbo)\s*\.\s*|\s+WITH\s*\(\s*NOLOCK\s*\)|\(\s*NOLOCK\s*\)", "", RegexOptions.IgnoreCase);
+            var names = new StringBuilder(sql);
+            foreach (Match v in Regex.Matches(Script.Outside(sql), @"@\w+"))
+                names.Remove(v.Index, v.Length).Insert(v.Index, v.Value.ToLowerInvariant());
+            sql = Concatenation(names.ToString());
+            sql = UnionMembers(sql);
             foreach (var f in functions)
                 sql = Calls(sql, f.Key, args => Expand(f.Value, args));
             sql = Regex.Replace(sql, @"\bISNULL\s*\(", "IFNULL(", RegexOptions.IgnoreCase);
-            sql = Regex.Replace(sql, @"\bCONVERT\s*\(\s*datetime\s*,\s*([^,()]+?)\s*(,\s*\d+\s*)?\)", "$1", RegexOptions.IgnoreCase);
+            sql = Calls(sql, "CONVERT", a => Regex.IsMatch(a[0], @"^\s*(small)?datetime2?\s*$", RegexOptions.IgnoreCase) ? "(" + a[1] + ")" : "CAST(" + a[1] + " AS " + a[0].Trim() + ")");
+            sql = Regex.Replace(sql, @"\bAS\s+(numeric|decimal)\s*\(\s*\d+\s*,\s*[1-9]\d*\s*\)", "AS REAL", RegexOptions.IgnoreCase);
+            sql = Calls(sql, "REPLICATE", a => "replace(hex(zeroblob(" + a[1] + ")), '00', " + a[0] + ")");
+            sql = Calls(sql, "LEN", a => "length(rtrim(" + a[0] + "))");
+            sql = Regex.Replace(sql, @"\bINFORMATION_SCHEMA\s*\.\s*COLUMNS\b", "(SELECT m.name COLLATE NOCASE AS TABLE_NAME, p.name COLLATE NOCASE AS COLUMN_NAME, p.type AS DATA_TYPE,"
+                + " CASE WHEN instr(p.type, '(') > 0 THEN CAST(substr(p.type, instr(p.type, '(') + 1) AS INTEGER) END AS CHARACTER_MAXIMUM_LENGTH"
+                + " FROM sqlite_master m, pragma_table_info(m.name) p WHERE m.type = 'table')", RegexOptions.IgnoreCase);
+            sql = Aliases(sql);
             sql = Calls(sql, "DATEPART", a => Part(a[0], a[1]));
             sql = Calls(sql, "DATEDIFF", a => a[0].Trim().ToLowerInvariant() == "millisecond" ? "CAST(round((julianday(" + a[2] + ") - julianday(" + a[1] + ")) * 86400000) AS INTEGER)"
                 : a[0].Trim().ToLowerInvariant() == "second" ? "(CAST(strftime('%s', " + a[2] + ") AS INTEGER) - CAST(strftime('%s', " + a[1] + ") AS INTEGER))" : null);
@@ -167,6 +185,84 @@ namespace SqlServerStandIn
                 int end = Close(Script.Outside(sql), top.Index + top.Length, ';');
                 sql = sql.Substring(0, top.Index) + "SELECT " + top.Groups[1].Value + sql.Substring(top.Index + top.Length, end - top.Index - top.Length)
                     + "\nLIMIT " + top.Groups[2].Value + " " + sql.Substring(end);
+            }
+            return sql;
+        }
+
+        /// <summary>+ beside a 'literal' or a call that gives text (see TextCall) as ||.</summary>
+        static string Concatenation(string sql)
+        {
+            string outside = Script.Outside(sql);
+            var text = new StringBuilder(sql);
+            for (int i = outside.Length - 1; i >= 0; i--)
+            {
+                if (outside[i] != '+') continue;
+                int before = i - 1, after = i + 1, depth = 0;
+                while (before >= 0 && char.IsWhiteSpace(outside[before])) before--;
+                while (after < outside.Length && char.IsWhiteSpace(outside[after])) after++;
+                bool left = before >= 0 && outside[before] == '\'';
+                if (before >= 0 && outside[before] == ')')
+                    for (int open = before; open >= 0; open--)
+                        if (outside[open] == ')') depth++;
+                        else if (outside[open] == '(' && --depth == 0) { left = TextCall(outside, open); break; }
+                var right = Regex.Match(outside.Substring(after), @"^(N?'|\w+\s*\()", RegexOptions.IgnoreCase);
+                if (left || right.Success && (right.Value.EndsWith("'") || TextCall(outside, after + right.Length - 1)))
+                    text.Remove(i, 1).Insert(i, "||");
+            }
+            return text.ToString();
+        }
+
+        /// <summary>Whether the call whose ( stands at open gives text: REPLICATE, or CONVERT or CAST to a char type.</summary>
+        static bool TextCall(string outside, int open)
+        {
+            string name = Regex.Match(outside.Substring(0, open), @"\w+\s*$").Value.Trim().ToUpperInvariant();
+            string args = outside.Substring(open + 1, Close(outside, open + 1, '\0') - open - 1);
+            return name == "REPLICATE" || name == "CONVERT" && Regex.IsMatch(args, @"^\s*n?(var)?char\b", RegexOptions.IgnoreCase)
+                || name == "CAST" && Regex.IsMatch(args, @"\bAS\s+n?(var)?char\s*(\(\s*\d+\s*\))?\s*$", RegexOptions.IgnoreCase);
+        }
+
+        /// <summary>The parentheses of each member of a UNION, EXCEPT or INTERSECT, which SQLite does not take.</summary>
+        static string UnionMembers(string sql)
+        {
+            string outside = Script.Outside(sql);
+            var text = new StringBuilder(sql);
+            foreach (Match m in Regex.Matches(outside, @"\(\s*SELECT\b", RegexOptions.IgnoreCase))
+            {
+                int close = Close(outside, m.Index + 1, '\0');
+                string before = outside.Substring(0, m.Index);
+                if (close < outside.Length && (Regex.IsMatch(before, @"\b(UNION(\s+ALL)?|EXCEPT|INTERSECT)\s*$", RegexOptions.IgnoreCase)
+                    || Regex.IsMatch(outside.Substring(close + 1), @"^\s*(UNION|EXCEPT|INTERSECT)\b", RegexOptions.IgnoreCase) && Regex.IsMatch(before, @"(^|\()\s*$")))
+                    text[m.Index] = text[close] = ' ';
+            }
+            return text.ToString();
+        }
+
+        /// <summary>Each item "name = expression" of a select list as "expression AS name".</summary>
+        static string Aliases(string sql)
+        {
+            for (bool again = true; again;)
+            {
+                again = false;
+                string outside = Script.Outside(sql);
+                var from = new HashSet<int>(Regex.Matches(outside, @"\bFROM\b", RegexOptions.IgnoreCase).Cast<Match>().Select(m => m.Index));
+                foreach (Match s in Regex.Matches(outside, @"\bSELECT\s+(DISTINCT\s+)?(TOP\s*\(?\s*\d+\s*\)?\s+)?", RegexOptions.IgnoreCase))
+                {
+                    for (int i = s.Index + s.Length, start = i, depth = 0; i <= outside.Length && !again; i++)
+                    {
+                        bool end = i == outside.Length || depth == 0 && (outside[i] == ')' || outside[i] == ';' || from.Contains(i));
+                        if (end || depth == 0 && outside[i] == ',')
+                        {
+                            var m = Regex.Match(sql.Substring(start, i - start), @"^(\s*)(\[[^\]]+\]|[A-Za-z_]\w*)\s*=(?![=<>])\s*(.*?)(\s*)$", RegexOptions.Singleline);
+                            if (again = m.Success)
+                                sql = sql.Substring(0, start) + m.Groups[1].Value + m.Groups[3].Value + " AS " + m.Groups[2].Value + m.Groups[4].Value + sql.Substring(i);
+                            if (end) break;
+                            start = i + 1;
+                        }
+                        else if (outside[i] == '(') depth++;
+                        else if (outside[i] == ')') depth--;
+                    }
+                    if (again) break;
+                }
             }
             return sql;
         }
@@ -205,7 +301,7 @@ namespace SqlServerStandIn
         static string Calls(string sql, string name, Func<string[], string> rewrite)
         {
             if (sql.IndexOf(name, StringComparison.OrdinalIgnoreCase) < 0) return sql;
-            var call = new Regex(@"(?<![\w@.\]\[])" + Regex.Escape(name) + @"\s*\(", RegexOptions.IgnoreCase | RegexOptions.RightToLeft);
+            var call = new Regex(@"(?<![\w@.\]\[])\[?" + Regex.Escape(name) + @"\]?\s*\(", RegexOptions.IgnoreCase | RegexOptions.RightToLeft);
             for (int limit = sql.Length; ;)
             {
                 string outside = Script.Outside(sql);

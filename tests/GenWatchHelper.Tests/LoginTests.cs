@@ -71,7 +71,7 @@ namespace GenWatchHelper.Tests
         }
 
         [Fact]
-        public void AdministratorBehindAnAcceptedSessionIsLoggedInWithTheRoleOfTheDatabase()
+        public void AdministratorBehindAnAcceptedSessionIsLoggedInWithTheRoleOfTheDatabaseAndTheLoginClosesWithYes()
         {
             Ui.WithDatabase(() =>
             {
@@ -82,6 +82,7 @@ namespace GenWatchHelper.Tests
                 FormLogin login = LogIn(main, "localhost", "Admin", "admin", out texts, out log);
                 Assert.Equal(AppMain.LoginStates.Accepted, main.LoginState);
                 Assert.Equal("Administrator", login.UserRole);
+                Assert.Equal(DialogResult.Yes, login.DialogResult);
                 Assert.Empty(texts);
             });
         }

@@ -65,6 +65,9 @@ namespace GenWatchHelper.Tests
             server.Logins["Dispatcher"] = "pw";
             server.Logins["Nobody"] = "pw";
             server.Start(0);
+            // The history screen keeps its last range in the machine's settings: a user's range stays as it was.
+            string from = GenWatchSettings.GetSetting(GenWatchSettings.GenWatchSetting.UnitHistoryFromDT);
+            string to = GenWatchSettings.GetSetting(GenWatchSettings.GenWatchSetting.UnitHistoryToDT);
             try
             {
                 Database.ServerName = "127.0.0.1," + server.Port;
@@ -87,6 +90,8 @@ namespace GenWatchHelper.Tests
             }
             finally
             {
+                GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.UnitHistoryFromDT, from);
+                GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.UnitHistoryToDT, to);
                 server.Stop();
                 try { System.IO.Directory.Delete(folder, true); } catch (System.IO.IOException) { }
             }
