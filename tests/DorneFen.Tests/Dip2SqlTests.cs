@@ -245,26 +245,77 @@ namespace DorneFen.Tests
                 Assert.Contains("DIP." + marked.Replace("|", "_UpdateProcessed|"), calls);
         }
 
+        /// <summary>Lets the last link recovery lie an hour back, so that the next loop runs it.</summary>
+        private void RunLinkRecovery()
+        {
+            object monitor = typeof(Dip2SqlModule).GetField("LinkRecoveryMon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(module);
+            monitor.GetType().GetField("LastLinkRecoveryProcessingDt", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(monitor, DateTime.Now.AddHours(-1));
+        }
+
+        private static string GroupPtt(int seq, string time, string unit, string callId)
+        {
+            return Json(seq, "ptt", Time + time + "\",\"type\":\"G\",\"orig\":\"A43972CC" + unit + "\",\"orig_type\":\"S\",\"dest\":\"A43972CC0FA1\",\"call_id\":\"" + callId + "\",\"source\":0,\"reason\":\"S\"");
+        }
+
         [Fact]
-        public void LinkRecovery_ClearsTheGroupAircallALateGrantFallsIn_AndThePassWritesItAgain()
+        public void LinkRecovery_RebuildsTheGroupAircallALatePttFallsIn_OnceOnly_AndLaterCallsStillBecomeAircalls()
         {
             dip.Feed(new[] { Reg, Ptt1, Grant, Ptt2, Grant2, End, ChannelFree(8, "12.500", 42) }, 0);
             WaitForCall("DIP.ChannelFree_Insert", 1, 15000);
             RunAircallPass();
             WaitForCall("DIP.GRP_V_CH_GRANT_UpdateProcessed", 1, 15000);
 
-            // a grant of the call's talkgroup at 10:00:06, read after the link came back (more than 5 s behind the newest codeword)
-            dip.Feed(new[] { Cw(9, "06.000", "D", "%80%00%00%10%2A%0F%A1%00%13%EC%00%00") }, 0);
+            // a second PTT of the ended call and its grant at 10:00:06, read after the link came back (more than 5 s behind the newest codeword)
+            dip.Feed(new[] { GroupPtt(9, "06.000", "0013ED", "1321-AACC12"), Cw(10, "06.050", "D", "%80%00%00%10%2A%0F%A1%00%13%ED%00%00") }, 0);
             WaitForCall("DIP.GRP_V_CH_GRANT_Insert", 3, 15000);
             Assert.Contains("@linkRecovery=1;", Calls().Last(c => c.StartsWith("DIP.GRP_V_CH_GRANT_Insert|")));
-            object monitor = typeof(Dip2SqlModule).GetField("LinkRecoveryMon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(module);
-            monitor.GetType().GetField("LastLinkRecoveryProcessingDt", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(monitor, DateTime.Now.AddHours(-1));
+            RunLinkRecovery();
             List<string> calls = WaitForCall("dbo.LinkRecovery_ClearAircallGroupRecordsByAircallUniq", 1, 15000);
             Assert.Contains("dbo.LinkRecovery_ClearAircallGroupRecordsByAircallUniq|@AirCallUniq=1", calls);
 
+            // rebuilt with the late PTT as a third source; the next link recovery leaves it, and a later call still becomes an aircall
             RunAircallPass();
-            calls = WaitForCall("dbo.ARC_Aircall_Insert", 2, 15000);
+            calls = WaitForCall("DIP.CALLEND_UpdateProcessed", 2, 15000);
             Assert.Contains("@CZ_UCN=1321-AACC12;", calls.Last(c => c.StartsWith("dbo.ARC_Aircall_Insert|")));
+            Assert.Equal(3, calls.Skip(calls.FindIndex(c => c.StartsWith("dbo.LinkRecovery_"))).Count(c => c.StartsWith("dbo.ARC_AircallSource_Insert|")));
+            RunLinkRecovery();
+            dip.Feed(new[] { GroupPtt(11, "20.000", "0013EC", "1321-AACC13"), Cw(12, "20.050", "D", "%80%00%00%10%2A%0F%A1%00%13%EC%00%00"),
+                Json(13, "end", Time + "25.000\",\"type\":\"G\",\"call_id\":\"1321-AACC13\",\"reason\":\"O\"") }, 0);
+            WaitForCall("DIP.CALLEND_Insert", 2, 15000);
+            RunAircallPass();
+            calls = WaitForCall("DIP.CALLEND_UpdateProcessed", 3, 15000);
+            Assert.Contains("@CZ_UCN=1321-AACC13;", calls.Last(c => c.StartsWith("dbo.ARC_Aircall_Insert|")));
+            Assert.Equal(1, calls.Count(c => c.StartsWith("dbo.LinkRecovery_ClearAircallGroupRecordsByAircallUniq|")));
+        }
+
+        [Fact]
+        public void AircallPass_GivesAQueuedCallGrantedLater_ItsGroupAircallWithItsBusy_NoDeregistrationBusy()
+        {
+            dip.Feed(new[] {
+                // unit 12290 (0x3002) asks for talkgroup 5001 (0x1389) and is queued busy; unit 12291 (0x3003) likewise for 5002 (0x138A)
+                Cw(51, "00.050", "U", "%80%00%00%00%00%13%89%00%30%02%00%00"),
+                Cw(52, "00.100", "D", "%A1%00%80%40%00%13%89%00%30%02%00%00"),
+                Cw(53, "01.000", "U", "%80%00%00%00%00%13%8A%00%30%03%00%00"),
+                Cw(54, "01.050", "D", "%A1%00%80%40%00%13%8A%00%30%03%00%00"),
+                // 12290 gets its PTT and grant 3.95 s after its request; its call ends
+                Json(55, "ptt", Time + "04.000\",\"type\":\"G\",\"orig\":\"A43972CC003002\",\"orig_type\":\"S\",\"dest\":\"A43972CC1389\",\"call_id\":\"1321-DD0001\",\"source\":0,\"reason\":\"S\""),
+                Cw(56, "04.050", "D", "%80%00%00%10%2A%13%89%00%30%02%00%00"),
+                Json(57, "end", Time + "10.000\",\"type\":\"G\",\"call_id\":\"1321-DD0001\",\"reason\":\"O\""),
+                // both deregister (U_DE_REG_ACK): 12291 still queued, 12290 after its call
+                Cw(58, "20.000", "D", "%AF%00%00%A4%39%72%CC%00%30%03%00%00"),
+                Cw(59, "30.000", "D", "%AF%00%00%A4%39%72%CC%00%30%02%00%00") }, 0);
+            WaitForCall("DIP.U_DE_REG_ACK_Insert", 2, 15000);
+            RunAircallPass();
+            List<string> calls = WaitForCall("DIP.QUE_RSP_UpdateProcessed", 2, 15000);
+
+            string[] aircalls = calls.Where(c => c.StartsWith("dbo.ARC_Aircall_Insert|")).ToArray();
+            Assert.Equal(2, aircalls.Length);
+            Assert.Contains("@CallType=G; @Type=2; @Duration=5950; @AirSec=5950;", aircalls[0]);
+            Assert.Contains("@AirSec=0;", aircalls[1]);
+            Assert.Contains("DIP.GRP_V_REQ_UpdateProcessed|@Uniq=1; @Processed=1; @AircallUniq=1", calls);
+            Assert.Contains("DIP.QUE_RSP_UpdateProcessed|@Uniq=1; @Processed=1; @AircallUniq=1", calls);
+            Assert.Equal(new[] { "@AircallUniq=2; @Sequence=1;", "@AircallUniq=1; @Sequence=1;" },
+                calls.Where(c => c.StartsWith("dbo.ARC_AirCallBusy_Insert|")).Select(c => c.Substring(c.IndexOf('|') + 1, c.IndexOf(" @DT=") - c.IndexOf('|') - 1)).ToArray());
         }
 
         [Fact]

@@ -104,6 +104,8 @@ UPDATE RES_Groups SET Alias = @alias WHERE GroupId = @id AND SystemUniq IN
 GO
 
 -- Archive tables and their *_Insert procedures (one row a call), *_UpdateProcessed (taken into an aircall).
+-- A PTT (CALLPTTREQUEST) ends at the next PTT of its call or at the call's end (CALLEND), also when it
+-- comes in after that end.
 CREATE TABLE IF NOT EXISTS ARC_Aircall (Uniq INTEGER PRIMARY KEY, RFSSUniq bigint, RadioIDUniq bigint, DT datetimeoffset, Exported bit, CallType nvarchar, Type smallint, Duration int, AirSec int, ChanSec int, TargetRadioIDUniq bigint, TargetGroupIDUniq bigint, DialedNumber nvarchar, Emergency bit, MultiGroup bit, Regroup bit, MSEL bit, Interconnect bit, Coded bit, LandLine bit, AudioPatch bit, Transpond bit, Sitewide bit, SiteOnly bit, RepeatDisable bit, GridOperator bit, ContRFSSID smallint, CZ_UCN nvarchar, EndReason tinyint, TDMA bit, FDMA bit, SlotSec int);
 GO
 CREATE PROCEDURE [dbo].[ARC_Aircall_Insert] @RFSSUniq bigint, @RadioIDUniq bigint, @DT datetimeoffset, @Exported bit, @CallType nvarchar, @Type smallint, @Duration int, @AirSec int, @ChanSec int, @TargetRadioIDUniq bigint, @TargetGroupIDUniq bigint, @DialedNumber nvarchar, @Emergency bit, @MultiGroup bit, @Regroup bit, @MSEL bit, @Interconnect bit, @Coded bit, @LandLine bit, @AudioPatch bit, @Transpond bit, @Sitewide bit, @SiteOnly bit, @RepeatDisable bit, @GridOperator bit, @ContRFSSID smallint, @CZ_UCN nvarchar, @EndReason tinyint, @TDMA bit, @FDMA bit, @SlotSec int, @record_Id bigint = NULL OUTPUT AS
@@ -483,6 +485,7 @@ GO
 CREATE PROCEDURE [DIP].[CALLPTTREQUEST_Insert] @dt datetimeoffset, @rfssUniq bigint, @type nvarchar, @originatingIdUniq bigint, @originatingType nvarchar, @destinationSubscriberAddressUniq bigint, @destinationGroupAddressUniq bigint, @dialedNumber nvarchar, @callId nvarchar, @reason nvarchar, @record_Id bigint = NULL OUTPUT AS
 INSERT INTO DIP_CALLPTTREQUEST (dt, rfssUniq, type, originatingIdUniq, originatingType, destinationSubscriberAddressUniq, destinationGroupAddressUniq, dialedNumber, callId, reason) VALUES (@dt, @rfssUniq, @type, @originatingIdUniq, @originatingType, @destinationSubscriberAddressUniq, @destinationGroupAddressUniq, @dialedNumber, @callId, @reason);
 UPDATE DIP_CALLPTTREQUEST SET PttEnd = @dt WHERE callId = @callId AND PttEnd IS NULL AND Uniq <> last_insert_rowid();
+UPDATE DIP_CALLPTTREQUEST SET PttEnd = (SELECT e.dt FROM DIP_CALLEND e WHERE e.callId = @callId ORDER BY julianday(e.dt) DESC LIMIT 1) WHERE Uniq = last_insert_rowid();
 SELECT last_insert_rowid();
 GO
 CREATE TABLE IF NOT EXISTS DIP_ChannelAllocated (Uniq INTEGER PRIMARY KEY, dt datetimeoffset, siteUniq bigint, isExplicit bit, txChannelUniq bigint, rxChannelUniq bigint);
@@ -535,6 +538,8 @@ UPDATE DIP_GRP_V_REQ SET Processed = @Processed, AircallUniq = @AircallUniq WHER
 GO
 CREATE PROCEDURE [DIP].[GRP_V_CH_GRANT_UpdateProcessed] @Uniq bigint, @Processed bit, @AircallUniq bigint AS
 UPDATE DIP_GRP_V_CH_GRANT SET Processed = @Processed, AircallUniq = @AircallUniq WHERE Uniq = @Uniq;
+UPDATE DIP_GRP_V_CH_GRANT SET Processed = @Processed, AircallUniq = @AircallUniq WHERE linkRecovery = 1 AND Processed = 0 AND groupAddressUniq = (SELECT groupAddressUniq FROM DIP_GRP_V_CH_GRANT WHERE Uniq = @Uniq)
+  AND julianday(dt) BETWEEN (SELECT julianday(DT) FROM ARC_Aircall WHERE Uniq = @AircallUniq) AND (SELECT julianday(DT) + Duration / 86400000.0 FROM ARC_Aircall WHERE Uniq = @AircallUniq);
 GO
 CREATE PROCEDURE [DIP].[ChannelFree_UpdateProcessed] @Uniq bigint, @Processed bit, @AircallUniq bigint AS
 UPDATE DIP_ChannelFree SET Processed = @Processed, AircallUniq = @AircallUniq WHERE Uniq = @Uniq;
@@ -544,6 +549,9 @@ UPDATE DIP_UU_V_REQ SET Processed = @Processed, AircallUniq = @AircallUniq WHERE
 GO
 CREATE PROCEDURE [DIP].[UU_V_CH_GRANT_UpdateProcessed] @Uniq bigint, @Processed bit, @AircallUniq bigint AS
 UPDATE DIP_UU_V_CH_GRANT SET Processed = @Processed, AircallUniq = @AircallUniq WHERE Uniq = @Uniq;
+UPDATE DIP_UU_V_CH_GRANT SET Processed = @Processed, AircallUniq = @AircallUniq WHERE linkRecovery = 1 AND Processed = 0 AND EXISTS (SELECT 1 FROM DIP_UU_V_CH_GRANT g WHERE g.Uniq = @Uniq
+  AND g.sourceAddressUniq = DIP_UU_V_CH_GRANT.sourceAddressUniq AND g.targetAddressUniq = DIP_UU_V_CH_GRANT.targetAddressUniq)
+  AND julianday(dt) BETWEEN (SELECT julianday(DT) FROM ARC_Aircall WHERE Uniq = @AircallUniq) AND (SELECT julianday(DT) + Duration / 86400000.0 FROM ARC_Aircall WHERE Uniq = @AircallUniq);
 GO
 CREATE PROCEDURE [DIP].[TELE_INT_PSTN_REQ_UpdateProcessed] @Uniq bigint, @Processed bit, @AircallUniq bigint AS
 UPDATE DIP_TELE_INT_PSTN_REQ SET Processed = @Processed, AircallUniq = @AircallUniq WHERE Uniq = @Uniq;
@@ -575,7 +583,8 @@ GO
 
 -- The group calls the aircall pass reads: one row a PTT of an ended call not yet processed, with the
 -- channel grant (GRP_V_CH_GRANT) for its talkgroup from the PTT to the call's end, the request
--- (GRP_V_REQ) of its originator and the channel free after the end, ordered by call and time.
+-- (GRP_V_REQ) of its originator (within 2 s of the PTT, else its last request before the PTT that was
+-- queued busy, however long the queue lasted) and the channel free after the end, ordered by call and time.
 CREATE VIEW IF NOT EXISTS CallProcessing_GroupCallDetail AS
 SELECT p.Uniq AS PTT_Uniq, p.dt AS PTT_DT, p.originatingIdUniq AS PTT_OriginatingIdUniq, p.destinationGroupAddressUniq AS PTT_DestinationGroupAddressUniq,
   p.callId AS PTT_CallId, p.rfssUniq AS PTT_RfssUniq, i.Uniq AS ISP_Uniq, i.siteUniq AS ISP_SiteUniq,
@@ -586,8 +595,11 @@ FROM DIP_CALLPTTREQUEST p
 JOIN DIP_CALLEND e ON e.callId = p.callId AND e.Processed = 0
 JOIN DIP_GRP_V_CH_GRANT o ON o.Uniq = (SELECT g.Uniq FROM DIP_GRP_V_CH_GRANT g WHERE g.groupAddressUniq = p.destinationGroupAddressUniq AND g.Processed = 0
   AND julianday(g.dt) BETWEEN julianday(p.dt) - 2.0 / 86400 AND julianday(e.dt) ORDER BY julianday(g.dt) LIMIT 1)
-LEFT JOIN DIP_GRP_V_REQ i ON i.Uniq = (SELECT q.Uniq FROM DIP_GRP_V_REQ q WHERE q.groupAddressUniq = p.destinationGroupAddressUniq AND q.sourceAddressUniq = p.originatingIdUniq
-  AND q.Processed = 0 AND julianday(q.dt) BETWEEN julianday(p.dt) - 2.0 / 86400 AND julianday(p.dt) + 2.0 / 86400 ORDER BY julianday(q.dt) LIMIT 1)
+LEFT JOIN DIP_GRP_V_REQ i ON i.Uniq = IFNULL((SELECT q.Uniq FROM DIP_GRP_V_REQ q WHERE q.groupAddressUniq = p.destinationGroupAddressUniq AND q.sourceAddressUniq = p.originatingIdUniq
+  AND q.Processed = 0 AND julianday(q.dt) BETWEEN julianday(p.dt) - 2.0 / 86400 AND julianday(p.dt) + 2.0 / 86400 ORDER BY julianday(q.dt) LIMIT 1),
+  (SELECT q.Uniq FROM DIP_GRP_V_REQ q JOIN DIP_QUE_RSP u ON u.targetAddressUniq = q.sourceAddressUniq AND u.serviceTypeOpcode = 0 AND u.busy = 1
+  AND julianday(u.dt) BETWEEN julianday(q.dt) AND julianday(p.dt) WHERE q.groupAddressUniq = p.destinationGroupAddressUniq AND q.sourceAddressUniq = p.originatingIdUniq
+  AND q.Processed = 0 AND julianday(q.dt) < julianday(p.dt) ORDER BY julianday(q.dt) DESC LIMIT 1))
 LEFT JOIN DIP_ChannelFree f ON f.Uniq = (SELECT c.Uniq FROM DIP_ChannelFree c WHERE c.siteUniq = o.siteUniq AND c.txChannelUniq = o.txChannelUniq
   AND c.Processed = 0 AND julianday(c.dt) >= julianday(e.dt) ORDER BY julianday(c.dt) LIMIT 1)
 WHERE p.type = 'G' AND p.reason = 'S' AND p.Processed = 0
@@ -795,7 +807,9 @@ GO
 
 -- Link recovery: the aircalls during which a grant of their talkgroup (or unit pair) came in late
 -- (linkRecovery, after the link to the DIP server was lost) and is not processed yet. Their clear
--- procedures give the aircall's rows back to the next aircall pass and delete the aircall.
+-- procedures give the aircall's rows back to the next aircall pass and delete the aircall. A grant's
+-- *_UpdateProcessed takes the late grants of its talkgroup (or unit pair) within the aircall with it:
+-- an aircall built or rebuilt with them is no recovery case.
 CREATE VIEW IF NOT EXISTS LinkRecovery_GetGroupAircallUniqs AS
 SELECT DISTINCT g.AircallUniq AS AircallUniq
 FROM DIP_GRP_V_CH_GRANT g
