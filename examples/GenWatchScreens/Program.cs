@@ -142,14 +142,17 @@ namespace GenWatchScreens
                 INSERT INTO RES_Agencies (Uniq, LocationUniq, Agency) VALUES (3, 2, 'EMS');
                 INSERT INTO [Modules.Security.UserAgencies] (UserName, AgencyUniq) VALUES ('Dispatcher', 3);
                 INSERT INTO [Modules.Security.UserSites] (UserName, SiteUniq) VALUES ('Dispatcher', 1);
-                INSERT INTO RES_Sites_Full (Uniq, SystemUniq, WacnId, SystemId, ZoneId, ID, Alias) VALUES (1, 1, 'BEE00', '1A2', 1, 5, 'Hilltop');
-                INSERT INTO RES_Sites_Full (Uniq, SystemUniq, WacnId, SystemId, ZoneId, ID, Alias) VALUES (2, 1, 'BEE00', '1A2', 1, 6, 'Harbor');
-                INSERT INTO RES_Talkgroups_Full (Uniq, SystemUniq, WacnId, SystemId, ID, DisplayId, Alias, CADIAlias, AgencyUniq, Location, Agency, ModulationType, Band, SecurityType, IsMultigroup, MultigroupUniq)
-                    VALUES (1, 1, 'BEE00', '1A2', 100, '100', 'EMS Dispatch', '', 3, 'South County', 'EMS', 0, 0, 0, 0, 0);
-                INSERT INTO RES_Talkgroups_Full (Uniq, SystemUniq, WacnId, SystemId, ID, DisplayId, Alias, CADIAlias, AgencyUniq, Location, Agency, ModulationType, Band, SecurityType, IsMultigroup, MultigroupUniq)
-                    VALUES (2, 1, 'BEE00', '1A2', 101, '101', 'EMS Tac 1', '', 3, 'South County', 'EMS', 0, 0, 0, 0, 0);
-                INSERT INTO RES_Talkgroups_Full (Uniq, SystemUniq, WacnId, SystemId, ID, DisplayId, Alias, CADIAlias, AgencyUniq, Location, Agency, ModulationType, Band, SecurityType, IsMultigroup, MultigroupUniq)
-                    VALUES (3, 1, 'BEE00', '1A2', 102, '102', 'EMS Tac 2', '', 3, 'South County', 'EMS', 0, 0, 0, 0, 0);
+                INSERT INTO RES_WACNs (Uniq, ID) VALUES (1, 'BEE00');
+                INSERT INTO RES_Systems (Uniq, WacnUniq, ID) VALUES (1, 1, '1A2');
+                INSERT INTO RES_Zones (Uniq, SystemUniq, ID) VALUES (1, 1, 1);
+                INSERT INTO RES_Sites (Uniq, ZoneUniq, ID, Alias) VALUES (1, 1, 5, 'Hilltop');
+                INSERT INTO RES_Sites (Uniq, ZoneUniq, ID, Alias) VALUES (2, 1, 6, 'Harbor');
+                INSERT INTO RES_Talkgroups (Uniq, SystemUniq, ID, DisplayId, Alias, CADIAlias, AgencyUniq, ModulationType, Band, SecurityType, IsMultigroup, MultigroupUniq)
+                    VALUES (1, 1, 100, '100', 'EMS Dispatch', '', 3, 0, 0, 0, 0, 0);
+                INSERT INTO RES_Talkgroups (Uniq, SystemUniq, ID, DisplayId, Alias, CADIAlias, AgencyUniq, ModulationType, Band, SecurityType, IsMultigroup, MultigroupUniq)
+                    VALUES (2, 1, 101, '101', 'EMS Tac 1', '', 3, 0, 0, 0, 0, 0);
+                INSERT INTO RES_Talkgroups (Uniq, SystemUniq, ID, DisplayId, Alias, CADIAlias, AgencyUniq, ModulationType, Band, SecurityType, IsMultigroup, MultigroupUniq)
+                    VALUES (3, 1, 102, '102', 'EMS Tac 2', '', 3, 0, 0, 0, 0, 0);
                 INSERT INTO RES_IDs_Full (Uniq, SystemUniq, WacnId, SystemId, ID, DisplayID, Alias, CADIAlias, Address, SerialNumber, AgencyUniq, Location, Agency, ModulationType, Band, SecurityType, DefaultGroup, DefaultGroup_Alias)
                     VALUES (1, 1, 'BEE00', '1A2', 2001, '2001', 'Medic 1', '', '', '', 3, 'South County', 'EMS', 0, 0, 0, 100, 'EMS Dispatch');
                 INSERT INTO RES_Subsites_Full (Uniq, SiteUniq, WacnId, SystemId, ZoneId, SiteId, ID, Alias) VALUES (1, 1, 'BEE00', '1A2', 1, 5, 1, 'Hilltop north');

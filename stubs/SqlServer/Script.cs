@@ -6,7 +6,7 @@
 // EXEC of a procedure (and its call as RPC) is recorded with its parameter values and, where the
 // loaded schema defines the procedure, runs its body (an OUTPUT parameter gets the value the body sets
 // it to, else the first value of the body's last result). Every other statement runs in SQLite as it
-// is, with the variables it names bound.
+// is, with the variables it names bound; a key or unique breach (SQL Server's error 2627) ends the batch.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -96,6 +96,8 @@ namespace SqlServerStandIn
                     Merge(result, Execute(rest, vars));
                 else
                     Merge(result, Sqlite(statement, vars));
+                if (result.ErrorNumber == 2627)
+                    break; // a key breach ends the batch (or the procedure's body): its error is the answer
             }
             return result;
         }
@@ -255,8 +257,9 @@ namespace SqlServerStandIn
             }
             catch (Exception ex)
             {
-                store.Record(database, "statement", statement, parameters, "error: " + ex.Message.Replace(Environment.NewLine, " "));
-                return new Result { Error = ex.Message.Replace(Environment.NewLine, " ") };
+                result = store.Failure(database, ex);
+                store.Record(database, "statement", statement, parameters, "error: " + result.Error);
+                return result;
             }
             // SELECT @a, @b: the columns have the variables' declared types
             var items = Regex.Match(statement.Trim(), @"^SELECT\s+(@\w+(\s*,\s*@\w+)*)\s*;?$", RegexOptions.IgnoreCase);
@@ -304,7 +307,7 @@ namespace SqlServerStandIn
         {
             into.Sets.AddRange(r.Sets);
             if (r.RecordsAffected >= 0) into.RecordsAffected = Math.Max(0, into.RecordsAffected) + r.RecordsAffected;
-            if (r.Error != null) into.Error = r.Error;
+            if (r.Error != null) { into.Error = r.Error; into.ErrorNumber = r.ErrorNumber; }
         }
 
         static string Outcome(Result r)

@@ -355,11 +355,39 @@ namespace SqlServerStandIn
                 }
                 catch (Exception ex)
                 {
-                    result = new Result { Error = ex.Message.Replace(Environment.NewLine, " ") };
+                    result = Failure(database, ex);
                     outcome = "error: " + result.Error;
                 }
                 Record(database, kind, sql, parameters, outcome);
             }
+            return result;
+        }
+
+        /// <summary>
+        /// The answer to a statement that failed: a key or unique breach ("UNIQUE constraint failed: table.column, ...")
+        /// is SQL Server's error 2627 in its words, naming the table's primary key where the columns are that key;
+        /// any other error is SQLite's message.
+        /// </summary>
+        internal Result Failure(string database, Exception ex)
+        {
+            var result = new Result { Error = ex.Message.Replace(Environment.NewLine, " ") };
+            var breach = Regex.Match(ex.Message, @"UNIQUE constraint failed: (.+)");
+            if (!(ex is SqliteException) || ((SqliteException)ex).ErrorCode != SQLiteErrorCode.Constraint || !breach.Success)
+                return result;
+            var columns = breach.Groups[1].Value.Trim().Split(',').Select(c => c.Trim()).ToArray();
+            string table = columns[0].Substring(0, columns[0].LastIndexOf('.'));
+            var key = new List<string>();
+            using (var cmd = Open(database).CreateCommand())
+            {
+                cmd.CommandText = "SELECT name FROM pragma_table_info(@t) WHERE pk > 0";
+                cmd.Parameters.Add(new SqliteParameter("@t", table));
+                using (var r = cmd.ExecuteReader())
+                    while (r.Read()) key.Add(table + "." + r.GetString(0));
+            }
+            bool primary = key.Count == columns.Length && !key.Except(columns, StringComparer.OrdinalIgnoreCase).Any();
+            result.ErrorNumber = 2627;
+            result.Error = string.Format("Violation of {0} constraint '{1}_{2}'. Cannot insert duplicate key in object 'dbo.{2}'.",
+                primary ? "PRIMARY KEY" : "UNIQUE KEY", primary ? "PK" : "UQ", table);
             return result;
         }
 

@@ -28,6 +28,8 @@ namespace SqlServerStandIn
         public readonly List<ResultSet> Sets = new List<ResultSet>();
         public int RecordsAffected = -1;
         public string Error;
+        /// <summary>The error's number: 2627 for a key or unique breach (see Store.Failure), else 50000.</summary>
+        public int ErrorNumber = 50000;
     }
 
     public class ResultSet
@@ -226,7 +228,7 @@ namespace SqlServerStandIn
             byte done = inProc ? (byte)0xFF : (byte)0xFD;
             foreach (var set in r.Sets)
                 ResultSet(set, done);
-            if (r.Error != null) Error(50000, r.Error);
+            if (r.Error != null) Error(r.ErrorNumber, r.Error);
             int status = (r.Error != null ? 0x0002 : 0) | (r.RecordsAffected >= 0 ? 0x0010 : 0);
             if (!inProc)
             {

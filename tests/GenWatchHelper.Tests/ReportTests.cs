@@ -49,7 +49,7 @@ namespace GenWatchHelper.Tests
             INSERT INTO RES_Sites (Uniq, ZoneUniq, ID, Alias) VALUES (5, 1, 5, 'Hilltop');
             INSERT INTO RES_Subsites (Uniq, SiteUniq, ID) VALUES (3, 5, 3);
             INSERT INTO RES_Channels (Uniq, SiteUniq, ChannelKey, Number, Frequency, Voice, ControlChannel, Offline) VALUES (7, 5, 2, 1, 851.0125, 1, 0, 0);
-            INSERT INTO RES_Talkgroups_Full (Uniq, SystemUniq, SystemId, ID, DisplayId, Alias) VALUES (10, 1, '1A2', 100, '100', 'EMS Dispatch');
+            INSERT INTO RES_Talkgroups (Uniq, SystemUniq, ID, DisplayId, Alias) VALUES (10, 1, 100, '100', 'EMS Dispatch');
             INSERT INTO RPT_ReportParameters (Source, Type, ID) VALUES ('ws-1', 2, 7), ('ws-1', 4, 20), ('ws-1', 6, 5), ('ws-1', 10, 10), ('ws-1', 27, '1A2-1-5-3');
             INSERT INTO RPT_TempTimeRanges (Source, Type, sdt, edt) VALUES ('ws-1', 60, '2026-03-01 08:00:00.000', '2026-03-01 09:00:00.000')";
 

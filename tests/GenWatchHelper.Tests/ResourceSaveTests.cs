@@ -1,6 +1,5 @@
 using System;
-using System.Globalization;
-using System.Linq;
+using System.Collections;
 using GenWatchHelper.AliasHelper;
 using Xunit;
 
@@ -22,25 +21,43 @@ namespace GenWatchHelper.Tests
         }
 
         [Fact]
-        public void AddingASiteAndItsChannelLandsTheirRowsAndKeysAndAnUpdateLandsTheNewCoordinates()
+        public void ASiteAndItsChannelAddedAndUpdatedLoadBackWithTheValuesGiven()
         {
             Ui.WithDatabase(() =>
             {
-                var site = new SiteResource(true, 0, 5, new ZoneResource(false, 20, 1, null)) { Alias = "Hilltop", Latitude = 40.5, Longitude = -75.25 };
+                var zone = new ZoneResource(true, 0, 1, new SystemResource(true, 1, "1A2", new WACNResource(true, 1, "BEE00")));
+                Assert.True(zone.Add(string.Empty));
+                var site = new SiteResource(true, 0, 21, zone) { Alias = "Cedar Peak", Latitude = 39.7391, Longitude = -104.9847, CoverageRadius = 12.5 };
                 Assert.True(site.Add(string.Empty));
-                var channel = new ChannelResource(true, 0, 1, 851012500, site);
+                var channel = new ChannelResource(true, 0, 1, 851012500, site) { RxFrequency = 806012500 };
                 Assert.True(channel.Add(string.Empty));
                 site.Latitude = 41.25;
                 Assert.True(site.Update(string.Empty));
 
-                Assert.Equal(1, site.Uniq);
-                Assert.Equal(1, channel.Uniq);
-                using (var reader = Database.ExecuteReader("SELECT s.ZoneUniq, s.ID, s.Alias, s.Latitude, s.Longitude, c.Frequency FROM RES_Sites s JOIN RES_Channels c ON c.SiteUniq = s.Uniq"))
-                {
-                    Assert.True(reader.Read());
-                    Assert.Equal("20 5 Hilltop 41.25 -75.25 851012500", string.Join(" ", Enumerable.Range(0, 6).Select(i => Convert.ToString(reader[i], CultureInfo.InvariantCulture))));
-                    Assert.False(reader.Read());
-                }
+                var loaded = new SiteResource(true, site.Uniq, 21, zone) { OnRequestList = (ResourceBase.ResourceTypes type, ref Hashtable list) => list[zone.GetResourceKeyString()] = zone };
+                Assert.True(loaded.Reload());
+                var loadedChannel = new ChannelResource(true, channel.Uniq, 0, 0, site) { OnRequestList = (ResourceBase.ResourceTypes type, ref Hashtable list) => list[site.GetResourceKeyString()] = site };
+                Assert.True(loadedChannel.Reload());
+
+                Assert.Equal(new object[] { "Cedar Peak", 41.25, -104.9847, 12.5 }, new object[] { loaded.Alias, loaded.Latitude, loaded.Longitude, loaded.CoverageRadius });
+                Assert.Equal(new[] { 851012500.0, 806012500.0 }, new[] { loadedChannel.Frequency, loadedChannel.RxFrequency });
+            });
+        }
+
+        [Fact]
+        public void ASiteAddedTwiceGetsTheFirstKeyBackAndStandsOnce()
+        {
+            Ui.WithDatabase(() =>
+            {
+                var zone = new ZoneResource(false, 20, 1, null);
+                var site = new SiteResource(true, 0, 21, zone) { Alias = "Cedar Peak" };
+                var again = new SiteResource(true, 0, 21, zone) { Alias = "Cedar Peak" };
+                Assert.True(site.Add(string.Empty));
+                Assert.True(again.Add(string.Empty));
+
+                Assert.Equal(site.Uniq, again.Uniq);
+                Assert.Equal(ResourceBase.PendingStates.PendingReload, again.PendingState); // taken from the key breach
+                Assert.Equal(1, Convert.ToInt32(Database.ExecuteScalar("SELECT COUNT(*) FROM RES_Sites")));
             });
         }
     }

@@ -22,18 +22,13 @@ namespace GenWatchHelper.Tests
                 Database.ServerName = "127.0.0.1," + server.Port;
                 Database.UserName = "gwuser";
                 Database.Password = "secret";
-                Database.ExecuteNonQuery(@"CREATE TABLE RES_WACNs (Uniq int, ID varchar(5), Alias varchar(200), AddChildSystems bit);
-                    CREATE TABLE RES_Systems_Full (Uniq int, WacnUniq int, WacnId varchar(5), ID varchar(4), Alias varchar(200), IdFormatOption int, SystemType int, Band int,
-                        AddChildZones bit, AddChildTalkgroups bit, AddChildIds bit, HasControlSlots bit, Group_ModulationType int, Group_Band int, Group_SecurityType int,
-                        Radio_ModulationType int, Radio_Band int, Radio_SecurityType int, Group_StatusMessageAckByType int, Group_EmergencyAckByType int);
-                    CREATE TABLE RES_Zones_Full (Uniq int, SystemUniq int, WacnId varchar(5), SystemId varchar(4), ID int, Alias varchar(200), SystemGroup bigint, AddChildSites bit);
-                    CREATE TABLE RES_Sites_Full (Uniq int, ZoneUniq int, WacnId varchar(5), SystemId varchar(4), ZoneId int, ID int, Alias varchar(200), AddChildChannels bit,
-                        Latitude float, Longitude float, CoverageRadius float, ChannelKeyType int);
-                    INSERT INTO RES_WACNs VALUES (1, 'BEE00', 'Metro', 1);
-                    INSERT INTO RES_Systems_Full VALUES (10, 1, 'BEE00', '1A2', 'County', 4, 1, 2, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0, 1, 1),
-                                                        (11, 9, 'FFFFF', '001', 'Not under a known WACN', 3, 1, 2, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0);
-                    INSERT INTO RES_Zones_Full VALUES (20, 10, 'BEE00', '1A2', 1, 'North', 100, 1);
-                    INSERT INTO RES_Sites_Full VALUES (30, 20, 'BEE00', '1A2', 1, 5, 'Hilltop', 1, 40.5, -75.25, 12.5, 2);");
+                Database.ExecuteNonQuery(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GW.sql")));
+                Database.ExecuteNonQuery(@"INSERT INTO RES_WACNs VALUES (1, 'BEE00', 'Metro', 1);
+                    INSERT INTO RES_Systems (Uniq, WacnUniq, ID, Alias, IdFormatOption, SystemType, Band, AddChildZones, AddChildTalkgroups, AddChildIds, HasControlSlots, Group_ModulationType, Group_Band,
+                        Group_SecurityType, Radio_ModulationType, Radio_Band, Radio_SecurityType, Group_StatusMessageAckByType, Group_EmergencyAckByType)
+                        VALUES (10, 1, '1A2', 'County', 4, 1, 2, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0, 1, 1), (11, 9, '001', 'Not under a known WACN', 3, 1, 2, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+                    INSERT INTO RES_Zones (Uniq, SystemUniq, ID, Alias, SystemGroup, AddChildSites) VALUES (20, 10, 1, 'North', 100, 1);
+                    INSERT INTO RES_Sites VALUES (30, 20, 5, 'Hilltop', 1, 40.5, -75.25, 12.5, 2);");
 
                 var wacns = new Hashtable();
                 var systems = new Hashtable();

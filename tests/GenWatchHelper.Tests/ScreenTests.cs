@@ -55,7 +55,7 @@ namespace GenWatchHelper.Tests
 
         /// <summary>
         /// Starts the SQL Server stand-in on a free loopback port with the GenWatch schema and a few
-        /// rows (users, agencies, talkgroups of the EMS agency), points Database at it and runs the test.
+        /// rows (users, agencies, WACN BEE00 and system 1A2 with talkgroups of the EMS agency), points Database at it and runs the test.
         /// </summary>
         public static void WithDatabase(Action run)
         {
@@ -65,9 +65,10 @@ namespace GenWatchHelper.Tests
             server.Logins["Dispatcher"] = "pw";
             server.Logins["Nobody"] = "pw";
             server.Start(0);
-            // The history screen keeps its last range in the machine's settings: a user's range stays as it was.
-            string from = GenWatchSettings.GetSetting(GenWatchSettings.GenWatchSetting.UnitHistoryFromDT);
-            string to = GenWatchSettings.GetSetting(GenWatchSettings.GenWatchSetting.UnitHistoryToDT);
+            // The history screen and the selectors keep their last range and filters in the machine's settings: a user's stay as they were.
+            var kept = new[] { GenWatchSettings.GenWatchSetting.UnitHistoryFromDT, GenWatchSettings.GenWatchSetting.UnitHistoryToDT, GenWatchSettings.GenWatchSetting.AgencySelector,
+                GenWatchSettings.GenWatchSetting.SiteSelector, GenWatchSettings.GenWatchSetting.SubsiteSelector, GenWatchSettings.GenWatchSetting.IDSelector };
+            var values = Array.ConvertAll(kept, GenWatchSettings.GetSetting);
             try
             {
                 Database.ServerName = "127.0.0.1," + server.Port;
@@ -83,15 +84,17 @@ namespace GenWatchHelper.Tests
                     INSERT INTO RES_Agencies (Uniq, LocationUniq, Agency) VALUES (4, 2, 'EMS Air');
                     INSERT INTO [Modules.Security.UserAgencies] (UserName, AgencyUniq) VALUES ('Dispatcher', 3);
                     INSERT INTO [Modules.Security.UserAgencies] (UserName, AgencyUniq) VALUES ('Dispatcher', 4);
-                    INSERT INTO RES_Talkgroups_Full (Uniq, WacnId, SystemId, ID, DisplayId, Alias, AgencyUniq) VALUES (1, 'BEE00', '1A2', 100, '100', 'EMS Dispatch', 3);
-                    INSERT INTO RES_Talkgroups_Full (Uniq, WacnId, SystemId, ID, DisplayId, Alias, AgencyUniq) VALUES (2, 'BEE00', '1A2', 101, '101', 'EMS Tac 1', 3);
-                    INSERT INTO RES_Talkgroups_Full (Uniq, WacnId, SystemId, ID, DisplayId, Alias, AgencyUniq) VALUES (3, 'BEE00', '1A2', 102, '102', 'EMS Tac 2', 4);");
+                    INSERT INTO RES_WACNs (Uniq, ID) VALUES (1, 'BEE00');
+                    INSERT INTO RES_Systems (Uniq, WacnUniq, ID) VALUES (1, 1, '1A2');
+                    INSERT INTO RES_Talkgroups (Uniq, SystemUniq, ID, DisplayId, Alias, AgencyUniq) VALUES (1, 1, 100, '100', 'EMS Dispatch', 3);
+                    INSERT INTO RES_Talkgroups (Uniq, SystemUniq, ID, DisplayId, Alias, AgencyUniq) VALUES (2, 1, 101, '101', 'EMS Tac 1', 3);
+                    INSERT INTO RES_Talkgroups (Uniq, SystemUniq, ID, DisplayId, Alias, AgencyUniq) VALUES (3, 1, 102, '102', 'EMS Tac 2', 4);");
                 run();
             }
             finally
             {
-                GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.UnitHistoryFromDT, from);
-                GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.UnitHistoryToDT, to);
+                for (int i = 0; i < kept.Length; i++)
+                    GenWatchSettings.SetSetting(kept[i], values[i]);
                 server.Stop();
                 try { System.IO.Directory.Delete(folder, true); } catch (System.IO.IOException) { }
             }

@@ -37,7 +37,8 @@ namespace GenWatchHelper.Tests
         {
             Ui.WithDatabase(() =>
             {
-                Database.ExecuteNonQuery(@"INSERT INTO RES_Sites_Full (Uniq, WacnId, SystemId, ZoneId, ID, Alias) VALUES (1, 'BEE00', '1A2', 1, 5, 'Hilltop'), (2, 'BEE00', '1A2', 1, 6, 'Treetop'), (3, 'BEE00', '1A2', 1, 7, 'Harbor');
+                Database.ExecuteNonQuery(@"INSERT INTO RES_Zones (Uniq, SystemUniq, ID) VALUES (1, 1, 1);
+                    INSERT INTO RES_Sites (Uniq, ZoneUniq, ID, Alias) VALUES (1, 1, 5, 'Hilltop'), (2, 1, 6, 'Treetop'), (3, 1, 7, 'Harbor');
                     INSERT INTO [Modules.Security.UserSites] (UserName, SiteUniq) VALUES ('Dispatcher', 1), ('Dispatcher', 3);");
                 GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.SiteSelector, "[VALUE SEPERATOR]top");
                 var selector = new frmSiteSelector(new GwSecurity("Dispatcher", "GW_Example", string.Empty), 1, 1, "BEE00", "1A2", 1, new ArrayList(), new GlobalSettings());

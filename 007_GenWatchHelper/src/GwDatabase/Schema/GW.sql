@@ -1,21 +1,29 @@
 -- The GenWatch database ("GW") in its plainest working form: the tables and views that the statements of
 -- GwDatabase name, as plain tables with the columns the queries read, so that rows can be held and read.
--- A view of the real database (the *_Full and *_ReportView names) stands here as a table of the same name.
+-- The *_Full names of the tables that the Resources procedures write (systems, zones, sites, channels, talkgroups) are
+-- plain views over them, joined to their parents for the WACN, system, zone and site ids and to agencies and locations;
+-- another view of the real database (the other *_Full and the *_ReportView names) stands here as a table of the same name.
+-- A zone, site and channel has the key of the real database: its parent and its ID (a channel: its channel key).
+-- A system's group and radio types that its minimum insert does not give are 0 (unknown, none) until an update sets them.
 -- Stored procedures (EXEC dbo.[...]) are not part of it, apart from the plain bodies below; the reports' functions are.
 
 CREATE TABLE RES_Locations (Uniq int, Location varchar(200));
 CREATE TABLE RES_Agencies (Uniq int, LocationUniq int, Agency varchar(200));
-CREATE TABLE RES_Systems (Uniq int, WacnUniq int, ID varchar(4), Alias varchar(200), IdFormatOption int, SystemType int, Band int, AddChildZones bit, AddChildTalkgroups bit, AddChildIds bit, HasControlSlots bit, Group_ModulationType int, Group_Band int, Group_SecurityType int, Group_StatusMessageAckByType int, Group_EmergencyAckByType int, Radio_ModulationType int, Radio_Band int, Radio_SecurityType int);
+CREATE TABLE RES_Systems (Uniq int, WacnUniq int, ID varchar(4), Alias varchar(200), IdFormatOption int, SystemType int, Band int, AddChildZones bit, AddChildTalkgroups bit, AddChildIds bit, HasControlSlots bit, Group_ModulationType int DEFAULT 0, Group_Band int DEFAULT 0, Group_SecurityType int DEFAULT 0, Group_StatusMessageAckByType int DEFAULT 0, Group_EmergencyAckByType int DEFAULT 0, Radio_ModulationType int DEFAULT 0, Radio_Band int DEFAULT 0, Radio_SecurityType int DEFAULT 0);
 CREATE TABLE RES_WACNs (Uniq int, ID varchar(5), Alias varchar(200), AddChildSystems bit);
-CREATE TABLE RES_Systems_Full (Uniq int, WacnUniq int, WacnId varchar(5), ID varchar(4), Alias varchar(200), IdFormatOption int, SystemType int, Band int, AddChildZones bit, AddChildTalkgroups bit, AddChildIds bit, HasControlSlots bit, Group_ModulationType int, Group_Band int, Group_SecurityType int, Group_StatusMessageAckByType int, Group_EmergencyAckByType int, Radio_ModulationType int, Radio_Band int, Radio_SecurityType int);
-CREATE TABLE RES_Zones (Uniq int, SystemUniq int, ID int, Alias varchar(200), AddChildSites bit, SystemGroup bigint);
-CREATE TABLE RES_Zones_Full (Uniq int, SystemUniq int, WacnId varchar(5), SystemId varchar(4), ID int, Alias varchar(200), AddChildSites bit, SystemGroup bigint);
-CREATE TABLE RES_Sites (Uniq int, ZoneUniq int, ID int, Alias varchar(200), AddChildChannels bit, Latitude float, Longitude float, CoverageRadius float, ChannelKeyType int);
-CREATE TABLE RES_Sites_Full (Uniq int, SystemUniq int, ZoneUniq int, WacnId varchar(5), SystemId varchar(4), ZoneId int, ID int, Alias varchar(200), AddChildChannels bit, Latitude float, Longitude float, CoverageRadius float, ChannelKeyType int, SiteUniq int);
+CREATE VIEW RES_Systems_Full AS SELECT s.Uniq, s.WacnUniq, w.ID AS WacnId, s.ID, s.Alias, s.IdFormatOption, s.SystemType, s.Band, s.AddChildZones, s.AddChildTalkgroups, s.AddChildIds, s.HasControlSlots, s.Group_ModulationType, s.Group_Band, s.Group_SecurityType, s.Group_StatusMessageAckByType, s.Group_EmergencyAckByType, s.Radio_ModulationType, s.Radio_Band, s.Radio_SecurityType
+  FROM RES_Systems s LEFT JOIN RES_WACNs w ON w.Uniq = s.WacnUniq;
+CREATE TABLE RES_Zones (Uniq int, SystemUniq int, ID int, Alias varchar(200), AddChildSites bit, SystemGroup bigint, PRIMARY KEY (SystemUniq, ID));
+CREATE VIEW RES_Zones_Full AS SELECT z.Uniq, z.SystemUniq, w.ID AS WacnId, s.ID AS SystemId, z.ID, z.Alias, z.AddChildSites, z.SystemGroup
+  FROM RES_Zones z LEFT JOIN RES_Systems s ON s.Uniq = z.SystemUniq LEFT JOIN RES_WACNs w ON w.Uniq = s.WacnUniq;
+CREATE TABLE RES_Sites (Uniq int, ZoneUniq int, ID int, Alias varchar(200), AddChildChannels bit, Latitude float, Longitude float, CoverageRadius float, ChannelKeyType int, PRIMARY KEY (ZoneUniq, ID));
+CREATE VIEW RES_Sites_Full AS SELECT t.Uniq, z.SystemUniq, t.ZoneUniq, w.ID AS WacnId, s.ID AS SystemId, z.ID AS ZoneId, t.ID, t.Alias, t.AddChildChannels, t.Latitude, t.Longitude, t.CoverageRadius, t.ChannelKeyType, t.Uniq AS SiteUniq
+  FROM RES_Sites t LEFT JOIN RES_Zones z ON z.Uniq = t.ZoneUniq LEFT JOIN RES_Systems s ON s.Uniq = z.SystemUniq LEFT JOIN RES_WACNs w ON w.Uniq = s.WacnUniq;
 CREATE TABLE RES_Subsites (Uniq int, SiteUniq int, ID int, Alias varchar(200));
 CREATE TABLE RES_Subsites_Full (Uniq int, SiteUniq int, WacnId varchar(5), SystemId varchar(4), ZoneId int, SiteId int, ID int, Alias varchar(200));
-CREATE TABLE RES_Channels (Uniq int, SiteUniq int, ChannelKey int, Number int, Alias varchar(200), Frequency float, RxFrequency float, DataRevert bit, ControlChannel bit, Voice bit, Data bit, VOC bit, Offline bit, Failsoft bit, RIBTIB int, TRIB int, SlotCount int);
-CREATE TABLE RES_Channels_Full (Uniq int, ChannelUniq int, SystemUniq int, ZoneUniq int, SiteUniq int, WacnId varchar(5), SystemId varchar(4), ZoneId int, SiteId int, SiteAlias varchar(200), ChannelKey int, Number int, Alias varchar(200), Frequency float, RxFrequency float, DataRevert bit, ControlChannel bit, Voice bit, Data bit, VOC bit, Offline bit, Failsoft bit, RIBTIB int, TRIB int, SlotCount int);
+CREATE TABLE RES_Channels (Uniq int, SiteUniq int, ChannelKey int, Number int, Alias varchar(200), Frequency float, RxFrequency float, DataRevert bit, ControlChannel bit, Voice bit, Data bit, VOC bit, Offline bit, Failsoft bit, RIBTIB int, TRIB int, SlotCount int, PRIMARY KEY (SiteUniq, ChannelKey));
+CREATE VIEW RES_Channels_Full AS SELECT c.Uniq, c.Uniq AS ChannelUniq, z.SystemUniq, t.ZoneUniq, c.SiteUniq, w.ID AS WacnId, s.ID AS SystemId, z.ID AS ZoneId, t.ID AS SiteId, t.Alias AS SiteAlias, c.ChannelKey, c.Number, c.Alias, c.Frequency, c.RxFrequency, c.DataRevert, c.ControlChannel, c.Voice, c.Data, c.VOC, c.Offline, c.Failsoft, c.RIBTIB, c.TRIB, c.SlotCount
+  FROM RES_Channels c LEFT JOIN RES_Sites t ON t.Uniq = c.SiteUniq LEFT JOIN RES_Zones z ON z.Uniq = t.ZoneUniq LEFT JOIN RES_Systems s ON s.Uniq = z.SystemUniq LEFT JOIN RES_WACNs w ON w.Uniq = s.WacnUniq;
 CREATE TABLE RES_ChannelSlots_Full (Uniq int, WacnId varchar(5), SystemId varchar(4), ZoneId int, SiteId int, SiteAlias varchar(200), ChannelKey int, Number int, Slot int, Alias varchar(200), Frequency float, Voice bit, Data bit, DataRevert bit, ChannelUniq int, SlotCount int);
 CREATE TABLE RES_Tags (Uniq int, Tag varchar(200), PlayWaveFile bit, WaveFilePath varchar(260));
 CREATE TABLE RES_MessageSets (Uniq int, Name varchar(200));
@@ -25,7 +33,8 @@ CREATE TABLE RES_StatusSetValues (Uniq int, StatusSetUniq int, Position int, Des
 CREATE TABLE RES_StormPlanCommands_Full (Uniq int, StormPlanUniq int, Type int, Description varchar(200), Priority int, TalkgroupUniq int, WacnId varchar(5), SystemId varchar(4), TalkgroupId bigint, FailsoftChannelUniq int, ZoneId int, SiteId int, ChannelKey int);
 CREATE TABLE RES_StormPlanCommandIds_Full (CommandUniq int, IdUniq int, UnitId bigint);
 CREATE TABLE RES_Talkgroups (Uniq int, SystemUniq int, ID bigint, DisplayId varchar(50), Alias varchar(200), MultigroupUniq int, CADIAlias varchar(200), TagUniq int, AgencyUniq int, BackgroundColor int, ForegroundColor int, ModulationType int, Band int, SecurityType int, IsMultigroup bit, EmergencyAckByType int, StatusMessageAckByType int, IsForeign bit, HomeRFSS int);
-CREATE TABLE RES_Talkgroups_Full (Uniq int, SystemUniq int, WacnId varchar(5), SystemId varchar(4), ID bigint, DisplayId varchar(50), Alias varchar(200), CADIAlias varchar(200), AgencyUniq int, Location varchar(200), Agency varchar(200), ModulationType int, Band int, SecurityType int, IsMultigroup bit, MultigroupUniq int);
+CREATE VIEW RES_Talkgroups_Full AS SELECT g.Uniq, g.SystemUniq, w.ID AS WacnId, s.ID AS SystemId, g.ID, g.DisplayId, g.Alias, g.CADIAlias, g.AgencyUniq, l.Location, a.Agency, g.ModulationType, g.Band, g.SecurityType, g.IsMultigroup, g.MultigroupUniq
+  FROM RES_Talkgroups g LEFT JOIN RES_Systems s ON s.Uniq = g.SystemUniq LEFT JOIN RES_WACNs w ON w.Uniq = s.WacnUniq LEFT JOIN RES_Agencies a ON a.Uniq = g.AgencyUniq LEFT JOIN RES_Locations l ON l.Uniq = a.LocationUniq;
 CREATE TABLE RES_Talkgroup_Aliases (RES_TalkgroupsUniq int, Alias varchar(200), DT datetime);
 CREATE TABLE RES_IDs_Full (Uniq int, SystemUniq int, WacnId varchar(5), SystemId varchar(4), ID bigint, DisplayID varchar(50), Alias varchar(200), CADIAlias varchar(200), Address varchar(50), SerialNumber varchar(50), AgencyUniq int, Location varchar(200), Agency varchar(200), ModulationType int, Band int, SecurityType int, DefaultGroup bigint, DefaultGroup_Alias varchar(200));
 CREATE TABLE RES_ID_Aliases (RES_IDsUniq int, Alias varchar(200), DT datetime);
