@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using DipServerStandIn;
 using DorneFen.CallProcessing;
@@ -257,30 +258,40 @@ namespace DorneFen.Tests
             return Json(seq, "ptt", Time + time + "\",\"type\":\"G\",\"orig\":\"A43972CC" + unit + "\",\"orig_type\":\"S\",\"dest\":\"A43972CC0FA1\",\"call_id\":\"" + callId + "\",\"source\":0,\"reason\":\"S\"");
         }
 
-        [Fact]
-        public void LinkRecovery_RebuildsTheGroupAircallALatePttFallsIn_OnceOnly_AndLaterCallsStillBecomeAircalls()
+        /// <summary>Each source of an aircall, as "unit from to".</summary>
+        private static string[] Sources(IEnumerable<string> calls, int aircall)
         {
-            dip.Feed(new[] { Reg, Ptt1, Grant, Ptt2, Grant2, End, ChannelFree(8, "12.500", 42) }, 0);
+            return calls.Where(c => c.StartsWith("dbo.ARC_AircallSource_Insert|@AirCallUniq=" + aircall + ";")).Select(c => Regex.Match(c.Replace(LocalOffset(), ""),
+                @"@RadioIDUniq=(\d+); @DT=2024-05-06T10:00:([\d.]+); @DTEnd=2024-05-06T10:00:([\d.]+);")).Select(m => m.Groups[1] + " " + m.Groups[2] + " " + m.Groups[3]).ToArray();
+        }
+
+        [Fact]
+        public void LinkRecovery_RebuildsTheGroupAircallLatePttsFallIn_OnceOnly_UnderANewKey_AndLaterCallsStillBecomeAircalls()
+        {
+            dip.Feed(new[] { Reg, Ptt1, Grant, Ptt2, Grant2, End, ChannelFree(8, "19.000", 42) }, 0);
             WaitForCall("DIP.ChannelFree_Insert", 1, 15000);
             RunAircallPass();
             WaitForCall("DIP.GRP_V_CH_GRANT_UpdateProcessed", 1, 15000);
 
-            // a second PTT of the ended call and its grant at 10:00:06, read after the link came back (more than 5 s behind the newest codeword)
-            dip.Feed(new[] { GroupPtt(9, "06.000", "0013ED", "1321-AACC12"), Cw(10, "06.050", "D", "%80%00%00%10%2A%0F%A1%00%13%ED%00%00") }, 0);
-            WaitForCall("DIP.GRP_V_CH_GRANT_Insert", 3, 15000);
+            // PTTs of the ended call and their grants, read after the link came back (more than 5 s behind the newest codeword):
+            // unit 5101 at 10:00:06, between the two PTTs, and unit 5100 at 10:00:10, after the last one
+            dip.Feed(new[] { GroupPtt(9, "06.000", "0013ED", "1321-AACC12"), Cw(10, "06.050", "D", "%80%00%00%10%2A%0F%A1%00%13%ED%00%00"),
+                GroupPtt(11, "10.000", "0013EC", "1321-AACC12"), Cw(12, "10.050", "D", "%80%00%00%10%2A%0F%A1%00%13%EC%00%00") }, 0);
+            WaitForCall("DIP.GRP_V_CH_GRANT_Insert", 4, 15000);
             Assert.Contains("@linkRecovery=1;", Calls().Last(c => c.StartsWith("DIP.GRP_V_CH_GRANT_Insert|")));
             RunLinkRecovery();
             List<string> calls = WaitForCall("dbo.LinkRecovery_ClearAircallGroupRecordsByAircallUniq", 1, 15000);
             Assert.Contains("dbo.LinkRecovery_ClearAircallGroupRecordsByAircallUniq|@AirCallUniq=1", calls);
 
-            // rebuilt with the late PTT as a third source; the next link recovery leaves it, and a later call still becomes an aircall
+            // rebuilt under a new key, each PTT a source from its start to the next PTT or the call's end;
+            // the next link recovery leaves it, and a later call still becomes an aircall
             RunAircallPass();
             calls = WaitForCall("DIP.CALLEND_UpdateProcessed", 2, 15000);
             Assert.Contains("@CZ_UCN=1321-AACC12;", calls.Last(c => c.StartsWith("dbo.ARC_Aircall_Insert|")));
-            Assert.Equal(3, calls.Skip(calls.FindIndex(c => c.StartsWith("dbo.LinkRecovery_"))).Count(c => c.StartsWith("dbo.ARC_AircallSource_Insert|")));
+            Assert.Equal(new[] { "1 05.0000000 06.0000000", "2 06.0000000 08.5000000", "2 08.5000000 10.0000000", "1 10.0000000 12.0000000" }, Sources(calls, 2));
             RunLinkRecovery();
-            dip.Feed(new[] { GroupPtt(11, "20.000", "0013EC", "1321-AACC13"), Cw(12, "20.050", "D", "%80%00%00%10%2A%0F%A1%00%13%EC%00%00"),
-                Json(13, "end", Time + "25.000\",\"type\":\"G\",\"call_id\":\"1321-AACC13\",\"reason\":\"O\"") }, 0);
+            dip.Feed(new[] { GroupPtt(13, "20.000", "0013EC", "1321-AACC13"), Cw(14, "20.050", "D", "%80%00%00%10%2A%0F%A1%00%13%EC%00%00"),
+                Json(15, "end", Time + "25.000\",\"type\":\"G\",\"call_id\":\"1321-AACC13\",\"reason\":\"O\"") }, 0);
             WaitForCall("DIP.CALLEND_Insert", 2, 15000);
             RunAircallPass();
             calls = WaitForCall("DIP.CALLEND_UpdateProcessed", 3, 15000);
@@ -292,6 +303,9 @@ namespace DorneFen.Tests
         public void AircallPass_GivesAQueuedCallGrantedLater_ItsGroupAircallWithItsBusy_NoDeregistrationBusy()
         {
             dip.Feed(new[] {
+                // unit 12290 (0x3002) asks for talkgroup 5003 (0x138B) and is denied at once: request and deny stay unprocessed
+                Cw(49, "00.010", "U", "%80%00%00%00%00%13%8B%00%30%02%00%00"),
+                Cw(50, "00.020", "D", "%A7%00%80%10%00%13%8B%00%30%02%00%00"),
                 // unit 12290 (0x3002) asks for talkgroup 5001 (0x1389) and is queued busy; unit 12291 (0x3003) likewise for 5002 (0x138A)
                 Cw(51, "00.050", "U", "%80%00%00%00%00%13%89%00%30%02%00%00"),
                 Cw(52, "00.100", "D", "%A1%00%80%40%00%13%89%00%30%02%00%00"),
@@ -312,10 +326,13 @@ namespace DorneFen.Tests
             Assert.Equal(2, aircalls.Length);
             Assert.Contains("@CallType=G; @Type=2; @Duration=5950; @AirSec=5950;", aircalls[0]);
             Assert.Contains("@AirSec=0;", aircalls[1]);
-            Assert.Contains("DIP.GRP_V_REQ_UpdateProcessed|@Uniq=1; @Processed=1; @AircallUniq=1", calls);
+            Assert.Contains("DIP.GRP_V_REQ_UpdateProcessed|@Uniq=2; @Processed=1; @AircallUniq=1", calls);
             Assert.Contains("DIP.QUE_RSP_UpdateProcessed|@Uniq=1; @Processed=1; @AircallUniq=1", calls);
+            Assert.Contains("DIP.GRP_V_REQ_UpdateProcessed|@Uniq=3; @Processed=1; @AircallUniq=2", calls);
+            Assert.Contains("DIP.QUE_RSP_UpdateProcessed|@Uniq=2; @Processed=1; @AircallUniq=2", calls);
             Assert.Equal(new[] { "@AircallUniq=2; @Sequence=1;", "@AircallUniq=1; @Sequence=1;" },
                 calls.Where(c => c.StartsWith("dbo.ARC_AirCallBusy_Insert|")).Select(c => c.Substring(c.IndexOf('|') + 1, c.IndexOf(" @DT=") - c.IndexOf('|') - 1)).ToArray());
+            Assert.DoesNotContain(calls, c => c.StartsWith("DIP.GRP_V_REQ_UpdateProcessed|@Uniq=1;") || c.StartsWith("DIP.DENY_RSP_UpdateProcessed|"));
         }
 
         [Fact]

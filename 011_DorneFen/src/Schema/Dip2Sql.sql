@@ -3,19 +3,21 @@
 -- and link-recovery passes read, in their plainest working form. The procedure bodies are plain SQLite
 -- SQL over their named parameters, as the SQL Server stand-in (stubs/SqlServer, Script.cs) runs them; an
 -- *_Insert adds its row and selects the new Uniq, a RES_*_Insert adds a resource once and selects its
--- Uniq, an *_UpdateProcessed marks a row as taken into an aircall. Start the stand-in with this file:
+-- Uniq, an *_UpdateProcessed marks a row as taken into an aircall. The tables whose Uniq the module hands
+-- on (RES_*, ARC_Aircall, ARC_AirCallBusy) never give a key out twice (AUTOINCREMENT), as SQL Server's
+-- identity. Start the stand-in with this file:
 --   mono stubs/SqlServer/bin/Debug/net48/SqlServer.exe 011_DorneFen/bin/Debug/net48/Schema/Dip2Sql.sql
 -- The procedures the module calls that are not here (the purges) are only recorded by the stand-in.
 
 -- System resources (dbo.RES_*): added once, found again by their ids.
-CREATE TABLE IF NOT EXISTS RES_Wacns (Uniq INTEGER PRIMARY KEY, Wacn int);
-CREATE TABLE IF NOT EXISTS RES_Systems (Uniq INTEGER PRIMARY KEY, WacnUniq bigint, System int, Alias nvarchar);
-CREATE TABLE IF NOT EXISTS RES_Rfsss (Uniq INTEGER PRIMARY KEY, SystemUniq bigint, Rfss int, Alias nvarchar);
-CREATE TABLE IF NOT EXISTS RES_Sites (Uniq INTEGER PRIMARY KEY, RfssUniq bigint, Site int, Alias nvarchar);
-CREATE TABLE IF NOT EXISTS RES_ChannelIdentifiers (ServerId int DEFAULT 0, Uniq INTEGER PRIMARY KEY, SiteUniq bigint, ChannelIdentifier int, AccessType nvarchar, Bandwidth int, SlotsPerCarrier int, Vocoder nvarchar, TransmitterOffset int, ChannelSpacing int, BaseFrequency int, Sync bit DEFAULT 0);
-CREATE TABLE IF NOT EXISTS RES_Channels (Uniq INTEGER PRIMARY KEY, ChannelIdentifierUniq bigint, ChannelNumber int, Direction int, Frequency int, SlotNumber int);
-CREATE TABLE IF NOT EXISTS RES_RadioIDs (Uniq INTEGER PRIMARY KEY, SystemUniq bigint, Id int, Alias nvarchar);
-CREATE TABLE IF NOT EXISTS RES_Groups (Uniq INTEGER PRIMARY KEY, SystemUniq bigint, GroupId int, Alias nvarchar, IsAnnouncementGroup bit, MultiGroupUniq bigint, GType int);
+CREATE TABLE IF NOT EXISTS RES_Wacns (Uniq INTEGER PRIMARY KEY AUTOINCREMENT, Wacn int);
+CREATE TABLE IF NOT EXISTS RES_Systems (Uniq INTEGER PRIMARY KEY AUTOINCREMENT, WacnUniq bigint, System int, Alias nvarchar);
+CREATE TABLE IF NOT EXISTS RES_Rfsss (Uniq INTEGER PRIMARY KEY AUTOINCREMENT, SystemUniq bigint, Rfss int, Alias nvarchar);
+CREATE TABLE IF NOT EXISTS RES_Sites (Uniq INTEGER PRIMARY KEY AUTOINCREMENT, RfssUniq bigint, Site int, Alias nvarchar);
+CREATE TABLE IF NOT EXISTS RES_ChannelIdentifiers (ServerId int DEFAULT 0, Uniq INTEGER PRIMARY KEY AUTOINCREMENT, SiteUniq bigint, ChannelIdentifier int, AccessType nvarchar, Bandwidth int, SlotsPerCarrier int, Vocoder nvarchar, TransmitterOffset int, ChannelSpacing int, BaseFrequency int, Sync bit DEFAULT 0);
+CREATE TABLE IF NOT EXISTS RES_Channels (Uniq INTEGER PRIMARY KEY AUTOINCREMENT, ChannelIdentifierUniq bigint, ChannelNumber int, Direction int, Frequency int, SlotNumber int);
+CREATE TABLE IF NOT EXISTS RES_RadioIDs (Uniq INTEGER PRIMARY KEY AUTOINCREMENT, SystemUniq bigint, Id int, Alias nvarchar);
+CREATE TABLE IF NOT EXISTS RES_Groups (Uniq INTEGER PRIMARY KEY AUTOINCREMENT, SystemUniq bigint, GroupId int, Alias nvarchar, IsAnnouncementGroup bit, MultiGroupUniq bigint, GType int);
 GO
 CREATE PROCEDURE dbo.[RES_Wacns_Insert] @wacn int, @record_Id int OUTPUT AS
 INSERT INTO RES_Wacns (Wacn) SELECT @wacn WHERE NOT EXISTS (SELECT 1 FROM RES_Wacns WHERE Wacn = @wacn);
@@ -104,9 +106,9 @@ UPDATE RES_Groups SET Alias = @alias WHERE GroupId = @id AND SystemUniq IN
 GO
 
 -- Archive tables and their *_Insert procedures (one row a call), *_UpdateProcessed (taken into an aircall).
--- A PTT (CALLPTTREQUEST) ends at the next PTT of its call or at the call's end (CALLEND), also when it
--- comes in after that end.
-CREATE TABLE IF NOT EXISTS ARC_Aircall (Uniq INTEGER PRIMARY KEY, RFSSUniq bigint, RadioIDUniq bigint, DT datetimeoffset, Exported bit, CallType nvarchar, Type smallint, Duration int, AirSec int, ChanSec int, TargetRadioIDUniq bigint, TargetGroupIDUniq bigint, DialedNumber nvarchar, Emergency bit, MultiGroup bit, Regroup bit, MSEL bit, Interconnect bit, Coded bit, LandLine bit, AudioPatch bit, Transpond bit, Sitewide bit, SiteOnly bit, RepeatDisable bit, GridOperator bit, ContRFSSID smallint, CZ_UCN nvarchar, EndReason tinyint, TDMA bit, FDMA bit, SlotSec int);
+-- A PTT (CALLPTTREQUEST) ends at the next later PTT of its call, else at the call's end (CALLEND), and
+-- ends the PTT before it, whatever order they come in.
+CREATE TABLE IF NOT EXISTS ARC_Aircall (Uniq INTEGER PRIMARY KEY AUTOINCREMENT, RFSSUniq bigint, RadioIDUniq bigint, DT datetimeoffset, Exported bit, CallType nvarchar, Type smallint, Duration int, AirSec int, ChanSec int, TargetRadioIDUniq bigint, TargetGroupIDUniq bigint, DialedNumber nvarchar, Emergency bit, MultiGroup bit, Regroup bit, MSEL bit, Interconnect bit, Coded bit, LandLine bit, AudioPatch bit, Transpond bit, Sitewide bit, SiteOnly bit, RepeatDisable bit, GridOperator bit, ContRFSSID smallint, CZ_UCN nvarchar, EndReason tinyint, TDMA bit, FDMA bit, SlotSec int);
 GO
 CREATE PROCEDURE [dbo].[ARC_Aircall_Insert] @RFSSUniq bigint, @RadioIDUniq bigint, @DT datetimeoffset, @Exported bit, @CallType nvarchar, @Type smallint, @Duration int, @AirSec int, @ChanSec int, @TargetRadioIDUniq bigint, @TargetGroupIDUniq bigint, @DialedNumber nvarchar, @Emergency bit, @MultiGroup bit, @Regroup bit, @MSEL bit, @Interconnect bit, @Coded bit, @LandLine bit, @AudioPatch bit, @Transpond bit, @Sitewide bit, @SiteOnly bit, @RepeatDisable bit, @GridOperator bit, @ContRFSSID smallint, @CZ_UCN nvarchar, @EndReason tinyint, @TDMA bit, @FDMA bit, @SlotSec int, @record_Id bigint = NULL OUTPUT AS
 INSERT INTO ARC_Aircall (RFSSUniq, RadioIDUniq, DT, Exported, CallType, Type, Duration, AirSec, ChanSec, TargetRadioIDUniq, TargetGroupIDUniq, DialedNumber, Emergency, MultiGroup, Regroup, MSEL, Interconnect, Coded, LandLine, AudioPatch, Transpond, Sitewide, SiteOnly, RepeatDisable, GridOperator, ContRFSSID, CZ_UCN, EndReason, TDMA, FDMA, SlotSec) VALUES (@RFSSUniq, @RadioIDUniq, @DT, @Exported, @CallType, @Type, @Duration, @AirSec, @ChanSec, @TargetRadioIDUniq, @TargetGroupIDUniq, @DialedNumber, @Emergency, @MultiGroup, @Regroup, @MSEL, @Interconnect, @Coded, @LandLine, @AudioPatch, @Transpond, @Sitewide, @SiteOnly, @RepeatDisable, @GridOperator, @ContRFSSID, @CZ_UCN, @EndReason, @TDMA, @FDMA, @SlotSec);
@@ -124,7 +126,7 @@ CREATE PROCEDURE [dbo].[ARC_AircallChannelUse_Insert] @AirCallUniq bigint, @Sequ
 INSERT INTO ARC_AircallChannelUse (AirCallUniq, Sequence, DT, DTEnd, ChannelUniq) VALUES (@AirCallUniq, @Sequence, @DT, @DTEnd, @ChannelUniq);
 SELECT last_insert_rowid();
 GO
-CREATE TABLE IF NOT EXISTS ARC_AirCallBusy (Uniq INTEGER PRIMARY KEY, AircallUniq bigint, Sequence smallint, DT datetimeoffset, DTEnd datetimeoffset, Status tinyint, Reason tinyint, ResourceBitMap smallint, RFSSContriFlag tinyint);
+CREATE TABLE IF NOT EXISTS ARC_AirCallBusy (Uniq INTEGER PRIMARY KEY AUTOINCREMENT, AircallUniq bigint, Sequence smallint, DT datetimeoffset, DTEnd datetimeoffset, Status tinyint, Reason tinyint, ResourceBitMap smallint, RFSSContriFlag tinyint);
 GO
 CREATE PROCEDURE [dbo].[ARC_AirCallBusy_Insert] @AircallUniq bigint, @Sequence smallint, @DT datetimeoffset, @DTEnd datetimeoffset, @Status tinyint, @Reason tinyint, @ResourceBitMap smallint, @RFSSContriFlag tinyint, @record_Id bigint = NULL OUTPUT AS
 INSERT INTO ARC_AirCallBusy (AircallUniq, Sequence, DT, DTEnd, Status, Reason, ResourceBitMap, RFSSContriFlag) VALUES (@AircallUniq, @Sequence, @DT, @DTEnd, @Status, @Reason, @ResourceBitMap, @RFSSContriFlag);
@@ -484,8 +486,10 @@ CREATE TABLE IF NOT EXISTS DIP_CALLPTTREQUEST (Uniq INTEGER PRIMARY KEY, dt date
 GO
 CREATE PROCEDURE [DIP].[CALLPTTREQUEST_Insert] @dt datetimeoffset, @rfssUniq bigint, @type nvarchar, @originatingIdUniq bigint, @originatingType nvarchar, @destinationSubscriberAddressUniq bigint, @destinationGroupAddressUniq bigint, @dialedNumber nvarchar, @callId nvarchar, @reason nvarchar, @record_Id bigint = NULL OUTPUT AS
 INSERT INTO DIP_CALLPTTREQUEST (dt, rfssUniq, type, originatingIdUniq, originatingType, destinationSubscriberAddressUniq, destinationGroupAddressUniq, dialedNumber, callId, reason) VALUES (@dt, @rfssUniq, @type, @originatingIdUniq, @originatingType, @destinationSubscriberAddressUniq, @destinationGroupAddressUniq, @dialedNumber, @callId, @reason);
-UPDATE DIP_CALLPTTREQUEST SET PttEnd = @dt WHERE callId = @callId AND PttEnd IS NULL AND Uniq <> last_insert_rowid();
-UPDATE DIP_CALLPTTREQUEST SET PttEnd = (SELECT e.dt FROM DIP_CALLEND e WHERE e.callId = @callId ORDER BY julianday(e.dt) DESC LIMIT 1) WHERE Uniq = last_insert_rowid();
+UPDATE DIP_CALLPTTREQUEST SET PttEnd = @dt WHERE Uniq = (SELECT t.Uniq FROM DIP_CALLPTTREQUEST t WHERE t.callId = @callId AND t.Uniq <> last_insert_rowid()
+  AND julianday(t.dt) < julianday(@dt) ORDER BY julianday(t.dt) DESC LIMIT 1);
+UPDATE DIP_CALLPTTREQUEST SET PttEnd = IFNULL((SELECT t.dt FROM DIP_CALLPTTREQUEST t WHERE t.callId = @callId AND julianday(t.dt) > julianday(@dt) ORDER BY julianday(t.dt) LIMIT 1),
+  (SELECT e.dt FROM DIP_CALLEND e WHERE e.callId = @callId ORDER BY julianday(e.dt) DESC LIMIT 1)) WHERE Uniq = last_insert_rowid();
 SELECT last_insert_rowid();
 GO
 CREATE TABLE IF NOT EXISTS DIP_ChannelAllocated (Uniq INTEGER PRIMARY KEY, dt datetimeoffset, siteUniq bigint, isExplicit bit, txChannelUniq bigint, rxChannelUniq bigint);
@@ -698,9 +702,10 @@ ORDER BY p.callId, julianday(p.dt);
 GO
 
 -- The calls that ended busy: one row a deny (DENY_RSP, sourceAddressUniq the requesting unit) of a
--- queued request not yet processed, with the unit's last request before it and the first busy queue
--- response (QUE_RSP) between the two. The busy runs from the queue response to the deny (PTT_DT); the
--- call has no call id, and its end reason is a timeout ('T'). The deregistration forms take the unit's
+-- queued request not yet processed, with the unit's first busy queue response (QUE_RSP) before it that
+-- no grant or PTT of the unit followed before the deny, and the unit's last request before that queue
+-- response. The busy runs from the queue response to the deny (PTT_DT); the call has no call id, and
+-- its end reason is a timeout ('T'). The deregistration forms take the unit's
 -- deregistration (U_DE_REG_ACK) for the deny, ended by the unit ('O'). A data request is denied
 -- unqueued: its busy is the deny alone.
 CREATE VIEW IF NOT EXISTS CallProcessing_GroupCallEndedBusyDetail AS
@@ -708,10 +713,13 @@ SELECT i.Uniq AS ISP_Uniq, q.dt AS OSP_DT, q.dt AS Q_DT, q.Uniq AS OSP_Uniq, q.U
   d.sourceAddressUniq AS PTT_OriginatingIdUniq, s.RfssUniq AS PTT_RfssUniq, d.dt AS CALLEND_DT, d.dt AS PTT_DT, 'T' AS CALLEND_Reason, d.Uniq AS CALLEND_Uniq,
   q.reasonCode AS ReasonCode, i.protected AS Protected, i.emergency AS Emergency, i.groupAddressUniq AS PTT_DestinationGroupAddressUniq, NULL AS PTT_DestinationSubscriberAddressUniq
 FROM DIP_DENY_RSP d
-JOIN DIP_GRP_V_REQ i ON i.Uniq = (SELECT r.Uniq FROM DIP_GRP_V_REQ r WHERE r.sourceAddressUniq = d.sourceAddressUniq AND r.Processed = 0
-  AND julianday(r.dt) <= julianday(d.dt) ORDER BY julianday(r.dt) DESC LIMIT 1)
 JOIN DIP_QUE_RSP q ON q.Uniq = (SELECT u.Uniq FROM DIP_QUE_RSP u WHERE u.targetAddressUniq = d.sourceAddressUniq AND u.serviceTypeOpcode = d.requestedOpcode
-  AND u.busy = 1 AND u.Processed = 0 AND julianday(u.dt) BETWEEN julianday(i.dt) AND julianday(d.dt) ORDER BY julianday(u.dt) LIMIT 1)
+  AND u.busy = 1 AND u.Processed = 0 AND julianday(u.dt) <= julianday(d.dt)
+  AND NOT EXISTS (SELECT 1 FROM DIP_GRP_V_CH_GRANT g WHERE g.sourceAddressUniq = u.targetAddressUniq AND julianday(g.dt) BETWEEN julianday(u.dt) AND julianday(d.dt))
+  AND NOT EXISTS (SELECT 1 FROM DIP_CALLPTTREQUEST t WHERE t.originatingIdUniq = u.targetAddressUniq AND julianday(t.dt) BETWEEN julianday(u.dt) AND julianday(d.dt))
+  ORDER BY julianday(u.dt) LIMIT 1)
+JOIN DIP_GRP_V_REQ i ON i.Uniq = (SELECT r.Uniq FROM DIP_GRP_V_REQ r WHERE r.sourceAddressUniq = d.sourceAddressUniq AND r.Processed = 0
+  AND julianday(r.dt) <= julianday(q.dt) ORDER BY julianday(r.dt) DESC LIMIT 1)
 JOIN RES_Sites s ON s.Uniq = q.siteUniq
 WHERE d.requestedOpcode = 0 AND d.Processed = 0
 ORDER BY julianday(d.dt);
@@ -721,10 +729,13 @@ SELECT i.Uniq AS ISP_Uniq, q.dt AS OSP_DT, q.dt AS Q_DT, q.Uniq AS OSP_Uniq, q.U
   a.sourceIdUniq AS PTT_OriginatingIdUniq, s.RfssUniq AS PTT_RfssUniq, a.dt AS CALLEND_DT, a.dt AS PTT_DT, 'O' AS CALLEND_Reason, a.Uniq AS CALLEND_Uniq,
   q.reasonCode AS ReasonCode, i.protected AS Protected, i.emergency AS Emergency, i.groupAddressUniq AS PTT_DestinationGroupAddressUniq, NULL AS PTT_DestinationSubscriberAddressUniq
 FROM DIP_U_DE_REG_ACK a
-JOIN DIP_GRP_V_REQ i ON i.Uniq = (SELECT r.Uniq FROM DIP_GRP_V_REQ r WHERE r.sourceAddressUniq = a.sourceIdUniq AND r.Processed = 0
-  AND julianday(r.dt) <= julianday(a.dt) ORDER BY julianday(r.dt) DESC LIMIT 1)
 JOIN DIP_QUE_RSP q ON q.Uniq = (SELECT u.Uniq FROM DIP_QUE_RSP u WHERE u.targetAddressUniq = a.sourceIdUniq AND u.serviceTypeOpcode = 0
-  AND u.busy = 1 AND u.Processed = 0 AND julianday(u.dt) BETWEEN julianday(i.dt) AND julianday(a.dt) ORDER BY julianday(u.dt) LIMIT 1)
+  AND u.busy = 1 AND u.Processed = 0 AND julianday(u.dt) <= julianday(a.dt)
+  AND NOT EXISTS (SELECT 1 FROM DIP_GRP_V_CH_GRANT g WHERE g.sourceAddressUniq = u.targetAddressUniq AND julianday(g.dt) BETWEEN julianday(u.dt) AND julianday(a.dt))
+  AND NOT EXISTS (SELECT 1 FROM DIP_CALLPTTREQUEST t WHERE t.originatingIdUniq = u.targetAddressUniq AND julianday(t.dt) BETWEEN julianday(u.dt) AND julianday(a.dt))
+  ORDER BY julianday(u.dt) LIMIT 1)
+JOIN DIP_GRP_V_REQ i ON i.Uniq = (SELECT r.Uniq FROM DIP_GRP_V_REQ r WHERE r.sourceAddressUniq = a.sourceIdUniq AND r.Processed = 0
+  AND julianday(r.dt) <= julianday(q.dt) ORDER BY julianday(r.dt) DESC LIMIT 1)
 JOIN RES_Sites s ON s.Uniq = q.siteUniq
 WHERE a.Processed = 0
 ORDER BY julianday(a.dt);
@@ -734,10 +745,13 @@ SELECT i.Uniq AS ISP_Uniq, q.dt AS OSP_DT, q.dt AS Q_DT, q.Uniq AS OSP_Uniq, q.U
   d.sourceAddressUniq AS PTT_OriginatingIdUniq, s.RfssUniq AS PTT_RfssUniq, d.dt AS CALLEND_DT, d.dt AS PTT_DT, 'T' AS CALLEND_Reason, d.Uniq AS CALLEND_Uniq,
   q.reasonCode AS ReasonCode, i.protected AS Protected, i.emergency AS Emergency, NULL AS PTT_DestinationGroupAddressUniq, i.targetIdUniq AS PTT_DestinationSubscriberAddressUniq
 FROM DIP_DENY_RSP d
-JOIN DIP_UU_V_REQ i ON i.Uniq = (SELECT r.Uniq FROM DIP_UU_V_REQ r WHERE r.sourceAddressUniq = d.sourceAddressUniq AND r.Processed = 0
-  AND julianday(r.dt) <= julianday(d.dt) ORDER BY julianday(r.dt) DESC LIMIT 1)
 JOIN DIP_QUE_RSP q ON q.Uniq = (SELECT u.Uniq FROM DIP_QUE_RSP u WHERE u.targetAddressUniq = d.sourceAddressUniq AND u.serviceTypeOpcode = d.requestedOpcode
-  AND u.busy = 1 AND u.Processed = 0 AND julianday(u.dt) BETWEEN julianday(i.dt) AND julianday(d.dt) ORDER BY julianday(u.dt) LIMIT 1)
+  AND u.busy = 1 AND u.Processed = 0 AND julianday(u.dt) <= julianday(d.dt)
+  AND NOT EXISTS (SELECT 1 FROM DIP_UU_V_CH_GRANT g WHERE g.sourceAddressUniq = u.targetAddressUniq AND julianday(g.dt) BETWEEN julianday(u.dt) AND julianday(d.dt))
+  AND NOT EXISTS (SELECT 1 FROM DIP_CALLPTTREQUEST t WHERE t.originatingIdUniq = u.targetAddressUniq AND julianday(t.dt) BETWEEN julianday(u.dt) AND julianday(d.dt))
+  ORDER BY julianday(u.dt) LIMIT 1)
+JOIN DIP_UU_V_REQ i ON i.Uniq = (SELECT r.Uniq FROM DIP_UU_V_REQ r WHERE r.sourceAddressUniq = d.sourceAddressUniq AND r.Processed = 0
+  AND julianday(r.dt) <= julianday(q.dt) ORDER BY julianday(r.dt) DESC LIMIT 1)
 JOIN RES_Sites s ON s.Uniq = q.siteUniq
 WHERE d.requestedOpcode = 4 AND d.Processed = 0
 ORDER BY julianday(d.dt);
@@ -747,10 +761,13 @@ SELECT i.Uniq AS ISP_Uniq, q.dt AS OSP_DT, q.dt AS Q_DT, q.Uniq AS OSP_Uniq, q.U
   a.sourceIdUniq AS PTT_OriginatingIdUniq, s.RfssUniq AS PTT_RfssUniq, a.dt AS CALLEND_DT, a.dt AS PTT_DT, 'O' AS CALLEND_Reason, a.Uniq AS CALLEND_Uniq,
   q.reasonCode AS ReasonCode, i.protected AS Protected, i.emergency AS Emergency, NULL AS PTT_DestinationGroupAddressUniq, i.targetIdUniq AS PTT_DestinationSubscriberAddressUniq
 FROM DIP_U_DE_REG_ACK a
-JOIN DIP_UU_V_REQ i ON i.Uniq = (SELECT r.Uniq FROM DIP_UU_V_REQ r WHERE r.sourceAddressUniq = a.sourceIdUniq AND r.Processed = 0
-  AND julianday(r.dt) <= julianday(a.dt) ORDER BY julianday(r.dt) DESC LIMIT 1)
 JOIN DIP_QUE_RSP q ON q.Uniq = (SELECT u.Uniq FROM DIP_QUE_RSP u WHERE u.targetAddressUniq = a.sourceIdUniq AND u.serviceTypeOpcode = 4
-  AND u.busy = 1 AND u.Processed = 0 AND julianday(u.dt) BETWEEN julianday(i.dt) AND julianday(a.dt) ORDER BY julianday(u.dt) LIMIT 1)
+  AND u.busy = 1 AND u.Processed = 0 AND julianday(u.dt) <= julianday(a.dt)
+  AND NOT EXISTS (SELECT 1 FROM DIP_UU_V_CH_GRANT g WHERE g.sourceAddressUniq = u.targetAddressUniq AND julianday(g.dt) BETWEEN julianday(u.dt) AND julianday(a.dt))
+  AND NOT EXISTS (SELECT 1 FROM DIP_CALLPTTREQUEST t WHERE t.originatingIdUniq = u.targetAddressUniq AND julianday(t.dt) BETWEEN julianday(u.dt) AND julianday(a.dt))
+  ORDER BY julianday(u.dt) LIMIT 1)
+JOIN DIP_UU_V_REQ i ON i.Uniq = (SELECT r.Uniq FROM DIP_UU_V_REQ r WHERE r.sourceAddressUniq = a.sourceIdUniq AND r.Processed = 0
+  AND julianday(r.dt) <= julianday(q.dt) ORDER BY julianday(r.dt) DESC LIMIT 1)
 JOIN RES_Sites s ON s.Uniq = q.siteUniq
 WHERE a.Processed = 0
 ORDER BY julianday(a.dt);
@@ -760,10 +777,13 @@ SELECT i.Uniq AS ISP_Uniq, q.dt AS OSP_DT, q.dt AS Q_DT, q.Uniq AS OSP_Uniq, q.U
   d.sourceAddressUniq AS PTT_OriginatingIdUniq, s.RfssUniq AS PTT_RfssUniq, d.dt AS CALLEND_DT, d.dt AS PTT_DT, 'T' AS CALLEND_Reason, d.Uniq AS CALLEND_Uniq,
   q.reasonCode AS ReasonCode, NULL AS Protected, NULL AS Emergency, NULL AS PTT_DestinationGroupAddressUniq, d.sourceAddressUniq AS PTT_DestinationSubscriberAddressUniq
 FROM DIP_DENY_RSP d
-JOIN DIP_TELE_INT_ANS_REQ i ON i.Uniq = (SELECT r.Uniq FROM DIP_TELE_INT_ANS_REQ r WHERE r.targetAddressUniq = d.sourceAddressUniq AND r.Processed = 0
-  AND julianday(r.dt) <= julianday(d.dt) ORDER BY julianday(r.dt) DESC LIMIT 1)
 JOIN DIP_QUE_RSP q ON q.Uniq = (SELECT u.Uniq FROM DIP_QUE_RSP u WHERE u.targetAddressUniq = d.sourceAddressUniq AND u.serviceTypeOpcode = d.requestedOpcode
-  AND u.busy = 1 AND u.Processed = 0 AND julianday(u.dt) BETWEEN julianday(i.dt) AND julianday(d.dt) ORDER BY julianday(u.dt) LIMIT 1)
+  AND u.busy = 1 AND u.Processed = 0 AND julianday(u.dt) <= julianday(d.dt)
+  AND NOT EXISTS (SELECT 1 FROM DIP_TELE_INT_CH_GRANT g WHERE g.sourceOrTargetAddressUniq = u.targetAddressUniq AND julianday(g.dt) BETWEEN julianday(u.dt) AND julianday(d.dt))
+  AND NOT EXISTS (SELECT 1 FROM DIP_CALLPTTREQUEST t WHERE t.originatingIdUniq = u.targetAddressUniq AND julianday(t.dt) BETWEEN julianday(u.dt) AND julianday(d.dt))
+  ORDER BY julianday(u.dt) LIMIT 1)
+JOIN DIP_TELE_INT_ANS_REQ i ON i.Uniq = (SELECT r.Uniq FROM DIP_TELE_INT_ANS_REQ r WHERE r.targetAddressUniq = d.sourceAddressUniq AND r.Processed = 0
+  AND julianday(r.dt) <= julianday(q.dt) ORDER BY julianday(r.dt) DESC LIMIT 1)
 JOIN RES_Sites s ON s.Uniq = q.siteUniq
 WHERE d.requestedOpcode = 10 AND d.Processed = 0
 ORDER BY julianday(d.dt);
@@ -773,10 +793,13 @@ SELECT i.Uniq AS ISP_Uniq, q.dt AS OSP_DT, q.dt AS Q_DT, q.Uniq AS OSP_Uniq, q.U
   d.sourceAddressUniq AS PTT_OriginatingIdUniq, s.RfssUniq AS PTT_RfssUniq, d.dt AS CALLEND_DT, d.dt AS PTT_DT, i.digits AS PTT_DialedNumber, 'T' AS CALLEND_Reason,
   d.Uniq AS CALLEND_Uniq, q.reasonCode AS ReasonCode, i.protected AS Protected, i.emergency AS Emergency, NULL AS PTT_DestinationGroupAddressUniq, NULL AS PTT_DestinationSubscriberAddressUniq
 FROM DIP_DENY_RSP d
-JOIN DIP_TELE_INT_DIAL_REQ i ON i.Uniq = (SELECT r.Uniq FROM DIP_TELE_INT_DIAL_REQ r WHERE r.sourceAddressUniq = d.sourceAddressUniq AND r.Processed = 0
-  AND julianday(r.dt) <= julianday(d.dt) ORDER BY julianday(r.dt) DESC LIMIT 1)
 JOIN DIP_QUE_RSP q ON q.Uniq = (SELECT u.Uniq FROM DIP_QUE_RSP u WHERE u.targetAddressUniq = d.sourceAddressUniq AND u.serviceTypeOpcode = d.requestedOpcode
-  AND u.busy = 1 AND u.Processed = 0 AND julianday(u.dt) BETWEEN julianday(i.dt) AND julianday(d.dt) ORDER BY julianday(u.dt) LIMIT 1)
+  AND u.busy = 1 AND u.Processed = 0 AND julianday(u.dt) <= julianday(d.dt)
+  AND NOT EXISTS (SELECT 1 FROM DIP_TELE_INT_CH_GRANT g WHERE g.sourceOrTargetAddressUniq = u.targetAddressUniq AND julianday(g.dt) BETWEEN julianday(u.dt) AND julianday(d.dt))
+  AND NOT EXISTS (SELECT 1 FROM DIP_CALLPTTREQUEST t WHERE t.originatingIdUniq = u.targetAddressUniq AND julianday(t.dt) BETWEEN julianday(u.dt) AND julianday(d.dt))
+  ORDER BY julianday(u.dt) LIMIT 1)
+JOIN DIP_TELE_INT_DIAL_REQ i ON i.Uniq = (SELECT r.Uniq FROM DIP_TELE_INT_DIAL_REQ r WHERE r.sourceAddressUniq = d.sourceAddressUniq AND r.Processed = 0
+  AND julianday(r.dt) <= julianday(q.dt) ORDER BY julianday(r.dt) DESC LIMIT 1)
 JOIN RES_Sites s ON s.Uniq = q.siteUniq
 WHERE d.requestedOpcode = 8 AND d.Processed = 0
 ORDER BY julianday(d.dt);
