@@ -6,7 +6,7 @@
 // EXEC of a procedure (and its call as RPC) is recorded with its parameter values and, where the
 // loaded schema defines the procedure, runs its body (an OUTPUT parameter gets the value the body sets
 // it to, else the first value of the body's last result). Every other statement runs in SQLite as it
-// is, with the variables it names bound; a key or unique breach (SQL Server's error 2627) ends the batch.
+// is, with the variables it names bound; an error is answered where its statement stood among the results.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -96,8 +96,6 @@ namespace SqlServerStandIn
                     Merge(result, Execute(rest, vars));
                 else
                     Merge(result, Sqlite(statement, vars));
-                if (result.ErrorNumber == 2627)
-                    break; // a key breach ends the batch (or the procedure's body): its error is the answer
             }
             return result;
         }
@@ -305,9 +303,9 @@ namespace SqlServerStandIn
 
         static void Merge(Result into, Result r)
         {
+            if (r.Error != null) { into.Error = r.Error; into.ErrorNumber = r.ErrorNumber; into.ErrorAt = into.Sets.Count + (r.ErrorAt < 0 ? r.Sets.Count : r.ErrorAt); }
             into.Sets.AddRange(r.Sets);
             if (r.RecordsAffected >= 0) into.RecordsAffected = Math.Max(0, into.RecordsAffected) + r.RecordsAffected;
-            if (r.Error != null) { into.Error = r.Error; into.ErrorNumber = r.ErrorNumber; }
         }
 
         static string Outcome(Result r)

@@ -30,6 +30,8 @@ namespace SqlServerStandIn
         public string Error;
         /// <summary>The error's number: 2627 for a key or unique breach (see Store.Failure), else 50000.</summary>
         public int ErrorNumber = 50000;
+        /// <summary>How many of the sets come before the error, as the statements ran (-1: all of them).</summary>
+        public int ErrorAt = -1;
     }
 
     public class ResultSet
@@ -226,9 +228,11 @@ namespace SqlServerStandIn
         public void Result(Result r, bool inProc, bool more, List<Parameter> outputs = null)
         {
             byte done = inProc ? (byte)0xFF : (byte)0xFD;
-            foreach (var set in r.Sets)
-                ResultSet(set, done);
-            if (r.Error != null) Error(r.ErrorNumber, r.Error);
+            for (int i = 0; i <= r.Sets.Count; i++)
+            {
+                if (r.Error != null && i == (r.ErrorAt < 0 ? r.Sets.Count : r.ErrorAt)) Error(r.ErrorNumber, r.Error);
+                if (i < r.Sets.Count) ResultSet(r.Sets[i], done);
+            }
             int status = (r.Error != null ? 0x0002 : 0) | (r.RecordsAffected >= 0 ? 0x0010 : 0);
             if (!inProc)
             {
