@@ -45,19 +45,23 @@ namespace GenWatchHelper.Tests
         }
 
         [Fact]
-        public void ASiteAddedTwiceGetsTheFirstKeyBackAndStandsOnce()
+        public void AZoneAndASiteAddedTwiceGetTheFirstKeyBackAndStandOnce()
         {
             Ui.WithDatabase(() =>
             {
-                var zone = new ZoneResource(false, 20, 1, null);
+                var system = new SystemResource(true, 1, "1A2", new WACNResource(true, 1, "BEE00"));
+                var zone = new ZoneResource(true, 0, 1, system);
+                var zoneAgain = new ZoneResource(true, 0, 1, system);
+                Assert.True(zone.Add(string.Empty));
+                Assert.True(zoneAgain.Add(string.Empty));
                 var site = new SiteResource(true, 0, 21, zone) { Alias = "Cedar Peak" };
                 var again = new SiteResource(true, 0, 21, zone) { Alias = "Cedar Peak" };
                 Assert.True(site.Add(string.Empty));
                 Assert.True(again.Add(string.Empty));
 
-                Assert.Equal(site.Uniq, again.Uniq);
-                Assert.Equal(ResourceBase.PendingStates.PendingReload, again.PendingState); // taken from the key breach
-                Assert.Equal(1, Convert.ToInt32(Database.ExecuteScalar("SELECT COUNT(*) FROM RES_Sites")));
+                Assert.Equal(new[] { zone.Uniq, site.Uniq }, new[] { zoneAgain.Uniq, again.Uniq });
+                Assert.Equal(new[] { ResourceBase.PendingStates.PendingReload, ResourceBase.PendingStates.PendingReload }, new[] { zoneAgain.PendingState, again.PendingState }); // taken from the key breach
+                Assert.Equal(new[] { 1, 1 }, new[] { Convert.ToInt32(Database.ExecuteScalar("SELECT COUNT(*) FROM RES_Zones")), Convert.ToInt32(Database.ExecuteScalar("SELECT COUNT(*) FROM RES_Sites")) });
             });
         }
     }

@@ -4,19 +4,21 @@
 -- plain views over them, joined to their parents for the WACN, system, zone and site ids and to agencies and locations;
 -- another view of the real database (the other *_Full and the *_ReportView names) stands here as a table of the same name.
 -- A zone, site and channel has the key of the real database: its parent and its ID (a channel: its channel key).
--- A system's group and radio types that its minimum insert does not give are 0 (unknown, none) until an update sets them.
+-- A WACN's, system's, zone's and site's flags, types and numbers that an insert does not give are 0 (unknown, none, off)
+-- until an update sets them. [Resources.Zones], where a zone's standing key is looked up, is a plain view over RES_Zones.
 -- Stored procedures (EXEC dbo.[...]) are not part of it, apart from the plain bodies below; the reports' functions are.
 
 CREATE TABLE RES_Locations (Uniq int, Location varchar(200));
 CREATE TABLE RES_Agencies (Uniq int, LocationUniq int, Agency varchar(200));
-CREATE TABLE RES_Systems (Uniq int, WacnUniq int, ID varchar(4), Alias varchar(200), IdFormatOption int, SystemType int, Band int, AddChildZones bit, AddChildTalkgroups bit, AddChildIds bit, HasControlSlots bit, Group_ModulationType int DEFAULT 0, Group_Band int DEFAULT 0, Group_SecurityType int DEFAULT 0, Group_StatusMessageAckByType int DEFAULT 0, Group_EmergencyAckByType int DEFAULT 0, Radio_ModulationType int DEFAULT 0, Radio_Band int DEFAULT 0, Radio_SecurityType int DEFAULT 0);
-CREATE TABLE RES_WACNs (Uniq int, ID varchar(5), Alias varchar(200), AddChildSystems bit);
+CREATE TABLE RES_Systems (Uniq int, WacnUniq int, ID varchar(4), Alias varchar(200), IdFormatOption int DEFAULT 0, SystemType int DEFAULT 0, Band int DEFAULT 0, AddChildZones bit DEFAULT 0, AddChildTalkgroups bit DEFAULT 0, AddChildIds bit DEFAULT 0, HasControlSlots bit DEFAULT 0, Group_ModulationType int DEFAULT 0, Group_Band int DEFAULT 0, Group_SecurityType int DEFAULT 0, Group_StatusMessageAckByType int DEFAULT 0, Group_EmergencyAckByType int DEFAULT 0, Radio_ModulationType int DEFAULT 0, Radio_Band int DEFAULT 0, Radio_SecurityType int DEFAULT 0);
+CREATE TABLE RES_WACNs (Uniq int, ID varchar(5), Alias varchar(200), AddChildSystems bit DEFAULT 0);
 CREATE VIEW RES_Systems_Full AS SELECT s.Uniq, s.WacnUniq, w.ID AS WacnId, s.ID, s.Alias, s.IdFormatOption, s.SystemType, s.Band, s.AddChildZones, s.AddChildTalkgroups, s.AddChildIds, s.HasControlSlots, s.Group_ModulationType, s.Group_Band, s.Group_SecurityType, s.Group_StatusMessageAckByType, s.Group_EmergencyAckByType, s.Radio_ModulationType, s.Radio_Band, s.Radio_SecurityType
   FROM RES_Systems s LEFT JOIN RES_WACNs w ON w.Uniq = s.WacnUniq;
-CREATE TABLE RES_Zones (Uniq int, SystemUniq int, ID int, Alias varchar(200), AddChildSites bit, SystemGroup bigint, PRIMARY KEY (SystemUniq, ID));
+CREATE TABLE RES_Zones (Uniq int, SystemUniq int, ID int, Alias varchar(200), AddChildSites bit DEFAULT 0, SystemGroup bigint DEFAULT 0, PRIMARY KEY (SystemUniq, ID));
+CREATE VIEW [Resources.Zones] AS SELECT * FROM RES_Zones;
 CREATE VIEW RES_Zones_Full AS SELECT z.Uniq, z.SystemUniq, w.ID AS WacnId, s.ID AS SystemId, z.ID, z.Alias, z.AddChildSites, z.SystemGroup
   FROM RES_Zones z LEFT JOIN RES_Systems s ON s.Uniq = z.SystemUniq LEFT JOIN RES_WACNs w ON w.Uniq = s.WacnUniq;
-CREATE TABLE RES_Sites (Uniq int, ZoneUniq int, ID int, Alias varchar(200), AddChildChannels bit, Latitude float, Longitude float, CoverageRadius float, ChannelKeyType int, PRIMARY KEY (ZoneUniq, ID));
+CREATE TABLE RES_Sites (Uniq int, ZoneUniq int, ID int, Alias varchar(200), AddChildChannels bit DEFAULT 0, Latitude float DEFAULT 0, Longitude float DEFAULT 0, CoverageRadius float DEFAULT 0, ChannelKeyType int DEFAULT 0, PRIMARY KEY (ZoneUniq, ID));
 CREATE VIEW RES_Sites_Full AS SELECT t.Uniq, z.SystemUniq, t.ZoneUniq, w.ID AS WacnId, s.ID AS SystemId, z.ID AS ZoneId, t.ID, t.Alias, t.AddChildChannels, t.Latitude, t.Longitude, t.CoverageRadius, t.ChannelKeyType, t.Uniq AS SiteUniq
   FROM RES_Sites t LEFT JOIN RES_Zones z ON z.Uniq = t.ZoneUniq LEFT JOIN RES_Systems s ON s.Uniq = z.SystemUniq LEFT JOIN RES_WACNs w ON w.Uniq = s.WacnUniq;
 CREATE TABLE RES_Subsites (Uniq int, SiteUniq int, ID int, Alias varchar(200));
