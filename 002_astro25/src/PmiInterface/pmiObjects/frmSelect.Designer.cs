@@ -333,6 +333,7 @@ namespace PmiInterface.pmiObjects
 
             if (!_select)
             {
+                MaxToIncluded = (_IdentifierType == PmiIdentifiers.TalkgroupIdentifier) ? 255 : (_IdentifierType == PmiIdentifiers.MultiGroupIdentifier || _IdentifierType == PmiIdentifiers.DataSteeringProfileIdentifier) ? 16 : -1;
                 FillIncludedList();
 
                 btnAdd.Enabled = (dgSelect.Rows.Count > 0);
@@ -1547,6 +1548,7 @@ namespace PmiInterface.pmiObjects
             this.dgSelect.Size = new System.Drawing.Size(644, 100);
             this.dgSelect.TabIndex = 4;
             this.dgSelect.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgSelect_CellValueChanged);
+            this.dgSelect.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgSelect_CellDoubleClick);
             this.dgSelect.CurrentCellDirtyStateChanged += new System.EventHandler(this.dgSelect_CurrentCellDirtyStateChanged);
             this.dgSelect.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.dgSelect_RowsAdded);
             this.dgSelect.RowsRemoved += new System.Windows.Forms.DataGridViewRowsRemovedEventHandler(this.dgSelect_RowsRemoved);
