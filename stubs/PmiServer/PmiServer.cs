@@ -307,7 +307,7 @@ namespace PmiServerStandIn
                 sessions.Add(id);
                 resp.Cookies.Add(new Cookie(SessionCookie, id, "/"));
             }
-            // The client reads the answer as ASCII: no byte order mark.
+            // The client decodes the answer with Encoding.UTF8.GetString, which would keep a byte order mark as text: none is sent.
             byte[] body = new UTF8Encoding(false).GetBytes(new XDocument(new XDeclaration("1.0", "utf-8", null), answer).Declaration + answer.ToString(SaveOptions.DisableFormatting));
             resp.StatusCode = status;
             resp.ContentType = "application/xml";

@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using astro25.ralromex.com;
 using pmi;
 using pmi.xsd;
@@ -68,6 +72,18 @@ namespace astro25.Tests
             Assert.Equal("Fire Dispatch", read.group.groupAlias);
             Assert.Contains("admin:******", req);
             Assert.DoesNotContain(Pw, req);
+        }
+
+        // The server answers in UTF-8: a non-ASCII alias reads back as it was stored.
+        [Fact]
+        public void GetRecord_ReadsNonAsciiText()
+        {
+            pmiObjectClient tgs = Client().ObjectClients[PmiObjectServices.Talkgroup];
+
+            string uri = tgs.createRecord(NewTalkgroup(1202, "Feuerwehr Süd"), out req, out resp, User, Pw);
+            Talkgroup read = (Talkgroup)tgs.getRecord(OidOf(uri), out req, out resp, User, Pw);
+
+            Assert.Equal("Feuerwehr Süd", read.group.groupAlias);
         }
 
         [Fact]
@@ -174,6 +190,37 @@ namespace astro25.Tests
             Assert.Null(read);
             Assert.Equal("Record not found", notFound.Fault.title);
             Assert.Contains("does not exist", new PmiErrorResult(PmiFaultTypes.RecordNotFound, notFound.Fault).Message);
+        }
+
+        // A fault body that does not deserialize is reported once, with its cause, and the server's text is kept.
+        [Fact]
+        public void FaultThatDoesNotDeserialize_RaisesGeneralErrorInFaultWithItsCause()
+        {
+            const string body = "<wsRecordNotFound><title>Record not found</title></wsRecordNotFound>";
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Task answer = Task.Run(() =>
+            {
+                using (TcpClient c = listener.AcceptTcpClient())
+                {
+                    NetworkStream s = c.GetStream();
+                    StreamReader r = new StreamReader(s);
+                    while (!string.IsNullOrEmpty(r.ReadLine())) { }
+                    byte[] b = Encoding.ASCII.GetBytes("HTTP/1.1 404 Not Found\r\nContent-Type: application/xml\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n" + body);
+                    s.Write(b, 0, b.Length);
+                }
+            });
+            PmiClient client = new PmiClient("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, "pm/pmi", false, "0200");
+            List<GeneralErrorArgs> errors = new List<GeneralErrorArgs>();
+            client.GeneralErrorInFault += (s, e) => errors.Add(e);
+
+            object read = client.ObjectClients[PmiObjectServices.Talkgroup].getRecord(99, out req, out resp, User, Pw);
+            answer.Wait();
+            listener.Stop();
+
+            Assert.Null(read);
+            Assert.IsType<InvalidOperationException>(Assert.Single(errors).Exception);
+            Assert.Equal(body, resp);
         }
 
         [Fact]

@@ -296,7 +296,7 @@ namespace pmi
                     }
                 }
                 byte[] b = bytes.ToArray();
-                responseXml = System.Text.Encoding.ASCII.GetString(b);
+                responseXml = System.Text.Encoding.UTF8.GetString(b);
                 object ret = null;
                 if (bytes.Count > 0)
                 {
