@@ -55,6 +55,7 @@ namespace pmi.xsd {
       }
       set {
         this.headset = value;
+        this.AstroObject.headset = (value == null) ? null : value.AstroObject;
       }
     }
 
