@@ -58,6 +58,7 @@ namespace pmi.xsd {
       }
       set {
         this.speaker = value;
+        this.AstroObject.speaker = value == null ? null : value.AstroObject;
       }
     }
 
