@@ -281,21 +281,30 @@ namespace pmi.xsd
                 {
                     responseXml = sr.ReadToEnd();
 
+                    System.Xml.XmlDocument xd = new System.Xml.XmlDocument();
                     try
                     {
-                        System.Xml.XmlDocument xd = new System.Xml.XmlDocument();
                         xd.InnerXml = responseXml;
-                        System.IO.MemoryStream faultStream = new System.IO.MemoryStream();
-                        xd.Save(faultStream);
-                        faultStream.Position = 0;
+                    }
+                    catch (System.Xml.XmlException)
+                    {
+                        xd.InnerXml = "<GeneralException>" + wex.Status.ToString() + ": " + wex.Message + "</GeneralException>";
+                        this.HandleFault(xd, null);
+                        return;
+                    }
+                    System.IO.MemoryStream faultStream = new System.IO.MemoryStream();
+                    xd.Save(faultStream);
+                    faultStream.Position = 0;
+                    try
+                    {
                         this.HandleFault(xd, faultStream);
                     }
-                    catch (System.Exception)
+                    catch (System.Exception ex)
                     {
-                        responseXml = "<GeneralException>" + wex.Status.ToString() + ": " + wex.Message + "</GeneralException>";
-                        System.Xml.XmlDocument xd = new System.Xml.XmlDocument();
-                        xd.InnerXml = responseXml;
-                        this.HandleFault(xd, null);
+                        if ((GeneralErrorEvent != null))
+                        {
+                            GeneralErrorEvent(this, new GeneralErrorArgs(ex));
+                        }
                     }
                 }
             }
