@@ -199,7 +199,11 @@ namespace pmi.xsd
         public SpeakerType Speaker
         {
             get { return speaker; }
-            set { speaker = value; }
+            set
+            {
+                speaker = value;
+                AstroObject.speaker = (value == null) ? null : value.AstroObject;
+            }
         }
 
         [Description("Audio Output Gain (dBu)")]
