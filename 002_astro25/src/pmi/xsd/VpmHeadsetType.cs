@@ -58,6 +58,7 @@ namespace pmi.xsd
             set
             {
                 headset = value;
+                AstroObject.headset = value != null ? value.AstroObject : null;
             }
         }
 
