@@ -56,9 +56,9 @@ namespace GenDX
 		{
 			if( disposing )
 			{			
+				Needles.Dispose();
 				if(components != null)
 				{
-					Needles.Dispose();
 					components.Dispose();
 				}
 			}
@@ -400,6 +400,7 @@ namespace GenDX
 				// account for different resolution, scale image needle to fit intended size display
 				offscreen.ScaleTransform((dn.ImageLayers[1].HorizontalResolution/offscreen.DpiX), (dn.ImageLayers[1].VerticalResolution / offscreen.DpiY));
 				offscreen.DrawImage(dn.ImageLayers[1], new PointF(needleCoord.X, needleCoord.Y));						
+				offscreen.ResetTransform();
 			}
 		}						
 	}
@@ -603,7 +604,7 @@ namespace GenDX
 			{
 				this.fPosition = value;
 				// translate position to value
-				double t = this.fPosition / (this.fMaxPosition - this.fMinPosition);
+				double t = (this.fPosition - this.fMinPosition) / (this.fMaxPosition - this.fMinPosition);
 				t *= (this.fMaxValue - this.fMinValue);
 				t += this.fMinValue;
 				this.fValue = t;
@@ -736,7 +737,7 @@ namespace GenDX
 			{
 				double t = 0.0d;
 				this.fValue = value;
-				t = this.fValue / (this.fMaxValue - this.fMinValue);
+				t = (this.fValue - this.fMinValue) / (this.fMaxValue - this.fMinValue);
 				t *= (this.fMaxPosition - this.fMinPosition);
 				t += this.fMinPosition;
 				this.fPosition = t;
@@ -801,7 +802,7 @@ namespace GenDX
 			{
 				double t = 0.0d;
 				fSweepValue = value;
-				t = fSweepValue / (this.fMaxValue - this.fMinValue);
+				t = (fSweepValue - this.fMinValue) / (this.fMaxValue - this.fMinValue);
 				t *= (this.fMaxPosition - this.fMinPosition);
 				t += this.fMinPosition;
 				this.fSweepPosition = t;

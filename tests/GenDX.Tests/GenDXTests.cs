@@ -79,6 +79,20 @@ namespace GenDX.Tests
 		}
 
 		[Fact]
+		public void Needle_PositionGivesTheValueOfItsRange()
+		{
+			using (gdiDial dial = new gdiDial())
+			{
+				gdiDialNeedle needle = dial.Needles.Add(new Point(90, 90), 0, 80, Color.Red);
+				needle.AlignValPos(90, 180, 0, 100);
+
+				needle.Position = 135;
+
+				Assert.Equal(50, needle.Value);
+			}
+		}
+
+		[Fact]
 		public void Graph_StacksTwoSeries()
 		{
 			using (Form form = new Form())
@@ -144,6 +158,29 @@ namespace GenDX.Tests
 				{
 					AssertColor(SystemColors.Highlight, b.GetPixel(90, 2 * grid.DefaultRowHeight + 12));
 					AssertColor(grid.BackColor, b.GetPixel(90, 1 * grid.DefaultRowHeight + 12));
+				}
+			}
+		}
+
+		[Fact]
+		public void Grid_WithoutAFixedRow_PaintsItsFirstRowAtTheTop()
+		{
+			using (Form form = new Form())
+			{
+				gdiGrid grid = new gdiGrid();
+				grid.Size = new Size(300, 200);
+				form.Controls.Add(grid);
+				form.Show();
+				grid.ColCount = 2;
+				grid.RowCount = 3;
+				for (int r = 0; r < 3; r++)
+					grid[0, r].Text = "r" + r;
+
+				grid.SelectCell(grid[0, 0]);
+				using (Bitmap b = Draw(grid))
+				{
+					AssertColor(SystemColors.Highlight, b.GetPixel(90, 12));
+					AssertColor(grid.BackColor, b.GetPixel(90, grid.DefaultRowHeight + 12));
 				}
 			}
 		}
