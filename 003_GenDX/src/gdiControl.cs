@@ -123,6 +123,7 @@ namespace GenDX
             set
             {
                 fFrameCount = value;
+                if (fIndex >= fFrameCount) { fIndex = 0; }
 
                 if (BackgroundBitmap != null & !isInitting)
                 {
@@ -178,6 +179,7 @@ namespace GenDX
         {
             if (disposing)
             {
+                UnhookGDI();
                 if (bImage != null && !this.DesignMode) { bImage.Dispose(); }
                 if (BackgroundBitmap != null && !this.DesignMode) { BackgroundBitmap.Dispose(); }
 
@@ -209,6 +211,7 @@ namespace GenDX
         /// <param name="ctrl">The form/control to load and attach the events to.</param>
         public virtual void InitGDI(Control ctrl)
         {
+            UnhookGDI();
             theform = ctrl;
             
             if (theform != null)
@@ -221,6 +224,20 @@ namespace GenDX
                 theform.LostFocus += new EventHandler(this.OnLostFocus);
             }
             Labels.OnPaint += new gdiControlLabelArray.PaintEvent(this.Labels_OnPaint);
+        }
+
+        private void UnhookGDI()
+        {
+            if (theform != null)
+            {
+                theform.Paint -= new PaintEventHandler(this.OnPaintBackground);
+                theform.Resize -= new EventHandler(this.OnResize);
+                theform.MouseDown -= new MouseEventHandler(this.OnMouseDown);
+                theform.MouseUp -= new MouseEventHandler(this.OnMouseUp);
+                theform.MouseMove -= new MouseEventHandler(this.OnMouseMove);
+                theform.LostFocus -= new EventHandler(this.OnLostFocus);
+            }
+            Labels.OnPaint -= new gdiControlLabelArray.PaintEvent(this.Labels_OnPaint);
         }
         #endregion
         
@@ -438,7 +455,9 @@ namespace GenDX
 
                         while (size.Width > dl.ClientRect.Width && font.Size - 1 >= minsize)
                         {
-                            font = new Font(font.FontFamily, font.Size - 1);
+                            Font next = new Font(font.FontFamily, font.Size - 1);
+                            if (font != dl.Font) { font.Dispose(); }
+                            font = next;
                             size = offscreen.MeasureString(text, font);
                         }
                     }
@@ -502,9 +521,12 @@ namespace GenDX
             }
 
             using (Pen p = new Pen(dl.Color))
+            using (Brush b = p.Brush)
             {
-                offscreen.DrawString(text, font, p.Brush, new PointF(x, y));
+                offscreen.DrawString(text, font, b, new PointF(x, y));
             }
+
+            if (font != dl.Font) { font.Dispose(); }
         }
 
         protected virtual void PaintBackground(ref Graphics offscreen)
@@ -539,7 +561,7 @@ namespace GenDX
             get { return bImage; }
             set
             {
-                if (bImage != null && !this.DesignMode) { bImage.Dispose(); }
+                if (bImage != null && bImage != value && !this.DesignMode) { bImage.Dispose(); }
                 bImage = value;
 
                 if (bImage != null && theform != null && !isInitting)
