@@ -314,19 +314,31 @@ namespace GenDX
 			if(!(IsDrawing))
 			{
 				IsDrawing = true;
-				if (this.FindForm() != null && this.FindForm().WindowState != FormWindowState.Minimized)
+				try
 				{
-					Graphics grfx = pea.Graphics;
-					Graphics tg;
-					using(Bitmap b = new Bitmap(Width,Height))
+					if (this.FindForm() != null && this.FindForm().WindowState != FormWindowState.Minimized)
 					{
-						tg = Graphics.FromImage(b);
-						DrawPoints(tg);
-						grfx.DrawImage(b,pea.ClipRectangle,pea.ClipRectangle,GraphicsUnit.Pixel);
+						Graphics grfx = pea.Graphics;
+						Graphics tg;
+						using(Bitmap b = new Bitmap(Width,Height))
+						{
+							tg = Graphics.FromImage(b);
+							try
+							{
+								DrawPoints(tg);
+								grfx.DrawImage(b,pea.ClipRectangle,pea.ClipRectangle,GraphicsUnit.Pixel);
+							}
+							finally
+							{
+								tg.Dispose();
+							}
+						}
 					}
-					tg.Dispose();
 				}
-				IsDrawing = false;
+				finally
+				{
+					IsDrawing = false;
+				}
 			}
 		}
 
@@ -500,18 +512,18 @@ namespace GenDX
 							if (temp3 > 999999999)
 							{
 								temp3 /= 1000000;
-								if(YAxis.Title.IndexOf("(x1") > -1){YAxis.Title = YAxis.Title.Substring(0,YAxis.Title.IndexOf("(") - 1);}
+								if(YAxis.Title.IndexOf("(x1") > -1){YAxis.Title = YAxis.Title.Substring(0,YAxis.Title.LastIndexOf("(x1")).TrimEnd();}
 								YAxis.Title = YAxis.Title + " (x1000000)";
 							}
 							else if (temp3 > 99999)
 							{
 								temp3 /= 1000;
-								if(YAxis.Title.IndexOf("(x1") > -1){YAxis.Title = YAxis.Title.Substring(0,YAxis.Title.IndexOf("(") - 1);}
+								if(YAxis.Title.IndexOf("(x1") > -1){YAxis.Title = YAxis.Title.Substring(0,YAxis.Title.LastIndexOf("(x1")).TrimEnd();}
 								YAxis.Title = YAxis.Title + " (x1000)";
 							}
 							else
 							{
-								if(YAxis.Title.IndexOf("(x1") > -1){YAxis.Title = YAxis.Title.Substring(0,YAxis.Title.IndexOf("(") - 1);}
+								if(YAxis.Title.IndexOf("(x1") > -1){YAxis.Title = YAxis.Title.Substring(0,YAxis.Title.LastIndexOf("(x1")).TrimEnd();}
 							}
 							grfx.TranslateTransform(15,this.Height / 2 + gdiControl.GetTextSizeF(YAxis.Title,lFont).Width / 2);
 							grfx.RotateTransform(180);
@@ -642,18 +654,18 @@ namespace GenDX
 								if (temp3 > 999999999)
 								{
 									temp3 /= 1000000;
-									if(YAxis.Title.IndexOf("(x1") > -1){YAxis.Title = YAxis.Title.Substring(0,YAxis.Title.IndexOf("(") - 1);}
+									if(YAxis.Title.IndexOf("(x1") > -1){YAxis.Title = YAxis.Title.Substring(0,YAxis.Title.LastIndexOf("(x1")).TrimEnd();}
 									YAxis.Title = YAxis.Title + " (x1000000)";
 								}
 								else if(temp3 > 99999)
 								{
 									temp3 /= 1000;
-									if(YAxis.Title.IndexOf("(x1") > -1){YAxis.Title = YAxis.Title.Substring(0,YAxis.Title.IndexOf("(") - 1);}
+									if(YAxis.Title.IndexOf("(x1") > -1){YAxis.Title = YAxis.Title.Substring(0,YAxis.Title.LastIndexOf("(x1")).TrimEnd();}
 									YAxis.Title = YAxis.Title + " (x1000)";
 								}
 								else
 								{
-									if(YAxis.Title.IndexOf("(x1") > -1){YAxis.Title = YAxis.Title.Substring(0,YAxis.Title.IndexOf("(") - 1);}
+									if(YAxis.Title.IndexOf("(x1") > -1){YAxis.Title = YAxis.Title.Substring(0,YAxis.Title.LastIndexOf("(x1")).TrimEnd();}
 								}
 								grfx.TranslateTransform(15,this.Height / 2 + gdiControl.GetTextSizeF(YAxis.Title,lFont).Width / 2);
 								grfx.RotateTransform(180);
@@ -1998,6 +2010,10 @@ namespace GenDX
 			catch(InvalidPrinterException ipe)
 			{
 				MessageBox.Show("Error communicating with printer.  Check connections and try again.\n\n" + ipe.Message, "Print Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+			finally
+			{
+				printpreview = false;
 			}
 		}
 
