@@ -26,6 +26,7 @@ namespace GenDX
         private int ColumnMovePos;
         private bool ClickingColumnHeader = false;
         private int ColumnHeaderClicked;
+        private bool SortHandledOnClick = false;
         private int _MaxRows = 0;
         private int ResizeCol;
         private int ResizeColLeft;
@@ -269,6 +270,7 @@ namespace GenDX
                 }
 
                 this.Rows[row].pCells[col] = value;
+                this.Cols.pItems[col].pCells[row] = value;
                 this.Rows[row].pCells[col].pParentRow = this.Rows.pItems[row];
                 this.Rows[row].pCells[col].pParentCol = this.Cols.pItems[col];
                 this.NeedToUpdate = true;
@@ -383,6 +385,8 @@ namespace GenDX
 
             this.Invalidated += new InvalidateEventHandler(this.gdiGrid_Invalidated);
             this.MouseWheel += new MouseEventHandler(this.gdiGrid_MouseWheel);
+            this.KeyDown += new KeyEventHandler(this.gdiGrid_KeyDown);
+            this.KeyUp += delegate(object sender, KeyEventArgs e) { this.CtrlDown = e.Control; this.ShiftDown = e.Shift; };
             this.mostRecentRowHeight = this.Font.Height;
         }
 
@@ -640,7 +644,7 @@ namespace GenDX
 
         private void CalculateFirstViewableRow()
         {
-            this.firstViewableRow = (this.vScroll.Value / this.vScroll.SmallChange) + 1;
+            this.firstViewableRow = (this.vScroll.Value / this.vScroll.SmallChange) + (this.Rows[0].Fixed ? 1 : 0);
 
             if (firstViewableRow > this.Rows.Count)
             {
@@ -984,6 +988,11 @@ namespace GenDX
             format.FormatFlags = StringFormatFlags.MeasureTrailingSpaces;
             regions = graphics.MeasureCharacterRanges(text, font, rect, format);
             rect = regions[0].GetBounds(graphics);
+            foreach (Region region in regions)
+            {
+                region.Dispose();
+            }
+            format.Dispose();
             return (int)(rect.Right);
         }
 
@@ -1191,7 +1200,7 @@ namespace GenDX
                 this.ClearSelection();
             }
             else if (e.Button == MouseButtons.Left && this.Resizing == false && this.Cols.Count > 0 && this.Rows.Count > 0 &&
-                    this.Sorted == true && this.fSortedColumn != null)
+                    this.Sorted == true && this.fSortedColumn != null && this.SortHandledOnClick == false)
             {
                 if (this.Rows[0].Fixed == true)
                 {
@@ -1211,6 +1220,8 @@ namespace GenDX
                     }
                 }
             }
+
+            this.SortHandledOnClick = false;
 
             if (this.Resizing == true)
             {
@@ -1296,6 +1307,7 @@ namespace GenDX
 
                 if (this.fSorted == true && mouseClickCell.ParentRow.Fixed == true && mouseClickCell.Row == 0)
                 {
+                    this.SortHandledOnClick = true;
                     if (this.SortedColumn != this.fCol)
                     {
                         this.SortedColumn = this.fCol;
@@ -1702,6 +1714,11 @@ namespace GenDX
 
             this.Rows.pItems.RemoveAt(index);
 
+            if (this.fRow >= this.Rows.pItems.Count)
+            {
+                this.fRow = Math.Max(0, this.Rows.pItems.Count - 1);
+            }
+
             for (int i = 0; i < this.Rows.pItems.Count; i++)
             {
                 this.Rows.pItems[i].pIndex = i;
@@ -1826,10 +1843,12 @@ namespace GenDX
                 cell = acol.pCells[i];
                 cell.pParentRow = this.Rows[i];
                 cell.pParentCol = acol;
+                cell.OnNeedToUpdate -= new NeedToUpdateEventHandler(this.Cell_OnNeedToUpdate);
                 cell.OnNeedToUpdate += new NeedToUpdateEventHandler(this.Cell_OnNeedToUpdate);
                 this.Rows[i].pCells.Insert(index, cell);
             }
 
+            acol.OnNeedToUpdate -= new NeedToUpdateEventHandler(this.Col_OnNeedToUpdate);
             acol.OnNeedToUpdate += new NeedToUpdateEventHandler(this.Col_OnNeedToUpdate);
             this.Cols.pItems.Insert(index, acol);
 
@@ -1897,8 +1916,11 @@ namespace GenDX
                 {
                     cell = row.pCells[i];
                     cell.pSelected = false;
-                    cell.pParentCol = null;
-                    cell.pParentRow = null;
+                    if (row.Fixed == false)
+                    {
+                        cell.pParentCol = null;
+                        cell.pParentRow = null;
+                    }
                 }
             }
 
@@ -2534,7 +2556,7 @@ namespace GenDX
 
             for (int i = 0; i < this.ColCount; i++)
             {
-                if (coltag == this.Cols[i].Tag)
+                if (object.Equals(coltag, this.Cols[i].Tag))
                 {
                     result = i;
                     break;
