@@ -138,7 +138,7 @@ namespace Genesis {
 					newl.Add(GetByte());
 				return newl;
 			} else {
-				return ByteList;
+				return new List<byte>();
 			}
 		}
 
@@ -316,10 +316,17 @@ namespace Genesis {
 			byte b = ByteList[this.ByteCursor];
 			byte beginCursor = (byte)BitCursor;
 			byte skipTo = (byte)(BitCursor + BitCount);
-			byte ZeroLeft = (byte)(8 - skipTo);
-			byte ZeroRight = (byte)(ZeroLeft + beginCursor);
-			b <<= ZeroLeft;	//Zero First
-			b >>= ZeroRight;	//Zero Last
+			if (skipTo > 8) {
+				int wide = b >> beginCursor;
+				if (this.ByteCursor + 1 < ByteList.Count)
+					wide |= ByteList[this.ByteCursor + 1] << (8 - beginCursor);
+				b = (byte)(wide & ((1 << BitCount) - 1));
+			} else {
+				byte ZeroLeft = (byte)(8 - skipTo);
+				byte ZeroRight = (byte)(ZeroLeft + beginCursor);
+				b <<= ZeroLeft;	//Zero First
+				b >>= ZeroRight;	//Zero Last
+			}
 			if (advanceCursors) {
 				//Update Byte and BitCursors
 				BitCursor += BitCount;
@@ -446,9 +453,11 @@ namespace Genesis {
 			bitValues = (byte)(bitValues | b);
 			ByteList[ByteCursor] = bitValues;
 			BitCursor += BitCountToSet;
-			if (BitCursor == 8) {
-				BitCursor = 0;
+			if (BitCursor >= 8) {
+				BitCursor -= 8;
 				ByteCursor++;
+				if (BitCursor > 0)
+					ByteList.Insert(ByteCursor, (byte)(value >> (8 - StartBitIndex)));
 			}
 		}
 
@@ -519,7 +528,7 @@ namespace Genesis {
 			if (SwapPrimitiveEndianness) {
 				list.Reverse();
 			}
-			PutBytes(list.ToArray(), 1, 3);
+			PutBytes(list.ToArray(), LittleEndianExpected ? 0 : 1, 3);
 		}
 
 		/// <summary>

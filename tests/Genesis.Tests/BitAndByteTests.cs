@@ -37,6 +37,19 @@ namespace Genesis.Tests
         }
 
         [Fact]
+        public void BitFieldsThatCrossAByteBoundaryAreWrittenAndReadWhole()
+        {
+            var bp = new BitProcessor();
+            bp.PutBits(5, 21);
+            bp.PutBits(5, 13);
+            Assert.Equal(new byte[] { 0xB5, 0x01 }, bp.ByteList.ToArray());
+
+            var back = new BitProcessor(bp.ByteList.ToArray());
+            Assert.Equal((byte)21, back.GetByteFromNextBits(5));
+            Assert.Equal((byte)13, back.GetByteFromNextBits(5));
+        }
+
+        [Fact]
         public void ByteSetterAndByteReaderAgreeOnNetworkOrder()
         {
             var bs = new ByteSetter();
