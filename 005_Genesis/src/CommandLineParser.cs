@@ -51,7 +51,7 @@ namespace Genesis {
 		/// Returns a value indicating whether or not an error has occured
 		/// </summary>
 		public bool Error {
-			get { return String.IsNullOrEmpty(Message.ToString()); }
+			get { return !String.IsNullOrEmpty(Message.ToString()); }
 		}
 
 		#endregion
@@ -132,7 +132,7 @@ namespace Genesis {
 				}
 			}
 
-			return this.Error;
+			return !this.Error;
 		}
 		/// <summary>
 		/// Returns a string representation of the arguments
@@ -186,6 +186,8 @@ namespace Genesis {
 		/// Returns a value indicating whether or not a string is a switch
 		/// </summary>
 		public bool isSwitch(String arg) {
+			if (!(arg.StartsWith("-") || arg.StartsWith("/")))
+				return false;
 			String b = arg.Trim(new Char[] { '-' });
 			arg = b.Trim(new Char[] { '/' }).ToLower();
 			foreach (var colOption in Options.Values) {
