@@ -214,7 +214,7 @@ namespace Genesis.Components
  
         //The SetCommMask function specifies a set of events to be monitored for a communications device.
         [DllImport("kernel32.dll")]
-        static extern bool SetCommMask(int hFile, ulong dwEvtMask);
+        static extern bool SetCommMask(int hFile, int dwEvtMask);
 
         //The ReadFile function reads data from a file, starting at the position that the file pointer 
         //indicates for synchronous handles, beginning at position zero for asynchronous handles.
@@ -577,9 +577,9 @@ namespace Genesis.Components
             SetupComm(hComm, InBuffer, OutBuffer);
             PurgeComm(hComm, PURGE_TXABORT | PURGE_RXABORT | PURGE_TXCLEAR|PURGE_RXCLEAR);
             GetCommTimeouts(hComm, ref ctmo);
-            ctmo.ReadTotalTimeoutConstant = this.ReadTimeout;
             ctmo.ReadTotalTimeoutMultiplier = 0;
             ctmo.ReadTotalTimeoutConstant = 0;
+            ctmo.ReadTotalTimeoutConstant = this.ReadTimeout;
             ctmo.WriteTotalTimeoutMultiplier = 0;
             ctmo.WriteTotalTimeoutConstant = 0;
             SetCommTimeouts(hComm, ref ctmo);
@@ -604,12 +604,13 @@ namespace Genesis.Components
             if ((int)StopBits != (int)COMStopBits.StopBits_Default)
                 dcb.StopBits = (byte)win_StopBits[(int)StopBits];
 
+            int oldFlags = (int)dcb.flags;
             dcb.flags = 0;
 
             // check the current port's state and act accordingly
             if (DTRDSRflow == COMThreeState.Default)
             {
-                if ((dcb.flags & (int)DCB_OutxDsrFlow) != 0)
+                if ((oldFlags & (int)DCB_OutxDsrFlow) != 0)
                     DTRDSRflow = COMThreeState.Yes;
                 else
                     DTRDSRflow = COMThreeState.No;
@@ -625,7 +626,7 @@ namespace Genesis.Components
 
             if (RTSCTSflow == COMThreeState.Default)
             {
-                if ((dcb.flags & DCB_OutxCtsFlow) == 1)
+                if ((oldFlags & DCB_OutxCtsFlow) != 0)
                     RTSCTSflow = COMThreeState.Yes;
                 else
                     RTSCTSflow = COMThreeState.No;
@@ -665,6 +666,8 @@ namespace Genesis.Components
                 int dwError = GetLastError();
             
                 Error(dwError, "Could Not Apply Settings to COM Port");
+                CloseHandle(hComm);
+                hComm = INVALID_HANDLE_VALUE;
                 return;
             }
 
@@ -685,6 +688,7 @@ namespace Genesis.Components
             try 
             {
                 // start the thread that will handle uncheckd COM port events
+                thread = new Thread(new ThreadStart(this.Execute));
                 thread.Start();
                 while(!thread.IsAlive) // wait...
                 {}
@@ -880,6 +884,8 @@ namespace Genesis.Components
             // This thread checks the COM port for events and handles them accordingly
             // if OnErrorInThreadEvent or OnErrorSyncEvent = 0 it doesn't call them
 
+            try
+            {
             while(thread.IsAlive)
             {
                 try
@@ -938,11 +944,16 @@ namespace Genesis.Components
                 catch(Exception)
                 {
                     // keep the monitoring loop running
+                    wasOverlapped = false;
                 }
             }
-            CloseHandle(o.hEvent);
-            if(OnEndThread != null)
-                OnEndThread(this);
+            }
+            finally
+            {
+                CloseHandle(o.hEvent);
+                if(OnEndThread != null)
+                    OnEndThread(this);
+            }
         }
 
         private void ReportStatusEvent(int dwStatus)
