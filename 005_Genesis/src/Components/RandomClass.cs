@@ -22,6 +22,10 @@ namespace Genesis.Components
 				seed = 1;
 			}
 			double s = Math.Log10( seed );
+			if (s == 0)
+			{
+				return 0;
+			}
 			s       *= m;
 			s	     = Math.Log10( s );
 			return (int)(s * m - ((int)s * m));
