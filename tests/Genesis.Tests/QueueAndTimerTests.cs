@@ -79,6 +79,17 @@ namespace Genesis.Tests
         }
 
         [Fact]
+        public void SyncTimerWithoutAnIntervalFiresOnItsBaseInterval()
+        {
+            var fired = new ManualResetEvent(false);
+            var sync = new SyncTimer(true);
+            sync.OnSyncElapsed += (s, e) => fired.Set();
+            sync.Start();
+            Assert.True(fired.WaitOne(5000));
+            sync.Dispose();
+        }
+
+        [Fact]
         public void ScaledTimerCountsElapsedTimeByItsFactor()
         {
             var start = new DateTime(2020, 1, 1);

@@ -81,14 +81,14 @@ namespace Genesis.Components
           base.Interval = Max_Interval;
 
           // if we should reset  the interval
-          if( IntervalShouldReset )
+          if( IntervalShouldReset || !ChunkAssignment )
           {
-            // if the RemainingInterval is not set,
+            // if the RemainingInterval is not set, or the caller assigned a new value,
             // set our OriginalInterval to the value assigned
-            if( RemainingInterval == -1 )
+            if( RemainingInterval == -1 || !ChunkAssignment )
             {
-              // Only the first long assignment records the full value, which the elapsed handler
-              // later restores for a repeating timer.
+              // Every long assignment made outside the chunk path records the full value, which
+              // the elapsed handler later restores for a repeating timer.
               OriginalInterval = value;
             }
 
@@ -114,6 +114,12 @@ namespace Genesis.Components
           // Zero marks the final chunk, the one after which SyncTimer_Elapsed raises
           // OnSyncElapsed.
           RemainingInterval = 0;
+
+          // A short interval assigned by the caller replaces any recorded long one.
+          if( !ChunkAssignment )
+          {
+            OriginalInterval = -1;
+          }
         }
       }
     }
@@ -161,6 +167,11 @@ namespace Genesis.Components
     /// Whether or not we should reset the Interval
     /// </summary>
     private bool IntervalShouldReset = true;
+
+    /// <summary>
+    /// True only while the elapsed handler assigns the next chunk through Interval.
+    /// </summary>
+    private bool ChunkAssignment = false;
 
     /// <summary>
     /// Shared by Dispose and the restart in SyncTimer_Elapsed so a restart and disposal never run
@@ -327,7 +338,9 @@ namespace Genesis.Components
       if( RemainingInterval > 0 )
       {
         // reset interval
+        ChunkAssignment = true;
         Interval = RemainingInterval;
+        ChunkAssignment = false;
 
         // start base only if we're started
         if( TimerState == SyncTimerState.Started )
@@ -339,8 +352,8 @@ namespace Genesis.Components
         }
       }
 
-      // else if the remaining interval is 0
-      else if( RemainingInterval == 0 )
+      // else if the remaining interval is 0 or was never set
+      else if( RemainingInterval <= 0 )
       {
         // tell our Interval Getter/Setter to reset the Interval
         IntervalShouldReset = true;
