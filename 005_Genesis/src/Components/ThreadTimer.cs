@@ -89,10 +89,11 @@ namespace Genesis.Components
 
     private Thread timerThread = null;
     /// <summary>
-    /// Set true only by the timer thread itself and cleared when it sees Stopped; Start spawns a
-    /// thread only while this is false.
+    /// Set true when Start spawns a thread and cleared by the thread when it sees Stopped; Start
+    /// spawns a thread only while this is false.
     /// </summary>
     private bool timerThreadShouldRun = false;
+    private readonly object timerThreadLock = new object();
 
 
     //----------------------------  
@@ -124,12 +125,15 @@ namespace Genesis.Components
     /// </summary>
     public void Start()
     {
+      lock( timerThreadLock )
+      {
       // set the thread timer state to started
       ThreadTimerState = ThreadTimerStates.Started;
 
       // if our timer thread is not running, start our internal execution
       if( timerThreadShouldRun == false )
       {
+        timerThreadShouldRun = true;
         // create and start thread
         timerThread = new Thread( timerThreadExecute );
         // ManagedThreadId is available before the thread starts, so each timer thread gets a
@@ -137,6 +141,7 @@ namespace Genesis.Components
         timerThread.Name = "ThreadTimer_" + timerThread.ManagedThreadId;
         // Counting starts on this new thread; Start returns without waiting for it.
         timerThread.Start();
+      }
       }
 
       // reset counter since we're starting the inner timer thread loop.
@@ -232,11 +237,15 @@ namespace Genesis.Components
         }
 
         // if the state is stopped, set so the thread is terminated on next cycle
+        lock( timerThreadLock )
+        {
         if( ( ThreadTimerState == ThreadTimerStates.Stopped ) )
         {
           // Ends the loop, and because the flag is false again the next Start creates a new
           // thread.
           timerThreadShouldRun = false;
+          break;
+        }
         }
       }
     }
