@@ -109,7 +109,7 @@ namespace Genesis
 						outputmsg = "<"+calcPriority(level).ToString()+"> " + message;
 						msg = System.Text.Encoding.ASCII.GetBytes(outputmsg);
 		
-						dest_ip = (string)Dns.GetHostEntry(dest_ips[i]).AddressList[0].ToString();
+						dest_ip = (string)Array.Find(Dns.GetHostEntry(dest_ips[i]).AddressList, a => a.AddressFamily == AddressFamily.InterNetwork).ToString();
 						IPEndPoint ep = new IPEndPoint(IPAddress.Parse(dest_ip),Convert.ToInt32(dest_ports[i]));
 
 						m_client.Send(msg,msg.Length,ep);
@@ -166,7 +166,7 @@ namespace Genesis
 						outputmsg = "<"+calcPriority(level).ToString()+"> " + message;
 						msg = System.Text.Encoding.ASCII.GetBytes(outputmsg);
 		
-						dest_ip = (string)Dns.GetHostEntry(dest_ips[i]).AddressList[0].ToString();
+						dest_ip = (string)Array.Find(Dns.GetHostEntry(dest_ips[i]).AddressList, a => a.AddressFamily == AddressFamily.InterNetwork).ToString();
 						IPEndPoint ep = new IPEndPoint(IPAddress.Parse(dest_ip),Convert.ToInt32(dest_ports[i]));
 
 						m_client.Send(msg,msg.Length,ep);
@@ -186,7 +186,7 @@ namespace Genesis
 
 			try
 			{
-				int returnValue = 0;
+				int returnValue = 1;
 				string pidMessage = string.Empty;
 				string tmpMessage = string.Empty;
 				int i = 0;
@@ -217,13 +217,13 @@ namespace Genesis
 						if ((msgSize - i) < 128)
 						{
 							tmpMessage = message.Substring(i,(msgSize - i));
-							returnValue = SendMessageByProgram(level, tmpMessage, ProgramName);
+							returnValue &= SendMessageByProgram(level, tmpMessage, ProgramName);
 							break;
 						}
 						else
 						{
 							tmpMessage = message.Substring(i,128);
-							returnValue = SendMessageByProgram(level, tmpMessage, ProgramName);
+							returnValue &= SendMessageByProgram(level, tmpMessage, ProgramName);
 						}
 						i += 128;
 					}
@@ -275,7 +275,7 @@ namespace Genesis
 					//construct packet
 					byte[] msg = System.Text.Encoding.ASCII.GetBytes(message);
 		
-					dest_ip = (string)Dns.GetHostEntry(dest_ips[i]).AddressList[0].ToString();
+					dest_ip = (string)Array.Find(Dns.GetHostEntry(dest_ips[i]).AddressList, a => a.AddressFamily == AddressFamily.InterNetwork).ToString();
 					IPEndPoint ep = new IPEndPoint(IPAddress.Parse(dest_ip),Convert.ToInt32(dest_ports[i]));
 
 					m_client.Send(msg,msg.Length,ep);
@@ -296,12 +296,14 @@ namespace Genesis
 				if(!EventLog.SourceExists(application))
 					EventLog.CreateEventSource(application, "Application");
 
-				EventLog log = new EventLog();
-				log.Source = application;
+				using (EventLog log = new EventLog())
+				{
+					log.Source = application;
 
-				log.WriteEntry(message, type);
+					log.WriteEntry(message, type);
 
-				log.Close();
+					log.Close();
+				}
 				return 0;
 			}
 			catch
