@@ -82,7 +82,7 @@ namespace Genesis.Helper_Classes
         private static string DegreeMinutesSecondsDisplayString(double coordinate)
         {
             return string.Format("{0}º {1:00}' {2:00.000}\"",
-                GpsCoordinateHelper.DegreesFromDecimalDegrees(coordinate),
+                (coordinate < 0 ? "-" : "") + Math.Abs(GpsCoordinateHelper.DegreesFromDecimalDegrees(coordinate)),
                 GpsCoordinateHelper.MinutesFromDecimalDegrees(coordinate),
                 GpsCoordinateHelper.SecondsFromDecimalDegrees(coordinate));
         }
