@@ -59,7 +59,7 @@ namespace Genesis.Collections
 	
 		public override bool Equals(object obj)
 		{
-			lock( this ) return Q.Equals(obj);
+			lock( this ) return ReferenceEquals(this, obj) || Q.Equals(obj);
 		}
 
 		public virtual IEnumerator GetEnumerator()
@@ -122,19 +122,23 @@ namespace Genesis.Collections
 		public void Save(string filename)
 		{
 			IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-			Stream stream = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.None);
-			formatter.Serialize(stream, Q);
-			stream.Close();
+			using (Stream stream = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.None))
+			{
+				formatter.Serialize(stream, Q);
+				stream.Close();
+			}
 		}
 
 		public void Load(string filename)
 		{
 			try
 			{
-				Stream stream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.None);
-				IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-				Q = (Queue)formatter.Deserialize(stream);
-				stream.Close();
+				using (Stream stream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.None))
+				{
+					IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+					Q = (Queue)formatter.Deserialize(stream);
+					stream.Close();
+				}
 			}
 			catch (FileNotFoundException)
 			{
