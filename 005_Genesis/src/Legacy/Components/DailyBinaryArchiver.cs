@@ -81,6 +81,8 @@ namespace Genesis.Legacy.Components
 					Open();
 				}
 			}
+			if ( fBw == null )
+				throw new System.IO.IOException("No free archive file name is available");
 			fBw.Write( now.ToBinary() );
 			fBw.Write( o.Length );
 			fBw.Write( o );
@@ -112,6 +114,10 @@ namespace Genesis.Legacy.Components
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
+			if( disposing )
+			{
+				Close();
+			}
 			if( disposing && components != null )
 			{
 				components.Dispose();
