@@ -14,15 +14,15 @@ namespace Genesis
 
 		public static bool WriteEntry(string ProgramName,string ElementName, string ElementValue)
 		{
-			RegistryKey key;
-			key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\Genesis\\" + ProgramName);
+			RegistryKey key = null;
 			try
 			{
+				key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\Genesis\\" + ProgramName);
 				key.SetValue(ElementName,ElementValue);
 			}
 			catch
 			{
-				key.Close();
+				if (key != null) key.Close();
 				return false;
 			}
 			key.Close();
@@ -33,8 +33,10 @@ namespace Genesis
 		{
 			try
 			{
-				RegistryKey key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Genesis\\" + ProgramName);
-				ElementValue = key.GetValue(ElementName).ToString();
+				using (RegistryKey key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Genesis\\" + ProgramName))
+				{
+					ElementValue = key.GetValue(ElementName).ToString();
+				}
 
 				GC.Collect();
 
