@@ -241,7 +241,7 @@ namespace Genesis
         /// <returns></returns>
         public static string GetSqlDateTimeOffsetMillisecondString(System.DateTimeOffset dt)
         {
-            StringBuilder sb = new StringBuilder(GetDateTimeSecondString(dt));
+            StringBuilder sb = new StringBuilder(dt.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
             sb.Append(".");
             sb.Append(dt.Millisecond.ToString("d3"));
             sb.Append(string.Format(" {0}{1}:{2}", dt.Offset.TotalMilliseconds < 0 ? "-" : "+", Math.Abs(dt.Offset.Hours).ToString("0#"), Math.Abs(dt.Offset.Minutes).ToString("0#")));
