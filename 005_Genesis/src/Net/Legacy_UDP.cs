@@ -88,10 +88,10 @@ namespace Genesis.Net
                     rec.data = fClient.Receive(ref rec.endpoint);
                     if (rec.data.Length > 0)
                     {
-                        fByteCount += rec.data.Length;
-                        ++fPacketCount;
-                        if (PacketReceived != null) PacketReceived(this, new EventArgs());
+                        Interlocked.Add(ref fByteCount, rec.data.Length);
+                        Interlocked.Increment(ref fPacketCount);
                         Q.Enqueue(rec);
+                        if (PacketReceived != null) PacketReceived(this, new EventArgs());
                     }
                 }
                 catch (ObjectDisposedException)
@@ -127,8 +127,7 @@ namespace Genesis.Net
         {
             get
             {
-                int temp = fByteCount;
-                fByteCount = 0;
+                int temp = Interlocked.Exchange(ref fByteCount, 0);
                 return temp;
             }
         }
@@ -137,8 +136,7 @@ namespace Genesis.Net
         {
             get
             {
-                int temp = fPacketCount;
-                fPacketCount = 0;
+                int temp = Interlocked.Exchange(ref fPacketCount, 0);
                 return temp;
             }
         }
