@@ -24,6 +24,19 @@ namespace Genesis.Tests
         }
 
         [Fact]
+        public void Vt100KeepsASplitEscapeForTheNextChunkAndReadsBareAndLongSequences()
+        {
+            var vt = new Genesis.Net.vt100();
+            var seen = new StringBuilder();
+            vt.OnVT100CommandReceived += c => seen.Append(c);
+            Assert.Equal("ab", vt.Getvt100Formatted("ab\x1b["));
+            Assert.Equal("cd", vt.Getvt100Formatted("1mcd"));
+            Assert.Equal("xyz", vt.Getvt100Formatted("x\x1b[Kyz"));
+            Assert.Equal("ok", vt.Getvt100Formatted("\x1b[1;32;40mok"));
+            Assert.Equal("<SGR:BOLD><EL:CUEOL><?m:1:32;40>", seen.ToString());
+        }
+
+        [Fact]
         public void TelnetClientAnswersOptionsAndKeepsTheText()
         {
             var server = new TcpListener(IPAddress.Loopback, 0);

@@ -9,6 +9,8 @@ namespace Genesis.Net
 
 		private VT100CommandReceived cm;
 
+		private string pendingEscape = "";
+
 		public event VT100CommandReceived OnVT100CommandReceived
 		{
 			add { cm += value; }
@@ -81,6 +83,9 @@ namespace Genesis.Net
 		public string Getvt100Formatted(string iput)
 		{
 			string mid = Convert.ToString(Convert.ToChar(27)); 
+
+			iput = pendingEscape + iput;
+			pendingEscape = "";
 
 			string output="";
 
@@ -215,6 +220,7 @@ namespace Genesis.Net
 				{
 					if(iput.Length < 2)
 					{
+						pendingEscape=iput;
 						iput="";
 						break;
 					}
@@ -283,10 +289,12 @@ namespace Genesis.Net
 							else
 							{
 								par=GetParam(iput,2);
+								if(par == "0" && iput.Substring(2,1) != "0") iput=iput.Insert(2,"0");
 
 								if(iput.Substring(par.Length+2,1) == ";") 
 								{
 									par2=GetParam(iput,par.Length+3);
+									while(iput.Substring(par.Length+par2.Length+3,1) == ";") par2=par2+";"+GetParam(iput,par.Length+par2.Length+4);
 									occ=iput.Substring(par.Length+par2.Length+3,1);
 									iput=iput.Remove(0,par.Length+par2.Length+4);
 
@@ -540,6 +548,12 @@ namespace Genesis.Net
 						}
 					}
 				}
+			}
+			catch(ArgumentOutOfRangeException)
+			{
+				// incomplete escape sequence at the end of this chunk; keep it for the next one
+				pendingEscape=iput;
+				iput="";
 			}
 			catch{}
 
