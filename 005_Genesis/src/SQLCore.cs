@@ -21,7 +21,7 @@ namespace Genesis
                     cmd = new SqlCommand(queryText, con);
                     cmd.CommandTimeout = 0;
                 }
-                else if (type == CommandType.StoredProcedure)
+                if (type == CommandType.Text || type == CommandType.StoredProcedure)
                 {
                     cmd.CommandText = queryText;
                     cmd.CommandType = type;
@@ -65,7 +65,7 @@ namespace Genesis
                     cmd = new SqlCommand(queryText, aConnection);
                     cmd.CommandTimeout = 0;
                 }
-                else if (type == CommandType.StoredProcedure)
+                if (type == CommandType.Text || type == CommandType.StoredProcedure)
                 {
                     cmd.CommandText = queryText;
                     cmd.CommandType = type;
@@ -138,7 +138,15 @@ namespace Genesis
         {
             SqlDataReader reader;
             SqlCommand cmd = SQLCore.setupCommand(queryText, type, connectionString, parameters);
-            reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+            try
+            {
+                reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+            }
+            catch
+            {
+                cmd.Connection.Close();
+                throw;
+            }
             bool allOutput = true;
             foreach (SqlParameter param in cmd.Parameters)
             {
@@ -186,11 +194,17 @@ namespace Genesis
             SqlCommand cmd = SQLCore.setupCommand(queryText, type, connectionString, parameters);
             using (SqlDataAdapter da = new SqlDataAdapter(cmd))
             {
-                DataSet ds = new DataSet();
-                da.Fill(ds);
-                cmd.Parameters.Clear();
-                cmd.Connection.Close();
-                return ds;
+                try
+                {
+                    DataSet ds = new DataSet();
+                    da.Fill(ds);
+                    cmd.Parameters.Clear();
+                    return ds;
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                }
             }
         }
 
@@ -205,14 +219,20 @@ namespace Genesis
             SqlCommand cmd = SQLCore.setupCommand(queryText, type, connectionString, parameters);
             using (SqlDataAdapter da = new SqlDataAdapter(cmd))
             {
-                if (ds == null)
+                try
                 {
-                    ds = new DataSet();
+                    if (ds == null)
+                    {
+                        ds = new DataSet();
+                    }
+                    da.Fill(ds, tableName);
+                    cmd.Parameters.Clear();
+                    return ds;
                 }
-                da.Fill(ds, tableName);
-                cmd.Parameters.Clear();
-                cmd.Connection.Close();
-                return ds;
+                finally
+                {
+                    cmd.Connection.Close();
+                }
             }
         }
         #endregion #region ExecuteDataset
@@ -228,9 +248,15 @@ namespace Genesis
         static public DataTable ExecuteDataTable(string queryText, CommandType type, string connectionString, SqlParameter[] parameters)
         {
             SqlCommand cmd = SQLCore.setupCommand(queryText, type, connectionString, parameters);
-            DataTable results = SQLCore.ExecuteDataTable(cmd);
-            cmd.Connection.Close();
-            return results;
+            try
+            {
+                DataTable results = SQLCore.ExecuteDataTable(cmd);
+                return results;
+            }
+            finally
+            {
+                cmd.Connection.Close();
+            }
         }
 
         //with a prepared command
@@ -266,20 +292,26 @@ namespace Genesis
         static public int ExecuteNonQueryAs(string queryText, CommandType type, string connectionString, string windowsPrincipal, SqlParameter[] parameters)
         {
             SqlCommand cmd = SQLCore.setupCommand(queryText, type, connectionString, parameters);
-            int retVal = ExecuteNonQueryAs(cmd, windowsPrincipal);
-            cmd.Connection.Close();
-            return retVal;
+            try
+            {
+                int retVal = ExecuteNonQueryAs(cmd, windowsPrincipal);
+                return retVal;
+            }
+            finally
+            {
+                cmd.Connection.Close();
+            }
         }
 
         static public int ExecuteNonQueryAs(SqlCommand aCommand, string windowsPrincipal)
         {
-            if (!String.IsNullOrEmpty(windowsPrincipal))
-            {
-                ExecuteAs(windowsPrincipal, aCommand.Connection);
-            }
             if (aCommand.Connection.State != ConnectionState.Open)
             {
                 aCommand.Connection.Open();
+            }
+            if (!String.IsNullOrEmpty(windowsPrincipal))
+            {
+                ExecuteAs(windowsPrincipal, aCommand.Connection);
             }
 
             int retVal = 0;
@@ -340,9 +372,15 @@ namespace Genesis
         static public object ExecuteScalarAs(string queryText, CommandType type, string connectionString, string windowsPrincipal, SqlParameter[] parameters)
         {
             SqlCommand cmd = SQLCore.setupCommand(queryText, type, connectionString, parameters);
-            Object retVal = ExecuteScalarAs(cmd, windowsPrincipal);
-            cmd.Connection.Close();
-            return retVal;
+            try
+            {
+                Object retVal = ExecuteScalarAs(cmd, windowsPrincipal);
+                return retVal;
+            }
+            finally
+            {
+                cmd.Connection.Close();
+            }
         }
 
         static public Object ExecuteScalarAs(SqlCommand aCommand, String windowsPrincipal)
