@@ -20,7 +20,7 @@ namespace Genesis.Utility
 
             String directory = Path.GetDirectoryName(filepath);
             string trce = string.Empty;
-            if (!FileSystem.CreateDirectory(directory, false, out trce))
+            if (!string.IsNullOrEmpty(directory) && !FileSystem.CreateDirectory(directory, false, out trce))
             {
                 tracetxt.AppendLine(trce);
                 tracetxt.AppendLine("Could not create directory: " + directory);
@@ -30,9 +30,15 @@ namespace Genesis.Utility
             tracetxt.AppendLine(trce);
             FileStream file = new FileStream(filepath, FileMode.Create);
             StreamWriter writer = new StreamWriter(file);
-            tracetxt.AppendLine("Writing content: " + filecontent);
-            writer.Write(filecontent);
-            writer.Close();
+            try
+            {
+                tracetxt.AppendLine("Writing content: " + filecontent);
+                writer.Write(filecontent);
+            }
+            finally
+            {
+                writer.Close();
+            }
             trace = tracetxt.ToString();
             return true;
         }
@@ -46,8 +52,14 @@ namespace Genesis.Utility
             tracetxt.AppendLine("Reading content from file: " + filepath);
             FileStream file = new FileStream(filepath, FileMode.Open);
             StreamReader reader = new StreamReader(file);
-            contents = reader.ReadToEnd();
-            reader.Close();
+            try
+            {
+                contents = reader.ReadToEnd();
+            }
+            finally
+            {
+                reader.Close();
+            }
             trace = tracetxt.ToString();
             return contents;
         }
@@ -66,7 +78,7 @@ namespace Genesis.Utility
             for (int i = 0; i < files.Count; i++)
             {
                 trace = string.Empty;
-                success = success && FileSystem.CopyFile(files.Keys[i], files.Values[i], overwrite, out trace);
+                success = FileSystem.CopyFile(files.Keys[i], files.Values[i], overwrite, out trace) && success;
                 tracetxt.AppendLine(trace);
             }
             trace = tracetxt.ToString();
@@ -91,8 +103,9 @@ namespace Genesis.Utility
             }
             String directory = Path.GetDirectoryName(target);
             string trce = string.Empty;
-            FileSystem.CreateDirectory(directory, false, out trce);
-            trace += trce;
+            if (!string.IsNullOrEmpty(directory))
+                FileSystem.CreateDirectory(directory, false, out trce);
+            tracetxt.Append(trce);
             tracetxt.AppendLine("Copying source file to target");
             File.Copy(source, target, overwrite);
             tracetxt.AppendLine("Successfully copied source file to target");
@@ -152,7 +165,7 @@ namespace Genesis.Utility
             foreach (string file in fileArray)
             {
                 filedeletetrace = string.Empty;
-                success = success && FileSystem.DeleteFile(file, out filedeletetrace);
+                success = FileSystem.DeleteFile(file, out filedeletetrace) && success;
                 tracetxt.AppendLine(filedeletetrace);
             }
             if (success)
@@ -187,6 +200,7 @@ namespace Genesis.Utility
                 trace = toReturn.ToString();
                 return true;
             }
+            toReturn.AppendLine(trace);
             trace = toReturn.ToString();
             return false;
         }
@@ -237,7 +251,7 @@ namespace Genesis.Utility
             }
             else
             {
-                File.SetAttributes(file, FileAttributes.Hidden);
+                File.SetAttributes(file, File.GetAttributes(file) | FileAttributes.Hidden);
                 success = true;
             }
             trace = tracetxt.ToString();
