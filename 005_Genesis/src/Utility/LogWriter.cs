@@ -67,7 +67,7 @@ namespace Genesis.Utility
 
         public void AddEntry(String s, Exception e)
         {
-            String timeStamp = DateTime.Now.ToString("[hh:mm:ss]");
+            String timeStamp = DateTime.Now.ToString("[HH:mm:ss]");
             StringBuilder fullMsg = new StringBuilder(timeStamp);
             fullMsg.Append(" ");
             for (int i = 0; i < indentLevel; i++)
