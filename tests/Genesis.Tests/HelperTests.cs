@@ -1,4 +1,6 @@
+using System.Threading.Tasks;
 using Genesis.Helper_Classes;
+using Genesis.Utility;
 using Xunit;
 
 namespace Genesis.Tests
@@ -42,6 +44,14 @@ namespace Genesis.Tests
             Assert.Equal("unit ***********6789 registered 12345",
                 ImsiHelper.ObfuscateImsiInString("unit 310150123456789 registered 12345"));
             Assert.False(ImsiHelper.StringContainsImsi("unit 12345"));
+        }
+
+        [Fact]
+        public void ProcessHelperWaitsForAChildThatWritesMoreThanAPipeHolds()
+        {
+            var run = Task.Run(() => ProcessHelper.Run("seq", "1 200000", false, true));
+            Assert.True(run.Wait(30000), "the child blocked on its full output pipe");
+            Assert.Equal(0, run.Result);
         }
     }
 }

@@ -36,18 +36,20 @@ namespace Genesis.Utility
                 proc.Start();
                 if (!useShellExecute)
                 {
-                    System.IO.StreamReader output = proc.StandardOutput;
+                    proc.BeginOutputReadLine();
                 }
                 if (waitForExit)
                 {
                     proc.WaitForExit();
                     returnValue = proc.ExitCode;
+                    proc.Dispose();
                 }
             }
             catch (Exception ex)
             {
                 trace.Append("Error: " + ex.Message + "\n");
                 trace.Append("StackTrace: " + ex.StackTrace);
+                throw new InvalidOperationException(trace.ToString(), ex);
             }
             return returnValue;
         }
@@ -70,16 +72,22 @@ namespace Genesis.Utility
                 proc.StartInfo.RedirectStandardOutput = !useShellExecute;
                 proc.StartInfo.CreateNoWindow = true;
                 proc.Start();
+                if (!useShellExecute)
+                {
+                    proc.BeginOutputReadLine();
+                }
                 if (waitForExit)
                 {
                     proc.WaitForExit();
                     returnValue = proc.ExitCode;
+                    proc.Dispose();
                 }
             }
             catch (Exception ex)
             {
                 trace.Append("Error: " + ex.Message + "\n");
                 trace.Append("StackTrace: " + ex.StackTrace);
+                throw new InvalidOperationException(trace.ToString(), ex);
             }
             return returnValue;
         }
