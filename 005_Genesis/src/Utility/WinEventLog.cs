@@ -185,22 +185,22 @@ namespace Genesis.Utility
         {
             try
             {
-                EventLog eventLog = new EventLog(logName, machine, sourceName);
-                eventLog.WriteEntry(message, EventLogEntryType.Information, eventid);
+                using (EventLog eventLog = new EventLog(logName, machine, sourceName))
+                    eventLog.WriteEntry(message, EventLogEntryType.Information, eventid);
             }
             catch (Exception)
             {
                 try
                 {
-                    EventLog eventLog = new EventLog(logName, machine, DEFAULT_SOURCE);
-                    eventLog.WriteEntry(message, EventLogEntryType.Information, eventid);
+                    using (EventLog eventLog = new EventLog(logName, machine, DEFAULT_SOURCE))
+                        eventLog.WriteEntry(message, EventLogEntryType.Information, eventid);
                 }
                 catch (Exception)
                 {
                     // The third attempt is not inside a try, so its exception propagates to the
                     // caller, unlike the AddEventLogEntry overloads.
-                    EventLog eventLog = new EventLog(logName, machine, FALLBACK_SOURCE);
-                    eventLog.WriteEntry(message, EventLogEntryType.Information, eventid);
+                    using (EventLog eventLog = new EventLog(logName, machine, FALLBACK_SOURCE))
+                        eventLog.WriteEntry(message, EventLogEntryType.Information, eventid);
                 }
             }
         }
