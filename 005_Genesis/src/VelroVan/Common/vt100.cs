@@ -12,6 +12,8 @@ namespace VelroVan.Common
 
 		private VT100CommandReceived cm;
 
+		private string pendingEscape="";
+
 		public event VT100CommandReceived OnVT100CommandReceived
 		{
 			add { cm += value; }
@@ -68,6 +70,8 @@ namespace VelroVan.Common
 		public string Getvt100Formatted(string iput)
 		{
 			string mid=Convert.ToString(Convert.ToChar(27));
+			iput=pendingEscape+iput;
+			pendingEscape="";
 
 			string output="";
 
@@ -201,6 +205,7 @@ namespace VelroVan.Common
 				{
 					if(iput.Length < 2)
 					{
+						pendingEscape=iput;
 						iput="";
 						break;
 					}
@@ -265,10 +270,12 @@ namespace VelroVan.Common
 							else
 							{
 								par=GetParam(iput,2);
+								if(par == "0" && iput.Substring(2,1) != "0") iput=iput.Insert(2,"0");
 
 								if(iput.Substring(par.Length+2,1) == ";") 
 								{
 									par2=GetParam(iput,par.Length+3);
+									while(iput.Substring(par.Length+par2.Length+3,1) == ";") par2=par2+";"+GetParam(iput,par.Length+par2.Length+4);
 									occ=iput.Substring(par.Length+par2.Length+3,1);
 									iput=iput.Remove(0,par.Length+par2.Length+4);
 
@@ -523,6 +530,11 @@ namespace VelroVan.Common
 						}
 					}
 				}
+			}
+			catch(ArgumentOutOfRangeException)
+			{
+				pendingEscape=iput;
+				iput="";
 			}
 			catch{}
 
