@@ -49,6 +49,14 @@ namespace Genesis
 					return temp;
 			}
 
+			private int ParamLength(string iput, int startindex)
+			{
+				int n = 0;
+				while (startindex + n < iput.Length && iput[startindex + n] >= '0' && iput[startindex + n] <= '9')
+					n++;
+				return n;
+			}
+
 			public string AddCode(string code, string input)
 			{
 				//display for developer
@@ -233,18 +241,26 @@ namespace Genesis
 							else
 							{
 								//gather first param
-								i = GetParam(output, 2).Length;
+								i = ParamLength(output, 2);
 								j = GetParam(output, 2).ToString();
 								if (output.Substring(i + 2, 1) == ";")
 								{
 									//gather second param
-									param2 = GetParam(output, 3 + j.Length);
-									i = param2.Length;
+									i = i + 3;
+									param2 = GetParam(output, i);
+									i += ParamLength(output, i);
+									//gather any further params
+									while (output.Substring(i, 1) == ";")
+									{
+										i++;
+										param2 = param2 + ":" + GetParam(output, i);
+										i += ParamLength(output, i);
+									}
 
 									//grab next character to determine type of escape
-									postfix = output.Substring(2 + j.Length + 1 + i, 1);
+									postfix = output.Substring(i, 1);
 									//remove characters used in this escape from buffer
-									output = output.Remove(0, 2 + j.Length + 2 + i);
+									output = output.Remove(0, i + 1);
 									if (postfix == "H") displaystring = "<CUP:" + j + ":" + param2 + ">";
 									else if (postfix == "f") displaystring = "<HVP:" + j + ":" + param2 + ">";
 									else if (postfix == "r") displaystring = "<DECSTBM:" + j + ":" + param2 + ">";
@@ -255,7 +271,7 @@ namespace Genesis
 								{
 									postfix = output.Substring(i+2, 1);
 									//remove characters used in this escape from buffer
-									output = output.Remove(0, 2 + j.Length + 1);
+									output = output.Remove(0, 2 + i + 1);
 									if (postfix == "A") displaystring = "<CUU:" + j + ">";
 									else if (postfix == "B") displaystring = "<CUD:" + j + ">";
 									else if (postfix == "C") displaystring = "<CUF:" + j + ">";
