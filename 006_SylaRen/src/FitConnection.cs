@@ -248,12 +248,18 @@ namespace SylaRen
 			{
 				// The outer loop keeps the thread running while the queue is empty. The inner loop
 				// calls DataMethod while WaitforCount(100) reports items and the flag is still
-				// set. Any exception ends both loops and the thread.
+				// set. An exception from DataMethod is ignored and the loop goes on.
 				while (IsDataThreadAlive)
 				{
 					while (DataQ.WaitforCount(100) > 0 && IsDataThreadAlive)
 					{
-						DataMethod();
+						try
+						{
+							DataMethod();
+						}
+						catch
+						{
+						}
 					}
 				}
 			}
