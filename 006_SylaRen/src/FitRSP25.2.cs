@@ -406,7 +406,6 @@ namespace SylaRen
             {
                 ICallObject call = currentCalls[aCall.Key];
                 this.EndCall(timestamp, ref call, "Same Frequency, Different Call");
-                return;
             }
 
             // Terminate calls on the same talkgroup
@@ -425,7 +424,8 @@ namespace SylaRen
         {
             if (CurrentBusies.ContainsKey(aCall.BusyKey) == false)
             {
-                aCall.CallIndex = this.CallIndex++;
+                IncrementCallIndex();
+                aCall.CallIndex = this.CallIndex;
                 aCall.OnTACDETTExpire += new CallObject.OnTACDETTExpireEvent(Busy_OnTACDETTExpire);
                 aCall.TACDETTTimeOut_Start(TACDETTBusy);
                 CurrentBusies.Add(aCall.BusyKey, aCall);

@@ -77,6 +77,36 @@ namespace SylaRen.Tests
         }
 
         [Fact]
+        public void ABusyAfterACallGetsAnIndexOfItsOwn()
+        {
+            var connection = Connection();
+            Receive(connection, PearlFrame(IdentifierUpdate));
+            var grant = Receive(connection, PearlFrame(GroupGrant)).Single();
+            // QUE_RSP: group voice request (information valid), channel resources not available, talkgroup 200, unit 5678.
+            var busy = Receive(connection, PearlFrame(0x21, 0x00, 0x80, 0x40, 0x00, 0x00, 0xC8, 0x00, 0x16, 0x2E)).Single();
+
+            Assert.Equal("Busy", busy.PacketType);
+            Assert.Equal("1", grant.apacket.Decoder.Fields["Call Index"]);
+            Assert.Equal("2", busy.apacket.Decoder.Fields["Call Index"]);
+            connection.Dispose();
+        }
+
+        [Fact]
+        public void ANewCallOnABusyChannelAlsoEndsTheCallOfItsTalkgroupElsewhere()
+        {
+            var connection = Connection();
+            Receive(connection, PearlFrame(IdentifierUpdate));
+            Receive(connection, PearlFrame(GroupGrant));                                                   // talkgroup 100 on channel 1-4
+            Receive(connection, PearlFrame(0x00, 0x00, 0x00, 0x10, 0x05, 0x00, 0xC8, 0x00, 0x04, 0xD3));   // talkgroup 200 on channel 1-5
+            Receive(connection, PearlFrame(0x02, 0x00, 0x10, 0x05, 0x00, 0xC8, 0x10, 0x05, 0x00, 0xC8));   // its grant update
+            var packets = Receive(connection, PearlFrame(0x00, 0x00, 0x00, 0x10, 0x05, 0x00, 0x64, 0x00, 0x04, 0xD4)); // talkgroup 100 on 1-5
+
+            var ends = packets.Where(p => p.PacketType == "End Of Call").Select(p => p.apacket.Decoder.Fields["Talkgroup"]).OrderBy(t => t);
+            Assert.Equal(new[] { "100", "200" }, ends.ToArray());
+            connection.Dispose();
+        }
+
+        [Fact]
         public void AGrantOnAnUnannouncedChannelIsMarkedCorrupt()
         {
             var connection = Connection();
