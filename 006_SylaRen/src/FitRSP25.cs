@@ -743,7 +743,7 @@ namespace SylaRen
                                 // Set appropriate fields
                                 RawDataDecoder.SetField(g3Packet_2.Decoder.Fields, "Multislot", "1");
                                 RawDataDecoder.SetField(g3Packet_2.Decoder.Fields, "Slot Number", channels[packet.Channel2.ChannelIdentifier].GetSlotNumber(packet.Channel2.ChannelNumber).ToString());
-                                RawDataDecoder.SetField(g3Packet_2.Decoder.Fields, "Channel Type", ((byte)channels[packet.Channel1.ChannelIdentifier].channeltype).ToString());
+                                RawDataDecoder.SetField(g3Packet_2.Decoder.Fields, "Channel Type", ((byte)channels[packet.Channel2.ChannelIdentifier].channeltype).ToString());
                             }
 
                             // Send the packet for processing
@@ -761,7 +761,7 @@ namespace SylaRen
                         }
                         if (ValidChannel(packet.Channel2.ChannelIdentifier, ref g3Packet_1))
                         {
-                            packet.Frequency = GetFrequency(packet.Channel2.ChannelIdentifier, packet.Channel2.ChannelNumber);
+                            packet.Frequency2 = GetFrequency(packet.Channel2.ChannelIdentifier, packet.Channel2.ChannelNumber);
                         }
                         // fill in special details
                         RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Word Count", "2");
@@ -816,7 +816,7 @@ namespace SylaRen
                             // Set appropriate fields
                             RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Multislot", "1");
                             RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Slot Number", channels[packet.Channel2.ChannelIdentifier].GetSlotNumber(packet.Channel2.ChannelNumber).ToString());
-                            RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Channel Type", ((byte)channels[packet.Channel1.ChannelIdentifier].channeltype).ToString());
+                            RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Channel Type", ((byte)channels[packet.Channel2.ChannelIdentifier].channeltype).ToString());
                         }
                         SetServiceOptionFields(packet.ServiceOptions, ref g3Packet_1);
                         // Send the packet for processing
@@ -1522,7 +1522,7 @@ namespace SylaRen
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Packet Type", "Authentication Command");
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Target ID", packet.TargetAddress.ToString());
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Display Target ID", packet.TargetAddress.ToString());
-                    RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Reported System ID ", packet.SystemID.ToString());
+                    RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Reported System ID", packet.SystemID.ToString());
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "P25 System", packet.SystemID.ToString());
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "P25 WACN", packet.WACNID.ToString());
                     // Send the packet for processing
@@ -1702,7 +1702,7 @@ namespace SylaRen
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "P25 OSP Code", "SCCB");
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "P25 OSP Type", "Secondary Control Channel Broadcast");
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Packet Type", "Secondary Control Channel");
-                    RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Reported System ID ", SystemID.ToString());
+                    RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Reported System ID", SystemID.ToString());
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Reported Site ID", packet.SiteID.ToString());
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "Reported RFSS ID", packet.RFSubSystemID.ToString());
                     RawDataDecoder.SetField(g3Packet_1.Decoder.Fields, "P25 RFSS", packet.RFSubSystemID.ToString());
@@ -1772,7 +1772,7 @@ namespace SylaRen
                             // Set appropriate fields
                             RawDataDecoder.SetField(g3Packet_2.Decoder.Fields, "Multislot", "1");
                             RawDataDecoder.SetField(g3Packet_2.Decoder.Fields, "Slot Number", channels[packet.Channel2.ChannelIdentifier].GetSlotNumber(packet.Channel2.ChannelNumber).ToString());
-                            RawDataDecoder.SetField(g3Packet_2.Decoder.Fields, "Channel Type", ((byte)channels[packet.Channel1.ChannelIdentifier].channeltype).ToString());
+                            RawDataDecoder.SetField(g3Packet_2.Decoder.Fields, "Channel Type", ((byte)channels[packet.Channel2.ChannelIdentifier].channeltype).ToString());
                         }
                         if (((int)packet.Channel2.SystemServiceClass & 0x80) == 0x80)
                         {
