@@ -128,8 +128,10 @@ namespace SylaRen
                 Connection.SetConnectionSettings(new_settings);
                 Connection.Start();
             }
-            catch(Exception)
+            catch(Exception ex)
             {
+                MessageQ.Enqueue(FitHelper.CreateMessagePacket("TRBO Connection failed to start: " + ex.Message));
+                return;
             }
 
             MessageQ.Enqueue(FitHelper.CreateMessagePacket("TRBO Connection Started."));
