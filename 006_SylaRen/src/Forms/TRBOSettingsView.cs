@@ -178,7 +178,7 @@ namespace SylaRen.Forms
         private void btnOK_Click(object sender, EventArgs e)
         {
             // Failing validation keeps the dialog open and skips Save.
-            if (!ValidationHelper.IsValidIPAddress(txtIPAddress.Text))
+            if (Source != TrboConnection.Sources.RfControlStation && !ValidationHelper.IsValidIPAddress(txtIPAddress.Text))
             {
                 MessageBox.Show("Invaid IP Address.", "Validation Failed");
                 return;
