@@ -111,7 +111,7 @@ namespace SylaRen
             if (this.apacket.Helper().GetFieldBool("Console")) { sb.Append("Console "); }
             if (this.apacket.Helper().GetFieldBool("Interzone")) { sb.Append("Interzone "); }
             String status = FitHelper.GetArrayString("Status", this.apacket.Decoder.Fields);
-            if (!String.IsNullOrEmpty(status)) { sb.Append("Status " + status); }
+            if (!String.IsNullOrEmpty(status)) { sb.Append("Status " + status + " "); }
             String message = FitHelper.GetArrayString("Message", this.apacket.Decoder.Fields);
             if (!String.IsNullOrEmpty(message)) { sb.Append("Message " + message); }
 
