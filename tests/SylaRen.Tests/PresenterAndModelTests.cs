@@ -36,6 +36,21 @@ namespace SylaRen.Tests
         }
 
         [Fact]
+        public void FollowUpPacketsOfAnInterconnectCallExtendItInsteadOfRestartingIt()
+        {
+            var model = new SylaRenModel(new MemoryProperties(), new RefusedLicense());
+            var channel = model.FindOrCreateChannel("851.0125", true, 120000);   // elapsed time from the packets
+
+            channel.AddActivity(Packets.Data("Packet Type", "Channel Assignment", "Interconnect", "1", "ID", "4321", "Second Word", "0"));
+            System.Threading.Thread.Sleep(50);
+            channel.AddActivity(Packets.Data("Packet Type", "Channel Assignment", "Interconnect", "1", "ID", "4321", "Second Word", "1"));
+
+            Assert.Equal("Interconnect", channel.RadioId);
+            Assert.Equal("4321", channel.TargetId);
+            Assert.False(string.IsNullOrEmpty(channel.ElapsedTime));   // a restarted call would show no elapsed time yet
+        }
+
+        [Fact]
         public void HidingOnePaneShowsTheOtherAndLayoutIsSavedAndReloaded()
         {
             var properties = new MemoryProperties();

@@ -46,6 +46,7 @@ namespace SylaRen.Models
         /// </summary>
         private DateTime _lastUpdate;
         private DateTime _callStartTime;
+        private readonly object _stateLock = new object();
         /// <summary>
         /// Created in the constructor with a 100 ms first delay and a 100 ms period.
         /// </summary>
@@ -414,10 +415,10 @@ namespace SylaRen.Models
 
             //  if the second word is not 0, the call is already active
             //  now try to see if we are on a different frequency or talkgroup than the current call
-            if (RPacket.Helper().GetFieldBool("Private"))
+            if (RPacket.Helper().GetFieldBool("Private") || RPacket.Helper().GetFieldBool("Interconnect"))
             {
-                // A private call keeps the other party's ID in TargetId, so a different ID there
-                // means a new call.
+                // A private or interconnect call keeps the other party's ID in TargetId, so a
+                // different ID there means a new call.
                 if (TargetId != RPacket.Helper().GetFieldString("ID"))
                 {
                     //  It looks like the id in the current packet is different than that of the target id
@@ -445,11 +446,18 @@ namespace SylaRen.Models
         {
             Clear();
             TextStyle = ChannelTextStyle.ChannelAssignment;
-            // Setting both times to the same instant makes elapsed time start at zero.
-            _callStartTime = _lastUpdate = SystemTime.Now;
-            // Clearing CallEnded lets clock-timed channels tick and lets the timeout end the call
-            // again.
-            CallEnded = false;
+            bool wasEnded;
+            lock (_stateLock)
+            {
+                // Setting both times to the same instant makes elapsed time start at zero.
+                _callStartTime = _lastUpdate = SystemTime.Now;
+                // Clearing CallEnded lets clock-timed channels tick and lets the timeout end the call
+                // again.
+                wasEnded = _callEnded;
+                _callEnded = false;
+            }
+            if (wasEnded)
+                PropertyHasChanged("CallEnded");
         }
 
         /// <summary>
@@ -457,10 +465,19 @@ namespace SylaRen.Models
         /// </summary>
         protected void UpdateTimer_Tick(object state)
         {
-            var ts = SystemTime.Now - _lastUpdate;
-            // Once ended, a call stays ended here; only StartNewTimedEvent clears the flag. With a
-            // 3000 ms timeout, a last packet 3.1 seconds ago ends the call.
-            CallEnded = CallEnded || ts.TotalMilliseconds > PTTTimeoutMilliseconds;
+            var ended = false;
+            lock (_stateLock)
+            {
+                var ts = SystemTime.Now - _lastUpdate;
+                // Once ended, a call stays ended here; only StartNewTimedEvent clears the flag. With a
+                // 3000 ms timeout, a last packet 3.1 seconds ago ends the call.
+                if (!_callEnded && ts.TotalMilliseconds > PTTTimeoutMilliseconds)
+                {
+                    _callEnded = ended = true;
+                }
+            }
+            if (ended)
+                PropertyHasChanged("CallEnded");
 
             // Packet-timed channels and ended calls are not updated by the clock, so their
             // displayed time stays at the last value a packet set.
