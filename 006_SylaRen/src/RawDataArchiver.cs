@@ -20,6 +20,7 @@ namespace SylaRen
 
         private List<byte> RawDataLogQ = new List<byte>();
         private DateTime RawDataLogQTime;
+        private bool _includeTimeInHeader = true;
 
         public RawDataArchiver(string rawDataFilePath, int dta)
         {
@@ -34,6 +35,7 @@ namespace SylaRen
 
         public void WriteRawData(byte[] data, DateTime receivedDT, bool includeTimeInHeader)
         {
+            _includeTimeInHeader = includeTimeInHeader;
             if (receivedDT.Year != RawDataLogQTime.Year ||
                 receivedDT.Month != RawDataLogQTime.Month ||
                 receivedDT.Day != RawDataLogQTime.Day ||
@@ -47,14 +49,14 @@ namespace SylaRen
                     {
                         try
                         {
-                            fileError = FitHelper.WriteToLogFile(ref _outputFileStream, ref _outputFileName, _rawDataFilePath, "RAW", receivedDT, RawDataLogQ.ToArray(), includeTimeInHeader);
+                            fileError = FitHelper.WriteToLogFile(ref _outputFileStream, ref _outputFileName, _rawDataFilePath, "RAW", RawDataLogQTime, RawDataLogQ.ToArray(), includeTimeInHeader);
                         }
                         finally
                         {
                             RawDataLogQ.Clear();
-                            RawDataLogQTime = receivedDT;
                         }
                     }
+                    RawDataLogQTime = receivedDT;
                 }
             }
             RawDataLogQ.AddRange(data);
@@ -62,9 +64,24 @@ namespace SylaRen
 
         public void CloseFilestream()
         {
-            if (_outputFileStream == null) { return; }
             lock (RawDataLogQ)
             {
+                if (RawDataLogQ.Count > 0)
+                {
+                    try
+                    {
+                        FitHelper.WriteToLogFile(ref _outputFileStream, ref _outputFileName, _rawDataFilePath, "RAW", RawDataLogQTime, RawDataLogQ.ToArray(), _includeTimeInHeader);
+                    }
+                    catch
+                    {
+                        // ignore
+                    }
+                    finally
+                    {
+                        RawDataLogQ.Clear();
+                    }
+                }
+                if (_outputFileStream == null) { return; }
                 try
                 {
                     _outputFileStream.Close();

@@ -20,7 +20,7 @@ namespace SylaRen.Tests
             archiver.CloseFilestream();
 
             string file = Path.Combine(_dir, "GW3_20261218_10.RAW");
-            Assert.Equal("first\nsecond\n", File.ReadAllText(file));
+            Assert.Equal("first\nsecond\nthird\n", File.ReadAllText(file));
 
             string old = Path.Combine(_dir, "GW3_20261101_10.RAW");
             string other = Path.Combine(_dir, "keep.txt");
