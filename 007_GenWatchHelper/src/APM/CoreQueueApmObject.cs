@@ -263,7 +263,7 @@ namespace GenWatchHelper.APM
         public static CoreQueueApmUdpTrafficObject FromString(string coreQueueApmUdpObject)
         {
             CoreQueueApmUdpTrafficObject obj = new CoreQueueApmUdpTrafficObject();
-            string[] values = coreQueueApmUdpObject.Split('\n');
+            string[] values = coreQueueApmUdpObject.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
 
             obj.WacnId = values[0];
             obj.SystemId = values[1];
