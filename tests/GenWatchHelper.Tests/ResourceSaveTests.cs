@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Specialized;
 using GenWatchHelper.AliasHelper;
 using Xunit;
 
@@ -62,6 +63,23 @@ namespace GenWatchHelper.Tests
                 Assert.Equal(new[] { zone.Uniq, site.Uniq }, new[] { zoneAgain.Uniq, again.Uniq });
                 Assert.Equal(new[] { ResourceBase.PendingStates.PendingReload, ResourceBase.PendingStates.PendingReload }, new[] { zoneAgain.PendingState, again.PendingState }); // taken from the key breach
                 Assert.Equal(new[] { 1, 1 }, new[] { Convert.ToInt32(Database.ExecuteScalar("SELECT COUNT(*) FROM RES_Zones")), Convert.ToInt32(Database.ExecuteScalar("SELECT COUNT(*) FROM RES_Sites")) });
+            });
+        }
+
+        [Fact]
+        public void AnAgencyMovedToAnotherLocationLeavesTheLocationItSharedAsItWas()
+        {
+            Ui.WithDatabase(() =>
+            {
+                var north = new LocationResource(false, 1);
+                Assert.True(north.Reload());
+                var fire = new AgencyResource(false, north, 1);
+                var police = new AgencyResource(false, north, 2);
+
+                Assert.True(fire.SetPropertyValues(new NameValueCollection { { "AGENCY", "Fire" }, { "LOCATIONUNIQ", "2" } }));
+
+                Assert.Equal(new object[] { 1, "North County" }, new object[] { police.MyLocation.Uniq, police.MyLocation.Location });
+                Assert.Equal(new object[] { 2, "South County" }, new object[] { fire.MyLocation.Uniq, fire.MyLocation.Location });
             });
         }
     }

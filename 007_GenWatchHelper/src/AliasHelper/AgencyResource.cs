@@ -131,7 +131,9 @@ namespace GenWatchHelper.AliasHelper
 
 				if (locationList.Contains(locationKey))
 				{
+					MyLocation.OnDeleted -= new OnDeletedEvent(MyLocation_OnDeleted);
 					MyLocation = (LocationResource)locationList[locationKey];
+					MyLocation.OnDeleted += new OnDeletedEvent(MyLocation_OnDeleted);
 
 					Agency = Convert.ToString(dataReader["Agency"]);
 
@@ -190,7 +192,16 @@ namespace GenWatchHelper.AliasHelper
 
 			_agency = list["AGENCY"];
 
-			MyLocation.Uniq = Convert.ToInt32(list["LOCATIONUNIQ"]);
+			int locationUniq = Convert.ToInt32(list["LOCATIONUNIQ"]);
+			if (locationUniq != MyLocation.Uniq)
+			{
+				Hashtable locationList = new Hashtable();
+				if (OnRequestList != null)
+					OnRequestList(ResourceTypes.Location, ref locationList);
+				MyLocation.OnDeleted -= new OnDeletedEvent(MyLocation_OnDeleted);
+				MyLocation = locationList.Contains(locationUniq.ToString()) ? (LocationResource)locationList[locationUniq.ToString()] : new LocationResource(IsModuleInstance, locationUniq);
+				MyLocation.OnDeleted += new OnDeletedEvent(MyLocation_OnDeleted);
+			}
 			MyLocation.Reload();
 
 			string windowsPrincipal = string.Empty;
@@ -198,7 +209,8 @@ namespace GenWatchHelper.AliasHelper
 				windowsPrincipal = Convert.ToString(list["WINDOWSPRINCIPAL"]);
 
 			if (IsModuleInstance && Uniq != 0)
-				Update(windowsPrincipal);
+				if (!Update(windowsPrincipal))
+					return false;
 
 			return true;
 		}
