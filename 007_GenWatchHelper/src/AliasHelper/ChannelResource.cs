@@ -345,12 +345,19 @@ namespace GenWatchHelper.AliasHelper
                     return (false);
                 }
             }
+            else
+            {
+                odrResult.Dispose();
+                return (false);
+            }
             odrResult.Dispose();
             return (true);
         }
 
         public override void Dispose()
         {
+            if ((this.IsModuleInstance) && (this.mMySite != null))
+                this.mMySite.OnDeleted -= MySite_OnDeleted;
             return;
         }
 
@@ -464,7 +471,8 @@ namespace GenWatchHelper.AliasHelper
             if (list["WINDOWSPRINCIPAL"] != null)
                 windowsPrincipal = System.Convert.ToString(list["WINDOWSPRINCIPAL"]);
             if (this.IsModuleInstance)
-                this.Update(windowsPrincipal);
+                if (!this.Update(windowsPrincipal))
+                    return (false);
             return (true);
         }
 

@@ -119,6 +119,7 @@ namespace GenWatchHelper.AliasHelper
 				Alias = Convert.ToString(ddr["Alias"]);
 				AddChildSystems = Convert.ToBoolean(ddr["AddChildSystems"]);
 			}
+			else { ddr.Dispose(); return false; }
 			ddr.Dispose();
 			return true;
 		}
