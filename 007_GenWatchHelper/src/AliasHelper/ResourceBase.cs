@@ -273,7 +273,7 @@ namespace GenWatchHelper.AliasHelper
 			if (plural && !string.IsNullOrEmpty(ret))
 			{
 				if (ret.EndsWith("y"))
-					ret = ret.Replace("y", "ies");
+					ret = ret.Substring(0, ret.Length - 1) + "ies";
 				else
 					ret = ret + "s";
 			}
