@@ -61,7 +61,8 @@ namespace GenWatchHelper.AliasHelper
 			{
 				if (mPosition != value)
 				{
-					mPrevPosition = mPosition;
+					if (mPrevPosition == null)
+						mPrevPosition = mPosition;
 					isDirty = true;
 					mPosition = value;
 				}
@@ -75,7 +76,8 @@ namespace GenWatchHelper.AliasHelper
 			{
 				if (String.Compare(mDescription, value, false) != 0)
 				{
-					mPrevDescription = mDescription;
+					if (mPrevDescription == null)
+						mPrevDescription = mDescription;
 					isDirty = true;
 					mDescription = value;
 				}
@@ -117,11 +119,10 @@ namespace GenWatchHelper.AliasHelper
 			if (mParentUniq == 0)
 				return false;
 
-			isDirty = false;
-
             // Handle the case where this code runs on the client and not within the service.
             if (!GWCommon.IsServiceScope())
             {
+                isDirty = false;
                 return true;
             }
 
@@ -144,6 +145,7 @@ namespace GenWatchHelper.AliasHelper
 				}
 				
 				mUniq = Convert.ToInt32(newId);
+				isDirty = false;
 				return true;
 			}
 			// Update existing value
@@ -158,6 +160,7 @@ namespace GenWatchHelper.AliasHelper
                 try
                 {
                     Database.ExecuteNonQueryAs(sb.ToString(), windowsPrincipal);
+                    isDirty = false;
 				}
 				catch (System.Data.SqlClient.SqlException e)
 				{
