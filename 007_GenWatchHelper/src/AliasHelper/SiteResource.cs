@@ -262,12 +262,14 @@ namespace GenWatchHelper.AliasHelper
                 else { reader.Dispose(); return false; }
 
             }
+            else { reader.Dispose(); return false; }
             reader.Dispose();
             return true;
         }
 
         public override void Dispose()
         {
+            if (IsModuleInstance && (mMyZone != null)) { mMyZone.OnDeleted -= MyZone_OnDeleted; }
         }
   
         public SiteResource GetCopy()
@@ -341,7 +343,7 @@ namespace GenWatchHelper.AliasHelper
             _channelKeyType = (ChannelKeyTypes)Convert.ToInt32(list["CHANNELKEYTYPE"]);
             string windowsPrincipal = string.Empty;
             if (list["WINDOWSPRINCIPAL"] != null) { windowsPrincipal = Convert.ToString(list["WINDOWSPRINCIPAL"]); }
-            if (IsModuleInstance) { Update(windowsPrincipal); }
+            if (IsModuleInstance && !Update(windowsPrincipal)) { return false; }
 
             return true;
         }
