@@ -130,7 +130,10 @@ namespace GenWatchHelper.AliasHelper
 				return false;
 
 			if (!dataReader.Read())
+			{
+				dataReader.Dispose();
 				return false;
+			}
 
 			Name = Convert.ToString(dataReader["Name"]);
 
@@ -249,7 +252,8 @@ namespace GenWatchHelper.AliasHelper
 				windowsPrincipal = Convert.ToString(list["WINDOWSPRINCIPAL"]);
 
 			if (IsModuleInstance && Uniq != 0)
-				Update(windowsPrincipal);
+				if (!Update(windowsPrincipal))
+					return false;
 
 			return true;
 		}
