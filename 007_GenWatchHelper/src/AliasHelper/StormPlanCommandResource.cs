@@ -217,7 +217,7 @@ namespace GenWatchHelper.AliasHelper
                 UnitIdResource unitIdResource = (UnitIdResource)MyCommandIds[commandIdKeys[i]];
                 commandIdBatch.AddToBatch(GwDatabase.Procedures.Resources.StormPlan.CommandIds.Insert(Uniq, unitIdResource.Id, unitIdResource.Uniq));
             }
-            return Database.ExecuteNonQueryAs(commandIdBatch.ToString(), windowsPrincipal) > 0;
+            return commandIdKeys.Count == 0 || Database.ExecuteNonQueryAs(commandIdBatch.ToString(), windowsPrincipal) > 0;
         }
 
         public override bool Delete(ref string sql, bool batchQuery, string windowsPrincipal)
@@ -368,6 +368,11 @@ namespace GenWatchHelper.AliasHelper
                 // Description
                 Description = Convert.ToString(dr["Description"]);
             }
+            else
+            {
+                dr.Dispose();
+                return (false);
+            }
 
             dr.Dispose();
             return ReloadCommandIds(htIds);
@@ -379,6 +384,10 @@ namespace GenWatchHelper.AliasHelper
 
         public bool ReloadCommandIds(Hashtable htIds)
         {
+            foreach (UnitIdResource unitId in MyCommandIds.Values)
+            {
+                unitId.OnDeleted -= new OnDeletedEvent(MyCommandId_OnDeleted);
+            }
             MyCommandIds.Clear();
 
             SqlDataReader dr = Database.ExecuteReader(GwDatabase.Views.Resources.StormPlan.CommandIds.FullByStormPlanKey(Uniq));
@@ -625,7 +634,10 @@ namespace GenWatchHelper.AliasHelper
 
             if (IsModuleInstance)
             {
-                Update(windowsPrincipal);
+                if (!Update(windowsPrincipal))
+                {
+                    return (false);
+                }
             }
             
             return (true);
