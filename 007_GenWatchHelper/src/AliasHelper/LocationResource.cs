@@ -112,6 +112,7 @@ namespace GenWatchHelper.AliasHelper
 
 			if (dataReader.Read())
 				Location = Convert.ToString(dataReader["Location"]);
+			else { dataReader.Dispose(); return false; }
 
 			dataReader.Dispose();
 
@@ -165,7 +166,8 @@ namespace GenWatchHelper.AliasHelper
 				windowsPrincipal = Convert.ToString(list["WINDOWSPRINCIPAL"]);
 
 			if (IsModuleInstance && Uniq != 0)
-				Update(windowsPrincipal);
+				if (!Update(windowsPrincipal))
+					return false;
 
 			return true;
 		}

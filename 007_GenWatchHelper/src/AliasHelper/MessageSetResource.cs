@@ -262,7 +262,8 @@ namespace GenWatchHelper.AliasHelper
 				windowsPrincipal = Convert.ToString(list["WINDOWSPRINCIPAL"]);
 
 			if (IsModuleInstance && Uniq != 0)
-				Update(windowsPrincipal);
+				if (!Update(windowsPrincipal))
+					return false;
 
 			return true;
 		}

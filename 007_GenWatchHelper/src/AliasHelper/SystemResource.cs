@@ -597,7 +597,10 @@ namespace GenWatchHelper.AliasHelper
             }
             if (IsModuleInstance)
             {
-                this.Update(windowsPrincipal);
+                if (!this.Update(windowsPrincipal))
+                {
+                    return false;
+                }
             }
 
             return true;
