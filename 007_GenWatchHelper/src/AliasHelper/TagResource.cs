@@ -129,16 +129,23 @@ namespace GenWatchHelper.AliasHelper
 			if (dataReader == null)
 				return false;
 
-			while (dataReader.Read())
+			bool loaded = false;
+			try
 			{
-				Tag = Convert.ToString(dataReader["Tag"]);
-				PlayWaveFile = Convert.ToBoolean(dataReader["PlayWaveFile"]);
-				WaveFilePath = Convert.ToString(dataReader["WaveFilePath"]);
+				while (dataReader.Read())
+				{
+					Tag = Convert.ToString(dataReader["Tag"]);
+					PlayWaveFile = Convert.ToBoolean(dataReader["PlayWaveFile"]);
+					WaveFilePath = Convert.ToString(dataReader["WaveFilePath"]);
+					loaded = true;
+				}
+			}
+			finally
+			{
+				dataReader.Dispose();
 			}
 
-			dataReader.Dispose();
-
-			return true;
+			return loaded;
 		}
 
 		#region Copying
@@ -203,7 +210,8 @@ namespace GenWatchHelper.AliasHelper
 				windowsPrincipal = Convert.ToString(list["WINDOWSPRINCIPAL"]);
 
 			if (IsModuleInstance && Uniq != 0)
-				Update(windowsPrincipal);
+				if (!Update(windowsPrincipal))
+					return false;
 
 			return true;
 		}
@@ -226,16 +234,21 @@ namespace GenWatchHelper.AliasHelper
 			if (dataReader == null)
 				return false;
 
-			while (dataReader.Read())
+			try
 			{
-				TagResource tr = new TagResource(isModuleInstance, Convert.ToInt32(dataReader["Uniq"]));
-				tr.Tag = Convert.ToString(dataReader["Tag"]);
-				tr.PlayWaveFile = Convert.ToBoolean(dataReader["PlayWaveFile"]);
-				tr.WaveFilePath = Convert.ToString(dataReader["WaveFilePath"]);
-				ht.Add(tr.GetResourceKeyString(), tr);
+				while (dataReader.Read())
+				{
+					TagResource tr = new TagResource(isModuleInstance, Convert.ToInt32(dataReader["Uniq"]));
+					tr.Tag = Convert.ToString(dataReader["Tag"]);
+					tr.PlayWaveFile = Convert.ToBoolean(dataReader["PlayWaveFile"]);
+					tr.WaveFilePath = Convert.ToString(dataReader["WaveFilePath"]);
+					ht.Add(tr.GetResourceKeyString(), tr);
+				}
 			}
-
-			dataReader.Dispose();
+			finally
+			{
+				dataReader.Dispose();
+			}
 
 			return true;
 		}
