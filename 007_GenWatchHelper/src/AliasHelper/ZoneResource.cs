@@ -274,7 +274,7 @@ namespace GenWatchHelper.AliasHelper
 
             string windowsPrincipal = string.Empty;
             if (list["WINDOWSPRINCIPAL"] != null) { windowsPrincipal = Convert.ToString(list["WINDOWSPRINCIPAL"]); }
-            if (IsModuleInstance) { Update(windowsPrincipal); }
+            if (IsModuleInstance && !Update(windowsPrincipal)) { return false; }
 
             return true;
         }
@@ -395,7 +395,7 @@ namespace GenWatchHelper.AliasHelper
             }
 
             validationError = zoneId <= maxZoneId ? string.Empty :
-                string.Format("Packet {0} Id:{1} exceeded {2}" + "maximum {3} Id:{4}", 
+                string.Format("Packet {0} Id:{1} exceeded {2}" + " maximum {3} Id:{4}", 
                 AppBranding.Instance.ZoneName, 
                 zoneId,
                 type.ToString(),
