@@ -23,9 +23,9 @@ namespace GenWatchHelper
     {
         /// <summary>
         /// Read by ApplyBrand to give combo boxes, track bars, coordinate controls, list views and
-        /// grids a different look. BrandForm is the only place that sets it, and this class never
-        /// sets it back to false, so a value set by one BrandForm call carries over to every later
-        /// call that brands any control.
+        /// grids a different look. BrandForm is the only place that sets it, from each form's
+        /// namespace, so the value from the latest BrandForm call carries over to later calls
+        /// that brand a single control.
         /// </summary>
         private static bool isTrioForm = false;
         /// <summary>
@@ -55,7 +55,8 @@ namespace GenWatchHelper
             GenWatchBrand brand = GetBrand();
             // Matches a substring of the form class's namespace. For example, a form in
             // "Trio.Views" or "X.AssetModule.Y" sets the flag, while a form in any other namespace
-            // leaves it as it was.
+            // clears it.
+            isTrioForm = false;
             if (aform.GetType().Namespace.ToString().Contains("Trio") || aform.GetType().Namespace.ToString().Contains("AssetModule"))
             {
                 isTrioForm = true;
