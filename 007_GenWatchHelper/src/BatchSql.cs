@@ -105,6 +105,7 @@ namespace GenWatchHelper
                         {
                             while (SqlCommands.Count >= BatchAmount)
                             {
+                                batch = new ParamStatementBatch();
                                 for (int i = 0; i < BatchAmount; i++)
                                 {
                                     batch.AddToBatch(SqlCommands[0]);
@@ -142,7 +143,8 @@ namespace GenWatchHelper
 
                 BatchCount = 0;
 
-                SqlCommands.Clear();
+                if (DatabaseDown)
+                    SqlCommands.Clear();
 
                 if (UsePooledConnection == false)
                 {
