@@ -48,6 +48,8 @@ namespace GenWatchHelper.Controls
             set
             {
                 this.internalChange = true; //block internal TextChanged events
+                try
+                {
 
                 // Degrees are written first, and each write fires ValueChanged and so
                 // validateCoordinateRange while the later boxes still hold old values. For
@@ -62,7 +64,8 @@ namespace GenWatchHelper.Controls
                 // Degrees and minutes are not capped.
                 this.nudLatitudeSeconds.Value = convertVal <= this.nudLatitudeSeconds.Maximum ? convertVal : this.nudLatitudeSeconds.Maximum;
 
-                this.internalChange = false; //allow external TextChanged events
+                }
+                finally { this.internalChange = false; } //allow external TextChanged events
             }
         }
 
@@ -78,13 +81,16 @@ namespace GenWatchHelper.Controls
             set
             {
                 this.internalChange = true; //block internal TextChanged events
+                try
+                {
 
                 this.nudLongitudeDegrees.Value = (decimal)Genesis.Helper_Classes.GpsCoordinateHelper.DegreesFromDecimalDegrees(value);
                 this.nudLongitudeMinutes.Value = (decimal)Genesis.Helper_Classes.GpsCoordinateHelper.MinutesFromDecimalDegrees(value);
                 decimal convertVal = System.Convert.ToDecimal(Genesis.Helper_Classes.GpsCoordinateHelper.SecondsFromDecimalDegrees(value));
                 this.nudLongitudeSeconds.Value = convertVal <= this.nudLongitudeSeconds.Maximum ? convertVal : this.nudLongitudeSeconds.Maximum;
 
-                this.internalChange = false; //allow external TextChanged events
+                }
+                finally { this.internalChange = false; } //allow external TextChanged events
             }
         }
 

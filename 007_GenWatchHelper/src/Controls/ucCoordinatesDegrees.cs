@@ -58,8 +58,8 @@ namespace GenWatchHelper.Controls
             set
             {
                 this.internalChange = true; //block internal TextChanged events
-                this.nudLatitudeDegrees.Value = System.Convert.ToDecimal(value);
-                this.internalChange = false;
+                try { this.nudLatitudeDegrees.Value = System.Convert.ToDecimal(value); }
+                finally { this.internalChange = false; }
             }
         }
 
@@ -69,8 +69,8 @@ namespace GenWatchHelper.Controls
             set
             {
                 this.internalChange = true; //block internal TextChanged events
-                this.nudLongitudeDegrees.Value = System.Convert.ToDecimal(value);
-                this.internalChange = false; //allow external TextChanged events
+                try { this.nudLongitudeDegrees.Value = System.Convert.ToDecimal(value); }
+                finally { this.internalChange = false; } //allow external TextChanged events
             }
         }
 
