@@ -68,7 +68,7 @@ namespace GenWatchHelper
         }
         public static string GetStackTraceMessage(Exception x)
         {
-            return BuildStackTraceOutput(x.StackTrace.ToString());
+            return x.StackTrace == null ? string.Empty : BuildStackTraceOutput(x.StackTrace);
         }
         private static string BuildStackTraceOutput(string stackTrace)
         {
@@ -261,7 +261,11 @@ namespace GenWatchHelper
                 {
                     msg = x3.InnerException.ToString();
                 }
-                WriteToErrorFile(x3.Source, x3.Message, msg, GetStackTraceMessage(x3));  
+                try
+                {
+                    WriteToErrorFile(x3.Source, x3.Message, msg, GetStackTraceMessage(x3));  
+                }
+                catch (IOException) { }
             }
         }
 
