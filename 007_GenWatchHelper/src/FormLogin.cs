@@ -204,7 +204,7 @@ namespace GenWatchHelper
         private void SaveHostMachineName(string hostMachine)
         {
             string hosts = GenWatchSettings.GetSetting(GenWatchSettings.GenWatchSetting.GW3HostMachineList).ToUpper();
-            if (!hosts.Contains(hostMachine.ToUpper()))
+            if (!hosts.Split(',').Contains(hostMachine.ToUpper()))
             {
                 if (!String.IsNullOrEmpty(hosts))
                 {
@@ -496,24 +496,29 @@ namespace GenWatchHelper
             {
                 dr = Database.ExecuteReader(commandTextNew);
             }
-            catch (SqlException)
+            catch (SqlException ex)
             {
-                string errMsg = "CADI RPC Encryption failure\n\n" + "Error Message: " + errorMessage;
+                string errMsg = "CADI RPC Encryption failure\n\n" + "Error Message: " + ex.Message;
                 Forms.frmMessageBox.ShowDialog(errMsg, "Login Error");
                 return;
             }
 
-            dr.Read();
-            string existUnix = dr["UnixPass"].ToString();
-            if (GWCommon.StringCompare(existUnix, String.Empty))
+            try
             {
-                string sUnixEpoch = Genesis.UnixCrypt.GetUnixEpoch(dr["CreateDate"] == null ? new DateTime(2000, 1, 1) : DateTime.Parse(dr["CreateDate"].ToString()));
-                string sUnixCrypt = Genesis.Ciphers.DpapiEncryptToHexString(Genesis.UnixCrypt.crypt(sUnixEpoch, this.tbPassword.Text));
-                string commandTextNewTwo = GwDatabase.Procedures.Modules.Security.Users.User.UpdateUnixpassByName(this.tbUserName.Text, sUnixCrypt);
-                this.mainForm.ServiceExecuteNonQueryNew(commandTextNewTwo);
+                dr.Read();
+                string existUnix = dr["UnixPass"].ToString();
+                if (GWCommon.StringCompare(existUnix, String.Empty))
+                {
+                    string sUnixEpoch = Genesis.UnixCrypt.GetUnixEpoch(dr["CreateDate"] == DBNull.Value ? new DateTime(2000, 1, 1) : DateTime.Parse(dr["CreateDate"].ToString()));
+                    string sUnixCrypt = Genesis.Ciphers.DpapiEncryptToHexString(Genesis.UnixCrypt.crypt(sUnixEpoch, this.tbPassword.Text));
+                    string commandTextNewTwo = GwDatabase.Procedures.Modules.Security.Users.User.UpdateUnixpassByName(this.tbUserName.Text, sUnixCrypt);
+                    this.mainForm.ServiceExecuteNonQueryNew(commandTextNewTwo);
+                }
             }
-
-            dr.Close();
+            finally
+            {
+                dr.Close();
+            }
         }
 
         private bool ValidImpersonation(ref string error)

@@ -88,6 +88,22 @@ namespace GenWatchHelper.Tests
         }
 
         [Fact]
+        public void AUserWithoutACreationDateIsLoggedInAndHisPasswordStored()
+        {
+            Ui.WithDatabase(() =>
+            {
+                Database.ExecuteNonQuery("INSERT INTO [Modules.Security.Users] (UserName, Role, UnixPass, CreateDate) VALUES ('Admin', 'Administrator', '', NULL)");
+                List<string> texts;
+                string log;
+                AppMain main = AcceptedSession();
+                Assert.Equal(DialogResult.Yes, LogIn(main, "localhost", "Admin", "admin", out texts, out log).DialogResult);
+                Assert.Equal(AppMain.LoginStates.Accepted, main.LoginState);
+                Assert.Empty(texts);
+                Assert.NotEqual(string.Empty, Convert.ToString(Database.ExecuteScalar("SELECT UnixPass FROM [Modules.Security.Users] WHERE UserName = 'Admin'")));
+            });
+        }
+
+        [Fact]
         public void LoginIsRefusedForAnUnknownUserAWrongPasswordAndAMissingHostName()
         {
             Ui.WithDatabase(() =>
