@@ -139,6 +139,7 @@ namespace GenWatchHelper.Forms
 					SqlDataReader sqlReader = GenWatchHelper.Database.ExecuteReader(sqlcmd);
 					if (sqlReader == null)
 					{
+						this.Cursor = Cursors.Default;
 						return;
 					}
 					tblList.Load(sqlReader);
@@ -450,6 +451,7 @@ namespace GenWatchHelper.Forms
             this.lvList.View = System.Windows.Forms.View.Details;
             this.lvList.ItemCheck += new ItemCheckEventHandler(this.ListView_ItemCheck);
             this.lvList.ItemChecked += new ItemCheckedEventHandler(this.ListView_ItemChecked);
+            this.lvList.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.lvList_ColumnClick);
             // 
             // colLocation
             // 

@@ -196,6 +196,7 @@ namespace GenWatchHelper.Forms
             this.lvList.View = System.Windows.Forms.View.Details;
             this.lvList.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.ListView_ItemCheck);
             this.lvList.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.ListView_ItemChecked);
+            this.lvList.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.lvList_ColumnClick);
             // 
             // colSiteId
             // 
