@@ -95,9 +95,10 @@ namespace GenWatchScreens
             this.Controls.Add(menu);
             this.MainMenuStrip = menu;
             this.notifications.socketq = new Genesis.Collections.ThreadQueue();
-            // The SNMP agents come from a GenGET database: the one on the stand-in.
+            // The SNMP agents and the unit history come from the database chosen here: the GenWatch database on
+            // the stand-in, which also holds the SNMP agents table of a GenGET database.
             GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.GenGETServerName, databaseServer);
-            GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.GenGETInstance, "GenGET");
+            GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.GenGETInstance, Database.GenWatchDatabaseName);
             // Unit History logs in to it as the GUI's user: the login and password of this program's own connection.
             GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.LastLoginName, user);
             GwSecurity.GuiPassword = password;
@@ -128,10 +129,8 @@ namespace GenWatchScreens
         {
             string folder = AppDomain.CurrentDomain.BaseDirectory;
             Database.ExecuteNonQuery(File.ReadAllText(Path.Combine(folder, "GW.sql")));
-            var genGet = Database.GetSqlAuthConnectionStringBuilder(Database.ServerName, "GenGET", Database.UserName, Database.Password, false, false).ToString();
-            Genesis.SQLCore.ExecuteNonQuery(File.ReadAllText(Path.Combine(folder, "GenGET.sql")) +
-                "INSERT INTO SnmpAgents (Address, Name) VALUES ('127.0.0.1', 'Site 5 router'); INSERT INTO SnmpAgents (Address, Name) VALUES ('127.0.0.2', 'Site 6 router');",
-                CommandType.Text, genGet);
+            Database.ExecuteNonQuery(File.ReadAllText(Path.Combine(folder, "GenGET.sql")) +
+                "INSERT INTO SnmpAgents (Address, Name) VALUES ('127.0.0.1', 'Site 5 router'); INSERT INTO SnmpAgents (Address, Name) VALUES ('127.0.0.2', 'Site 6 router');");
             Database.ExecuteNonQuery(@"
                 INSERT INTO [Modules.Security.Users] (UserName, Role, UnixPass, CreateDate) VALUES ('Admin', 'Administrator', '', '2020-01-01');
                 INSERT INTO [Modules.Security.Users] (UserName, Role, UnixPass, CreateDate) VALUES ('Dispatcher', 'Operator', '', '2020-01-01');

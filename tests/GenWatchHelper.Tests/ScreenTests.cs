@@ -397,6 +397,50 @@ namespace GenWatchHelper.Tests
         }
 
         [Fact]
+        public void HistoryOfAChosenGenWatchDatabaseIsReadFromThatServer()
+        {
+            Ui.WithDatabase(() =>
+            {
+                string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "gw-history-" + Guid.NewGuid().ToString("N"));
+                var other = new SqlServerStandIn.SqlServer(folder);
+                other.Start(0);
+                string[] kept = { GenWatchSettings.GetSetting(GenWatchSettings.GenWatchSetting.GenGETServerName), GenWatchSettings.GetSetting(GenWatchSettings.GenWatchSetting.GenGETInstance),
+                    GenWatchSettings.GetSetting(GenWatchSettings.GenWatchSetting.LastLoginName) };
+                try
+                {
+                    string main = Database.ServerName;
+                    Database.ServerName = "127.0.0.1," + other.Port;
+                    Database.ExecuteNonQuery(System.IO.File.ReadAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GW.sql")));
+                    Database.ExecuteNonQuery(@"INSERT INTO ARC_Calls_ReportView (WacnId, SystemId, ZoneId, SiteId, Unit, TargetUnit, TG_DisplayID, ActivityType, StartDT, EndDT)
+                        VALUES ('BEE00', '1A2', 1, 3, 2001, 0, '100', 'Group Call', '2026-03-01 09:00:00.000', '2026-03-01 09:00:05.000')");
+                    Database.ServerName = main;
+                    GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.GenGETServerName, "127.0.0.1," + other.Port);
+                    GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.GenGETInstance, "GW");
+                    GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.LastLoginName, "Admin"); // the history signs in to the chosen server as the last user
+                    var history = new frmHistory("BEE00", "1A2", 2001, "2001", "Medic 1", new GlobalSettings());
+                    List<string> texts = Ui.Run(() => history.ShowDialog(), onWindow: w => { if (w == history) Ui.WhenEnabled(history, () =>
+                    {
+                        Ui.Find<DateTimePicker>(history, "dtFrom").Value = new DateTime(2026, 3, 1, 8, 0, 0);
+                        Ui.Find<DateTimePicker>(history, "dtTo").Value = new DateTime(2026, 3, 1, 20, 0, 0);
+                        Ui.Find<Button>(history, "btnRefresh").PerformClick();
+                        history.Close();
+                    }); });
+                    Assert.Empty(texts);
+                    Assert.Equal("1 record(s) found.", Ui.Find<Label>(history, "lblProgress").Text);
+                    history.Dispose();
+                }
+                finally
+                {
+                    GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.GenGETServerName, kept[0]);
+                    GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.GenGETInstance, kept[1]);
+                    GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.LastLoginName, kept[2]);
+                    other.Stop();
+                    try { System.IO.Directory.Delete(folder, true); } catch (System.IO.IOException) { }
+                }
+            });
+        }
+
+        [Fact]
         public void HistoryWithTheRangeReversedAsksBeforeSearchingAndCancelStopsIt()
         {
             Ui.WithDatabase(() =>

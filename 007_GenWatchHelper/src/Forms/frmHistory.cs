@@ -171,7 +171,7 @@ namespace GenWatchHelper.Forms {
       //Else it is a base GW DB, so execute the correct query
       else {
        try {
-        Database.ExecuteDataSet(GetGWHistoryQuery(), ref ds, "T1");
+        Database.ExecuteDataSet(serverName, dbName, GetGWHistoryQuery(), ref ds, "T1");
        }
        catch (System.Data.SqlClient.SqlException err) {
         warning = err.Message;
