@@ -376,21 +376,21 @@ namespace GenWatchHelper.Forms
 							else
 								siteNode = (TreeNode)registeredNodes["SYSTEM " + keyVals[0] + " " + keyVals[1]];
 
-							if (!registeredNodes.Contains(AppBranding.ZoneName.ToUpper() + " " + parseString[2]))
+							if (!registeredNodes.Contains(AppBranding.ZoneName.ToUpper() + " " + keyVals[0] + " " + keyVals[1] + " " + parseString[2]))
 							{
 								zoneNode = siteNode.Nodes.Add(AppBranding.ZoneName.ToUpper() + " " + parseString[2]);
-								registeredNodes.Add(AppBranding.ZoneName.ToUpper() + " " + parseString[2], zoneNode);
+								registeredNodes.Add(AppBranding.ZoneName.ToUpper() + " " + keyVals[0] + " " + keyVals[1] + " " + parseString[2], zoneNode);
 							}
 							else
-								zoneNode = (TreeNode)registeredNodes[AppBranding.ZoneName.ToUpper() + " " + parseString[2]];
+								zoneNode = (TreeNode)registeredNodes[AppBranding.ZoneName.ToUpper() + " " + keyVals[0] + " " + keyVals[1] + " " + parseString[2]];
 
-							if (!registeredNodes.Contains("SITE " + parseString[3]))
+							if (!registeredNodes.Contains("SITE " + keyVals[0] + " " + keyVals[1] + " " + parseString[2] + " " + parseString[3]))
 							{
 								wanIdNode = zoneNode.Nodes.Add("SITE " + parseString[3]);
-								registeredNodes.Add("SITE " + parseString[3], wanIdNode);
+								registeredNodes.Add("SITE " + keyVals[0] + " " + keyVals[1] + " " + parseString[2] + " " + parseString[3], wanIdNode);
 							}
 							else
-								wanIdNode = (TreeNode)registeredNodes["SITE " + parseString[3]];
+								wanIdNode = (TreeNode)registeredNodes["SITE " + keyVals[0] + " " + keyVals[1] + " " + parseString[2] + " " + parseString[3]];
 						}// for zones
 
 
