@@ -49,6 +49,30 @@ namespace GenWatchHelper.Tests
         }
 
         [Fact]
+        public void SiteSelectorGivenTheSitesAsATableWithZoneZeroListsThoseOfAnyZoneWhoseAliasMatchesLessTheExcluded()
+        {
+            Ui.WithDatabase(() =>
+            {
+                var sites = new System.Data.DataTable();
+                sites.Columns.Add("WacnId", typeof(string));
+                sites.Columns.Add("SystemId", typeof(string));
+                sites.Columns.Add("ZoneId", typeof(int));
+                sites.Columns.Add("Uniq", typeof(int));
+                sites.Columns.Add("ID", typeof(int));
+                sites.Columns.Add("Alias", typeof(string));
+                sites.Rows.Add("BEE00", "1A2", 1, 1, 5, "Hilltop");
+                sites.Rows.Add("BEE00", "1A2", 2, 2, 6, "Treetop");
+                sites.Rows.Add("BEE00", "1A2", 2, 3, 7, "Rooftop");
+                sites.Rows.Add("BEE00", "1A2", 2, 4, 8, "Harbor");
+                GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.SiteSelector, "[VALUE SEPERATOR]top");
+                var excluded = new ArrayList { new SiteObject { WacnId = "BEE00", SystemId = "1A2", ZoneId = 2, Id = 7 } };
+                var selector = new frmSiteSelector(new GwSecurity("Dispatcher", "GW_Example", string.Empty), 5, "BEE00", "1A2", 0, excluded, sites, new GlobalSettings());
+                Assert.Equal(new[] { "Hilltop", "Treetop" }, ListAndPick(selector, () => Aliases(Ui.Find<ListView>(selector, "lvList"))));
+                selector.Dispose();
+            });
+        }
+
+        [Fact]
         public void SubsiteSelectorListsTheSubsitesOfTheUsersSite()
         {
             Ui.WithDatabase(() =>

@@ -167,7 +167,7 @@ namespace GenWatchHelper.Forms
             DataTable dt = new DataTable();
             
             // execute query and return data
-            if (!FillDataTable(ref dt)) { return; }
+            if (!FillDataTable(ref dt)) { Cursor = Cursors.Default; return; }
 
             lvList.BeginUpdate();
             lvList.Items.Clear();
@@ -261,12 +261,21 @@ namespace GenWatchHelper.Forms
             if (tblResSites != null)
             {
                 // select the supplied sites matching the WACN, system and zone
-                DataRow[] rows = tblResSites.Select("WacnId = '" + EscapeFilterValue(WacnId) + "' AND SystemId = '" + EscapeFilterValue(SystemId) + "' AND ZoneId = " + ZoneId);
+                string filter = string.Empty;
+                if (!string.IsNullOrEmpty(WacnId)) { filter = "WacnId = '" + EscapeFilterValue(WacnId) + "'"; }
+                if (!string.IsNullOrEmpty(SystemId)) { filter += (filter.Length > 0 ? " AND " : "") + "SystemId = '" + EscapeFilterValue(SystemId) + "'"; }
+                if (ZoneId != 0) { filter += (filter.Length > 0 ? " AND " : "") + "ZoneId = " + ZoneId; }
+                if (txtId.Text.Length > 0) { filter += (filter.Length > 0 ? " AND " : "") + "Convert(ID, 'System.String') LIKE '%" + EscapeLikeValue(txtId.Text) + "%'"; }
+                if (txtAlias.Text.Length > 0) { filter += (filter.Length > 0 ? " AND " : "") + "Alias LIKE '%" + EscapeLikeValue(txtAlias.Text) + "%'"; }
+                DataRow[] rows = tblResSites.Select(filter);
+                string[] excludedList = ExcludedSites == null ? new string[0] : BuildExcludedResourceClause();
 
                 if (dt.Columns.Count == 0) { dt = tblResSites.Clone(); }
 
                 for (int i = 0; i < rows.Length; i++)
                 {
+                    string key = Convert.ToString(rows[i]["WacnId"]) + "-|-" + Convert.ToString(rows[i]["SystemId"]) + "-|-" + Convert.ToInt32(rows[i]["ZoneId"]) + "-|-" + Convert.ToInt32(rows[i]["ID"]);
+                    if (Array.IndexOf(excludedList, key) >= 0) { continue; }
                     dt.ImportRow(rows[i]);
                 }
             }
@@ -292,6 +301,20 @@ namespace GenWatchHelper.Forms
         private static string EscapeFilterValue(string value)
         {
             return value == null ? string.Empty : value.Replace("'", "''");
+        }
+
+        /// <summary>
+        /// Escapes a value for use inside a quoted LIKE pattern of a DataTable filter expression.
+        /// </summary>
+        private static string EscapeLikeValue(string value)
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            foreach (char c in EscapeFilterValue(value))
+            {
+                if (c == '*' || c == '%' || c == '[' || c == ']') { sb.Append('[').Append(c).Append(']'); }
+                else { sb.Append(c); }
+            }
+            return sb.ToString();
         }
 
         #region User Events
@@ -646,6 +669,7 @@ namespace GenWatchHelper.Forms
             this.lvList.View = System.Windows.Forms.View.Details;
             this.lvList.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.ListView_ItemCheck);
             this.lvList.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.ListView_ItemChecked);
+            this.lvList.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.lvList_ColumnClick);
             // 
             // colID
             // 
