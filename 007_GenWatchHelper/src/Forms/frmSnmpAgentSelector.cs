@@ -162,7 +162,16 @@ namespace GenWatchHelper.Forms
 		{
 		    if( this.tblResSnmpAgencts != null )
 		    {
-		        DataRow[] dr = this.tblResSnmpAgencts.Select();
+		        string filter = "";
+		        if (this.txtAddress.Text.Length > 0)
+		        {
+		            filter = "Convert(Address, 'System.String') LIKE '%" + EscapeLikeValue(this.txtAddress.Text) + "%'";
+		        }
+		        if (this.txtName.Text.Length > 0)
+		        {
+		            filter += (filter.Length > 0 ? " AND " : "") + "Convert(Name, 'System.String') LIKE '%" + EscapeLikeValue(this.txtName.Text) + "%'";
+		        }
+		        DataRow[] dr = this.tblResSnmpAgencts.Select(filter);
 		        dt = this.tblResSnmpAgencts.Clone();
 		        for (int i = 0; i < dr.Length; i++)
 		        {
@@ -207,6 +216,27 @@ namespace GenWatchHelper.Forms
 		    }
 
 		    return true;
+		}
+
+		private static string EscapeLikeValue( string value )
+		{
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
+			foreach( char c in value )
+			{
+				if( c == '*' || c == '%' || c == '[' || c == ']' )
+				{
+					sb.Append( '[' ).Append( c ).Append( ']' );
+				}
+				else if( c == '\'' )
+				{
+					sb.Append( "''" );
+				}
+				else
+				{
+					sb.Append( c );
+				}
+			}
+			return sb.ToString();
 		}
 
 		private void SortListView( int columnIndex )
@@ -562,6 +592,7 @@ namespace GenWatchHelper.Forms
 			this.lvList.View = System.Windows.Forms.View.Details;
 			this.lvList.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.ListView_ItemCheck);
 			this.lvList.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.ListView_ItemChecked);
+			this.lvList.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.lvList_ColumnClick);
 			// 
 			// colAddress
 			// 
