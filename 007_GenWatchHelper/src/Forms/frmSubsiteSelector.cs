@@ -131,6 +131,7 @@ namespace GenWatchHelper.Forms
 
             if (!this.FillDataTable(ref dt))
             {
+                this.Cursor = Cursors.Default;
                 return;
             }
 
