@@ -92,12 +92,12 @@ namespace GenWatchHelper.Forms
         }
 
         /// <summary>
-        /// Refuses a check that would go past MaxSelection.
+        /// Refuses a check that would go past MaxSelection (-1: no limit).
         /// </summary>
         protected virtual void ListView_ItemCheck(object sender, ItemCheckEventArgs e)
         {
             if (e.NewValue == CheckState.Checked && e.CurrentValue != CheckState.Checked &&
-                this.GetSelectedCount() >= this.MaxSelection)
+                this.MaxSelection >= 0 && this.GetSelectedCount() >= this.MaxSelection)
             {
                 e.NewValue = e.CurrentValue;
                 this.lblSelected.ForeColor = AppFormBranding.GetBrand().LabelAttentionTextColor;
@@ -108,7 +108,7 @@ namespace GenWatchHelper.Forms
         {
             // A check past MaxSelection that got through (Mono does not always keep ItemCheck's
             // NewValue) is taken back here.
-            if (e.Item.Checked && this.GetSelectedCount() > this.MaxSelection)
+            if (e.Item.Checked && this.MaxSelection >= 0 && this.GetSelectedCount() > this.MaxSelection)
             {
                 e.Item.Checked = false;
                 this.lblSelected.ForeColor = AppFormBranding.GetBrand().LabelAttentionTextColor;

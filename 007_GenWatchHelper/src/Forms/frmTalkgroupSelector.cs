@@ -484,7 +484,7 @@ namespace GenWatchHelper.Forms
             {
                 lvList.Items[i].Checked = checkedState;
 
-                if (GetSelectedCount() > MaxSelection)
+                if (checkedState && MaxSelection >= 0 && GetSelectedCount() >= MaxSelection)
                 {
                     i = lvList.Items.Count;
                 }
