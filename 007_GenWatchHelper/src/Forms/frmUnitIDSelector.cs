@@ -721,7 +721,7 @@ namespace GenWatchHelper.Forms
                     grid[grid.Columns["DisplaySecurityType"].Index, i].Value = GWEnumerations.RESOURCE_SecurityTypes_GetDisplayValue((GWEnumerations.RESOURCE_SecurityTypes)(int)grid[grid.Columns["SecurityType"].Index, i].Value);
 
                     // Don't trust th Display column to be filled for the particular row
-                    if (!string.IsNullOrEmpty((string)grid[grid.Columns["WacnId"].Index, i].Value) && !string.IsNullOrEmpty((string)grid[grid.Columns["SystemId"].Index, i].Value))
+                    if (!string.IsNullOrEmpty(grid[grid.Columns["WacnId"].Index, i].Value as string) && !string.IsNullOrEmpty(grid[grid.Columns["SystemId"].Index, i].Value as string))
                     {
                         grid[grid.Columns["DisplayWACNSystem"].Index, i].Value = (string)grid[grid.Columns["WacnId"].Index, i].Value + ":" +
                                                                                 GWCommon.GetFormattedSystemId(
@@ -732,8 +732,8 @@ namespace GenWatchHelper.Forms
                     }
                     if (grid.Columns["Location"] != null && grid.Columns["Agency"] != null)
                     {
-                        if (!string.IsNullOrEmpty((string)grid[grid.Columns["Location"].Index, i].Value) &&
-                            !string.IsNullOrEmpty((string)grid[grid.Columns["Agency"].Index, i].Value))
+                        if (!string.IsNullOrEmpty(grid[grid.Columns["Location"].Index, i].Value as string) &&
+                            !string.IsNullOrEmpty(grid[grid.Columns["Agency"].Index, i].Value as string))
                         grid[grid.Columns["DisplayLocationAgency"].Index, i].Value =
                             (string)grid[grid.Columns["Location"].Index, i].Value + ":" +
                             (string)grid[grid.Columns["Agency"].Index, i].Value;
@@ -835,7 +835,8 @@ namespace GenWatchHelper.Forms
         {
             WacnId = pWacnId;
             SystemId = pSystemID;
-            lblSystemIdValue.Text = GWCommon.GetFormattedSystemId(pSystemID, globalSettings.SystemidFormat);
+            lblSystemIdValue.Text = (string.IsNullOrEmpty(WacnId) ? "Any" : WacnId) + ":" +
+                (string.IsNullOrEmpty(SystemId) ? "Any" : GWCommon.GetFormattedSystemId(SystemId, globalSettings.SystemidFormat));
         }
 
         private void LoadAgencies(ref ComboBox cb)
