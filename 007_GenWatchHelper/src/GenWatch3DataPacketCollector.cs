@@ -82,6 +82,24 @@ namespace GenWatchHelper
                     }
                 }
             }
+
+            if (block == null)
+            {
+                block = new PacketProcessorDataBlock();
+            }
+            while (this.PacketsToCollector.WaitforCount(20) > 0)
+            {
+                block.Data.Add(this.PacketsToCollector.Dequeue() as GenWatch3DataPacket);
+            }
+            if (block.Data.Count > 0)
+            {
+                WriteDataBlock(block);
+                while (block.Data.Count > 0)
+                {
+                    block.Data[0].Decrement();
+                    block.Data.RemoveAt(0);
+                }
+            }
         }
 
         private void WriteDataBlock(PacketProcessorDataBlock block)

@@ -2,10 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using Genesis.Collections;
 using GenWatchHelper;
+using GenWatchHelper.Net;
 using GenWatchPacketClasses;
 using Xunit;
 
@@ -99,6 +103,58 @@ namespace GenWatchHelper.Tests
                 playback.Stop();
                 collector.Stop();
                 if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void Collector_WritesThePartlyFilledBlockWhenStopped()
+        {
+            string subPath = "test-" + Guid.NewGuid().ToString("N");
+            var collector = new GenWatch3DataPacketCollector(subPath, 3);
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Genesis", "GenWatch3", "GenWatch3DataPacketCollectorBlocks", subPath);
+            try
+            {
+                collector.Start();
+                double t0 = new DateTime(2026, 1, 1, 12, 0, 0).ToOADate();
+                for (int i = 1; i <= 2; i++) collector.CollectPacket(Packet(i, t0 + i / 86400000.0));
+                collector.Stop();
+
+                string[] files = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.GW3Block") : new string[0];
+                Assert.Single(files);
+                using (FileStream stream = File.OpenRead(files[0]))
+                    Assert.Equal(2, ((PacketProcessorDataBlock)new BinaryFormatter().Deserialize(stream)).Data.Count);
+            }
+            finally
+            {
+                collector.Stop();
+                if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void GwClient_StartedAgainAfterStopReceivesWhatThePeerSends()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var client = new GwClient(GwClient.DataTypes.Text);
+            try
+            {
+                client.Connect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
+                using (Socket peer = listener.AcceptSocket())
+                using (var stream = new NetworkStream(peer))
+                {
+                    client.Start();
+                    client.Stop();
+                    client.Start();
+                    new BinaryFormatter().Serialize(stream, "hello");
+
+                    Assert.Equal(new List<object> { "hello" }, Drain(client.PacketsReceived, 1, 5000));
+                }
+            }
+            finally
+            {
+                client.Close();
+                listener.Stop();
             }
         }
     }
