@@ -117,11 +117,17 @@ namespace GenWatchHelper
 
                 foreach (FileInfo file in files)
                 {
-                    using (FileStream fileStream = File.OpenRead(file.FullName))
+                    try
                     {
-                        BinaryFormatter serializer = new BinaryFormatter();
-                        PacketProcessorDataBlock block = (PacketProcessorDataBlock)serializer.Deserialize(fileStream);
-                        this.BlocksToPlayback.Enqueue(block);
+                        using (FileStream fileStream = File.OpenRead(file.FullName))
+                        {
+                            BinaryFormatter serializer = new BinaryFormatter();
+                            PacketProcessorDataBlock block = (PacketProcessorDataBlock)serializer.Deserialize(fileStream);
+                            this.BlocksToPlayback.Enqueue(block);
+                        }
+                    }
+                    catch (Exception)
+                    {
                     }
                 }
             }
