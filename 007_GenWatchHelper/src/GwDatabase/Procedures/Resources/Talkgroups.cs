@@ -167,7 +167,7 @@ namespace GenWatchHelper.GwDatabase.Procedures.Resources {
 			stm.Params.Add(new Genesis.Database.DbParam("@agencyUniq", agencyUniq, System.Data.SqlDbType.Int));
 			stm.Params.Add(new Genesis.Database.DbParam("@alias", alias, System.Data.SqlDbType.VarChar, 200));
 			stm.Params.Add(new Genesis.Database.DbParam("@band", band, System.Data.SqlDbType.Int));
-			stm.Params.Add(new Genesis.Database.DbParam("@cadiAlias", cadiAlias, System.Data.SqlDbType.VarChar, 8));
+			stm.Params.Add(new Genesis.Database.DbParam("@cadiAlias", cadiAlias, System.Data.SqlDbType.VarChar, 12));
 			stm.Params.Add(new Genesis.Database.DbParam("@displayId", displayId, System.Data.SqlDbType.VarChar, 20));
 			stm.Params.Add(new Genesis.Database.DbParam("@emergencyAckByType", emergencyAckByType, System.Data.SqlDbType.Int));
 			stm.Params.Add(new Genesis.Database.DbParam("@homeRfss", homeRfss, System.Data.SqlDbType.Int));
