@@ -192,7 +192,7 @@ namespace GenWatchHelper.GwDatabase.Views.Modules.Halcyon
 
             SELECT  
             @OverallStatus = (CASE WHEN Type NOT IN (@EA,@CM,@STATUS,@MESSAGE) THEN   
-            //To Do:  BEGIN: Remove this when TaskAction table is removed
+            --To Do:  BEGIN: Remove this when TaskAction table is removed
                  (SELECT   
                     TOP 1 (SELECT TOP 1   
                 	        TA.ActionType     
@@ -252,7 +252,7 @@ namespace GenWatchHelper.GwDatabase.Views.Modules.Halcyon
             , C.GUID    
             , C.WacnId    
             , C.SystemId    
-             , (SELECT RES_Systems.IdFormatOption FROM RES_Systems (NoLock) WHERE RES_Systems.[ID] = C.SystemId) as IdFormatOption 
+             , (SELECT RES_Systems_Full.IdFormatOption FROM RES_Systems_Full (NoLock) WHERE RES_Systems_Full.WacnId = C.WacnId AND RES_Systems_Full.[ID] = C.SystemId) as IdFormatOption 
             , C.ZoneId    
             , C.SiteId    
             , C.Type    
@@ -330,7 +330,7 @@ namespace GenWatchHelper.GwDatabase.Views.Modules.Halcyon
                      TG.WacnId = C.WacnId AND TG.SystemId = C.SystemId   
                      AND TG.Id = C.TalkgroupId    
                  LEFT JOIN RES_Channels as CH (nolock) ON    
-                     CH.SiteUniq = (SELECT Uniq FROM RES_Sites (nolock) WHERE Id = C.SiteId AND ZoneUniq = (SELECT Uniq FROM RES_Zones (nolock) WHERE Id = C.ZoneId AND SystemUniq = (SELECT Uniq FROM RES_Systems (nolock) WHERE Id = C.SystemId)))   
+                     CH.SiteUniq = (SELECT Uniq FROM RES_Sites (nolock) WHERE Id = C.SiteId AND ZoneUniq = (SELECT Uniq FROM RES_Zones (nolock) WHERE Id = C.ZoneId AND SystemUniq = (SELECT Uniq FROM RES_Systems_Full (nolock) WHERE C.WacnId = RES_Systems_Full.WacnId AND C.SystemId = RES_Systems_Full.Id)))   
                      AND CH.ChannelKey = C.FailsoftChannelKey
             WHERE   
                  C.Uniq = @Uniq  ";
