@@ -252,7 +252,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
 							LEFT OUTER JOIN
 							    dbo.RES_Channels_Full as rcf WITH (nolock) ON 
                                     rcf.SiteUniq = dbo.RES_Sites.Uniq AND 
-							        aacs.Frequency = rcf.RxFrequency 								
+							        aacs.Frequency IN (rcf.RxFrequency, rcf.Frequency) 								
 						),
                         Channels AS
 						(
