@@ -1244,7 +1244,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
                         Sum(Case when(ARC_Calls_ReportViewResources.RadioData = 1) then (Datediff(millisecond, dbo.InlineMaxDate(ARC_Calls_ReportViewResources.startdt, ThisQueryTempTimeTable.sdt), dbo.InlineMinDate(ARC_Calls_ReportViewResources.enddt, ThisQueryTempTimeTable.edt)) * cast([FDMA Multiplier] as decimal)) else 0 end/1000.0) as 'DataTotal',		  
                         Sum(Case when(ARC_Calls_ReportViewResources.RadioData = 1 and StartDT between sdt and edt) then 1 else 0 end) as 'DataCount',		 	  
                         Sum(Case when (ARC_Calls_ReportViewResources.Interconnect = 1 and RadioData = 0) then (Datediff(millisecond, dbo.InlineMaxDate(ARC_Calls_ReportViewResources.startdt, ThisQueryTempTimeTable.sdt), dbo.InlineMinDate(ARC_Calls_ReportViewResources.enddt, ThisQueryTempTimeTable.edt)) * cast([FDMA Multiplier] as decimal)) else 0 end/1000.0) as 'PhoneTotal',		  
-                        Sum(Case when (ARC_Calls_ReportViewResources.Interconnect = 1 and StartDT between sdt and edt) then 1 else 0 end) as 'PhoneCount',		 	  
+                        Sum(Case when (ARC_Calls_ReportViewResources.Interconnect = 1 and RadioData = 0 and StartDT between sdt and edt) then 1 else 0 end) as 'PhoneCount',		 	  
                         Sum((Datediff(millisecond, dbo.InlineMaxDate(ARC_Calls_ReportViewResources.startdt, ThisQueryTempTimeTable.sdt), dbo.InlineMinDate(ARC_Calls_ReportViewResources.enddt, ThisQueryTempTimeTable.edt)) * cast([FDMA Multiplier] as decimal))/1000.0) as 'ChannelTotal', 
                         Sum(Case when (StartDT between sdt and edt) then 1 else 0 end) as 'ChannelCallCount' 
                     from 
@@ -1812,7 +1812,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
                         Sum(Case when(ARC_Calls_ReportViewResources.RadioData = 1) then (Datediff(millisecond, dbo.InlineMaxDate(ARC_Calls_ReportViewResources.startdt, ThisQueryTempTimeTable.sdt), dbo.InlineMinDate(ARC_Calls_ReportViewResources.enddt, ThisQueryTempTimeTable.edt)) * cast([FDMA Multiplier] as decimal)) else 0 end/1000.0) as 'DataTotal',		  
                         Sum(Case when(ARC_Calls_ReportViewResources.RadioData = 1 and StartDT between sdt and edt) then 1 else 0 end) as 'DataCount',		 	  
                         Sum(Case when (ARC_Calls_ReportViewResources.Interconnect = 1 and RadioData = 0) then (Datediff(millisecond, dbo.InlineMaxDate(ARC_Calls_ReportViewResources.startdt, ThisQueryTempTimeTable.sdt), dbo.InlineMinDate(ARC_Calls_ReportViewResources.enddt, ThisQueryTempTimeTable.edt)) * cast([FDMA Multiplier] as decimal)) else 0 end/1000.0) as 'PhoneTotal',		  
-                        Sum(Case when (ARC_Calls_ReportViewResources.Interconnect = 1 and StartDT between sdt and edt) then 1 else 0 end) as 'PhoneCount',		 	  
+                        Sum(Case when (ARC_Calls_ReportViewResources.Interconnect = 1 and RadioData = 0 and StartDT between sdt and edt) then 1 else 0 end) as 'PhoneCount',		 	  
                         Sum((Datediff(millisecond, dbo.InlineMaxDate(ARC_Calls_ReportViewResources.startdt, ThisQueryTempTimeTable.sdt), dbo.InlineMinDate(ARC_Calls_ReportViewResources.enddt, ThisQueryTempTimeTable.edt)) * cast([FDMA Multiplier] as decimal))/1000.0) as 'ChannelTotal', 
                         Sum(Case when (StartDT between sdt and edt) then 1 else 0 end) as 'ChannelCallCount' 
                     from 
