@@ -256,6 +256,42 @@ namespace GenWatchHelper.Tests
         }
 
         [Fact]
+        public void ChannelUsage_PerIntervalFilteredFindsTheCallsOfItsListedSlotUnderNumericSystemIds()
+        {
+            WithStandIn(() =>
+            {
+                Database.ExecuteNonQuery(Resources + @";INSERT INTO RES_ChannelSlots_Full (Uniq, ChannelUniq, WacnId, SystemId, ZoneId, SiteId, ChannelKey, Number, Slot, Frequency, Voice, Data, SlotCount)
+                    VALUES (7, 7, 'BEE00', '1A2', 1, 5, 2, 1, 1, 851.0125, 1, 0, 2);
+                    INSERT INTO RPT_TempTimeRanges (Source, Type, sdt, edt) VALUES ('ws-1', -1, '2026-03-01 08:00:00.000', '2026-03-01 08:59:59.997');
+                    INSERT INTO ARC_Calls_ReportViewResources (WacnID, SystemID, ZoneID, SiteID, ChannelKey, Slot, Frequency, [FDMA Multiplier], [Group], Private, Interconnect, RadioData, StartDT, EndDT)
+                    VALUES ('BEE00', '1A2', 1, 5, 2, 1, 851.0125, 1, 1, 0, 0, 0, '2026-03-01 08:10:00.000', '2026-03-01 08:10:12.500')");
+
+                DataTable rows = Read(ChannelUsage.TimeDataQueryFiltered(SystemIdFormats.Numeric, "ws-1", true, true, true, 0, From, To));
+
+                Assert.Equal(1, rows.Rows.Count);
+                Assert.Equal(12.5, Convert.ToDouble(rows.Rows[0]["Slot Time Used"]), 3);
+            });
+        }
+
+        [Fact]
+        public void ChannelUsage_IntervalSummaryCountsAnFdmaChannelsSlotCountOnceInItsUnusedTime()
+        {
+            WithStandIn(() =>
+            {
+                Database.ExecuteNonQuery(@"INSERT INTO RES_ChannelSlots_Full (Uniq, ChannelUniq, WacnId, SystemId, ZoneId, SiteId, ChannelKey, Number, Slot, Frequency, Voice, Data, SlotCount)
+                    VALUES (7, 7, 'BEE00', '1A2', 1, 5, 2, 1, 0, 851.0125, 1, 0, 2);
+                    INSERT INTO RPT_TempTimeRanges (Source, Type, sdt, edt) VALUES ('hours', -1, '2026-03-01 08:00:00.000', '2026-03-01 08:59:59.997');
+                    INSERT INTO ARC_Calls_ReportViewResources (WacnID, SystemID, ZoneID, SiteID, ChannelKey, [Channel Position], Slot, Frequency, [FDMA Multiplier], [Group], Private, Interconnect, RadioData, StartDT, EndDT)
+                    VALUES ('BEE00', '1A2', 1, 5, 2, 1, 0, 851.0125, 1, 1, 0, 0, 0, '2026-03-01 08:10:00.000', '2026-03-01 08:10:12.500')");
+
+                DataTable rows = Read(ChannelUsage.TimeSummaryQuery(SystemIdFormats.Numeric, "hours", true, true, true, 0, From, To));
+
+                Assert.Equal(1, rows.Rows.Count);
+                Assert.Equal(7187.492, Convert.ToDouble(rows.Rows[0]["Unused Time"]), 3); // two slots for 3599.996 s, less the call
+            });
+        }
+
+        [Fact]
         public void GradeOfService_CountsABusyAtLeastTheUnacceptableTimeAgainstTheActiveCalls()
         {
             WithStandIn(() =>
@@ -302,6 +338,23 @@ namespace GenWatchHelper.Tests
                 Assert.Equal(100, Convert.ToInt32(rows.Rows[0]["Group"]));
                 Assert.Equal(12.5, Convert.ToDouble(rows.Rows[0]["Group Time"]), 3);
                 Assert.Equal(5.0, Convert.ToDouble(rows.Rows[0]["Busy Time"]), 3);
+            });
+        }
+
+        [Fact]
+        public void GroupUsageByRadioBySite_AddsUpEqualBusiesOfRadiosWithoutADisplayId()
+        {
+            WithStandIn(() =>
+            {
+                Database.ExecuteNonQuery(@"INSERT INTO ARC_Busies_ReportView (SystemUniq, SystemId, ZoneId, SiteId, SiteUniq, IDUniq, Unit, Talkgroup, GroupAlias, [Group], StartDT, EndDT)
+                    VALUES (1, '1A2', 1, 5, 5, 20, 7001, 100, 'EMS Dispatch', 1, '2026-03-01 08:20:00.000', '2026-03-01 08:20:05.000'),
+                           (1, '1A2', 1, 5, 5, 21, 7002, 100, 'EMS Dispatch', 1, '2026-03-01 08:30:00.000', '2026-03-01 08:30:05.000')");
+
+                DataTable rows = Read(GroupUsageByRadio.GroupUsageByRadioBySiteQuery(SystemIdFormats.Numeric, From, To));
+
+                Assert.Equal(1, rows.Rows.Count);
+                Assert.Equal(2, Convert.ToInt32(rows.Rows[0]["Busy Count"]));
+                Assert.Equal(10.0, Convert.ToDouble(rows.Rows[0]["Busy Time"]), 3);
             });
         }
 

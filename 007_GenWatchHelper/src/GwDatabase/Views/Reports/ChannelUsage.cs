@@ -1947,7 +1947,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
                                     AND ThisQueryTempTimeTable.edt > ARC_Calls_ReportViewResources.StartDT
                                  JOIN Channels c ON
                                      ARC_Calls_ReportViewResources.WacnID = c.WacnID
-                                     AND ARC_Calls_ReportViewResources.SystemID = c.SystemID
+                                     AND CASE WHEN {0} = 0 THEN dbo.HexToInt(ARC_Calls_ReportViewResources.SystemID) ELSE ARC_Calls_ReportViewResources.SystemID END = c.SystemID
                                      AND ARC_Calls_ReportViewResources.ZoneID = c.ZoneID
                                      AND ARC_Calls_ReportViewResources.SiteID = c.SiteID
                                      AND ARC_Calls_ReportViewResources.Slot = c.Slot
@@ -2258,7 +2258,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
                             channeltimedetail.[Frequency Alias],
                             CASE WHEN channeltimedetail.Slot = 0 THEN 'FDMA' ELSE convert(varchar(10), channeltimedetail.Slot) END as 'Slot',
                             sum(channeltimedetail.[Slot Time Used]) as 'Slot Time Used',
-                            sum(channeltimedetail.[Unused Time] * CAST(SlotCount as bigint)) as 'Unused Time'
+                            sum(channeltimedetail.[Unused Time]) as 'Unused Time'
                     FROM (
                                 SELECT
                                         ThisQueryTempTimeTable.sdt as 'Period Beginning',
@@ -2494,7 +2494,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
                             channeltimedetail.[Frequency Alias],
                             CASE WHEN channeltimedetail.Slot = 0 THEN 'FDMA' ELSE convert(varchar(10), channeltimedetail.Slot) END as 'Slot',
                             sum(channeltimedetail.[Slot Time Used]) as 'Slot Time Used',
-                            sum(channeltimedetail.[Unused Time] * CAST(SlotCount as bigint)) as 'Unused Time'
+                            sum(channeltimedetail.[Unused Time]) as 'Unused Time'
                     FROM (
                                 SELECT
                                         ThisQueryTempTimeTable.sdt as 'Period Beginning',
