@@ -105,7 +105,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
                 ID_DisplayID, 
                 ID_Alias, 
                 Unit 
-            UNION 
+            UNION ALL 
             SELECT 
                 SystemId, 
                 Talkgroup = CASE WHEN [Group]=1 THEN Talkgroup ELSE IsNull(ID_DefaultGroup,0) END, 
@@ -286,7 +286,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
                 ID_DisplayID, 
                 ID_Alias, 
                 Unit 
-            UNION 
+            UNION ALL 
             SELECT 
                 SystemId, 
                 Talkgroup = CASE WHEN [Group]=1 THEN Talkgroup ELSE IsNull(ID_DefaultGroup,0) END, 
@@ -448,7 +448,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
                 ID_DisplayID, 
                 ID_Alias, 
                 Unit 
-            UNION 
+            UNION ALL 
             SELECT 
                 SystemId, 
                 Talkgroup = CASE WHEN [Group]=1 THEN Talkgroup ELSE IsNull(ID_DefaultGroup,0) END, 
@@ -595,7 +595,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
                 ID_DisplayID, 
                 ID_Alias, 
                 Unit 
-            UNION 
+            UNION ALL 
             SELECT 
                 SystemId, 
                 Talkgroup = CASE WHEN [Group]=1 THEN Talkgroup ELSE IsNull(ID_DefaultGroup,0) END, 
@@ -761,7 +761,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
                 ID_DisplayID, 
                 ID_Alias, 
                 Unit 
-            UNION 
+            UNION ALL 
             SELECT 
                 SystemId, 
                 ZoneId,
@@ -930,7 +930,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
                 ID_DisplayID, 
                 ID_Alias, 
                 Unit 
-            UNION 
+            UNION ALL 
             SELECT 
                 SystemId, 
                 ZoneId,
@@ -1097,7 +1097,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
                 ID_DisplayID, 
                 ID_Alias, 
                 Unit 
-            UNION 
+            UNION ALL 
             SELECT 
                 SystemId, 
                 ZoneId,
@@ -1255,7 +1255,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
                 ID_DisplayID, 
                 ID_Alias, 
                 Unit 
-            UNION 
+            UNION ALL 
             SELECT 
                 SystemId, 
                 ZoneId,
