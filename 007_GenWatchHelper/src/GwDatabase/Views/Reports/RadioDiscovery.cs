@@ -75,7 +75,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
                 Where 
                      crv.[Group] = 1 
                  And crv.startdt between {0} And {1} 
-                 And sys.Id = {2} 
+                 And crv.SystemID = {2} 
                 Group By 
                      IsNull(loc.Location,''), 
                      IsNull(agy.Agency,''), 
