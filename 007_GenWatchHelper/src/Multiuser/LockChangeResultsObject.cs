@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using System.Globalization;
 
 namespace GenWatchHelper.Multiuser
 {
@@ -61,7 +62,7 @@ namespace GenWatchHelper.Multiuser
             fields.Add("Id", Id);
             fields.Add("User", User);
             fields.Add("Location", Location);
-            fields.Add("ExpirationDT", ExpirationDT.ToOADate().ToString());
+            fields.Add("ExpirationDT", ExpirationDT.ToOADate().ToString(CultureInfo.InvariantCulture));
         }
 
         public void SetFields(NameValueCollection fields)
@@ -71,7 +72,7 @@ namespace GenWatchHelper.Multiuser
             Id = fields["Id"];
             User = fields["User"];
             Location = fields["Location"];
-            ExpirationDT = DateTime.FromOADate(Convert.ToDouble(fields["ExpirationDT"]));
+            ExpirationDT = DateTime.FromOADate(Convert.ToDouble(fields["ExpirationDT"], CultureInfo.InvariantCulture));
         }
 
         public static LockChangeResultsObject CreateFromFields(NameValueCollection fields)
