@@ -228,6 +228,7 @@ namespace GenWatchHelper.Net
             else
             {
                 GWCommon.AbortThread(this.receiveThread, ref this.receiveThreadIsAlive);
+                receiveThread = new Thread(new ThreadStart(receiveExecute));
             }
             // Send
             if (sendThread == null)
@@ -237,6 +238,7 @@ namespace GenWatchHelper.Net
             else
             {
                 GWCommon.AbortThread(this.sendThread, ref this.sendThreadIsAlive);
+                sendThread = new Thread(new ThreadStart(sendExecute));
             }
 
             Client.NoDelay = true;
@@ -331,6 +333,8 @@ namespace GenWatchHelper.Net
                                     if (!string.IsNullOrEmpty(sentData))
                                         guiPacket = new GuiPacketClass();
                                 }
+                                if (guiPacket == null)
+                                    continue;
                                 guiPacket.ImportFromString(sentData);
                                 this.heartBeats = 0;
                                 //save all of the others for later
@@ -419,7 +423,7 @@ namespace GenWatchHelper.Net
 
                                 if (guiPacket.PacketType == GuiPacketClass.GuiPacketTypes.BounceMe)
                                 {
-                                    if (((TimeSpan)(DateTime.Now - timeStart)).Seconds > 1)
+                                    if (((TimeSpan)(DateTime.Now - timeStart)).TotalSeconds > 1)
                                     {
                                         this.heartBeats++;
                                         timeStart = DateTime.Now;
