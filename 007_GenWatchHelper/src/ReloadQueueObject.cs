@@ -494,6 +494,14 @@ namespace GenWatchHelper
                             SiteId = Convert.ToInt32(PropertyStringArray[3]);
                             break;
 
+                        case ResourceType.SNMPSOURCE:
+                            WacnId = PropertyStringArray[0];
+                            SystemId = PropertyStringArray[1];
+                            ZoneId = Convert.ToInt32((PropertyStringArray[2].Length == 0 ? "0" : PropertyStringArray[2]));
+                            SiteId = Convert.ToInt32((PropertyStringArray[3].Length == 0 ? "0" : PropertyStringArray[3]));
+                            Address = PropertyStringArray[4];
+                            break;
+
                         case ResourceType.CHANNEL:
                             WacnId = PropertyStringArray[0];
                             SystemId = PropertyStringArray[1];
