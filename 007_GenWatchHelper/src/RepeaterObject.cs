@@ -535,6 +535,8 @@ namespace GenWatchHelper
                     Status = PeerStatuses.KnockedDown;
                 else if (GWCommon.StringCompare(fields["Status"], "Locked"))
                     Status = PeerStatuses.Locked;
+                else if (GWCommon.StringCompare(fields["Status"], "Disconnected"))
+                    Status = PeerStatuses.Disconnected;
             }
             if (fields["Alarm States"] != null)
             {
