@@ -101,7 +101,7 @@ namespace GenWatchHelper.Reporting
                 for (int i = 0; i < lv.Items.Count; i++)
                 {
                     StringBuilder line = new StringBuilder(string.Empty);
-                    for (int j = 0; j < lv.Items[0].SubItems.Count; j++)
+                    for (int j = 0; j < lv.Items[i].SubItems.Count; j++)
                     {
                         if (j > 0)
                         {
@@ -152,7 +152,7 @@ namespace GenWatchHelper.Reporting
 
             for (int i = 0; i < lv.Items.Count; i++)
             {
-                for (int j = 0; j < lv.Items[0].SubItems.Count; j++)
+                for (int j = 0; j < lv.Items[i].SubItems.Count; j++)
                 {
                     if (j > 0)
                     {
