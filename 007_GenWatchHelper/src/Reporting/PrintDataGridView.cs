@@ -84,9 +84,9 @@ namespace GenWatchHelper.Reporting
 
                             for (int i = 0; i < ColumnCount; i++)
                             {
-                                ColumnWidths[i] = GV.Columns[i].Width;
+                                ColumnWidths[i] = GV.Columns[i].Visible ? GV.Columns[i].Width : 0;
                                 ColumnNames[i] = GV.Columns[i].HeaderText;
-                                countColWidths += GV.Columns[i].Width;
+                                countColWidths += ColumnWidths[i];
                             }
 
                             //if the columns are wider than the page the text will overflow, so ask the user whether to print anyway
@@ -120,9 +120,12 @@ namespace GenWatchHelper.Reporting
 
                             if (printSelected)
                             {
-                                for (int i = 0; i < GV.SelectedRows.Count; i++)
+                                for (int i = 0; i < GV.Rows.Count; i++)
                                 {
-                                    LoadRowIntoPrintDataQueue(GV.SelectedRows[i]);
+                                    if (GV.Rows[i].Selected)
+                                    {
+                                        LoadRowIntoPrintDataQueue(GV.Rows[i]);
+                                    }
                                 }
                             }
                             else
