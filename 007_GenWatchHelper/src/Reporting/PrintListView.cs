@@ -201,6 +201,7 @@ namespace GenWatchHelper.Reporting
             }
             catch (Exception ex)
             {
+                UnGreySelection();
                 GenWatchHelper.Forms.frmMessageBox.ShowDialog("The following error ocurred while attempting to print:\n  " + ex.Message);
             }
         }
