@@ -132,6 +132,9 @@ namespace GenWatchHelper.Resources
         {
             switch (resource)
             {
+                case ResourceTypes.Wacn:
+                    this.keys.WacnId = pKey[0];
+                    break;
                 case ResourceTypes.System:
                 case ResourceTypes.Zone:
                 case ResourceTypes.Site:
