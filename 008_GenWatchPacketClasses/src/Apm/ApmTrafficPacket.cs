@@ -60,6 +60,13 @@ namespace GenWatchPacketClasses.Apm
         //gets the values into the public NameValuePairs
         public override void Decode()
         {
+            if (RawData.Length < 15)
+            {
+                Corrupt = true;
+                CorruptReason = CorruptReasons.InvalidLength;
+                return;
+            }
+
             int packetByteCount = (RawData[2] & 0x0F) << 8;
             packetByteCount = packetByteCount | RawData[3];
 
@@ -114,11 +121,14 @@ namespace GenWatchPacketClasses.Apm
             PowerLevel = integerPart / 10.0d;
 
             //0x0D TRAFFIC PACKET DATA CONT: APM COMBINER INSERTION LOSS
+            if (!(this is ApmRxTrafficPacket))
+            {
             integerPart = (RawData[13] & 0x7F) << 8;
 
           //0x0E TRAFFIC PACKET DATA CONT: dec: 0x0036 = 5.4 dBm 
             integerPart = integerPart | RawData[14];
             CombinerInsertionLoss = integerPart / 10.0d;
+            }
     
             //STATUS: the two bytes before the packet CRC
             integerPart = (RawData[RawData.Length - 6] & 0x7F) << 8;
@@ -160,7 +170,7 @@ namespace GenWatchPacketClasses.Apm
             }
 
             if (result == 0x0202 || result == 0x0303)
-                result = ~result;
+                result = (ushort)~result;
 
             return result;
         }
