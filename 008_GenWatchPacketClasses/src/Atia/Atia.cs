@@ -224,8 +224,8 @@ namespace GenWatchPacketClasses.Atia
     {
         PMStaticDataCall = 0x01,
         QAM25StaticDataCall = 0x02,
-        QAM50StaticDataCall = 0x40,
-        FullRateCapable = 0x80,
+        QAM50StaticDataCall = 0x04,
+        FullRateCapable = 0x08,
         MultislotCapable = 0x10,
         eTetraCapable = 0x20,
         SecondaryControlChannel = 0x40,
