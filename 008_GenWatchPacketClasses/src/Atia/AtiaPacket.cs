@@ -450,7 +450,10 @@ namespace GenWatchPacketClasses.Atia
                 ushort calindex = (ushort)(siteindex + increment);
                 SiteCallCount SCC = new SiteCallCount();
 
-                SCC.Site.Id = GetShort(data, siteindex);
+                if (flex)
+                    SCC.Site.Id = GetShort(data, siteindex);
+                else
+                    SCC.Site.Id = GetSByte(data, siteindex);
 
                 float temp = (float)GetByte(data, calindex);
                 float temp2 = (float)GetByte(data, (ushort)(calindex + 1));
@@ -462,7 +465,10 @@ namespace GenWatchPacketClasses.Atia
         internal static void FillSiteCallCountsFromPairs(ref ushort index, SiteCallCountList sclist, byte[] data, ushort len, bool flex)
         {
             FillSiteCallCountsFromPairs(sclist, data, index, len, flex);
-            index += (ushort)(len * 2 * 2);
+            if (flex)
+                index += (ushort)(len * 2 * 2);
+            else
+                index += (ushort)(len * 2);
         }
 
         internal static void GetSiteBitmap(List<Site> sites, byte[] data, ushort index, ushort len, ushort startingindex)
