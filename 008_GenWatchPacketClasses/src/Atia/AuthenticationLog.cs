@@ -154,7 +154,7 @@ namespace GenWatchPacketClasses.Atia
                 subheaderoffset = GetUShort(ref ni, data);
                 if (subheaderoffset > 0)
                 {
-                    if (!InRange(data, subheaderoffset + si, 1))
+                    if (!InRange(data, subheaderoffset + si, 14))
                         return null;
 
                     subheaderoffset += si;
