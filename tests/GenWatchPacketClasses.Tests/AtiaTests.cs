@@ -186,6 +186,15 @@ namespace GenWatchPacketClasses.Tests
         }
 
         [Fact]
+        public void FlexCallActivityWithoutItsCallSetIsStillDisplayed()
+        {
+            // Only block 1: the call set with the multicast addresses is absent.
+            List<GenWatch3DataPacket> list = Display(AtiaPacket.CreatePacket(Flex(106, 1, 100, 40, 30), false));
+
+            Assert.True(string.IsNullOrEmpty(Field(list[0], "Primary Multicast IP Address")));
+        }
+
+        [Fact]
         public void HeaderNamesTheOpcodeThroughItsOwnCommandType()
         {
             AtiaPacket p = AtiaPacket.CreatePacket(Flex(144, 3, 100, 30), false);

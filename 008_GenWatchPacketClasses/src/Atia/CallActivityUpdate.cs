@@ -569,8 +569,8 @@ namespace GenWatchPacketClasses.Atia
                 RawDataDecoder.SetField(rpacket.Decoder.Fields, "Telephony Media Gateway ID", packet.TelephonyMediaGatewayId.ToString(), true);
             }
 
-            RawDataDecoder.SetField(rpacket.Decoder.Fields, "Primary Multicast IP Address", packet.PrimaryMulticastIpAddress.ToString(), true);
-            RawDataDecoder.SetField(rpacket.Decoder.Fields, "Secondary Multicast IP Address", packet.SecondaryMulticastIpAddress.ToString(), true);
+            RawDataDecoder.SetField(rpacket.Decoder.Fields, "Primary Multicast IP Address", packet.PrimaryMulticastIpAddress != null ? packet.PrimaryMulticastIpAddress.ToString() : string.Empty, true);
+            RawDataDecoder.SetField(rpacket.Decoder.Fields, "Secondary Multicast IP Address", packet.SecondaryMulticastIpAddress != null ? packet.SecondaryMulticastIpAddress.ToString() : string.Empty, true);
 
             if (CommandType.Flex && (packet.versionmajor >= 1 && packet.versionminor >= 90))
             {
