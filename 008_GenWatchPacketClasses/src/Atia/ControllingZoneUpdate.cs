@@ -350,9 +350,9 @@ namespace GenWatchPacketClasses.Atia
 				if (CommandType.Conventional)
 				{
 					RawDataDecoder.SetField(gdp.Decoder.Fields, "Primary Multicast IP Address",
-						PrimaryMulticastIpAddress.ToString(), true);
+						Convert.ToString(PrimaryMulticastIpAddress), true);
 					RawDataDecoder.SetField(gdp.Decoder.Fields, "Secondary Multicast IP Address",
-						SecondaryMulticastIpAddress.ToString(), true);
+						Convert.ToString(SecondaryMulticastIpAddress), true);
 					RawDataDecoder.SetField(gdp.Decoder.Fields, "Active Busy Status",
 						CallStatus.ToString(), true);
 					RawDataDecoder.SetField(gdp.Decoder.Fields, "Talkgroup ID",
