@@ -26,7 +26,7 @@ namespace GenWatchPacketClasses.Atia
 
 			set
 			{
-				if ((version.major >= 1) && (version.minor >= 100))
+				if ((version.major > 1) || ((version.major == 1) && (version.minor >= 100)))
 				{
 					if (value == TalkgroupType.Supergroup)
 					{
