@@ -1077,7 +1077,7 @@ namespace GenWatchPacketClasses.Atia
                             apacket.PrimaryRadio.AdditionalId.Alias = AtiaPacket.GetString(ref wstringIndex, data, alias);
                         }
                     }
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 80 && blockOfBlocks2Length >= 5)
+                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 80 && blockOfBlocks2Length >= 6)
                     {
                         wstringIndex = AtiaPacket.GetUShort(ref fieldLength, data);
                         if (wstringIndex > 0)
