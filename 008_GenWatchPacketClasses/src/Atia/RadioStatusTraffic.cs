@@ -164,7 +164,7 @@ namespace GenWatchPacketClasses.Atia {
             //secondary ids
             if (versionmajor >= 1 && versionminor >= 80 && CommandType.Flex && CommandType.Conventional) {
                 int id = SecondaryRadio.OperatingId.Id - 16707584;
-                if (id > 16707584) {
+                if (SecondaryRadio.OperatingId.Id > 16707584) {
                     if (SecondaryRadio.IsForeign) {
                         RawDataDecoder.SetField(fields, "Secondary ID",
                                                 SecondaryRadio.GetIdString(), true);
