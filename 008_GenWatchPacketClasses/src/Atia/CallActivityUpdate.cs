@@ -308,7 +308,7 @@ namespace GenWatchPacketClasses.Atia
 
             RawDataDecoder.SetField(rpacket.Decoder.Fields, "Requesters Affiliated Group Security ID", packet.PrimaryRadio.AffiliatedGroup.OperatingId.SecurityId.ToString(), true);
             
-            if (CommandType.Flex && (packet.versionmajor >= 1 && packet.versionminor >= 40))
+            if (CommandType.Flex && (packet.versionmajor > 1 || (packet.versionmajor == 1 && packet.versionminor >= 40)))
             {
                 if (packet.PrimaryRadio.IsConsole)
                 {
@@ -343,7 +343,7 @@ namespace GenWatchPacketClasses.Atia
                 }
             }
 
-            if (CommandType.Flex && (versionmajor >= 1 && versionminor >= 100))
+            if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 100)))
             {
                 RawDataDecoder.SetField(rpacket.Decoder.Fields, "Requesters Fixed WACN ID", packet.PrimaryRadio.FixedId.Wacn.Id.ToString("X"), true);
                 RawDataDecoder.SetField(rpacket.Decoder.Fields, "Requesters Fixed System ID", packet.PrimaryRadio.FixedId.Lacn.Id.ToString("X"), true);
@@ -382,7 +382,7 @@ namespace GenWatchPacketClasses.Atia
 
             RawDataDecoder.SetField(rpacket.Decoder.Fields, "Targets Affiliated Security ID", packet.SecondaryRadio.AffiliatedGroup.OperatingId.SecurityId.ToString(), true);
 
-            if (CommandType.Flex && (versionmajor >= 1 && versionminor >= 40))
+            if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 40)))
             {
                 if (packet.SecondaryRadio.IsConsole)
                 {
@@ -423,7 +423,7 @@ namespace GenWatchPacketClasses.Atia
                 }
             }
 
-            if (CommandType.Flex && (versionmajor >= 1 && versionminor >= 100))
+            if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 100)))
             {
                 RawDataDecoder.SetField(rpacket.Decoder.Fields, "Targets Fixed WACN ID", packet.SecondaryRadio.FixedId.Wacn.Id.ToString("X"), true);
                 RawDataDecoder.SetField(rpacket.Decoder.Fields, "Targets Fixed System ID", packet.SecondaryRadio.FixedId.Lacn.Id.ToString("X"), true);
@@ -453,12 +453,12 @@ namespace GenWatchPacketClasses.Atia
             RawDataDecoder.SetField(rpacket.Decoder.Fields, "Patching Console Site ID", packet.PatchingConsole.Location.Site.Id.ToString(), true);
             RawDataDecoder.SetField(rpacket.Decoder.Fields, "Patching Console Zone ID", packet.PatchingConsole.Location.Zone.Id.ToString(), true);
 
-            if (CommandType.Flex && (packet.versionmajor >= 1 && packet.versionminor >= 51))
+            if (CommandType.Flex && (packet.versionmajor > 1 || (packet.versionmajor == 1 && packet.versionminor >= 51)))
             {
                 RawDataDecoder.SetField(rpacket.Decoder.Fields, "Patching Console URID", packet.PatchingConsole.UniversalResourceId.ToString(), true);
             }
 
-            if (CommandType.Flex && (versionmajor >= 1 && versionminor >= 100))
+            if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 100)))
             {
                 RawDataDecoder.SetField(rpacket.Decoder.Fields, "Patching Console Fixed WACN ID", packet.PatchingConsole.FixedId.Wacn.Id.ToString("X"), true);
                 RawDataDecoder.SetField(rpacket.Decoder.Fields, "Patching Console Fixed System ID", packet.PatchingConsole.FixedId.Lacn.Id.ToString("X"), true);
@@ -476,14 +476,14 @@ namespace GenWatchPacketClasses.Atia
             RawDataDecoder.SetField(rpacket.Decoder.Fields, "Radio Type Qualifiers", packet.RadioTypeQualifier.ToString(), true);
             RawDataDecoder.SetField(rpacket.Decoder.Fields, "Call State Transition", packet.CallStateTransition.ToString(), true);
 
-            if (CommandType.Flex && (packet.versionmajor >= 1 && packet.versionminor < 32))
+            if (CommandType.Flex && (packet.versionmajor == 1 && packet.versionminor < 32))
             {
                 RawDataDecoder.SetField(rpacket.Decoder.Fields, "Interconnect Phone State", packet.PhoneState.ToString(), true);
             }
 
             RawDataDecoder.SetField(rpacket.Decoder.Fields, "Voice Logging Enabled", packet.VoiceLoggingEnabled ? "1" : "0", true);
 
-            if (CommandType.Flex && (packet.versionmajor >= 1 && packet.versionminor >= 51))
+            if (CommandType.Flex && (packet.versionmajor > 1 || (packet.versionmajor == 1 && packet.versionminor >= 51)))
             {
                 RawDataDecoder.SetField(rpacket.Decoder.Fields, "Access Method Type", packet.AccessMethodType.ToString(), true);
                 if (packet.AccessMethodType == AccessMethodType.TDMA)
@@ -505,7 +505,7 @@ namespace GenWatchPacketClasses.Atia
             RawDataDecoder.SetField(rpacket.Decoder.Fields, "Console Busy Sites", packet.ConsoleBusySites.ToString(), true);
             RawDataDecoder.SetField(rpacket.Decoder.Fields, "Console Incapable Sites", packet.ConsoleIncapableSites.ToString(), true);
 
-            if (CommandType.Flex && (packet.versionmajor >= 1 && packet.versionminor >= 40))
+            if (CommandType.Flex && (packet.versionmajor > 1 || (packet.versionmajor == 1 && packet.versionminor >= 40)))
             {
                 RawDataDecoder.SetField(rpacket.Decoder.Fields, "Console Logging Sites", packet.ConsoleLoggingSites.ToString(), true);
             }
@@ -517,7 +517,7 @@ namespace GenWatchPacketClasses.Atia
 
             if (packet.CommandType.Conventional && CommandType.Flex)
             {
-                if (packet.versionmajor >= 1 && packet.versionminor >= 51)
+                if (packet.versionmajor > 1 || (packet.versionmajor == 1 && packet.versionminor >= 51))
                 {
                     RawDataDecoder.SetField(rpacket.Decoder.Fields, "Conventional RF Channel Group ID", packet.ConventionalChannel.ChannelGroup.Id.ToString(), true);
                 }
@@ -557,14 +557,14 @@ namespace GenWatchPacketClasses.Atia
             RawDataDecoder.SetField(rpacket.Decoder.Fields, "Second MGEG TLine Number", packet.SecondaryMgeg.Tline.ToString(), true);
             RawDataDecoder.SetField(rpacket.Decoder.Fields, "Second MGEG Slot Number", packet.SecondaryMgeg.Slot.ToString(), true);
 
-            if (CommandType.Flex && (packet.versionmajor >= 1 && packet.versionminor >= 40) && packet.RadioTypeQualifier == RadioTypeQualifier.Interconnect)
+            if (CommandType.Flex && (packet.versionmajor > 1 || (packet.versionmajor == 1 && packet.versionminor >= 40)) && packet.RadioTypeQualifier == RadioTypeQualifier.Interconnect)
             {
                 RawDataDecoder.SetField(rpacket.Decoder.Fields, "MTIG Number", packet.Mtig.Id.ToString(), true);
                 RawDataDecoder.SetField(rpacket.Decoder.Fields, "MTIG TLine Number", packet.Mtig.Tline.ToString(), true);
                 RawDataDecoder.SetField(rpacket.Decoder.Fields, "MTIG Slot Number", packet.Mtig.Slot.ToString(), true);
             }
 
-            if (CommandType.Flex && (packet.versionmajor >= 1 && packet.versionminor >= 80))
+            if (CommandType.Flex && (packet.versionmajor > 1 || (packet.versionmajor == 1 && packet.versionminor >= 80)))
             {
                 RawDataDecoder.SetField(rpacket.Decoder.Fields, "Telephony Media Gateway ID", packet.TelephonyMediaGatewayId.ToString(), true);
             }
@@ -572,7 +572,7 @@ namespace GenWatchPacketClasses.Atia
             RawDataDecoder.SetField(rpacket.Decoder.Fields, "Primary Multicast IP Address", packet.PrimaryMulticastIpAddress != null ? packet.PrimaryMulticastIpAddress.ToString() : string.Empty, true);
             RawDataDecoder.SetField(rpacket.Decoder.Fields, "Secondary Multicast IP Address", packet.SecondaryMulticastIpAddress != null ? packet.SecondaryMulticastIpAddress.ToString() : string.Empty, true);
 
-            if (CommandType.Flex && (packet.versionmajor >= 1 && packet.versionminor >= 90))
+            if (CommandType.Flex && (packet.versionmajor > 1 || (packet.versionmajor == 1 && packet.versionminor >= 90)))
             {
                 RawDataDecoder.SetField(rpacket.Decoder.Fields, "Common Key Reference Id", packet.CommonKeyReferenceId.ToString(), true);
             }
@@ -610,7 +610,7 @@ namespace GenWatchPacketClasses.Atia
             RawDataDecoder.SetField(rpacket.Decoder.Fields, "Active Site/Channels", packet.ActiveSiteChannels.ToString(), true);
             RawDataDecoder.SetField(rpacket.Decoder.Fields, "Site Channel List", packet.ActiveSiteChannels.ToString(), true);
 
-            if (CommandType.Flex && (packet.versionmajor >= 1 && packet.versionminor >= 51))
+            if (CommandType.Flex && (packet.versionmajor > 1 || (packet.versionmajor == 1 && packet.versionminor >= 51)))
             {
                 RawDataDecoder.SetField(rpacket.Decoder.Fields, "Site Channel (Slot) List", packet.ActiveSiteChannels.ToString(true), true);
             }
@@ -940,7 +940,7 @@ namespace GenWatchPacketClasses.Atia
                     apacket.PrimaryMulticastIpAddress = AtiaPacket.GetIPAddress(ref lengthIndex, data);
                     apacket.SecondaryMulticastIpAddress = AtiaPacket.GetIPAddress(ref lengthIndex, data);
                     apacket.VoiceLoggingEnabled = AtiaPacket.GetByte(ref lengthIndex, data) == 1;
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 51)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 51))
                     {
                         apacket.AccessMethodType = (AccessMethodType)AtiaPacket.GetByte(ref lengthIndex, data);
                     }
@@ -1013,23 +1013,23 @@ namespace GenWatchPacketClasses.Atia
                     apacket.PrimaryRadio.Protocol[true] = (Protocol.ProtocolType)AtiaPacket.GetByte(ref lengthIndex, data);
                     apacket.PrimaryRadio.AllowMultipleTalkgroupAffiliation = AtiaPacket.GetByte(ref lengthIndex, data) == 1;
 
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 40)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 40))
                     {
                         apacket.PrimaryRadio.AdditionalId.Id = AtiaPacket.GetInt(ref lengthIndex, data);
                         apacket.PrimaryRadio.CallProcessingId = AtiaPacket.GetByte(ref lengthIndex, data) == 1;
-                        if (apacket.versionmajor >= 1 && apacket.versionminor < 70)
+                        if (apacket.versionmajor == 1 && apacket.versionminor < 70)
                         {
                             // Discard byte.
                             AtiaPacket.GetByte(ref lengthIndex, data);
                         }
                     }
 
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 70)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 70))
                     {
                         apacket.PrimaryRadio.eTETRACapability = AtiaPacket.GetByte(ref lengthIndex, data) == 1;
                     }
 
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 100)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 100))
                     {
                         apacket.PrimaryRadio.FixedId.Wacn.Id = AtiaPacket.GetUInt(ref lengthIndex, data);
                         apacket.PrimaryRadio.FixedId.Lacn.Id = AtiaPacket.GetUShort(ref lengthIndex, data);
@@ -1065,23 +1065,23 @@ namespace GenWatchPacketClasses.Atia
                     apacket.SecondaryRadio.Protocol[true] = (Protocol.ProtocolType)AtiaPacket.GetByte(ref lengthIndex, data);
                     apacket.SecondaryRadio.AllowMultipleTalkgroupAffiliation = AtiaPacket.GetByte(ref lengthIndex, data) == 1;
 
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 40)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 40))
                     {
                         apacket.SecondaryRadio.AdditionalId.Id = AtiaPacket.GetInt(ref lengthIndex, data);
                         apacket.SecondaryRadio.CallProcessingId = AtiaPacket.GetByte(ref lengthIndex, data) == 1;
-                        if (apacket.versionmajor >= 1 && apacket.versionminor < 70)
+                        if (apacket.versionmajor == 1 && apacket.versionminor < 70)
                         {
                             // Discard byte.
                             AtiaPacket.GetByte(ref lengthIndex, data);
                         }
                     }
 
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 70)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 70))
                     {
                         apacket.SecondaryRadio.eTETRACapability = AtiaPacket.GetByte(ref lengthIndex, data) == 1;
                     }
 
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 100)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 100))
                     {
                         apacket.SecondaryRadio.FixedId.Wacn.Id = AtiaPacket.GetUInt(ref lengthIndex, data);
                         apacket.SecondaryRadio.FixedId.Lacn.Id = AtiaPacket.GetUShort(ref lengthIndex, data);
@@ -1209,7 +1209,7 @@ namespace GenWatchPacketClasses.Atia
                         }
                     }
 
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 40)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 40))
                     {
                         if (elementCount >= 6)
                         {
@@ -1296,7 +1296,7 @@ namespace GenWatchPacketClasses.Atia
                         }
                     }
 
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 51)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 51))
                     {
                         if (elementCount >= 5)
                         {
@@ -1376,7 +1376,7 @@ namespace GenWatchPacketClasses.Atia
                         }
                     }
 
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 40)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 40))
                     {
                         if (elementCount >= 5)
                         {
@@ -1411,7 +1411,7 @@ namespace GenWatchPacketClasses.Atia
                     apacket.PatchedAudioEmergencyStatus = AtiaPacket.GetByte(ref lengthIndex, data) == 1;
                     AtiaPacket.GetByte(ref lengthIndex, data);
 
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 100)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 100))
                     {
                         apacket.PatchingConsole.FixedId.Wacn.Id = AtiaPacket.GetUInt(ref lengthIndex, data);
                         apacket.PatchingConsole.FixedId.Lacn.Id = AtiaPacket.GetUShort(ref lengthIndex, data);
@@ -1445,7 +1445,7 @@ namespace GenWatchPacketClasses.Atia
 
             if (blockCount >= 14)
             {
-                if (apacket.versionmajor >= 1 && apacket.versionminor >= 40)
+                if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 40))
                 {
                     // MTIG Information Set
                     lengthIndex = AtiaPacket.GetUShort(ref offset, data);
@@ -1467,7 +1467,7 @@ namespace GenWatchPacketClasses.Atia
 
             if (blockCount >= 15)
             {
-                if (apacket.versionmajor >= 1 && apacket.versionminor >= 80)
+                if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 80))
                 {
                     // Telephony Media Gateway ID
                     lengthIndex = AtiaPacket.GetUShort(ref offset, data);
@@ -1616,7 +1616,7 @@ namespace GenWatchPacketClasses.Atia
                     bufferIndex = lengthIndex;
                     apacket.PrimaryRadio.OperatingId.SecurityId = AtiaPacket.GetShort(ref lengthIndex, data);
                     apacket.PrimaryRadio.AffiliatedGroup.OperatingId.SecurityId = AtiaPacket.GetShort(ref lengthIndex, data);
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 90)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 90))
                     {
                         apacket.CommonKeyReferenceId = AtiaPacket.GetUShort(ref lengthIndex, data);
                     }
@@ -1689,7 +1689,7 @@ namespace GenWatchPacketClasses.Atia
                     lengthIndex += extensionSize;
                     bufferIndex = lengthIndex;
 
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 51)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 51))
                     {
                         AtiaPacket.GetInt(ref lengthIndex, data);
                         apacket.ConventionalChannel.ChannelGroup.Id = AtiaPacket.GetShort(ref lengthIndex, data);
@@ -1771,7 +1771,7 @@ namespace GenWatchPacketClasses.Atia
                         }
                     }
 
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 20)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 20))
                     {
                         if (elementCount >= 5)
                         {
@@ -1846,7 +1846,7 @@ namespace GenWatchPacketClasses.Atia
                     apacket.PatchedAudioEmergencyStatus = AtiaPacket.GetByte(ref lengthIndex, data) == 1;
                     AtiaPacket.GetByte(ref lengthIndex, data);
 
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 51)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 51))
                     {
                         apacket.PatchingConsole.UniversalResourceId = AtiaPacket.GetInt(ref lengthIndex, data);
                     }
@@ -1857,7 +1857,7 @@ namespace GenWatchPacketClasses.Atia
                 return apacket;
             }
 
-            if (apacket.versionmajor >= 1 && apacket.versionminor >= 51)
+            if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 51))
             {
                 // Station Control Command Set
                 lengthIndex = AtiaPacket.GetUShort(ref offset, data);

@@ -181,7 +181,7 @@ namespace GenWatchPacketClasses.Atia
 			RawDataDecoder.SetField(values, "Primary Security ID", PrimaryRadio.OperatingId.SecurityId.ToString(), true);
 			RawDataDecoder.SetField(values, "Requesters Device Type", PrimaryRadio.Device.ToString(), true);
 			// FLEX
-			if (CommandType.Flex && versionmajor >= 1 && versionminor >= 40)
+			if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 40)))
 			{
 				if (PrimaryRadio.IsConsole)
 				{
@@ -223,7 +223,7 @@ namespace GenWatchPacketClasses.Atia
 			}
 			// FLEX 1.XX
 			// Fixed Id Present
-			if (CommandType.Flex && versionmajor >= 1 && versionminor >= 100)
+			if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 100)))
 			{
 				RawDataDecoder.SetField(gdp.Decoder.Fields, "Requesters Fixed WACN ID", PrimaryRadio.FixedId.Wacn.Id.ToString("X"), true);
 				RawDataDecoder.SetField(gdp.Decoder.Fields, "Requesters Fixed System ID", PrimaryRadio.FixedId.Lacn.Id.ToString("X"), true);
@@ -239,7 +239,7 @@ namespace GenWatchPacketClasses.Atia
 			RawDataDecoder.SetField(values, "Secondary ID Alias", SecondaryRadio.OperatingId.Alias, true);
 			RawDataDecoder.SetField(values, "Secondary Security ID", SecondaryRadio.OperatingId.SecurityId.ToString(), true);
 			// FLEX
-			if (CommandType.Flex && versionmajor >= 1 && versionminor >= 40)
+			if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 40)))
 			{
 				if (SecondaryRadio.IsConsole)
 				{
@@ -284,7 +284,7 @@ namespace GenWatchPacketClasses.Atia
 			}
 			// FLEX 1.XX
 			// Fixed ID Present
-			if (CommandType.Flex && versionmajor >= 1 && versionminor >= 100)
+			if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 100)))
 			{
 				RawDataDecoder.SetField(gdp.Decoder.Fields, "Targets Fixed WACN ID", SecondaryRadio.FixedId.Wacn.Id.ToString("X"), true);
 				RawDataDecoder.SetField(gdp.Decoder.Fields, "Targets Fixed System ID", SecondaryRadio.FixedId.Lacn.Id.ToString("X"), true);
@@ -304,7 +304,7 @@ namespace GenWatchPacketClasses.Atia
 			// FLEX 1.XX
 
 			// Fixed Id Present
-			if (CommandType.Flex && versionmajor >= 1 && versionminor >= 100)
+			if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 100)))
 			{
 				RawDataDecoder.SetField(gdp.Decoder.Fields, "Patching Console Fixed WACN ID", PatchingConsole.FixedId.Wacn.Id.ToString("X"), true);
 				RawDataDecoder.SetField(gdp.Decoder.Fields, "Patching Console Fixed System ID", PatchingConsole.FixedId.Lacn.Id.ToString("X"), true);
@@ -332,7 +332,7 @@ namespace GenWatchPacketClasses.Atia
 			RawDataDecoder.SetField(values, "Rendezvous Point", RendezvousPoint.ToString(), true);
 			RawDataDecoder.SetField(values, "Patched Audio Emergency Status", PatchedAudioEmergencyStatus ? "1" : "0", true);
 			// FLEX 1.80 and later
-			if (CommandType.Flex && versionmajor >= 1 && versionminor >= 80)
+			if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 80)))
 			{
 				if (HangTimeDuration > 0)
 				{
@@ -340,7 +340,7 @@ namespace GenWatchPacketClasses.Atia
 				}
 			}
 			// FLEX 1.XX
-			if (CommandType.Flex && versionmajor >= 1 && versionminor >= 100)
+			if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 100)))
 			{
 				RawDataDecoder.SetField(gdp.Decoder.Fields, "Foreign System Controlled",
 					ForeignSystemControlled ? "1" : "0", true);
@@ -610,13 +610,13 @@ namespace GenWatchPacketClasses.Atia
 					apacket.Console.Tline = GetSByte(ref chunkLength, data);
 					apacket.Console.Slot = GetSByte(ref chunkLength, data);
 					// Hang Time Duration Present
-					if (apacket.versionmajor >= 1 && apacket.versionminor >= 80)
+					if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 80))
 					{
 						apacket.HangTimeDuration = GetInt(ref chunkLength, data);
 					}
 					// Foreign System Control Status and 
 					// Foreign System Participation Status Present
-					if (apacket.versionmajor >= 1 && apacket.versionminor >= 100)
+					if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 100))
 					{
 						apacket.ForeignSystemControlled = (GetByte(ref chunkLength, data) != 0);
 						apacket.ForeignSystemIncluded = (GetByte(ref chunkLength, data) != 0);
@@ -659,20 +659,20 @@ namespace GenWatchPacketClasses.Atia
 					apacket.PrimaryRadio.OperatingId.Id = GetInt(ref chunkLength, data);
 					// Get Additional ID and Device Type
 					// These are optional in version 1.20 and required in version 1.40
-					if (apacket.versionmajor >= 1 && apacket.versionminor >= 40)
+					if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 40))
 					{
 						apacket.PrimaryRadio.AdditionalId.Id = GetInt(ref chunkLength, data);
 						apacket.PrimaryRadio.Device = (DeviceType)GetByte(ref chunkLength, data);
 						apacket.PrimaryRadio.CallProcessingId = (GetByte(ref chunkLength, data) == 1);
 					}
 					// eTETRA Capability
-					if (apacket.versionmajor >= 1 && apacket.versionminor >= 70)
+					if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 70))
 					{
 						apacket.PrimaryRadio.eTETRACapability = (GetByte(ref chunkLength, data) == 1);
 						GetByte(ref chunkLength, data); // Padding
 					}
 					// Fixed ID Present
-					if (apacket.versionmajor >= 1 && apacket.versionminor >= 100)
+					if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 100))
 					{
 						apacket.PrimaryRadio.FixedId.Wacn.Id = GetUInt(ref chunkLength, data);
 						apacket.PrimaryRadio.FixedId.Lacn.Id = GetUShort(ref chunkLength, data);
@@ -697,20 +697,20 @@ namespace GenWatchPacketClasses.Atia
 					apacket.SecondaryRadio.OperatingId.Id = GetInt(ref chunkLength, data);
 					// Get Additional ID and Device Type
 					// These are optional in version 1.20 and required in version 1.40
-					if (apacket.versionmajor >= 1 && apacket.versionminor >= 40)
+					if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 40))
 					{
 						apacket.SecondaryRadio.AdditionalId.Id = GetInt(ref chunkLength, data);
 						apacket.SecondaryRadio.Device = (DeviceType)GetByte(ref chunkLength, data);
 						apacket.SecondaryRadio.CallProcessingId = (GetByte(ref chunkLength, data) == 1);
 					}
 					// eTETRA Capability
-					if (apacket.versionmajor >= 1 && apacket.versionminor >= 70)
+					if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 70))
 					{
 						apacket.SecondaryRadio.eTETRACapability = (GetByte(ref chunkLength, data) == 1);
 						GetByte(ref chunkLength, data); // Padding
 					}
 					// Fixed ID Present
-					if (apacket.versionmajor >= 1 && apacket.versionminor >= 100)
+					if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 100))
 					{
 						apacket.SecondaryRadio.FixedId.Wacn.Id = GetUInt(ref chunkLength, data);
 						apacket.SecondaryRadio.FixedId.Lacn.Id = GetUShort(ref chunkLength, data);
@@ -778,7 +778,7 @@ namespace GenWatchPacketClasses.Atia
 						}
 					}
 					// AdditionalID Names
-					if (apacket.versionmajor >= 1 && apacket.versionminor >= 40)
+					if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 40))
 					{
 						// Primary AdditionalID Name
 						if (numberOfStrings >= 3)
@@ -879,7 +879,7 @@ namespace GenWatchPacketClasses.Atia
 					apacket.PatchedAudioEmergencyStatus = (GetByte(ref chunkLength, data) == 1);
 					GetByte(ref chunkLength, data); // Pad
 					// Fixed ID Present
-					if (apacket.versionmajor >= 1 && apacket.versionminor >= 100)
+					if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 100))
 					{
 						apacket.PatchingConsole.FixedId.Wacn.Id = GetUInt(ref chunkLength, data);
 						apacket.PatchingConsole.FixedId.Lacn.Id = GetUShort(ref chunkLength, data);

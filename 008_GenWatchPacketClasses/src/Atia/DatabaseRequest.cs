@@ -106,7 +106,7 @@ namespace GenWatchPacketClasses.Atia
                     element_pointer = offset;
                     apacket.PrimaryRadio.OperatingId.Id = GetInt(ref offset, data);
                     
-                        if ((apacket.versionmajor >= 1) && (apacket.versionminor >= 32))
+                        if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 32))
                         {
                             apacket.Timestamp = GetDateTime(ref offset, data);
                         }

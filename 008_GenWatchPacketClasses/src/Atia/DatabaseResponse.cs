@@ -56,7 +56,7 @@ namespace GenWatchPacketClasses.Atia
             RawDataDecoder.SetField(f, "Primary Group Alias", this.PrimaryRadio.AffiliatedGroup.OperatingId.Alias, true);
             RawDataDecoder.SetField(f, "Primary Group Security ID", this.PrimaryRadio.AffiliatedGroup.OperatingId.SecurityId.ToString(), true);
 
-            if (this.CommandType.Flex == true && this.versionmajor >= 1 && this.versionminor >= 100)
+            if (this.CommandType.Flex == true && (this.versionmajor > 1 || (this.versionmajor == 1 && this.versionminor >= 100)))
             {
                 RawDataDecoder.SetField(f, "Primary Fixed WACN ID", this.PrimaryRadio.FixedId.Wacn.Id.ToString("X"), true);
                 RawDataDecoder.SetField(f, "Primary Fixed System ID", this.PrimaryRadio.FixedId.Lacn.Id.ToString("X"), true);

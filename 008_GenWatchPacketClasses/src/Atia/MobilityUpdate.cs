@@ -110,7 +110,7 @@ namespace GenWatchPacketClasses.Atia
             RawDataDecoder.SetField(decoderFields, "Requesters Device Type", PrimaryRadio.Device.ToString(), true);
 
             //Requesters Affiliated Group Fixed ID
-            if (CommandType.Flex && versionmajor >= 1 && versionminor >= 100)
+            if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 100)))
             {
                 RawDataDecoder.SetField(decoderFields, "Requesters Affiliated Group Fixed WACN ID", PrimaryRadio.AffiliatedGroup.FixedId.Wacn.Id.ToString("X"), true);
                 RawDataDecoder.SetField(decoderFields, "Requesters Affiliated Group Fixed System ID", PrimaryRadio.AffiliatedGroup.FixedId.Lacn.Id.ToString("X"), true);
@@ -179,7 +179,7 @@ namespace GenWatchPacketClasses.Atia
             RawDataDecoder.SetField(decoderFields, "Replace Previous Group Affiliation", ReplacePreviousGroupAffiliation ? "1" : "0", true);
 
             //Conventional RF Channel
-            if (CommandType.Flex && versionmajor >= 1 && versionminor < 51)
+            if (CommandType.Flex && versionmajor == 1 && versionminor < 51)
             {
                 RawDataDecoder.SetField(decoderFields, "Conventional RF Channel WACN ID", ConventionalChannel.Wacn.Id.ToString("X"), true);
                 RawDataDecoder.SetField(decoderFields, "Conventional RF Channel System ID", ConventionalChannel.Lacn.Id.ToString("X"), true);
@@ -195,7 +195,7 @@ namespace GenWatchPacketClasses.Atia
             //Cipher Parameters
             RawDataDecoder.SetField(decoderFields, "Cipher Parameters", CipherParameters.ToString(), true);
 
-            if (CommandType.Flex && versionmajor >= 1 && versionminor >= 40)
+            if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 40)))
             {
                 if (PrimaryRadio.IsConsole)
                 {
@@ -205,7 +205,7 @@ namespace GenWatchPacketClasses.Atia
                 else if (PrimaryRadio.Device == DeviceType.Radio)
                 {
                     if ((this.Opcode == MobilityUpdateOpcode.LogOn || this.Opcode == MobilityUpdateOpcode.LogOff)
-                        && (versionmajor >= 1 && versionminor >= 70))
+                        && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 70)))
                     {
                         RawDataDecoder.SetField(decoderFields, "Requesters ISSI ID", PrimaryRadio.AdditionalId.Id.ToString(), true);
                         RawDataDecoder.SetField(decoderFields, "Requesters ISSI ID Alias", PrimaryRadio.AdditionalId.Alias.ToString(), true);
@@ -225,7 +225,7 @@ namespace GenWatchPacketClasses.Atia
             }
 
             //Access Method Types, Group ID
-            if (CommandType.Flex && versionmajor >= 1 && versionminor >= 51)
+            if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 51)))
             {
                 RawDataDecoder.SetField(decoderFields, "Conventional RF Channel Group ID", ConventionalChannel.ChannelGroup.Id.ToString(), true);
                 RawDataDecoder.SetField(decoderFields, "Operating Group Access Method Type", PrimaryGroup.AccessMethodType.ToString(), true);
@@ -233,7 +233,7 @@ namespace GenWatchPacketClasses.Atia
             }
 
             //eTETRACapability
-            if (CommandType.Flex && versionmajor >= 1 && versionminor >= 70)
+            if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 70)))
             {
                 RawDataDecoder.SetField(decoderFields, "Operating Group eTETRA Capability", PrimaryGroup.eTETRACapabilityOperatingGroup.ToString(), true);
                 RawDataDecoder.SetField(decoderFields, "Announcement Group eTETRA Capability", PrimaryGroup.eTETRACapabilityAnnouncementGroup.ToString(), true);
@@ -241,7 +241,7 @@ namespace GenWatchPacketClasses.Atia
             }
 
             //subscribers, sites, previous group, previous site
-            if (CommandType.Flex && versionmajor >= 1 && versionminor >= 80)
+            if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 80)))
             {
                 RawDataDecoder.SetField(decoderFields, "Local Zone Talkgroups", LocalZone.NumberOfTalkgroups.ToString(), true);
                 RawDataDecoder.SetField(decoderFields, "Local Zone Subscribers", LocalZone.NumberOfSubscribers.ToString(), true);
@@ -281,7 +281,7 @@ namespace GenWatchPacketClasses.Atia
             }
 
             //Reject reason
-            if (CommandType.Flex && versionmajor >= 1 && versionminor >= 100)
+            if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 100)))
             {
                 RawDataDecoder.SetField(decoderFields, "Reject Reason", RejectReason.ToString(), true);
             }
@@ -813,14 +813,14 @@ namespace GenWatchPacketClasses.Atia
                     apacket.GenericReason[true] = (MobilityUpdateReason.MobilityUpdateGenericReason)AtiaPacket.GetByte(ref fieldLength, data);
 
                     //Local Zone Talkgroups, Local Zone Subscribers
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 80)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 80))
                     {
                         apacket.LocalZone.NumberOfTalkgroups = AtiaPacket.GetUShort(ref fieldLength, data);
                         apacket.LocalZone.NumberOfSubscribers = AtiaPacket.GetUInt(ref fieldLength, data);
                     }
 
                     //Reject Reason
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 100)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 100))
                     {
                         apacket.RejectReason = (RejectReason)AtiaPacket.GetUShort(ref fieldLength, data);
                     }
@@ -843,14 +843,14 @@ namespace GenWatchPacketClasses.Atia
                     apacket.PrimaryRadio.FixedId.Wacn.Id = AtiaPacket.GetUInt(ref fieldLength, data);
                     apacket.PrimaryRadio.FixedId.Lacn.Id = AtiaPacket.GetUShort(ref fieldLength, data);
                     apacket.PrimaryRadio.FixedId.Id = AtiaPacket.GetInt(ref fieldLength, data);
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 100)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 100))
                     {
                         apacket.PrimaryRadio.SetIsIdFromForeignSystem();
                     }
                     apacket.ClassOfMsPresence = AtiaPacket.GetByte(ref fieldLength, data) == 1;
                     AtiaPacket.GetByte(ref fieldLength, data); //noForeignSystemFlag
                     apacket.ClassOfMs[true] = (ClassOfMS.ClassOfMSType)AtiaPacket.GetUInt24(ref fieldLength, data);
-                    if (apacket.versionmajor >= 1 && apacket.versionminor < 32)
+                    if (apacket.versionmajor == 1 && apacket.versionminor < 32)
                     {
                         AtiaPacket.GetByte(ref fieldLength, data);
                     }
@@ -859,22 +859,22 @@ namespace GenWatchPacketClasses.Atia
                         apacket.CipherParametersPresenceFlag = AtiaPacket.GetByte(ref fieldLength, data) == 1;
                         apacket.CipherParameters = AtiaPacket.GetShort(ref fieldLength, data);
 
-                        if (apacket.versionmajor >= 1 && apacket.versionminor >= 40)
+                        if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 40))
                         {
                             apacket.PrimaryRadio.AdditionalId.Id = AtiaPacket.GetInt(ref fieldLength, data);
                         }
                     }
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 51)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 51))
                     {
                         apacket.PrimaryRadio.AccessMethodType = (AccessMethodType)AtiaPacket.GetByte(ref fieldLength, data);
-                        if (apacket.versionmajor >= 1 && apacket.versionminor < 80)
+                        if (apacket.versionmajor == 1 && apacket.versionminor < 80)
                         {
                             AtiaPacket.GetByte(ref fieldLength, data); //reserved
                         }
                     }
 
                     //Availabe M-Capabilities
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 80)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 80))
                     {
                         apacket.MCapabilities.Presence = (AtiaPacket.GetByte(ref fieldLength, data) != 0);
                         apacket.MCapabilities.CapabilityBitMask = (MCapability)AtiaPacket.GetUInt24(ref fieldLength, data);
@@ -902,7 +902,7 @@ namespace GenWatchPacketClasses.Atia
                     apacket.PrimaryGroup.FixedId.Wacn.Id = AtiaPacket.GetUInt(ref fieldLength, data);
                     apacket.PrimaryGroup.FixedId.Lacn.Id = AtiaPacket.GetUShort(ref fieldLength, data);
                     apacket.PrimaryGroup.FixedId.Id = AtiaPacket.GetInt(ref fieldLength, data);
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 100)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 100))
                     {
                         if (apacket.Opcode != MobilityUpdateOpcode.GroupAffiliation
                             || apacket.RequestResult != MobilityRequestResult.Denied
@@ -920,20 +920,20 @@ namespace GenWatchPacketClasses.Atia
                         AtiaPacket.GetByte(ref fieldLength, data); //operating service priority
                     }
 
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 51)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 51))
                     {
                         apacket.PrimaryGroup.AccessMethodType = (AccessMethodType)AtiaPacket.GetByte(ref fieldLength, data);
                     }
 
                     //eTETRACapability
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 70)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 70))
                     {
                         apacket.PrimaryGroup.eTETRACapabilityOperatingGroup = AtiaPacket.GetByte(ref fieldLength, data) == 1;
                         apacket.PrimaryGroup.eTETRACapabilityAnnouncementGroup = AtiaPacket.GetByte(ref fieldLength, data) == 1;
                     }
 
                     //Previous Group
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 80)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 80))
                     {
                         apacket.PreviousGroup.OperatingId.Id = AtiaPacket.GetInt(ref fieldLength, data);
                     }
@@ -960,28 +960,28 @@ namespace GenWatchPacketClasses.Atia
                     apacket.PrimaryRadio.RegistrationType = (RegistrationType)AtiaPacket.GetByte(ref fieldLength, data);
                     
                     //conventional
-                    if (apacket.versionmajor >= 1 && apacket.versionminor < 40)
+                    if (apacket.versionmajor == 1 && apacket.versionminor < 40)
                     {
                         AtiaPacket.GetByte(ref fieldLength, data);
                     }
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 40)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 40))
                     {
                         apacket.PrimaryRadio.Forwarded = AtiaPacket.GetByte(ref fieldLength, data) == 1;
                     }
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 70)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 70))
                     {
                         apacket.PrimaryRadio.eTETRACapability = AtiaPacket.GetByte(ref fieldLength, data) == 1;
                         AtiaPacket.GetByte(ref fieldLength, data); //reserved
                     }
 
                     //Previous Site
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 80)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 80))
                     {
                         apacket.PrimaryRadio.Location.PreviousSite.Id = AtiaPacket.GetShort(ref fieldLength, data);
                     }
 
                     //Requester Affilaited Fixed ID
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 100)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 100))
                     {
                         apacket.PrimaryRadio.AffiliatedGroup.FixedId.Wacn.Id = AtiaPacket.GetUInt(ref fieldLength, data);
                         apacket.PrimaryRadio.AffiliatedGroup.FixedId.Lacn.Id = AtiaPacket.GetUShort(ref fieldLength, data);
@@ -1067,7 +1067,7 @@ namespace GenWatchPacketClasses.Atia
                             apacket.AnnouncementGroup.Alias = AtiaPacket.GetString(ref wstringIndex, data, alias);
                         }
                     }
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 40 && blockOfBlocks2Length >= 5)
+                    if ((apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 40)) && blockOfBlocks2Length >= 5)
                     {
                         wstringIndex = AtiaPacket.GetUShort(ref fieldLength, data);
                         if (wstringIndex > 0)
@@ -1077,7 +1077,7 @@ namespace GenWatchPacketClasses.Atia
                             apacket.PrimaryRadio.AdditionalId.Alias = AtiaPacket.GetString(ref wstringIndex, data, alias);
                         }
                     }
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 80 && blockOfBlocks2Length >= 6)
+                    if ((apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 80)) && blockOfBlocks2Length >= 6)
                     {
                         wstringIndex = AtiaPacket.GetUShort(ref fieldLength, data);
                         if (wstringIndex > 0)
@@ -1122,7 +1122,7 @@ namespace GenWatchPacketClasses.Atia
             }
 
             //Subscribers, previous group
-            if (apacket.versionmajor >= 1 && apacket.versionminor >= 80)
+            if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 80))
             {
                 if (blockOfBlocksLength >= 9)
                 {
@@ -1293,7 +1293,7 @@ namespace GenWatchPacketClasses.Atia
                     fieldLength += sizeOfFirstWord;
                     startIndex = fieldLength;
 
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 51)
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 51))
                     {
                         AtiaPacket.GetInt(ref fieldLength, data); //reserved
                         apacket.ConventionalChannel.ChannelGroup.Id = AtiaPacket.GetShort(ref fieldLength, data);

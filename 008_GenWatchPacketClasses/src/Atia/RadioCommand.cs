@@ -42,7 +42,7 @@ namespace GenWatchPacketClasses.Atia
             }
             RawDataDecoder.SetField(fields, "Primary ID Alias", TargetRadio.OperatingId.Alias);
             RawDataDecoder.SetField(fields, "Primary Security ID", TargetRadio.OperatingId.SecurityId.ToString());
-            if ((this.versionmajor >= 1) && (this.versionminor >= 100))
+            if (this.versionmajor > 1 || (this.versionmajor == 1 && this.versionminor >= 100))
             {
                 RawDataDecoder.SetField(fields, "Target WACN ID", TargetRadio.FixedId.Wacn.Id.ToString("X"));
                 RawDataDecoder.SetField(fields, "Target System ID", TargetRadio.FixedId.Lacn.Id.ToString("X"));
@@ -58,7 +58,7 @@ namespace GenWatchPacketClasses.Atia
             RawDataDecoder.SetField(fields, "Requester Security ID", Requester.OperatingId.SecurityId.ToString());
             RawDataDecoder.SetField(fields, "Requester Zone", Requester.Location.Zone.Id.ToString());
             RawDataDecoder.SetField(fields, "Requester Site", Requester.Location.Site.Id.ToString());
-            if ((this.versionmajor >= 1) && (this.versionminor >= 100))
+            if (this.versionmajor > 1 || (this.versionmajor == 1 && this.versionminor >= 100))
             {
                 RawDataDecoder.SetField(fields, "Requester WACN ID", Requester.FixedId.Wacn.Id.ToString("X"));
                 RawDataDecoder.SetField(fields, "Requester System ID", Requester.FixedId.Lacn.Id.ToString("X"));
@@ -376,7 +376,7 @@ namespace GenWatchPacketClasses.Atia
                         apacket.TargetRadio.OperatingId.Id = GetInt(ref sdu_ptr, data);
                         apacket.TargetGroup.OperatingId.Id = GetInt(ref sdu_ptr, data);
 
-                    if ((apacket.versionmajor >= 1) && (apacket.versionminor >= 100))
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 100))
                     {
                         apacket.TargetRadio.FixedId.Wacn.Id = GetUInt(ref sdu_ptr, data);
                         apacket.TargetRadio.FixedId.Lacn.Id = GetUShort(ref sdu_ptr, data);
@@ -399,7 +399,7 @@ namespace GenWatchPacketClasses.Atia
                     apacket.Requester.OperatingId.Id = GetInt(ref sdu_ptr, data);
                     apacket.Requester.Location.Zone.Id = GetShort(ref sdu_ptr, data);
                     apacket.Requester.Location.Site.Id = GetShort(ref sdu_ptr, data);
-                    if ((apacket.versionmajor >= 1) && (apacket.versionminor >= 100))
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 100))
                     {
                         apacket.Requester.FixedId.Wacn.Id = GetUInt(ref sdu_ptr, data);
                         apacket.Requester.FixedId.Lacn.Id = GetUShort(ref sdu_ptr, data);

@@ -114,7 +114,7 @@ namespace GenWatchPacketClasses.Atia {
             RawDataDecoder.SetField(fields, "Requesters Affiliated Group Security ID",
                                     PrimaryRadio.AffiliatedGroup.OperatingId.SecurityId.ToString(), true);
 
-            if (CommandType.Flex && versionmajor >= 1 && versionminor >= 80 &&
+            if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 80)) &&
                 PrimaryRadio.AdditionalId.Id > 0) {
                 if (PrimaryRadio.IsConsole) {
                     RawDataDecoder.SetField(packet.Decoder.Fields,
@@ -140,7 +140,7 @@ namespace GenWatchPacketClasses.Atia {
                 }
             }
 
-            if (CommandType.Flex && versionmajor >= 1 && versionminor >= 100) {
+            if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 100))) {
                 RawDataDecoder.SetField(packet.Decoder.Fields,
                                         "Requesters Fixed WACN ID",
                                         PrimaryRadio.FixedId.Wacn.Id.ToString("X"), true);
@@ -162,7 +162,7 @@ namespace GenWatchPacketClasses.Atia {
             }
 
             //secondary ids
-            if (versionmajor >= 1 && versionminor >= 80 && CommandType.Flex && CommandType.Conventional) {
+            if ((versionmajor > 1 || (versionmajor == 1 && versionminor >= 80)) && CommandType.Flex && CommandType.Conventional) {
                 int id = SecondaryRadio.OperatingId.Id - 16707584;
                 if (SecondaryRadio.OperatingId.Id > 16707584) {
                     if (SecondaryRadio.IsForeign) {
@@ -218,7 +218,7 @@ namespace GenWatchPacketClasses.Atia {
             RawDataDecoder.SetField(fields, "Targets Affiliated Security ID",
                                     SecondaryRadio.AffiliatedGroup.OperatingId.SecurityId.ToString(), true);
 
-            if (CommandType.Flex && versionmajor >= 1 && versionminor >= 80 &&
+            if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 80)) &&
                 SecondaryRadio.AdditionalId.Id > 0) {
                 if (SecondaryRadio.IsConsole) {
                     RawDataDecoder.SetField(packet.Decoder.Fields,
@@ -244,7 +244,7 @@ namespace GenWatchPacketClasses.Atia {
                 }
             }
 
-            if (CommandType.Flex && versionmajor >= 1 && versionminor >= 100) {
+            if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 100))) {
                 RawDataDecoder.SetField(packet.Decoder.Fields,
                                         "Targets Fixed WACN ID",
                                         SecondaryRadio.FixedId.Wacn.Id.ToString("X"), true);
@@ -301,7 +301,7 @@ namespace GenWatchPacketClasses.Atia {
                                     ShouldRcmAckStatusMessage ? "1" : "0", true);
             RawDataDecoder.SetField(fields, "Sites In Status",
                                     SitesInStatus.ToString(), true);
-            if (versionmajor >= 1 && versionminor >= 110) {
+            if (versionmajor > 1 || (versionmajor == 1 && versionminor >= 110)) {
                 RawDataDecoder.SetField(fields, "Sites Requested",
                                         SitesRequested.ToString(), true);
             }
@@ -326,7 +326,7 @@ namespace GenWatchPacketClasses.Atia {
                                     Console.Slot.ToString(), true);
             RawDataDecoder.SetField(fields, "Station Control Command",
                                     StationControlCommand.ToString(), true);
-            if (versionmajor >= 1 && versionminor >= 110) {
+            if (versionmajor > 1 || (versionmajor == 1 && versionminor >= 110)) {
                 RawDataDecoder.SetField(fields, "Alert Number",
                                         AlertNumber.ToString(), true);
                 RawDataDecoder.SetField(fields, "Site Alert Reason",
@@ -338,7 +338,7 @@ namespace GenWatchPacketClasses.Atia {
             if (CommandType.Flex && CommandType.Conventional) {
                 RawDataDecoder.SetField(fields, "Station Control Commands",
                                         StationControlCommands.ToString(), true);
-                if (versionmajor >= 1 && versionminor >= 51) {
+                if (versionmajor > 1 || (versionmajor == 1 && versionminor >= 51)) {
                     RawDataDecoder.SetField(fields, "Conventional RF Channel Group ID",
                                             this.ConventionalChannel.ChannelGroup.Id.ToString(), true);
                 } else {
@@ -356,7 +356,7 @@ namespace GenWatchPacketClasses.Atia {
                 RawDataDecoder.SetField(fields, "Conventional RF Channel Number",
                                         this.ConventionalChannel.Channel.Position.ToString(), true);
 
-                if (versionmajor >= 1 && versionminor >= 51) {
+                if (versionmajor > 1 || (versionmajor == 1 && versionminor >= 51)) {
                     RawDataDecoder.SetField(fields, "Inactive Conventional RF Channel Group ID",
                                             this.InactiveConventionalChannel.ChannelGroup.Id.ToString(), true);
                 } else {
@@ -375,7 +375,7 @@ namespace GenWatchPacketClasses.Atia {
                                         this.InactiveConventionalChannel.Channel.Position.ToString(), true);
             }
 
-            if (CommandType.Flex && versionmajor >= 1 && versionminor >= 90) {
+            if (CommandType.Flex && (versionmajor > 1 || (versionmajor == 1 && versionminor >= 90))) {
                 RawDataDecoder.SetField(packet.Decoder.Fields,
                                         "Common Key Reference Id",
                                         this.CommonKeyReferenceId.ToString(), true);
@@ -1944,10 +1944,10 @@ namespace GenWatchPacketClasses.Atia {
                     }
                     apacket.PrimaryRadio.Protocol[true] = (Protocol.ProtocolType)GetByte(ref subBlockLength, data);
                     GetByte(ref subBlockLength, data);
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 80) {
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 80)) {
                         apacket.PrimaryRadio.AdditionalId.Id = GetInt(ref subBlockLength, data);
                     }
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 100) {
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 100)) {
                         apacket.PrimaryRadio.FixedId.Wacn.Id = GetUInt(ref subBlockLength, data);
                         apacket.PrimaryRadio.FixedId.Lacn.Id = GetUShort(ref subBlockLength, data);
                         apacket.PrimaryRadio.FixedId.Id = GetInt(ref subBlockLength, data);
@@ -1974,10 +1974,10 @@ namespace GenWatchPacketClasses.Atia {
                     apacket.SecondaryRadio.Location.Site.Id = GetShort(ref subBlockLength, data);
                     apacket.SecondaryRadio.Protocol[true] = (Protocol.ProtocolType)GetByte(ref subBlockLength, data);
                     GetByte(ref subBlockLength, data);
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 80) {
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 80)) {
                         apacket.SecondaryRadio.AdditionalId.Id = GetInt(ref subBlockLength, data);
                     }
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 100) {
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 100)) {
                         apacket.SecondaryRadio.FixedId.Wacn.Id = GetUInt(ref subBlockLength, data);
                         apacket.SecondaryRadio.FixedId.Lacn.Id = GetUShort(ref subBlockLength, data);
                         apacket.SecondaryRadio.FixedId.Id = GetInt(ref subBlockLength, data);
@@ -2272,7 +2272,7 @@ namespace GenWatchPacketClasses.Atia {
                 if (subBlockLength > 0) {
                     subBlockLength += IND_ORGANIZATIONAL_BLOCK_LEN_OFFSET;
                     varBlockLen = subBlockLength;
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 51) {
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 51)) {
                         GetInt(ref subBlockLength, data); // Old Group Id
                         apacket.ConventionalChannel.ChannelGroup.Id = GetShort(ref subBlockLength, data);
                     } else {
@@ -2284,8 +2284,8 @@ namespace GenWatchPacketClasses.Atia {
                     apacket.ConventionalChannel.UniversalResourceId = GetInt(ref subBlockLength, data);
                     apacket.ConventionalChannel.Channel.Position = GetSByte(ref subBlockLength, data);
                     GetByte(ref subBlockLength, data);
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 32) {
-                        if (apacket.versionmajor >= 1 && apacket.versionminor >= 51) {
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 32)) {
+                        if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 51)) {
                             GetInt(ref subBlockLength, data); // Old Group Id
                             apacket.InactiveConventionalChannel.ChannelGroup.Id = GetShort(ref subBlockLength, data);
                         } else {
@@ -2345,7 +2345,7 @@ namespace GenWatchPacketClasses.Atia {
                     varBlockLen = subBlockLength;
                     apacket.PrimaryRadio.OperatingId.SecurityId = GetShort(ref subBlockLength, data);
                     apacket.SecondaryRadio.OperatingId.SecurityId = GetShort(ref subBlockLength, data);
-                    if (apacket.versionmajor >= 1 && apacket.versionminor >= 90) {
+                    if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 90)) {
                         apacket.CommonKeyReferenceId = GetUShort(ref subBlockLength, data);
                     }
                 }
@@ -2404,7 +2404,7 @@ namespace GenWatchPacketClasses.Atia {
             }
 
             if (blockCount >= 9) {
-                if (apacket.versionmajor >= 1 && apacket.versionminor >= 51) {
+                if (apacket.versionmajor > 1 || (apacket.versionmajor == 1 && apacket.versionminor >= 51)) {
                     subBlockLength = GetUShort(ref lengthOffset, data);
                     if (subBlockLength > 0) {
                         subBlockLength += IND_ORGANIZATIONAL_BLOCK_LEN_OFFSET;

@@ -61,8 +61,8 @@ namespace GenWatchPacketClasses.Atia
             RawDataDecoder.SetField(Fields, "Preempted Failed Call Type", this.PreemptedFailedCallType.ToString(), true);
 
             if (this.CommandType.Flex == true
-                && this.versionmajor >= 1
-                && this.versionminor >= 51)
+                && (this.versionmajor > 1
+                    || (this.versionmajor == 1 && this.versionminor >= 51)))
             {
                 RawDataDecoder.SetField(Fields, "Preempted Access Method Type", this.PreemptedAccessCallType.ToString(), true);
             }
@@ -73,8 +73,8 @@ namespace GenWatchPacketClasses.Atia
             RawDataDecoder.SetField(Fields, "Preempting Call Type", this.PreemptingCallType.ToString(), true);
 
             if (this.CommandType.Flex == true
-                && this.versionmajor >= 1
-                && this.versionminor >= 51)
+                && (this.versionmajor > 1
+                    || (this.versionmajor == 1 && this.versionminor >= 51)))
             {
                 RawDataDecoder.SetField(Fields, "Preempting Access Method Type", this.PreemptingAccessCallType.ToString(), true);
             }
@@ -82,8 +82,8 @@ namespace GenWatchPacketClasses.Atia
             RawDataDecoder.SetField(Fields, "Removed RF Sites and Channels", this.RemovedChannels.ToString(), true);
 
             if (this.CommandType.Flex == true
-                && this.versionmajor >= 1
-                && this.versionminor >= 51)
+                && (this.versionmajor > 1
+                    || (this.versionmajor == 1 && this.versionminor >= 51)))
             {
                 RawDataDecoder.SetField(Fields, "Removed RF Sites and Channels (Slots)", this.RemovedChannels.ToString(true), true);
             }
@@ -114,8 +114,8 @@ namespace GenWatchPacketClasses.Atia
             RawDataDecoder.SetField(Fields, "Duplex Site ID", this.Duplex.Site.Id.ToString(), true);
 
             if (this.CommandType.Flex == true
-                && this.versionmajor >= 1 
-                && this.versionminor >= 40)
+                && (this.versionmajor > 1
+                    || (this.versionmajor == 1 && this.versionminor >= 40)))
             {
                 RawDataDecoder.SetField(Fields, "MTIG Number", this.Mtig.Id.ToString(), true);
                 RawDataDecoder.SetField(Fields, "MTIG TLine Number", this.Mtig.Tline.ToString(), true);
@@ -123,8 +123,8 @@ namespace GenWatchPacketClasses.Atia
             }
 
             if (this.CommandType.Flex == true
-                && this.versionmajor >= 1
-                && this.versionminor >= 80)
+                && (this.versionmajor > 1
+                    || (this.versionmajor == 1 && this.versionminor >= 80)))
             {
                 RawDataDecoder.SetField(Fields, "Telephony Media Gateway ID", this.TelephonyMediaGatewayId.ToString(), true);
             }
@@ -307,8 +307,8 @@ namespace GenWatchPacketClasses.Atia
                     apacket.PreemptedFailedRadioTypeQualifier = (RadioTypeQualifier)AtiaPacket.GetUInt(ref workingSize, data);
                     apacket.PreemptedFailedCallType = (CallType)AtiaPacket.GetByte(ref workingSize, data);
 
-                    if (apacket.versionmajor >= 1
-                        && apacket.versionminor >= 51)
+                    if (apacket.versionmajor > 1
+                        || (apacket.versionmajor == 1 && apacket.versionminor >= 51))
                     {
                         apacket.PreemptedAccessCallType = (AccessMethodType)AtiaPacket.GetByte(ref workingSize, data);
                     }
@@ -336,8 +336,8 @@ namespace GenWatchPacketClasses.Atia
                     apacket.PreemptingRadioTypeQualifier = (RadioTypeQualifier)AtiaPacket.GetUInt(ref workingSize, data);
                     apacket.PreemptingCallType = (CallType)AtiaPacket.GetByte(ref workingSize, data);
 
-                    if (apacket.versionmajor >= 1
-                        && apacket.versionminor >= 51)
+                    if (apacket.versionmajor > 1
+                        || (apacket.versionmajor == 1 && apacket.versionminor >= 51))
                     {
                         apacket.PreemptingAccessCallType = (AccessMethodType)AtiaPacket.GetByte(ref workingSize, data);
                     }
@@ -413,8 +413,8 @@ namespace GenWatchPacketClasses.Atia
                         }
                     }
 
-                    if (apacket.versionmajor >= 1
-                        && apacket.versionminor >= 51
+                    if ((apacket.versionmajor > 1
+                        || (apacket.versionmajor == 1 && apacket.versionminor >= 51))
                         && elementCount2 >= 2)
                     {
                         ushort workingSize2 = AtiaPacket.GetUShort(ref workingSize, data);
@@ -463,8 +463,8 @@ namespace GenWatchPacketClasses.Atia
 
             if (elementCount >= 8)
             {
-                if (apacket.versionmajor >= 1
-                    && apacket.versionminor >= 40)
+                if (apacket.versionmajor > 1
+                    || (apacket.versionmajor == 1 && apacket.versionminor >= 40))
                 {
                     workingSize = AtiaPacket.GetUShort(ref workingIndex, data);
                     if (workingSize > 0)
@@ -486,8 +486,8 @@ namespace GenWatchPacketClasses.Atia
 
             if (elementCount >= 9)
             {
-                if (apacket.versionmajor >= 1
-                    && apacket.versionminor >= 80)
+                if (apacket.versionmajor > 1
+                    || (apacket.versionmajor == 1 && apacket.versionminor >= 80))
                 {
                     workingSize = AtiaPacket.GetUShort(ref workingIndex, data);
                     if (workingSize > 0)
