@@ -102,20 +102,24 @@ namespace GenWatchPacketClasses.Atia
                     sizeOfChannelParamsStructure = GetByte(ref itemOffset, data);
                     numberOfChannelParams = GetByte(ref itemOffset, data);
 
-                    for (int i = 0; i < sizeOfChannelParamsStructure; i++)
+                    for (int i = 0; i < numberOfChannelParams; i++)
                     {
                         ChannelParams tempChannelParam;
 
                         tempChannelParam.Number = 0;
                         tempChannelParam.ControlChannelLoadIndicator = 0;
 
-                        if (numberOfChannelParams >= 1)
+                        if (sizeOfChannelParamsStructure >= 1)
                         {
                             tempChannelParam.Number = GetByte(ref itemOffset, data);
                         }
-                        if (numberOfChannelParams >= 2)
+                        if (sizeOfChannelParamsStructure >= 2)
                         {
                             tempChannelParam.ControlChannelLoadIndicator = GetByte(ref itemOffset, data);
+                        }
+                        if (sizeOfChannelParamsStructure > 2)
+                        {
+                            itemOffset = (ushort)(itemOffset + sizeOfChannelParamsStructure - 2);
                         }
 
                         apacket.ChannelParams.Add(tempChannelParam);
