@@ -409,7 +409,7 @@ namespace GenWatchPacketClasses.GW_ASTRO25.ASTRO25OLSAPI
         public void GetFieldsList(ref NameValueCollection nvc)
         {
             nvc.Add("GPS Require Implementation Specific Data Request Type Code", RequestTypeCode);
-            nvc.Add("GPS Require Implementation Specific Data Request Type Description", requestTypeDescription);
+            nvc.Add("GPS Require Implementation Specific Data Request Type Description", RequestTypeDescription);
         }
     }
     #endregion
