@@ -46,6 +46,33 @@ namespace GenWatchPacketClasses.Tests
         }
 
         [Fact]
+        public void XmlWithADeclarationGivesItsMessage()
+        {
+            string xml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><Immediate-Location-Request><request-id>93420F4B</request-id>"
+                + "<suaddr suaddr-type=\"APCO\">1001</suaddr></Immediate-Location-Request>";
+
+            ImmediateLocationRequestDTD request = Assert.IsType<ImmediateLocationRequestDTD>(BaseMessage.CreateMessageFromXml(xml));
+
+            Assert.Equal("93420F4B", request.RequestId.RequestId);
+            Assert.Equal(1001, request.Suaddr.Suaddr);
+        }
+
+        [Fact]
+        public void EncodedInfoTimeGivesTheReportTime()
+        {
+            // Token, then 40 bits: year (13), month (4), day (5), hour (5), minute (6), second (6).
+            ulong bits = (2024UL << 26) | (5UL << 22) | (17UL << 17) | (13UL << 12) | (45UL << 6) | 30UL;
+            List<byte> body = new List<byte> { 0x22, 4, 0x93, 0x42, 0x0F, 0x4B, 0x34 };
+            for (int shift = 32; shift >= 0; shift -= 8)
+                body.Add((byte)(bits >> shift));
+            byte[] encoded = new byte[] { 0x07, (byte)body.Count }.Concat(body).ToArray();
+
+            ImmediateLocationReportDTD report = new ImmediateLocationReportDTD(encoded);
+
+            Assert.Equal(new System.DateTime(2024, 5, 17, 13, 45, 30), report.InfoData.InfoTime);
+        }
+
+        [Fact]
         public void TextThatIsNoXmlGivesAnInvalidMessage()
         {
             Assert.Equal(BaseMessage.MessageTypes.Unknown, BaseMessage.ParseMessageType("no xml"));

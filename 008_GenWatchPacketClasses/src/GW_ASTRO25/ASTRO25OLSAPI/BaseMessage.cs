@@ -128,6 +128,9 @@ namespace GenWatchPacketClasses.GW_ASTRO25.ASTRO25OLSAPI
 					MessageType = MessageTypes.InvalidXml;
 				} else {
 					XmlMessage.LoadXml(xml);
+					while (XmlMessage.FirstChild != null && XmlMessage.FirstChild.NodeType != XmlNodeType.Element) {
+						XmlMessage.RemoveChild (XmlMessage.FirstChild);
+					}
 				}
 			} catch (XmlException) {
 				//Set type to reflect invalid Xml.
@@ -290,12 +293,12 @@ namespace GenWatchPacketClasses.GW_ASTRO25.ASTRO25OLSAPI
 					immediateLocationAnswer.Result = result;
 					message = immediateLocationAnswer;
 					break;
-				case MessageTypes.TriggeredLocationAnswer:
+				case MessageTypes.TriggeredLocationRequest:
 					TriggeredLocationAnswerDTD triggeredLocationAnswer = new TriggeredLocationAnswerDTD (m.GetXmlMessage());
 					triggeredLocationAnswer.Result = result;
 					message = triggeredLocationAnswer;
 					break;
-				case MessageTypes.TriggeredLocationStopAnswer:
+				case MessageTypes.TriggeredLocationStopRequest:
 					TriggeredLocationStopAnswerDTD triggeredLocationStopAnswer = new TriggeredLocationStopAnswerDTD (m.GetXmlMessage());
 					triggeredLocationStopAnswer.Result = result;
 					message = triggeredLocationStopAnswer;
@@ -311,6 +314,11 @@ namespace GenWatchPacketClasses.GW_ASTRO25.ASTRO25OLSAPI
 				xmlDocument.LoadXml (xml);
 			} catch (XmlException) {
 				return MessageTypes.Unknown;
+			}
+			
+			//Skip any nodes that come before the root element.
+			while (xmlDocument.FirstChild != null && xmlDocument.FirstChild.NodeType != XmlNodeType.Element) {
+				xmlDocument.RemoveChild (xmlDocument.FirstChild);
 			}
 			
 			//Check for specific message types.
