@@ -37,7 +37,8 @@ namespace GenWatchPacketClasses.GW_ASTRO25.ASTRO25OLSAPI
         {
             base.BuildXml();
             this.XmlMessage.FirstChild.AppendChild(RequestId.GetXMLNode(this.XmlMessage));
-            this.XmlMessage.FirstChild.AppendChild(Suaddr.GetXMLNode(this.XmlMessage));
+            if (Suaddr != null)
+                this.XmlMessage.FirstChild.AppendChild(Suaddr.GetXMLNode(this.XmlMessage));
             if (QueryInfo != null)
                 this.XmlMessage.FirstChild.AppendChild(QueryInfo.GetXMLNode(this.XmlMessage));
         }
