@@ -90,6 +90,13 @@ namespace GenWatchPacketClasses.GW_ASTRO25.ASTRO25OLSAPI
                         infoData.DirectionHor = 0;
                     }
                 }
+                else if (BaseMessage.StringCompare(node.Name, "speed-vrt"))
+                {
+                    if (!double.TryParse(node.InnerText, out infoData.SpeedVrt))
+                    {
+                        infoData.SpeedVrt = 0.0;
+                    }
+                }
                 else if (BaseMessage.StringCompare(node.Name, "impl-spec-data"))
                 {
                     infoData.ImplementationSpecificData = new ImplementationSpecificDataDTD(node.InnerText, string.Empty);
@@ -106,6 +113,7 @@ namespace GenWatchPacketClasses.GW_ASTRO25.ASTRO25OLSAPI
 				if (encodedXml[0] == (byte)InfoDataDTD.Tokens.InfoTime_OPAQUE_I_5)
 				{
 					 //five octets of information => this is where info time is.
+                    encodedXml.RemoveAt(0);
                     if (encodedXml.Count < 5)
                     {
                         break;
@@ -209,20 +217,23 @@ namespace GenWatchPacketClasses.GW_ASTRO25.ASTRO25OLSAPI
 		    XmlNode infoDataNode = xmlDoc.CreateNode(XmlNodeType.Element, "info-data", "");
 
 		    XmlNode node = xmlDoc.CreateNode(XmlNodeType.Element, "info-time", "");
-		    node.InnerText = InfoTime.ToString("yyyyMMddhhmmss");
-            if (!BaseMessage.StringCompare(node.InnerText, "00010101120000"))
+		    node.InnerText = InfoTime.ToString("yyyyMMddHHmmss");
+            if (!BaseMessage.StringCompare(node.InnerText, "00010101000000"))
             {
                 infoDataNode.AppendChild(node);
             }
 
 		    node = xmlDoc.CreateNode(XmlNodeType.Element, "server-time", "");
-		    node.InnerText = ServerTime.ToString("yyyyMMddhhmmss");
+		    node.InnerText = ServerTime.ToString("yyyyMMddHHmmss");
 		    infoDataNode.AppendChild(node);
 
-		    infoDataNode.AppendChild(Shape.GetXMLNode(xmlDoc));
+		    if (Shape != null)
+		    {
+		        infoDataNode.AppendChild(Shape.GetXMLNode(xmlDoc));
+		    }
 
 		    node = xmlDoc.CreateNode(XmlNodeType.Element, "speed-hor", "");
-		    node.InnerText = SpeedHor.ToString();
+		    node.InnerText = SpeedHor.ToString(System.Globalization.CultureInfo.InvariantCulture);
 		    infoDataNode.AppendChild(node);
 
 		    node = xmlDoc.CreateNode(XmlNodeType.Element, "direction-hor", "");
@@ -230,7 +241,7 @@ namespace GenWatchPacketClasses.GW_ASTRO25.ASTRO25OLSAPI
 		    infoDataNode.AppendChild(node);
 
 		    node = xmlDoc.CreateNode(XmlNodeType.Element, "speed-vrt", "");
-		    node.InnerText = SpeedVrt.ToString();
+		    node.InnerText = SpeedVrt.ToString(System.Globalization.CultureInfo.InvariantCulture);
 		    infoDataNode.AppendChild(node);
 
 		    if (ImplementationSpecificData != null)
