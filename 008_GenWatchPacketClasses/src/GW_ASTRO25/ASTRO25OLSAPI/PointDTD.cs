@@ -117,26 +117,26 @@ namespace GenWatchPacketClasses.GW_ASTRO25.ASTRO25OLSAPI
 		{
 		    if (latitudeSet) {
 		    	XmlNode node = xmlDoc.CreateNode(XmlNodeType.Element, "lat", "");
-		        node.InnerText = Latitude.ToString();
+		        node.InnerText = Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
 		        aNode.AppendChild(node);
             }
 
 		    if (longitudeSet) {
 		    	XmlNode node = xmlDoc.CreateNode(XmlNodeType.Element, "long", "");
-		        node.InnerText = Longitude.ToString();
+		        node.InnerText = Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
 		        aNode.AppendChild(node);
 		    }
 
             if (radiusSet) {
 		        XmlNode node = xmlDoc.CreateNode(XmlNodeType.Element, "radius", "");
-		        node.InnerText = Radius.ToString();
+		        node.InnerText = Radius.ToString(System.Globalization.CultureInfo.InvariantCulture);
 		        aNode.AppendChild(node);
             }
 
             if (altitudeSet) {
 		        XmlNode node = xmlDoc.CreateNode(XmlNodeType.Element, "altitude", "");
-		        node.InnerText = Altitude.ToString();
+		        node.InnerText = Altitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
 		        aNode.AppendChild(node);
 		    }
             return aNode;
@@ -168,8 +168,8 @@ namespace GenWatchPacketClasses.GW_ASTRO25.ASTRO25OLSAPI
 
 		public void ConvertToImperial()
 		{
-			Radius *= 0.000621371192237334;
-			Altitude *= 0.000621371192237334;
+			radius *= 0.000621371192237334;
+			altitude *= 0.000621371192237334;
 		}
         /// <summary>
         /// This enum is possibly generated when bit wise XML is sent.  This enum holds all possible
