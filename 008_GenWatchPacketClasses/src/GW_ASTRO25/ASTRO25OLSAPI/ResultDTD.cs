@@ -333,6 +333,13 @@ namespace GenWatchPacketClasses.GW_ASTRO25.ASTRO25OLSAPI
                 result.ResultCode = "0";
 
             }
+            else if (tag == (byte)Tokens.result_opaque__result_code_uintvar_follows)
+            {
+                result.ResultCode = ASTROHelper.ReadUIntVar(ref encodedXml).ToString("x");
+                int length = (int)ASTROHelper.ReadUIntVar(ref encodedXml);
+                result.ResultDescription = System.Text.Encoding.ASCII.GetString(encodedXml.GetRange(0, length).ToArray());
+                encodedXml.RemoveRange(0, length);
+            }
             return result;
         }
     }
