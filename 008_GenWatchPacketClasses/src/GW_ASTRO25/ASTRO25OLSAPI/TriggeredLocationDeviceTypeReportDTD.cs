@@ -33,7 +33,9 @@ namespace GenWatchPacketClasses.GW_ASTRO25.ASTRO25OLSAPI
 			NameValueCollection fields = new NameValueCollection();
 			fields.Add ("Packet Type", "GPS Location");
 			fields.Add ("Packet Subtype", "Triggered Location Device Type Report");
-			Suaddr.GetFieldsList (ref fields);
+			if (Suaddr != null) {
+				Suaddr.GetFieldsList (ref fields);
+			}
 			if (DeviceType != null) {
 				DeviceType.GetFieldsList (ref fields);
 			}
