@@ -132,6 +132,8 @@ namespace GenWatchPacketClasses.GW_ASTRO25.ASTRO25OLSAPI
 
             {
 
+                RequestId = RequestIdDTD.CreateFromXML(XmlMessage.FirstChild);
+
                 Suaddr = SuaddrDTD.CreateFromXML(XmlMessage.FirstChild);
 
                 InfoData = InfoDataDTD.CreateFromXML(XmlMessage.FirstChild);
