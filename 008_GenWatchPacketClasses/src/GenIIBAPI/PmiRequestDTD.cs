@@ -42,7 +42,7 @@ namespace GenWatchPacketClasses.GenIIBAPI
         {
             PmiRequestDTD obj = new PmiRequestDTD();
 
-            var serializer = new XmlSerializer(obj.GetType(), GetExtraTypes());
+            var serializer = GetSerializer(obj.GetType());
             var tReader = new System.IO.StringReader(xml);
             var xTextReader = new XmlTextReader(tReader);
             xTextReader.DtdProcessing = DtdProcessing.Prohibit;
@@ -62,7 +62,7 @@ namespace GenWatchPacketClasses.GenIIBAPI
             var strBldr = new System.Text.StringBuilder();
 
             var tWriter = new System.IO.StringWriter(strBldr);
-            var x = new XmlSerializer(this.GetType(), GetExtraTypes());
+            var x = GetSerializer(this.GetType());
 
             x.Serialize(tWriter, this);
 
@@ -80,6 +80,22 @@ namespace GenWatchPacketClasses.GenIIBAPI
             newObj.Source = Source;
 
             return newObj;
+        }
+
+        private static readonly Dictionary<Type, XmlSerializer> _serializers = new Dictionary<Type, XmlSerializer>();
+
+        private static XmlSerializer GetSerializer(Type type)
+        {
+            lock (_serializers)
+            {
+                XmlSerializer serializer;
+                if (!_serializers.TryGetValue(type, out serializer))
+                {
+                    serializer = new XmlSerializer(type, GetExtraTypes());
+                    _serializers[type] = serializer;
+                }
+                return serializer;
+            }
         }
 
         private static Type[] GetExtraTypes()
