@@ -360,7 +360,7 @@ namespace GenWatchPacketClasses
                 {
                     string key = Decoder.Settings.Keys[j];
                     string keyFixed = key.Replace(" ", "_");
-                    xmlstr.Append("<" + keyFixed + ">" + Decoder.Settings[key] + "</" + keyFixed + ">");
+                    xmlstr.Append("<" + keyFixed + ">" + System.Security.SecurityElement.Escape(Decoder.Settings[key]) + "</" + keyFixed + ">");
                 }
                 xmlstr.Append("</Settings>");
             }
@@ -373,7 +373,7 @@ namespace GenWatchPacketClasses
                 {
                     string key = Decoder.Fields.Keys[j];
                     string keyFixed = key.Replace(" ", "_");
-                    xmlstr.Append("<" + keyFixed + ">" + Decoder.Fields[key] + "</" + keyFixed + ">");
+                    xmlstr.Append("<" + keyFixed + ">" + System.Security.SecurityElement.Escape(Decoder.Fields[key]) + "</" + keyFixed + ">");
                 }
                 xmlstr.Append("</Fields>");
             }

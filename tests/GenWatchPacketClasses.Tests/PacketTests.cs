@@ -38,6 +38,16 @@ namespace GenWatchPacketClasses.Tests
         }
 
         [Fact]
+        public void FieldTextWithMarkupCharactersKeepsTheXmlWellFormed()
+        {
+            GenWatch3DataPacket packet = new GenWatch3DataPacket();
+            RawDataDecoder.SetField(packet.Decoder.Fields, "Packet Type", "Text Message", true);
+            RawDataDecoder.SetField(packet.Decoder.Fields, "Message Text", "R&D <urgent>", true);
+
+            Assert.Equal("R&D <urgent>", System.Xml.Linq.XElement.Parse(packet.GetXML()).Element("Fields").Element("Message_Text").Value);
+        }
+
+        [Fact]
         public void ElapsedTimeIsAddedInMillisecondsAndForDisplay()
         {
             GenWatch3DataPacket packet = new GenWatch3DataPacket();
