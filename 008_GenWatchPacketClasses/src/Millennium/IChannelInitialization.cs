@@ -98,7 +98,7 @@ namespace GenWatchPacketClasses.Millennium
 
                 tempInt = packet.Data[9] & 1;
                 temp.IfFilterSetting = (IfFilterSettings)tempInt;
-                tempInt = packet.Data[9] >> 1;
+                tempInt = (packet.Data[9] >> 1) & 7;
                 temp.ModulationType = (ModulationTypes)tempInt;
                 return temp;
             }
@@ -111,7 +111,7 @@ namespace GenWatchPacketClasses.Millennium
             //bytes 0-3
             data[0] = SOM;
             data[1] = 10;
-            byte temp = Convert.ToByte(sequence);
+            byte temp = (byte)(sequence & 0xFF);
             data[2] = temp;
             temp = Convert.ToByte( (ushort)0x80);
             data[3] = temp;
@@ -152,7 +152,7 @@ namespace GenWatchPacketClasses.Millennium
             data[12] = temp;
             high = (TxNac & 15) << 4;
             high = high | (int)IfFilterSetting;
-            high = high | (int)ModulationType;
+            high = high | ((int)ModulationType << 1);
             temp = Convert.ToByte(high);
             data[13] = temp;
             //checksum

@@ -21,7 +21,7 @@ namespace GenWatchPacketClasses.Millennium
             //bytes 0-3
             data[0] = SOM;
             data[1] = 0;
-            byte temp = Convert.ToByte(sequence);
+            byte temp = (byte)sequence;
             data[2] = temp;
             temp = Convert.ToByte((ushort)0x81);
             data[3] = temp;

@@ -26,7 +26,7 @@ namespace GenWatchPacketClasses.Millennium
             //bytes 0-3
             data[0] = SOM;
             data[1] = 0x0c;
-            byte temp = Convert.ToByte(sequence);
+            byte temp = (byte)sequence;
             data[2] = temp;
             temp = Convert.ToByte((ushort)0x82);
             data[3] = temp;
