@@ -23,7 +23,7 @@ namespace GenWatchPacketClasses.Millennium
         public override byte[] GetBytes(ushort sequence)
         {
 
-            byte[] data = new byte[37];
+            byte[] data = new byte[7];
             //bytes 0-3
             data[0] = SOM;
             data[1] = 0x02;
