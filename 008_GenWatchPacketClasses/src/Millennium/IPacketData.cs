@@ -38,7 +38,7 @@ namespace GenWatchPacketClasses.Millennium
         {
 
             byte[] data;
-            data = new byte[18 + this.Blocks.Count * 16];
+            data = new byte[18 + this.Blocks.Count * 12];
             //bytes 0-3
             data[0] = SOM;
             data[1] = 0;
@@ -51,12 +51,12 @@ namespace GenWatchPacketClasses.Millennium
             {
                 data[4 + i] = this.Header[i];
             }
-            data[17] = this.BlockCount;
+            data[16] = this.BlockCount;
             for (int j = 0; j < this.Blocks.Count; j++)
             {
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < 12; i++)
                 {
-                    data[18 + j * 16 + i] = Blocks[j][i];
+                    data[17 + j * 12 + i] = Blocks[j][i];
                 }
             }
             //checksum
