@@ -37,6 +37,7 @@ namespace GenWatchPacketClasses
         }
 
         public SNMPTrapPacket(string tName, int tEventID, string tMessage, string tPresence, string tEvent, string tAction, string timestamp, TriggerStatuses tStatus, string tWacn, string tSystem, int tZone, int tSite, string tPosition, string tDevice, string tSatelliteReceiverId)
+            : this()
         {
             this.Type = TrapTypes.TriggerAction;
             this.triggerName = tName;
