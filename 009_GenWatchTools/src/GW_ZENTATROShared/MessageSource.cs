@@ -29,7 +29,7 @@ namespace GenWatchTools.GW_ZENTATROShared
             SiteType = (int)bytes[5];
             Site = (int)bytes[6];
 
-            Key = WACN.ToString() + System.ToString() + RFSS.ToString() + Site.ToString();
+            Key = WACN.ToString() + System.ToString("D4") + RFSS.ToString("D3") + Site.ToString("D3");
         }
     }
 }
