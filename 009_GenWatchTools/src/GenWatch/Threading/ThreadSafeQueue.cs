@@ -99,29 +99,35 @@ namespace GenWatch.Threading
 
 		public override Object Dequeue()
 		{
-			if ( WaitForTheEvent(EventTimeOut) )
+			lock ( SyncRoot )
 			{
-				Object _obj = base.Dequeue();
-				ResetTheEvent();
-				return _obj;
-			}
-			else
-			{
-				throw exTimedOut;
+				if ( WaitForTheEvent(EventTimeOut) )
+				{
+					Object _obj = base.Dequeue();
+					ResetTheEvent();
+					return _obj;
+				}
+				else
+				{
+					throw exTimedOut;
+				}
 			}
 		}
 
 		public override void Enqueue(Object obj)
 		{
-			if ( WaitForTheEvent(EventTimeOut) )
+			lock ( SyncRoot )
 			{
-				base.Enqueue(obj);
-				ResetTheEvent();
-				return;
-			}
-			else
-			{
-				throw exTimedOut;
+				if ( WaitForTheEvent(EventTimeOut) )
+				{
+					base.Enqueue(obj);
+					ResetTheEvent();
+					return;
+				}
+				else
+				{
+					throw exTimedOut;
+				}
 			}
 		}
 
