@@ -49,7 +49,7 @@ namespace GenWatchTools.P25
 
         public override int GetHashCode()
         {
-            return ChannelNumber.GetHashCode() ^ ChannelIdentifier.GetHashCode() ^ Valid.GetHashCode() ^ SystemServiceClass.GetHashCode();
+            return ChannelNumber.GetHashCode() ^ ChannelIdentifier.GetHashCode() ^ SystemServiceClass.GetHashCode();
         }
     }
 }
