@@ -161,7 +161,7 @@ namespace GenWatchTools.P25
 
         public void Decode()
         {
-            if (dataUnitType == DataUnitType.Multiple_Block_Packet)
+            if (dataUnitType == DataUnitType.Multiple_Block_Packet && this.Header != null)
             {
                 this.DataUnit[0] = this.Header[0];
             }
@@ -188,7 +188,7 @@ namespace GenWatchTools.P25
             gb.Add(this.NID.NID0);
             gb.Add(this.NID.NID1);
 
-            for (int i = 0; i < this.DataUnit.Count; i++)
+            for (int i = 0; this.DataUnit != null && i < this.DataUnit.Count; i++)
             {
                 for (int j = 0; j < this.DataUnit[i].data.Length; j++)
                 {
