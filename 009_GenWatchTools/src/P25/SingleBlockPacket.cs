@@ -1396,7 +1396,7 @@ namespace GenWatchTools.P25
 
         public void UpdateSTP(byte byte1)
         {
-            this.STP = (byte1 & 0x06) == 0x60;
+            this.STP = (byte1 & 0x60) == 0x60;
         }
 
         public void UpdateMicroSlotCount(byte byte1, byte byte2)
@@ -1436,9 +1436,9 @@ namespace GenWatchTools.P25
         {
             int temp = byte1 >> 2;
             int temp2 = (byte1 & 0x03) << 4; temp2 |= byte2 >> 4;
-            int temp3 = (byte2 & 0x0F) << 2; temp3 |= byte4 >> 6;
+            int temp3 = (byte2 & 0x0F) << 2; temp3 |= byte3 >> 6;
             int temp4 = byte3 & 0x3F;
-            int temp5 = byte4 & 0xFC;
+            int temp5 = byte4 >> 2;
             int temp6 = (byte4 & 0x03) << 4; temp6 |= byte5 >> 4;
             int temp7 = (byte5 & 0x0F) << 2; temp7 |= byte6 >> 6;
             int temp8 = byte6 & 0x3F;
