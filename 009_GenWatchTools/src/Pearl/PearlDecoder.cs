@@ -20,10 +20,13 @@ namespace GenWatchTools.Pearl
         byte[] bytes;  //byte buffer to look for frame in
         private Frame aframe;  //current holder of frame being decoded
         /// <summary>
-        /// Previous raw byte, taken before unescaping; it is used to detect escape pairs and, at
-        /// EOP, is taken as the checksum.
+        /// Previous raw byte, taken before unescaping; it is used to detect escape pairs.
         /// </summary>
         byte prevbyte;
+        /// <summary>
+        /// Previous non-marker byte after unescaping; at EOP it is taken as the checksum.
+        /// </summary>
+        byte prevvalue;
         /// <summary>
         /// Counts header bytes: steps 0-3 take origination, destination, opcode and subcode, step 4
         /// creates the packet, and past that only payload follows; it is reset to 0 at EOP.
@@ -93,12 +96,13 @@ namespace GenWatchTools.Pearl
                                 aframe.SYNC = bytes[i];
                                 aframe.Timestamp = DateTime.Now;
                                 aframe.RawData.Add(bytes[i]);
+                                packetstep = 0;
                             }
                             else if (bytes[i] == (byte)DecodingType.EOP)
                             {
                                 // The checksum was also appended to Data as the last payload byte,
                                 // so it is removed below once the header is complete.
-                                aframe.Checksum = prevbyte;
+                                aframe.Checksum = prevvalue;
                                 aframe.ESC = bytes[i];
                                 if (aframe.Packet != null)
                                 {
@@ -134,6 +138,7 @@ namespace GenWatchTools.Pearl
                                     else if (bytes[i] == (byte)DecodingType.ESCESC)
                                         bytes[i] = (byte)DecodingType.ESC;
                                 }
+                                prevvalue = bytes[i];
                                 if (packetstep == 0)
                                 {
                                     orig = bytes[i];
