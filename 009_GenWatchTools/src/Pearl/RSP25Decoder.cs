@@ -23,7 +23,7 @@ namespace GenWatchTools.Pearl
             int escape_insertion_cnt = 0;
             // Counts SOP, EOP and ESC values from the first packet byte onward so that the output
             // array can be sized.
-            for (int j = 1; j < (uncodedbytes.GetLength(0) - 2); j++)
+            for (int j = 1; j < (uncodedbytes.GetLength(0) - 1); j++)
             {
                 if ((uncodedbytes[j] == (byte)EncodingType.EOP) ||
                      (uncodedbytes[j] == (byte)EncodingType.SOP) ||
