@@ -501,7 +501,7 @@ namespace GenWatchTools.Pearl.Software_Diagnostic_Command
             Subcode = Software_Diagnostic_CommandType.SET_TESTING_OPTIONS;
             Description = "Set the testing options for the current session.";
             this.RadioType = RadioType.Portable | RadioType.Mobile;
-            this.Data = new SET_ERROR_OPTIONS_Data();
+            this.Data = new SET_TESTING_OPTIONS_Data();
         }
     }
 
