@@ -440,7 +440,7 @@ namespace GenWatchTools
                             else if ((dfreq == 821775000d))
                             {
                                 channeladj = 958;	//958
-                                offset = 812775000;
+                                offset = 821775000;
                                 tmpchannel = 25000;
                             }
                                 //second uhf band upper
