@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace SeltaTo
 {
@@ -78,6 +79,8 @@ namespace SeltaTo
             }
 
             // LossXXXX is not given for empty channels... in a weird spacing way
+            if ((ApmChannelStatus.LOSS_START + ApmChannelStatus.LOSS_LENGTH) > channelStatusTelnetResponse.Length)
+                return null;
             string aLoss = channelStatusTelnetResponse.Substring(ApmChannelStatus.LOSS_START, ApmChannelStatus.LOSS_LENGTH).Trim();
             if (String.Compare(aLoss, "---") == 0)
             {
@@ -102,6 +105,8 @@ namespace SeltaTo
             }
 
             // Vweswr is not given for empty channels... in a weird spacing way
+            if ((ApmChannelStatus.VSRW_START + ApmChannelStatus.VSRW_LENGTH) > channelStatusTelnetResponse.Length)
+                return null;
             string aVswr = channelStatusTelnetResponse.Substring(ApmChannelStatus.VSRW_START, ApmChannelStatus.VSRW_LENGTH).Trim();
             if (String.Compare(aVswr, "---") == 0)
             {
@@ -192,7 +197,7 @@ namespace SeltaTo
                 // For some reason there is a space between the +/- and the value, so remove it
                 valueString = valueString.Replace("- ", "-");
 
-                return Double.TryParse(valueString, out aDouble);
+                return Double.TryParse(valueString, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out aDouble);
             }
 
             return true;
