@@ -58,6 +58,15 @@ namespace SeltaTo.Tests
             Assert.True(alarm.Alarm);
         }
 
+        [Fact]
+        public void RxPacketWhoseCrcIsSentComplemented_IsNotCorrupt()
+        {
+            // unit 3183, band 6, ch 3: its CRC is 0x0202, so the packet carries 0xFDFD.
+            ApmRxTrafficPacket rx = new ApmRxTrafficPacket(Hex("0202100b030c6f060300517cae0080fdfd0303"));
+            Assert.False(rx.Corrupt);
+            Assert.Equal(3183, rx.UnitId);
+        }
+
         [Theory]
         [InlineData(15, ApmPacket.CorruptReasons.InvalidCrc)]
         [InlineData(0, ApmPacket.CorruptReasons.MissinSop)]
@@ -131,6 +140,14 @@ namespace SeltaTo.Tests
             Assert.True(date.SetValuesFromResponse("Date is: 27/7/2012\r\n>"));
             Assert.Equal(new DateTime(2012, 7, 27), date.Date);
             Assert.False(new Show_DateResult().SetValuesFromResponse("Error\r\n>"));
+        }
+
+        [Fact]
+        public void ShowTimeResponseGivesTheTime()
+        {
+            Show_TimeResult time = new Show_TimeResult();
+            Assert.True(time.SetValuesFromResponse("Time is: 14:05:30\r\n>"));
+            Assert.Equal(new TimeSpan(14, 5, 30), time.Time.TimeOfDay);
         }
     }
 }

@@ -84,6 +84,13 @@ namespace SeltaTo.Packets
 
         public override void Decode()
         {
+            if (RawData.Length < 15)
+            {
+                Corrupt = true;
+                CorruptReason = CorruptReasons.InvalidLength;
+                return;
+            }
+
             // get the data length
             int length = ((RawData[2] & 0x0F) << 8);
 
@@ -140,9 +147,12 @@ namespace SeltaTo.Packets
             PowerLevel = intVal / 10.0;
 
             // parse combiner insertion loss
-            intVal = (RawData[13] & 0x7F) << 8;
-            intVal |= RawData[14];
-            CombinerInsertionLoss = intVal / 10.0;
+            if (!(this is ApmRxTrafficPacket))
+            {
+                intVal = (RawData[13] & 0x7F) << 8;
+                intVal |= RawData[14];
+                CombinerInsertionLoss = intVal / 10.0;
+            }
 
             // get status
             intVal = (RawData[RawData.Length - 6] & 0x7F) << 8;
@@ -177,7 +187,7 @@ namespace SeltaTo.Packets
                 }
             }
             if ((crc == 0x0202) || (crc == 0x0303))
-                crc = ~crc;
+                crc = (UInt16)(~crc);
             return crc;
         }
         
