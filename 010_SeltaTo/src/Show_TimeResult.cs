@@ -23,14 +23,14 @@ namespace SeltaTo
 
             response = response.Replace("Time is: ", "");
 
-            String[] temp = response.Split(new String[] { "/" }, StringSplitOptions.None);
+            String[] temp = response.Split(new String[] { ":" }, StringSplitOptions.None);
             if (temp.Length != 3)
             {
                 return false;
             }
 
-            this.Time = new DateTime(Convert.ToInt32(temp[2]), Convert.ToInt32(temp[1]),
-                Convert.ToInt32(temp[0]));
+            this.Time = DateTime.Today.Add(new TimeSpan(Convert.ToInt32(temp[0]), Convert.ToInt32(temp[1]),
+                Convert.ToInt32(temp[2])));
 
             return true;
         }
