@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Data;
 using System.Text;
 using DALMEZA.TrunkingSingleBlock.Inbound;
 using DALMEZA.TrunkingSingleBlock.Outbound;
+using DorneFen.CallProcessing;
 using DorneFen.Packets;
 using DorneFen.Packets.RENVIREX;
 using DorneFen.Packets.RENVIREX.Codeword;
@@ -134,6 +136,37 @@ namespace DorneFen.Tests
             Assert.False(calls.SubscriberInInterconnectCall(unit.Uniq));
             var ended = Assert.IsType<P25InterconnectPrivatePtt>(system.Ptts.EndPttByCallId(t.AddSeconds(30), "c9", "O"));
             Assert.Equal(PttState.States.EndOfPtt, ended.State.State);
+        }
+
+        [Fact]
+        public void DataCalls_AFirstRowWithChannelFreeZero_MakesOneCall_PublishedOnce()
+        {
+            DataTable table = new DataTable();
+            foreach (string name in new[] { "Protected", "PTT_CallId", "CALLEND_Reason", "OSP_DT", "CALLEND_DT", "PTT_DT", "PTTEnd",
+                "PTT_OriginatingIdUniq", "PTT_RfssUniq", "PTT_Uniq", "CALLEND_Uniq", "CF_Uniq", "TxChannelUniq" })
+                table.Columns.Add(name, typeof(object));
+            DateTimeOffset t = new DateTimeOffset(2014, 2, 3, 16, 2, 8, TimeSpan.Zero);
+            table.Rows.Add(DBNull.Value, "", "T", t, t.AddSeconds(2), t, t.AddSeconds(2), 7L, 1L, 3L, 4L, 0L, 5L);
+            var written = new List<Aircall>();
+
+            using (DataCallProcessing processing = new DataCallProcessing())
+            {
+                processing.OnWriteAircall += (s, e) => written.Add(e.Call);
+                processing.ProcessCallDetailsRow(table.Rows[0]);
+                processing.EndCurrentCall();
+                processing.EndCurrentCall();
+            }
+
+            Aircall call = Assert.Single(written);
+            Assert.Equal(new long[] { 0 }, call.CfUniqs.ToArray());
+        }
+
+        [Fact]
+        public void ProcessedMarks_KeepAUniqBeyondThe32BitRange()
+        {
+            string sql = DorneFen.CallProcessing.Database.PacketProcessor.SetCALLENDProcessedByUniqs(9, new List<long> { 5000000000 });
+
+            Assert.Contains("5000000000", sql);
         }
     }
 }

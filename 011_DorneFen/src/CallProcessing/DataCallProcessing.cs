@@ -45,9 +45,8 @@ namespace DorneFen.CallProcessing
             // Get the channel free uniq
             long uniq = (long)dr["CF_Uniq"];
             // Example with CF_Uniq 5, 5, 8: call one is built from two rows and call two from one.
-            // lastChannelFreeUniq starts at 0, so a first row with CF_Uniq 0 skips this branch and
-            // leaves currentCall null below.
-            if (uniq != this.lastChannelFreeUniq)
+            // A row that arrives with no current call also opens one, whatever its CF_Uniq.
+            if (this.currentCall == null || uniq != this.lastChannelFreeUniq)
             {
                 // New call
                 this.lastChannelFreeUniq = uniq;
@@ -85,9 +84,11 @@ namespace DorneFen.CallProcessing
             // If there is no current busy, just end now
             if (this.currentCall == null) return;
 
-            // currentCall is kept after raising, so a repeated call publishes the same call again.
+            // currentCall is cleared after raising, so a repeated call publishes nothing.
             if (OnWriteAircall != null)
                 OnWriteAircall(this, new WriteAircallEventArgs(this.currentCall));
+
+            this.currentCall = null;
         }
 
         #region Implement IDisposable interface
