@@ -52,10 +52,11 @@ namespace DorneFen.CallProcessing
             // If there is no current busy, just end now
             if (this.currentCall == null) return;
 
-            // currentCall stays set after raising, so calling this again without a new row raises
-            // the same call twice.
+            // currentCall is cleared after raising, so calling this again without a new row does
+            // not raise the same call twice.
             if (OnWriteAircall != null)
                 OnWriteAircall(this, new WriteAircallEventArgs(this.currentCall));
+            this.currentCall = null;
         }
 
         #region Implement IDisposable interface
