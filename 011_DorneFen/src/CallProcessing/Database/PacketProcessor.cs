@@ -638,7 +638,7 @@ namespace DorneFen.CallProcessing.Database
             StringBuilder command = new StringBuilder();
             foreach (long name in uniqs)
             {
-                var Uniq = (int)name;
+                var Uniq = name;
 
                 string commonCommandText = @"EXEC [DIP].[CALLPTTREQUEST_UpdateProcessed] 
                     @Uniq = {0}
@@ -661,7 +661,7 @@ namespace DorneFen.CallProcessing.Database
             StringBuilder command = new StringBuilder();
             foreach (long name in uniqs)
             {
-                var Uniq = (int)name;
+                var Uniq = name;
 
                 string commonCommandText = @"EXEC [DIP].[CALLEND_UpdateProcessed] 
                     @Uniq = {0}
@@ -684,7 +684,7 @@ namespace DorneFen.CallProcessing.Database
             StringBuilder command = new StringBuilder();
             foreach (long name in uniqs)
             {
-                var Uniq = (int)name;
+                var Uniq = name;
 
                 string commonCommandText = @"EXEC [DIP].[DATAEND_UpdateProcessed] 
                     @Uniq = {0}
@@ -707,7 +707,7 @@ namespace DorneFen.CallProcessing.Database
             StringBuilder command = new StringBuilder();
             foreach (long name in uniqs)
             {
-                var Uniq = (int)name;
+                var Uniq = name;
 
                 string commonCommandText = @"EXEC [DIP].[GRP_V_REQ_UpdateProcessed] 
                     @Uniq = {0}
@@ -730,7 +730,7 @@ namespace DorneFen.CallProcessing.Database
             StringBuilder command = new StringBuilder();
             foreach (long name in uniqs)
             {
-                var Uniq = (int)name;
+                var Uniq = name;
 
                 string commonCommandText = @"EXEC [DIP].[GRP_V_CH_GRANT_UpdateProcessed] 
                     @Uniq = {0}
@@ -753,7 +753,7 @@ namespace DorneFen.CallProcessing.Database
             StringBuilder command = new StringBuilder();
             foreach (long name in uniqs)
             {
-                var Uniq = (int)name;
+                var Uniq = name;
 
                 string commonCommandText = @"EXEC [DIP].[ChannelFree_UpdateProcessed] 
                     @Uniq = {0}
@@ -776,7 +776,7 @@ namespace DorneFen.CallProcessing.Database
             StringBuilder command = new StringBuilder();
             foreach (long name in uniqs)
             {
-                var Uniq = (int)name;
+                var Uniq = name;
 
                 string commonCommandText = @"EXEC [DIP].[UU_V_REQ_UpdateProcessed]
                     @Uniq = {0}
@@ -799,7 +799,7 @@ namespace DorneFen.CallProcessing.Database
             StringBuilder command = new StringBuilder();
             foreach (long name in uniqs)
             {
-                var Uniq = (int)name;
+                var Uniq = name;
 
                 string commonCommandText = @"EXEC [DIP].[UU_V_CH_GRANT_UpdateProcessed]
                     @Uniq = {0}
@@ -822,7 +822,7 @@ namespace DorneFen.CallProcessing.Database
             StringBuilder command = new StringBuilder();
             foreach (long name in uniqs)
             {
-                var Uniq = (int)name;
+                var Uniq = name;
 
                 string commonCommandText = @"EXEC [DIP].[TELE_INT_PSTN_REQ_UpdateProcessed] 
                     @Uniq = {0}
@@ -845,7 +845,7 @@ namespace DorneFen.CallProcessing.Database
             StringBuilder command = new StringBuilder();
             foreach (long name in uniqs)
             {
-                var Uniq = (int)name;
+                var Uniq = name;
 
                 string commonCommandText = @"EXEC [DIP].[TELE_INT_ANS_RSP_UpdateProcessed] 
                     @Uniq = {0}
@@ -868,7 +868,7 @@ namespace DorneFen.CallProcessing.Database
             StringBuilder command = new StringBuilder();
             foreach (long name in uniqs)
             {
-                var Uniq = (int)name;
+                var Uniq = name;
 
                 string commonCommandText = @"EXEC [DIP].[TELE_INT_ANS_REQ_UpdateProcessed] 
                     @Uniq = {0}
@@ -891,7 +891,7 @@ namespace DorneFen.CallProcessing.Database
             StringBuilder command = new StringBuilder();
             foreach (long name in uniqs)
             {
-                var Uniq = (int)name;
+                var Uniq = name;
 
                 string commonCommandText = @"EXEC [DIP].[TELE_INT_CH_GRANT_UpdateProcessed] 
                     @Uniq = {0}
@@ -914,7 +914,7 @@ namespace DorneFen.CallProcessing.Database
             StringBuilder command = new StringBuilder();
             foreach (long name in uniqs)
             {
-                var Uniq = (int)name;
+                var Uniq = name;
 
                 string commonCommandText = @"EXEC [DIP].[TELE_INT_DIAL_REQ_UpdateProcessed] 
                     @Uniq = {0}
@@ -938,7 +938,7 @@ namespace DorneFen.CallProcessing.Database
             StringBuilder command = new StringBuilder();
             foreach (long name in uniqs)
             {
-                var Uniq = (int)name;
+                var Uniq = name;
 
                 string commonCommandText = @"EXEC [DIP].[SN_DATA_CHN_GNT_UpdateProcessed]
                     @Uniq = {0}
@@ -961,7 +961,7 @@ namespace DorneFen.CallProcessing.Database
             StringBuilder command = new StringBuilder();
             foreach (long name in uniqs)
             {
-                var Uniq = (int)name;
+                var Uniq = name;
 
                 string commonCommandText = @"EXEC [DIP].[QUE_RSP_UpdateProcessed]
                     @Uniq = {0}
@@ -984,7 +984,7 @@ namespace DorneFen.CallProcessing.Database
             StringBuilder command = new StringBuilder();
             foreach (long name in uniqs)
             {
-                var Uniq = (int)name;
+                var Uniq = name;
 
                 string commonCommandText = @"EXEC [DIP].[DENY_RSP_UpdateProcessed]
                     @Uniq = {0}
@@ -1007,7 +1007,7 @@ namespace DorneFen.CallProcessing.Database
             StringBuilder command = new StringBuilder();
             foreach (long name in uniqs)
             {
-                var Uniq = (int)name;
+                var Uniq = name;
 
                 string commonCommandText = @"EXEC [DIP].[U_DE_REG_ACK_UpdateProcessed]
                     @Uniq = {0}
