@@ -52,10 +52,11 @@ namespace DorneFen.CallProcessing
             // If there is no current busy, just end now
             if (this.currentCall == null) return;
 
-            // The published call stays current, so another EndCurrentCall before the next row
-            // publishes it again.
+            // The published call is no longer current, so another EndCurrentCall before the next row
+            // does not publish it again.
             if (OnWriteAircall != null)
                 OnWriteAircall(this, new WriteAircallEventArgs(this.currentCall));
+            this.currentCall = null;
         }
 
         #region Implement IDisposable interface
