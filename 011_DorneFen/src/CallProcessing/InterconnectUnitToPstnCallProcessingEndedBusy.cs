@@ -52,10 +52,11 @@ namespace DorneFen.CallProcessing
             // If there is no current busy, just end now
             if (this.currentCall == null) return;
 
-            // currentCall keeps the raised call, so it is raised again on every further
-            // EndCurrentCall until a new row arrives.
+            // currentCall is cleared once raised, so a further EndCurrentCall raises nothing
+            // until a new row arrives.
             if (OnWriteAircall != null)
                 OnWriteAircall(this, new WriteAircallEventArgs(this.currentCall));
+            this.currentCall = null;
         }
 
         #region Implement IDisposable interface
