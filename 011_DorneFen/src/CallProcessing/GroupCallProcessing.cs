@@ -44,6 +44,9 @@ namespace DorneFen.CallProcessing
 
             if (OnWriteAircall != null)
                 OnWriteAircall(this, new WriteAircallEventArgs(currentCall));
+
+            currentCall = null;
+            lastCallId = null;
         }
 
         public void Dispose()

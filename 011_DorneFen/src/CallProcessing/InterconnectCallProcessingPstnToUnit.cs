@@ -67,6 +67,9 @@ namespace DorneFen.CallProcessing
 
             if (OnWriteAircall != null)
                 OnWriteAircall(this, new WriteAircallEventArgs(this.currentCall));
+
+            this.currentCall = null;
+            this.lastCallId = null;
         }
 
         #region Implement IDisposable interface

@@ -46,6 +46,9 @@ namespace DorneFen.CallProcessing
             // With no subscribers, the finished call is not passed anywhere.
             if (OnWriteAircall != null)
                 OnWriteAircall(this, new WriteAircallEventArgs(currentCall));
+
+            currentCall = null;
+            lastCallId = null;
         }
 
         public void Dispose()
