@@ -78,10 +78,10 @@ namespace DorneFen.CallProcessing
             // If there is no current busy, just end now
             if (this.currentBusy == null) return;
 
-            // currentBusy is not cleared after raising and is replaced only by the next row, so a
-            // repeated call raises the same busy again.
+            // currentBusy is cleared after raising, so a repeated call raises nothing.
             if (OnWriteBusy != null)
                 OnWriteBusy(this, new WriteBusyEventArgs(this.currentBusy));
+            this.currentBusy = null;
         }
 
         #region Implement IDisposable interface

@@ -52,9 +52,10 @@ namespace DorneFen.CallProcessing
             // If there is no current busy, just end now
             if (this.currentCall == null) return;
 
-            // The call is not cleared, so calling EndCurrentCall twice in a row raises it twice.
+            // The call is cleared once raised, so calling EndCurrentCall twice in a row raises it once.
             if (OnWriteAircall != null)
                 OnWriteAircall(this, new WriteAircallEventArgs(this.currentCall));
+            this.currentCall = null;
         }
 
         #region Implement IDisposable interface

@@ -52,10 +52,11 @@ namespace DorneFen.CallProcessing
             // If there is no current busy, just end now
             if (this.currentCall == null) return;
 
-            // The raised call remains in currentCall, so a second EndCurrentCall with no row in
-            // between raises it again.
+            // The raised call leaves currentCall, so a second EndCurrentCall with no row in
+            // between raises nothing.
             if (OnWriteAircall != null)
                 OnWriteAircall(this, new WriteAircallEventArgs(this.currentCall));
+            this.currentCall = null;
         }
 
         #region Implement IDisposable interface

@@ -52,10 +52,11 @@ namespace DorneFen.CallProcessing
             // If there is no current busy, just end now
             if (this.currentCall == null) return;
 
-            // The call is raised but not released, so a second EndCurrentCall before the next row
-            // repeats it.
+            // The call is raised and then released, so a second EndCurrentCall before the next row
+            // does nothing.
             if (OnWriteAircall != null)
                 OnWriteAircall(this, new WriteAircallEventArgs(this.currentCall));
+            this.currentCall = null;
         }
 
         #region Implement IDisposable interface
