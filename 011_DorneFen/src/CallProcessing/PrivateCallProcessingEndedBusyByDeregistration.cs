@@ -52,10 +52,11 @@ namespace DorneFen.CallProcessing
             // If there is no current busy, just end now
             if (this.currentCall == null) return;
 
-            // Nothing resets currentCall here, so repeating EndCurrentCall without a new row
-            // raises the same call again.
+            // currentCall is reset once raised, so repeating EndCurrentCall without a new row
+            // raises nothing.
             if (OnWriteAircall != null)
                 OnWriteAircall(this, new WriteAircallEventArgs(this.currentCall));
+            this.currentCall = null;
         }
 
         #region Implement IDisposable interface
