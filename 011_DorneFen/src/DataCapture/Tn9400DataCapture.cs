@@ -100,7 +100,6 @@ namespace DorneFen.DataCapture
             lock (DataLock)
             {
                 Data.Add(data);
-            }
 
             if (Data.Count >= MaximumPackets)
             {
@@ -114,6 +113,7 @@ namespace DorneFen.DataCapture
                     message = MaximumPackets + " packet limit reached.  Capture file auto-written to " + newFileName + ".";
                 }
             }
+            } // lock
 
             return true;
         } // AddData
