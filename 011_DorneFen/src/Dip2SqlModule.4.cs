@@ -119,7 +119,7 @@ namespace DorneFen {
 				if (callPttRequest.CallPtt.Reason.Value == PttReason.Responses.Success) { //if the call request was granted
 					if (ActiveInterconnectGroupCalls.GroupInInterconnectCall(group.Uniq)) {
 						callPttRequest.IsInterconnect = true;
-						ActiveInterconnectPrivateCalls.ProcessRenviRexCallPttRequest(group.Uniq, callPttRequest.CallPtt.CallId);
+						ActiveInterconnectGroupCalls.ProcessRenviRexCallPttRequest(group.Uniq, callPttRequest.CallPtt.CallId);
 						Wacns[rfss.ParentSystem.ParentWacn.WacnId].Systems[rfss.ParentSystem.SystemId].Ptts.ProcessInterconnectGroupPttPacket(callPttRequest.Dt,
 							P25Ptts.PttPacketSource.Ptt, rfss, null, originator, group, callPttRequest.CallPtt.CallId, null, null, false, equipmentType);
 					}
@@ -291,7 +291,7 @@ namespace DorneFen {
 				if (callProcessingManager.PendingCallProcessing.PrivateCallsEndedBusyByDeregistration) { ProcessPrivateCallsEndedBusyByDeregistration(); }
 				if (callProcessingManager.PendingCallProcessing.Busies) { ProcessBusies(); }
 				callProcessingManager.ClearPendingCallTypes();
-				callProcessingManager.SetLastCallProcessingDt(DateTime.Now);
+				callProcessingManager.SetLastCallProcessingDt(dt);
 			}
 		}
 
