@@ -73,11 +73,6 @@ namespace GenWatchHelper
                     if (block.Data.Count >= DataBlockLength)
                     {
                         WriteDataBlock(block);
-                        while (block.Data.Count > 0)
-                        {
-                            block.Data[0].Decrement();
-                            block.Data.RemoveAt(0);
-                        }
                         block = null;
                     }
                 }
@@ -94,11 +89,6 @@ namespace GenWatchHelper
             if (block.Data.Count > 0)
             {
                 WriteDataBlock(block);
-                while (block.Data.Count > 0)
-                {
-                    block.Data[0].Decrement();
-                    block.Data.RemoveAt(0);
-                }
             }
         }
 
@@ -119,6 +109,12 @@ namespace GenWatchHelper
             }
             catch (Exception)
             {
+            }
+            // The written packets are released.
+            while (block.Data.Count > 0)
+            {
+                block.Data[0].Decrement();
+                block.Data.RemoveAt(0);
             }
         }
     }
