@@ -75,7 +75,7 @@ namespace DorneFen
 						if( null != bufferedIsp )
 						{
 							ActiveInterconnectGroupCalls.ProcessGRP_V_REQ( curGrp.Uniq );
-							Wacns[wacnId].Systems[systemId].Ptts.ProcessInterconnectGroupPttPacket( bufferedIsp.Dt, PttPacketSource.Isp, rfss, bufferedIsp.Site, bufferedIsp.Subscriber, bufferedIsp.Group, null, null, null, bufferedIsp.Isp.ServiceOptions.Emergency, P25BasePtt.EquipmentTypes.Unknown );
+							Wacns[wacnId].Systems[systemId].Ptts.ProcessInterconnectGroupPttPacket( bufferedIsp.Dt, PttPacketSource.Isp, bufferedIsp.Site.ParentRfss, bufferedIsp.Site, bufferedIsp.Subscriber, bufferedIsp.Group, null, null, null, bufferedIsp.Isp.ServiceOptions.Emergency, P25BasePtt.EquipmentTypes.Unknown );
 						}
 
 						ActiveInterconnectGroupCalls.ProcessGRP_V_CH_GRANT( curGrp.Uniq );
