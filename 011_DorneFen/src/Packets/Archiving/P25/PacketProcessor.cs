@@ -1084,8 +1084,8 @@ namespace DorneFen.Packets.Archiving.P25
                 , @packetMode = {7}
                 , @protected = {8}
                 , @reserved = {9}
-                , @txChannelUniq = {10}
-                , @rxChannelUniq = 0
+                , @txChannelIUniq = {10}
+                , @rxChannelIUniq = 0
                 , @callTimer = {11}
                 , @record_Id = null
                 ";
