@@ -168,7 +168,7 @@ namespace DorneFen.Packets.Archiving.TN9400
 			statement.Params.Add(new DbParam("@dt", dt, SqlDbType.DateTimeOffset));
 			statement.Params.Add(new DbParam("@rfssUniq", rfssUniq, SqlDbType.BigInt));
 			statement.Params.Add(new DbParam("@subscriberUniq", subscriberUniq, SqlDbType.Int));
-			statement.Params.Add(new DbParam("@groupUniq", groupUniq, SqlDbType.NVarChar, 28));
+			statement.Params.Add(new DbParam("@groupUniq", groupUniq, SqlDbType.Int));
 			statement.Params.Add(new DbParam("@response", packet.Affiliation.Response.DipString, SqlDbType.NChar, 2));
 
 			return statement.ToString();
@@ -235,7 +235,7 @@ namespace DorneFen.Packets.Archiving.TN9400
 
 			statement.Params.Add(new DbParam("@dt", dt, SqlDbType.DateTimeOffset));
 			statement.Params.Add(new DbParam("@rfssUniq", rfssUniq, SqlDbType.BigInt));
-			statement.Params.Add(new DbParam("@subscriberUniq", subscriberUniq, SqlDbType.NVarChar, 28));
+			statement.Params.Add(new DbParam("@subscriberUniq", subscriberUniq, SqlDbType.Int));
 			statement.Params.Add(new DbParam("@response", packet.Deregistration.Response.DipString, SqlDbType.NChar, 2));
 
 			return statement.ToString();
