@@ -101,5 +101,18 @@ namespace DorneFen.Tests
             Assert.Equal("PC1", nw.ProductCode);
             Assert.Equal("4.2", nw.SoftwareVersion);
         }
+
+        [Fact]
+        public void LoginReply_WithAResultCodeThatIsNoNumber_IsNoSuccessfulLogin()
+        {
+            BaseResponse r = Assert.Single(new DipPacketFactory().ProcessData("src", new RawPacket(Encoding.ASCII.GetBytes("li:2:x\n"))));
+            Assert.Equal(ResultCode.ResultCodes.Na, Assert.IsType<R.Login>(r).ResultCode.Value);
+        }
+
+        [Fact]
+        public void Data_AboveCodePoint255_IsSentAsBytesTheDecoderReadsBack()
+        {
+            Assert.Equal(Encoding.UTF8.GetBytes("\u03a9"), new Data(new Data("\u03a9", false).DipString, true).DecodedBytes.ToArray());
+        }
     }
 }

@@ -192,6 +192,13 @@ namespace DorneFen.Packets.Tn9400.ComplexTypes
                 {
                     ret.Append("+");
                 }
+                else if (c[0] > 255)
+                {
+                    int len = (vte.Length > 1 && char.IsSurrogatePair(c[0], vte[1])) ? 2 : 1;
+                    foreach (byte b in System.Text.Encoding.UTF8.GetBytes(vte.ToString(0, len)))
+                        ret.Append(string.Format("%{0}", b.ToString("x2")));
+                    vte = vte.Remove(0, len - 1);
+                }
                 else
                 {
                     string hexValue = Convert.ToUInt16(c[0]).ToString("x2");
@@ -268,6 +275,7 @@ namespace DorneFen.Packets.Tn9400.ComplexTypes
             {
                 int priorityValue = -2;
                 if (Int32.TryParse(value, out priorityValue)) Value = (Priorities)priorityValue;
+                else Value = Priorities.Na;
             }
         }
 
@@ -376,6 +384,7 @@ namespace DorneFen.Packets.Tn9400.ComplexTypes
             {
                 int priorityValue = -2;
                 if (Int32.TryParse(value, out priorityValue)) Value = (CloseReasons)priorityValue;
+                else Value = CloseReasons.Na;
             }
         }
 
@@ -400,6 +409,7 @@ namespace DorneFen.Packets.Tn9400.ComplexTypes
             {
                 int priorityValue = -2;
                 if (Int32.TryParse(value, out priorityValue)) Value = (WaitReasons)priorityValue;
+                else Value = WaitReasons.Na;
             }
         }
 
@@ -424,6 +434,7 @@ namespace DorneFen.Packets.Tn9400.ComplexTypes
             {
                 int priorityValue = -2;
                 if (Int32.TryParse(value, out priorityValue)) Value = (ActivityTypes)priorityValue;
+                else Value = ActivityTypes.Na;
             }
         }
 
@@ -448,6 +459,7 @@ namespace DorneFen.Packets.Tn9400.ComplexTypes
             {
                 int priorityValue = -2;
                 if (Int32.TryParse(value, out priorityValue)) Value = (DataRates)priorityValue;
+                else Value = DataRates.Na;
             }
         }
 
@@ -496,6 +508,7 @@ namespace DorneFen.Packets.Tn9400.ComplexTypes
             {
                 int priorityValue = -1;
                 if (Int32.TryParse(value, out priorityValue)) Value = (ResultCodes)priorityValue;
+                else Value = ResultCodes.Na;
             }
         }
 
@@ -520,6 +533,7 @@ namespace DorneFen.Packets.Tn9400.ComplexTypes
             {
                 int priorityValue = -1;
                 if (Int32.TryParse(value, out priorityValue)) Value = (ProtocolVersions)priorityValue;
+                else Value = ProtocolVersions.Na;
             }
         }
 
@@ -544,6 +558,7 @@ namespace DorneFen.Packets.Tn9400.ComplexTypes
             {
                 int priorityValue = -1;
                 if (Int32.TryParse(value, out priorityValue)) Value = (CodecTypes)priorityValue;
+                else Value = CodecTypes.Na;
             }
         }
 
@@ -872,6 +887,7 @@ namespace DorneFen.Packets.Tn9400.ComplexTypes
             {
                 int priorityValue = -1;
                 if (Int32.TryParse(value, out priorityValue)) Value = (Results)priorityValue;
+                else Value = Results.Na;
             }
         }
 
@@ -933,6 +949,7 @@ namespace DorneFen.Packets.Tn9400.ComplexTypes
             {
                 int priorityValue = -1;
                 if (Int32.TryParse(value, out priorityValue)) Value = (CommandStatusOrBarStatuses)priorityValue;
+                else Value = CommandStatusOrBarStatuses.Na;
             }
         }
 
@@ -957,6 +974,7 @@ namespace DorneFen.Packets.Tn9400.ComplexTypes
             {
                 int priorityValue = -1;
                 if (Int32.TryParse(value, out priorityValue)) Value = (CallEventTypes)priorityValue;
+                else Value = CallEventTypes.Na;
             }
         }
 
