@@ -38,10 +38,10 @@ namespace DorneFen.Packets.Tn9400.Requests
                 "{0}:{1}:{2}:{3}:{4}:{5}:{6}",
                 base.RenviRexRequestString(),
                 CallId.DipString,
-                0,
+                SequenceNumber,
                 DataRate.DipString,
                 DataType.DipString,
-                0,
+                Padding,
                 Data.DipString
                 );
         }
