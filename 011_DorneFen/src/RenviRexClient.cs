@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using System.Collections.Generic;
@@ -35,9 +36,36 @@ namespace DorneFen
         }
         #endregion
         #region Encode/Decode
+        private sealed class PacketBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (type == null || !IsAllowed(type))
+                    throw new SerializationException("Type not permitted: " + typeName);
+                return type;
+            }
+
+            private static bool IsAllowed(Type type)
+            {
+                if (type.IsArray) return IsAllowed(type.GetElementType());
+                if (type.IsGenericType)
+                {
+                    foreach (Type arg in type.GetGenericArguments())
+                        if (!IsAllowed(arg)) return false;
+                    type = type.GetGenericTypeDefinition();
+                }
+                if (type.Assembly == typeof(RenviRexPacket).Assembly || type.Assembly == typeof(DALMEZA.ServiceOptionsClass).Assembly) return true;
+                return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal)
+                    || type == typeof(DateTime) || type == typeof(DateTimeOffset) || type == typeof(TimeSpan) || type == typeof(Guid)
+                    || type == typeof(Nullable<>) || type == typeof(List<>);
+            }
+        }
+
         private static RenviRexPacket[] Decode(byte[] data)
         {
             var formatter = new BinaryFormatter();
+            formatter.Binder = new PacketBinder();
             MemoryStream stream = new MemoryStream(data);
             List<RenviRexPacket> result = new List<RenviRexPacket>();
             while (stream.Position < stream.Length)

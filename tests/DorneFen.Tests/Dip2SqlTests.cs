@@ -9,6 +9,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using DipServerStandIn;
 using DorneFen.CallProcessing;
+using DorneFen.Packets.RENVIREX.Codeword;
 using DrasaRex.CMAF;
 using DrasaRex.Module;
 using DrasaRex.Module.ToSQL;
@@ -145,6 +146,26 @@ namespace DorneFen.Tests
             Assert.Contains("@type=G; @originatingIdUniq=1; @originatingType=S; @destinationSubscriberAddressUniq=NULL; @destinationGroupAddressUniq=1; @dialedNumber=NULL; @callId=1321-AACC12; @reason=S;",
                 Call(calls, "DIP.CALLPTTREQUEST_Insert"));
             Assert.Contains("@type=G; @callId=1321-AACC12; @reason=O;", Call(calls, "DIP.CALLEND_Insert"));
+        }
+
+        [Fact]
+        public void RenviRexClient_ReadsThePacketsTheModulePublishes()
+        {
+            // the grant's codeword carries the packet model of 012 and its time
+            ManualResetEvent grant = new ManualResetEvent(false);
+            RenviRexClient client = new RenviRexClient();
+            client.RenviRexPacketReceived = (s, e) => { if (e.Packet is GetOutboundSingleBlockCodeword && e.Packet.Dt.Second == 5) grant.Set(); };
+            client.Open(library);
+            try
+            {
+                Thread.Sleep(1000); // the client joins the module's pipe
+                dip.Feed(new[] { Ptt1, Grant }, 0);
+                Assert.True(grant.WaitOne(15000));
+            }
+            finally
+            {
+                client.Close();
+            }
         }
 
         private static string LocalOffset()
