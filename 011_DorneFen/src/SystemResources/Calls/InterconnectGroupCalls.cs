@@ -80,7 +80,10 @@ namespace DorneFen.SystemResources.Calls
                 Calls[groupUniq].SetCallId(callId);
             }
             else
+            {
+                Calls[groupUniq].SetCallId(callId);
                 Calls[groupUniq].SetStarted();
+            }
         }
 
         internal void ProcessGRP_V_REQ(long groupUniq)
