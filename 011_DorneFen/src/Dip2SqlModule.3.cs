@@ -304,7 +304,7 @@ namespace DorneFen
                         outputCall = false;
                     }
 
-                    P25BasePtt completedCall = Wacns[wacnId].Systems[systemId].Ptts.EndPttBySubscriber(osCodeword.Dt, targetSubscriber, "PTT Rejected", false);
+                    P25BasePtt completedCall = Wacns[wacnId].Systems[systemId].Ptts.EndPttByPtt(osCodeword.Dt, invalidCall, "PTT Rejected");
                     if (outputCall)
                     {
                         OutputProcessedPacket(completedCall);
@@ -721,7 +721,7 @@ namespace DorneFen
                 {
                     if (call.State.State == PttState.States.Busy || call.State.State == PttState.States.BusyUpdate)
                     {
-                        P25BasePtt completedCall = Wacns[wacnId].Systems[systemId].Ptts.EndPttBySubscriber(osCodeword.Dt, sourceId, "Subscriber Deregistered", false);
+                        P25BasePtt completedCall = Wacns[wacnId].Systems[systemId].Ptts.EndPttByPtt(osCodeword.Dt, call, "Subscriber Deregistered");
                         if (completedCall != null)
                         {
                             OutputProcessedPacket(completedCall);

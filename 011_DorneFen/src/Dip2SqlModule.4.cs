@@ -208,8 +208,8 @@ namespace DorneFen {
 
 			P25Subscriber subscriber = AutoAddSubscriber(dataEnd.End.Suid);
 
-			P25BasePtt p25BasePtt = Wacns[site.ParentRfss.ParentSystem.ParentWacn.WacnId].Systems[site.ParentRfss.ParentSystem.SystemId].Ptts.EndPttBySubscriber(dataEnd.Dt, 
-				subscriber, "Data timer timeout", false);
+			P25Ptts ptts = Wacns[site.ParentRfss.ParentSystem.ParentWacn.WacnId].Systems[site.ParentRfss.ParentSystem.SystemId].Ptts;
+			P25BasePtt p25BasePtt = ptts.EndPttByPtt(dataEnd.Dt, ptts.GetPttBySubscriber(subscriber, false), "Data timer timeout");
 			if (p25BasePtt != null)
 				OutputProcessedPacket(p25BasePtt);
 

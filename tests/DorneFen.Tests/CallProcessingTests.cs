@@ -139,6 +139,75 @@ namespace DorneFen.Tests
         }
 
         [Fact]
+        public void ChannelFree_OfAPttWithoutCallId_EndsThatPtt()
+        {
+            P25System system = NewSystem(new List<PttState.States>());
+            var ended = new List<P25BasePtt>();
+            system.Ptts.OnPttStateChanged += (s, e) => ended.Add((P25BasePtt)e.Packet);
+            P25Site site = system.Rfsss[1].Sites[5];
+            P25ChannelSlot tx42 = site.ChannelIdentifiers[1].AutoAddChannelSlot(42, P25ChannelSlot.ChannelDirections.Tx);
+            P25ChannelSlot tx43 = site.ChannelIdentifiers[1].AutoAddChannelSlot(43, P25ChannelSlot.ChannelDirections.Tx);
+            DateTimeOffset t = new DateTimeOffset(2014, 2, 3, 16, 2, 8, TimeSpan.Zero);
+
+            // two grants whose PTT notifications have not come (no call id), then the second channel is freed
+            system.Ptts.ProcessGroupPttPacket(t, P25Ptts.PttPacketSource.Osp, site.ParentRfss, site, system.Subscribers[5150], system.Groups[0x13EC], null, tx42, null, false, P25BasePtt.EquipmentTypes.Unknown);
+            system.Ptts.ProcessGroupPttPacket(t, P25Ptts.PttPacketSource.Osp, site.ParentRfss, site, system.Subscribers[5151], system.Groups[0x13ED], null, tx43, null, false, P25BasePtt.EquipmentTypes.Unknown);
+            system.Ptts.ProcessChannelFreePacket(t.AddSeconds(5), site, tx43);
+
+            Assert.Equal(5151, Assert.Single(ended).InitiatingSubscriber.Id);
+        }
+
+        [Fact]
+        public void DataPtts_OfTheTargetOfAUnitCall_EndOnlyTheUnitsOwnPtt_WithItsEvent()
+        {
+            var states = new List<PttState.States>();
+            P25System system = NewSystem(states);
+            P25Site site = system.Rfsss[1].Sites[5];
+            P25Subscriber caller = system.Subscribers[5150], target = system.Subscribers[5151];
+            P25ChannelIdentifier ci = site.ChannelIdentifiers[1];
+            DateTimeOffset t = new DateTimeOffset(2014, 2, 3, 16, 2, 8, TimeSpan.Zero);
+
+            system.Ptts.ProcessUnitToUnitPttPacket(t, P25Ptts.PttPacketSource.Ptt, site.ParentRfss, null, caller, target, "c1", null, null, P25BasePtt.EquipmentTypes.RadioSubscriber);
+            system.Ptts.ProcessUnitToUnitPttPacket(t, P25Ptts.PttPacketSource.Osp, site.ParentRfss, site, caller, target, null, ci.AutoAddChannelSlot(42, P25ChannelSlot.ChannelDirections.Tx), null, P25BasePtt.EquipmentTypes.Unknown);
+            // the called unit sends data twice: the second data PTT ends its first, the unit call runs on
+            system.Ptts.ProcessDataPttPacket(t.AddSeconds(1), P25Ptts.PttPacketSource.Ptt, site, target, null, ci.AutoAddChannelSlot(44, P25ChannelSlot.ChannelDirections.Tx), null, P25BasePtt.EquipmentTypes.RadioSubscriber);
+            system.Ptts.ProcessDataPttPacket(t.AddSeconds(2), P25Ptts.PttPacketSource.Ptt, site, target, null, ci.AutoAddChannelSlot(45, P25ChannelSlot.ChannelDirections.Tx), null, P25BasePtt.EquipmentTypes.RadioSubscriber);
+
+            Assert.Equal(new[] { PttState.States.Started, PttState.States.Started, PttState.States.EndOfPtt, PttState.States.Started }, states.ToArray());
+            Assert.IsType<P25UnitToUnitPtt>(system.Ptts.EndPttByCallId(t.AddSeconds(5), "c1", "O"));
+        }
+
+        [Fact]
+        public void GroupCall_ADuplicatePttOrphansTheStagedOne_AndTheCallEndsOnce()
+        {
+            var states = new List<PttState.States>();
+            P25System system = NewSystem(states);
+            P25Site site = system.Rfsss[1].Sites[5];
+            P25Subscriber unit = system.Subscribers[5150];
+            P25Group group = system.Groups[0x13EC];
+            DateTimeOffset t = new DateTimeOffset(2014, 2, 3, 16, 2, 8, TimeSpan.Zero);
+
+            system.Ptts.ProcessGroupPttPacket(t, P25Ptts.PttPacketSource.Ptt, site.ParentRfss, null, unit, group, "c1", null, null, false, P25BasePtt.EquipmentTypes.RadioSubscriber);
+            system.Ptts.ProcessGroupPttPacket(t.AddMilliseconds(20), P25Ptts.PttPacketSource.Ptt, site.ParentRfss, null, unit, group, "c1", null, null, false, P25BasePtt.EquipmentTypes.RadioSubscriber);
+            system.Ptts.ProcessGroupPttPacket(t.AddMilliseconds(50), P25Ptts.PttPacketSource.Osp, site.ParentRfss, site, unit, group, null, site.ChannelIdentifiers[1].AutoAddChannelSlot(42, P25ChannelSlot.ChannelDirections.Tx), null, false, P25BasePtt.EquipmentTypes.Unknown);
+
+            Assert.Equal(new[] { PttState.States.Orphan, PttState.States.Started }, states.ToArray());
+            Assert.NotNull(system.Ptts.EndPttByCallId(t.AddSeconds(3), "c1", "O"));
+            Assert.Null(system.Ptts.EndPttByCallId(t.AddSeconds(4), "c1", "O"));
+        }
+
+        [Fact]
+        public void InterconnectGroupCall_GrantedBeforeItsPtt_EndsByCallId()
+        {
+            InterconnectGroupCalls calls = new InterconnectGroupCalls();
+            calls.ProcessGRP_V_CH_GRANT(7);
+            calls.ProcessRenviRexCallPttRequest(7, "c5");
+            calls.ProcessCallEnd("c5");
+
+            Assert.False(calls.GroupInInterconnectCall(7));
+        }
+
+        [Fact]
         public void DataCalls_AFirstRowWithChannelFreeZero_MakesOneCall_PublishedOnce()
         {
             DataTable table = new DataTable();

@@ -46,7 +46,9 @@ namespace DorneFen.SystemResources.Calls
                 ptt.SetSlotInactive(txChannel);
                 if (!ptt.PttActive)
                 {
-                    var endPtt = EndPttByCallId(dt, ptt.PttCallId, "Channel released");
+                    var endPtt = string.IsNullOrEmpty(ptt.PttCallId)
+                        ? EndPttByPtt(dt, ptt, "Channel released")
+                        : EndPttByCallId(dt, ptt.PttCallId, "Channel released");
                     if (endPtt != null)
                     {
                         OnPttStateChanged(this, new PttStateChangedEventArgs(endPtt));
@@ -65,7 +67,7 @@ namespace DorneFen.SystemResources.Calls
                 var currentPttGroupPtt = currentStatePtt as P25GroupPtt;
                 if (currentPttGroupPtt == null)
                 {
-                    var endPtt = EndPttBySubscriber(dt, currentStatePtt.InitiatingSubscriber, "Same subscriber started a different PTT");
+                    var endPtt = EndPttByPtt(dt, currentStatePtt, "Same subscriber started a different PTT");
                     if (endPtt != null)
                     {
                         OnPttStateChanged(this, new PttStateChangedEventArgs(endPtt));
@@ -245,7 +247,11 @@ namespace DorneFen.SystemResources.Calls
             var currentStatePtt = GetPttBySubscriber(initiatingSubscriber, false);
             if (currentStatePtt != null)
             {
-                EndPttBySubscriber(dt, currentStatePtt.InitiatingSubscriber, "Same subscriber started a different PTT");
+                var endPtt = EndPttByPtt(dt, currentStatePtt, "Same subscriber started a different PTT");
+                if (endPtt != null)
+                {
+                    OnPttStateChanged(this, new PttStateChangedEventArgs(endPtt));
+                }
             }
 
             // If we get here, this is a new PTT or we have ended the current PTT to/from the subscriber
@@ -406,7 +412,7 @@ namespace DorneFen.SystemResources.Calls
                 if ((source == PttPacketSource.Isp) || (source == PttPacketSource.Ptt))
                 {
                     // If this subscriber already has an active Ptt, end it...
-                    var endPtt = EndPttBySubscriber(dt, ptt.InitiatingSubscriber, "New PTT");
+                    var endPtt = EndPttByPtt(dt, ptt, "New PTT");
                     if (endPtt != null)
                     {
                         OnPttStateChanged(this, new PttStateChangedEventArgs(endPtt));
@@ -420,6 +426,7 @@ namespace DorneFen.SystemResources.Calls
                 if (ptt.StagingState.PttReceived)
                 {
                     // Duplicate PTT
+                    Ptts.Remove(ptt);
                     ptt.State = new PttState(PttState.States.Orphan, "Duplicate PTT Indicated Incomplete Staged call");
                     OnPttStateChanged(this, new PttStateChangedEventArgs(ptt));
                     return false;
@@ -452,6 +459,7 @@ namespace DorneFen.SystemResources.Calls
                 if (ptt.StagingState.PttReceived)
                 {
                     // Duplicate PTT
+                    Ptts.Remove(ptt);
                     ptt.State = new PttState(PttState.States.Orphan, "Duplicate PTT Indicated Incomplete Staged call");
                     OnPttStateChanged(this, new PttStateChangedEventArgs(ptt));
                     return false;
@@ -682,7 +690,7 @@ namespace DorneFen.SystemResources.Calls
                     return ptt;
                 }
                 var unitPtt = ptt as P25UnitToUnitPtt;
-                if (unitPtt != null)
+                if (checkTarget && unitPtt != null)
                 {
                     if (unitPtt.TargetedSubscriber.Equals(subscriber))
                     {
@@ -690,7 +698,7 @@ namespace DorneFen.SystemResources.Calls
                     }
                 }
                 var interconnectPtt = ptt as P25InterconnectPrivatePtt;
-                if (interconnectPtt != null)
+                if (checkTarget && interconnectPtt != null)
                 {
                     if ((interconnectPtt.TargetedSubscriber != null) && (interconnectPtt.TargetedSubscriber.Equals(subscriber)))
                     {
