@@ -39,7 +39,7 @@ namespace DorneFen.SystemResources.Import
 
             for (int index = 1; index < fileRows.Length; index++)
             {
-                string[] values = fileRows[index].Split(',');
+                string[] values = fileRows[index].TrimEnd('\r').Split(',');
 
                 try
                 {
