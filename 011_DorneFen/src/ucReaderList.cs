@@ -33,7 +33,10 @@ namespace DorneFen
 				this.fSettings = value;
 				// The list is cleared first so that assigning Settings replaces the existing
 				// entries rather than adding to them.
+				Control[] oldEntries = this.flpList.Controls.Cast<Control>().ToArray();
 				this.flpList.Controls.Clear();
+				foreach (Control oldEntry in oldEntries)
+					oldEntry.Dispose();
 
 				RenviRexReaderSettings[] readers = RenviRexReaderSettings.Translate(value);
 
@@ -99,7 +102,13 @@ namespace DorneFen
 		/// </summary>
 		private void reader_Remove(object sender, EventArgs e)
 		{
-			this.flpList.Controls.Remove(sender as ucReaderEntry);
+			ucReaderEntry entry = sender as ucReaderEntry;
+			this.flpList.Controls.Remove(entry);
+			if (entry != null)
+			{
+				entry.Remove -= new EventHandler(reader_Remove);
+				entry.Dispose();
+			}
 		}
 	}
 }
