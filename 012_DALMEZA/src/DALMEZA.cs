@@ -45,7 +45,7 @@ namespace DALMEZA
 		{
 			if (System)
 			{
-				return ("System=");
+				return ("System=" + fValue.ToString());
 	
 			}
 			else
