@@ -55,7 +55,7 @@ namespace DALMEZA
 			if(!System)
 				return "User=" + Message.ToString();
 
-			return "System=";
+			return "System=" + Message.ToString();
 
 		}
 
