@@ -86,7 +86,6 @@ namespace DALMEZA.TrunkingSingleBlock.Inbound
 					fields.Add("Target ID", this.TargetAddress.ToString());
 			}
 
-			this.ServiceOptions.GetFields(fields);
 			fields.Add("Reason Code", this.ReasonCodeValue.ToString());
 			fields.Add("Service Type OpCode", this.ServiceType.OpCode.ToString());
 			fields.Add("Service Type", this.ServiceType.OpCodeString);
