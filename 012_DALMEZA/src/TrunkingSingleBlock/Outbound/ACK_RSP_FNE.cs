@@ -104,7 +104,7 @@ namespace DALMEZA.TrunkingSingleBlock.Outbound
 			else
 				fields.Add("ID", this.TargetAddress.ToString());
 
-			fields.Add("OpCode", ((int)this.ServiceType.OpCode).ToString());
+			fields["OpCode"] = ((int)this.ServiceType.OpCode).ToString();
 		}
 	}
 }

@@ -837,9 +837,9 @@ namespace DALMEZA.TrunkingSingleBlock.Outbound
             if (IsGroup)
             {
                 fields.Add("Group", "1");
-                fields.Add("Emergency", ServiceOptions.Emergency ? "1" : "0");
-                fields.Add("Talkgroup", GroupAddress.ToString());
                 ServiceOptions.GetFields(fields);
+                fields["Emergency"] = ServiceOptions.Emergency ? "1" : "0";
+                fields.Add("Talkgroup", GroupAddress.ToString());
             }
             else if (IsPrivate)
             {
