@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using System.Globalization;
+using System.Runtime.CompilerServices;
 
 namespace DrasaRex.ASN1
 {
@@ -386,6 +387,8 @@ namespace DrasaRex.ASN1
       {
          try
          {
+            RuntimeHelpers.EnsureSufficientExecutionStack();
+
             fType = new ASN1Type(reader);
 
             fLength = new ASN1Length(reader);
@@ -450,6 +453,10 @@ namespace DrasaRex.ASN1
          {
             throw new FormatException(e.Message); 
          }
+         catch (InsufficientExecutionStackException e)
+         {
+            throw new FormatException(e.Message);
+         }
       }
 
       /// <summary>
@@ -477,6 +484,7 @@ namespace DrasaRex.ASN1
             }
 
             fData = dataBytes.ToArray();
+            fLength.Indefinite = false;
             fLength.Length = dataBytes.Count;
 
             bytes.InsertRange(index, fLength.GetBytes());
@@ -484,7 +492,10 @@ namespace DrasaRex.ASN1
          else
          {
             bytes.AddRange(fLength.GetBytes());
-            bytes.AddRange(fData);
+            if (fData != null)
+            {
+               bytes.AddRange(fData);
+            }
          }
 
          return bytes;
@@ -601,7 +612,7 @@ namespace DrasaRex.ASN1
 
          if (val == 0)
          {
-            curByte = new byte[0];
+            curByte = new byte[] { 0x00 };
             return curByte;
          }
 
@@ -766,13 +777,13 @@ namespace DrasaRex.ASN1
                break;
 
             case 0x01:
-               NumOctetsExponent = 1;
-               start = 2;
+               NumOctetsExponent = 2;
+               start = 1;
                break;
 
             case 0x2:
-               NumOctetsExponent = 1;
-               start = 3;
+               NumOctetsExponent = 3;
+               start = 1;
                break;
 
             case 0x03:
