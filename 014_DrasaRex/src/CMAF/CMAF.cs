@@ -27,6 +27,8 @@ namespace DrasaRex.CMAF
       {
          fLibrary = library;
          fTitle = title;
+         if (userfilters != null)
+            fVolitaleUsers = userfilters;
       }
 
       /// <summary>
