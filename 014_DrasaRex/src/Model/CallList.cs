@@ -83,7 +83,10 @@ public class Call : Equipment
 
 	protected virtual void Clear() {
 		RFSS.CallList.Remove(this);
-		BusySites.Clear();
+		lock(BusySites) {
+			foreach(ResourceUseRecord<Site> r in BusySites) r.Resource.BusyQueue.Remove(r);
+			BusySites.Clear();
+		}
 		BusiedSites.Clear();
 		SourceChannels.Clear();
 		UsedChannels.Clear();
@@ -414,7 +417,7 @@ public class IID : ID
 					fSite.rfss.Deaffiliate(this);
 					value.rfss.Affiliate(this);
 				}
-			}
+			} else if(value!=null) value.rfss.Affiliate(this);
 			if(value!=null) value.Affiliate(this);
 			fSite=value;
 			Update();
