@@ -107,6 +107,7 @@ namespace DrasaRex.Model.Generic
 		protected BaseEquipment(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
 		{
 			fName = info.GetString("Name");
+			fId = (T)info.GetValue("Id", typeof(T));
 		}
 
 		public virtual void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
