@@ -45,18 +45,23 @@ namespace DrasaRex.Module
 
         public void SaveModule(string modulepath, byte[] data)
         {
-            FileStream fs = new FileStream(modulepath, FileMode.Create, FileAccess.Write, FileShare.None, 65536/*64k*/, FileOptions.SequentialScan);
-            fs.Write(data, 0, data.Length);
-            fs.Close();
+            using (FileStream fs = new FileStream(modulepath, FileMode.Create, FileAccess.Write, FileShare.None, 65536/*64k*/, FileOptions.SequentialScan))
+            {
+                fs.Write(data, 0, data.Length);
+                fs.Close();
+            }
         }
 
         public static Module Create(string modulepath, string classname)
         {
             //load the module from file
-            FileStream fs = new FileStream(modulepath, FileMode.Open, FileAccess.Read, FileShare.Read, 65536/*64k*/, FileOptions.SequentialScan);
-            byte[] data = new byte[fs.Length];
-            fs.Read(data, 0, data.Length);
-            fs.Close();
+            byte[] data;
+            using (FileStream fs = new FileStream(modulepath, FileMode.Open, FileAccess.Read, FileShare.Read, 65536/*64k*/, FileOptions.SequentialScan))
+            {
+                data = new byte[fs.Length];
+                fs.Read(data, 0, data.Length);
+                fs.Close();
+            }
             Assembly asm = System.Reflection.Assembly.Load(data);
             Module module = (Module)asm.CreateInstance(classname);
             return module;
