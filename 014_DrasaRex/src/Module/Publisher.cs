@@ -19,7 +19,7 @@ namespace DrasaRex.Module
             {
                 Settings cf = cmaf[key] as Settings;
                 object filter = cf["Filter"];
-                bool persistant = (bool)cmaf["Persistant"];
+                bool persistant = (bool)cf["Persistant"];
             }
             return splitter;
         }
