@@ -49,13 +49,16 @@ namespace DrasaRex.Module.Reader
 		protected void PublishData(IPAddress address, byte[] enc)
 		{
 			//publish data to the appropriate titles
-            if (fTitles.ContainsKey(IPAddress.Any))
+            lock (fTitles)
             {
-                fTitles[IPAddress.Any].Send(enc);
-            }
-            if (fTitles.ContainsKey(address))
-            {
-                fTitles[address].Send(enc);
+                if (fTitles.ContainsKey(IPAddress.Any))
+                {
+                    fTitles[IPAddress.Any].Send(enc);
+                }
+                if (fTitles.ContainsKey(address))
+                {
+                    fTitles[address].Send(enc);
+                }
             }
 		}
 
