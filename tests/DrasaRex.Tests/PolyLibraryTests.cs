@@ -45,6 +45,18 @@ namespace DrasaRex.Tests
         }
 
         [Fact]
+        public void AVersionThatFailsToSendDoesNotKeepTheMessageFromTheOthers()
+        {
+            PolyLibrary library = new PolyLibrary();
+            PolyTitle title = library.PublishTitle("Feed");
+            title.AddVersion("Operators", false, null); // no filter: this version fails on every message
+            title.AddVersion("*", false, new DefaultCMAFFilter());
+            PolySubscriber anonymous = library.Subscribe("Feed", null);
+            title.Send(new byte[] { 7 });
+            Assert.Equal(1, anonymous.WaitForCount(100));
+        }
+
+        [Fact]
         public void PersistentTitleKeepsItsMessagesOnDiskForOneSubscriberAtATime()
         {
             string folder = Path.Combine(Path.GetTempPath(), "poly-" + Guid.NewGuid().ToString("N"));

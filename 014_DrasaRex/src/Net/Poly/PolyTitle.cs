@@ -110,7 +110,14 @@ namespace DrasaRex.Net.Poly
                 {
                     foreach (PolyVersion version in fVersions.Values)
                     {
-                        version.Send(data);
+                        try
+                        {
+                            version.Send(data);
+                        }
+                        catch (Exception ex)
+                        {
+                            Trace.WriteLine(ex.ToString());
+                        }
                     }
                 }
             }
