@@ -165,13 +165,14 @@ namespace DrasaRex.Runtime.Serialization
       
           // since this object is ISerializable we know that
           // the object does have an appropriate constructor
-          ConstructorInfo o = type.GetConstructor(s);
+          ConstructorInfo o = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, s, null);
           return(o.Invoke(new Object[] { info,Context}));
         }
       
         // since the obj is not ISerializeable
-        // just create it using its default constructor
-        Object obj = type.GetConstructor(System.Type.EmptyTypes).Invoke(null);
+        // just create it using its default constructor, or uninitialized if it has none
+        ConstructorInfo ctor = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null);
+        Object obj = (ctor != null) ? ctor.Invoke(null) : FormatterServices.GetUninitializedObject(type);
 
         // loop through all base classes and assign them
         while (type.FullName != "System.Object")
