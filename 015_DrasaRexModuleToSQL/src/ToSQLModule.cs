@@ -102,6 +102,7 @@ namespace DrasaRex.Module.ToSQL
 		{
 			if(!fOpen) return;
 			foreach(SQLTranslator st in fSQLTranslators) st.Close();
+			fSQLTranslators.Clear();
 			dbQueue1.Close();
 			fOpen = false;
 		}
@@ -295,23 +296,28 @@ namespace DrasaRex.Module.ToSQL
 	public class CreateSQLTranslatorEventArgs : EventArgs
 	{
 		private SQLTranslator fTranslator;
+		private DrasaRex.CMAF.CMAFReaderSetting fSetting;
 
 		public CreateSQLTranslatorEventArgs() { }
 
 		public CreateSQLTranslatorEventArgs(DrasaRex.CMAF.CMAFReaderSetting setting)
 		{
-			fTranslator.fSettings = setting;
+			fSetting = setting;
 		}
 
 		public DrasaRex.CMAF.CMAFReaderSetting Settings
 		{
-			get { return fTranslator.fSettings; }
+			get { return fTranslator != null ? fTranslator.fSettings : fSetting; }
 		}
 
 		public SQLTranslator Translator
 		{
 			get { return fTranslator; }
-			set { fTranslator = value; }
+			set
+			{
+				fTranslator = value;
+				if(fTranslator != null && fSetting != null) fTranslator.fSettings = fSetting;
+			}
 		}
 	}
 }

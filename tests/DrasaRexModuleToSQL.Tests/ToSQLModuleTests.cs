@@ -27,7 +27,9 @@ namespace DrasaRexModuleToSQL.Tests
 
         class Translator : SQLTranslator
         {
+            public int Closed;
             public override CMAFClient CreateClient() { return null; }
+            public override void Close() { Closed++; base.Close(); }
         }
 
         readonly string folder = Path.Combine(Path.GetTempPath(), "ToSQLTests" + Guid.NewGuid().ToString("N"));
@@ -135,6 +137,25 @@ namespace DrasaRexModuleToSQL.Tests
             {
                 module.Close();
             }
+        }
+
+        [Fact]
+        public void SettingsCommandClosesEachTranslatorOnce()
+        {
+            sql.Start(port);
+            SqlModule module = new SqlModule();
+            List<Translator> translators = new List<Translator>();
+            module.CreateSQLTranslator += delegate(object sender, CreateSQLTranslatorEventArgs e)
+            {
+                translators.Add(new Translator());
+                e.Translator = translators[translators.Count - 1];
+            };
+            Open(module, "A");
+            module.ExecuteCommand(module.GetCommand("Settings"));
+            module.Close();
+            Assert.Equal(2, translators.Count);
+            Assert.Equal(1, translators[0].Closed);
+            Assert.Equal(1, translators[1].Closed);
         }
 
         [Fact]
