@@ -412,6 +412,8 @@ namespace GW_Trbo
             if (!ProcessConnectionsThread_GetSettings(ref trboConns))
             {
                 modstatus = "Error";
+                ProcessConnectionsThread_StopConnections(ref trboConns);
+                trboConns.Dispose();
                 return;
             }
 
@@ -468,16 +470,17 @@ namespace GW_Trbo
                     GCPacket packet = GenericPacketsOutBuffer.Dequeue() as GCPacket;
                     GenericPacketsOut.Enqueue(packet);
 
-                    if (PacketProcessor != null)
+                    GenWatch3DataPacketProcessor processor = PacketProcessor;
+                    if (processor != null)
                     {
-                        if (PacketProcessor.Function == GenWatch3DataPacketProcessor.Functions.Collect)
+                        if (processor.Function == GenWatch3DataPacketProcessor.Functions.Collect)
                         {
-                            if (PacketProcessor != null)
+                            if (processor != null)
                             {
                                 GenWatch3DataPacket trboPacket = packet as GenWatch3DataPacket;
                                 if (trboPacket != null)
                                 {
-                                    ((GenWatch3DataPacketCollector)PacketProcessor).CollectPacket(trboPacket);
+                                    ((GenWatch3DataPacketCollector)processor).CollectPacket(trboPacket);
                                 }
                             }
                         }
