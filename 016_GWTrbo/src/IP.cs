@@ -883,9 +883,12 @@ namespace GW_Trbo
 
                     list = bp.GetUShort16();
 
+                    bp.SetByteCursor(0);
+                    bp.SetBitCursor(0);
+
                     for (int i = 1; i < 16; i++)
                     {
-                        this.SiteList[i] = (list & (UInt16)i) == (UInt16)i;
+                        this.SiteList[i] = bp.GetBitsAsByte(1, true) == 0x1;
                     }
                 }
             }
