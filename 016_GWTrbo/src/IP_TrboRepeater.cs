@@ -257,7 +257,7 @@ namespace GW_Trbo
         }
 
         public IP_PVT_CALL_RESP(uint id, uint source, uint target, byte answerResp, byte channelNum)
-            : base(IP.Opcodes.IP_CALL_ALERT_RESP, id)
+            : base(IP.Opcodes.IP_PVT_CALL_RESP, id)
         {
             this.SrcID = source;
             this.TgtID = target;
@@ -306,7 +306,7 @@ namespace GW_Trbo
         }
 
         public IP_EMRG_ALRM_RESP(uint id, uint source, uint target, byte emrgAlarmResp, byte channelNum)
-            : base(IP.Opcodes.IP_CALL_ALERT_RESP, id)
+            : base(IP.Opcodes.IP_EMRG_ALRM_RESP, id)
         {
             this.SrcID = source;
             this.TgtID = target;
@@ -512,7 +512,10 @@ namespace GW_Trbo
         public SlotType b_slotType;
         public float b_RSSIValue;
 
-        public RepeaterBurstHeader() { }
+        public RepeaterBurstHeader()
+        {
+            b_slotType = new SlotType(SlotType.DataTypes.CSBK, 0);
+        }
         public RepeaterBurstHeader(byte[] bytes)
         {
             b_dataStatus = new DataStatus(false, false, false, false, false);
@@ -536,7 +539,8 @@ namespace GW_Trbo
         {
             Genesis.BitProcessor bp = base.GetBytes();
 
-            bp.PutByte((byte)b_dataType);
+            bp.PutBits(7, (uint)b_dataType);
+            bp.PutBits(1, b_SlotNumber);
             bp.PutByte((byte)b_dataStatus.Byte);
 
             bp.PutUShort16(b_lengthInWords);
