@@ -231,6 +231,7 @@ namespace GW_Trbo
             : base(IP.Opcodes.LE_NOTIFICATION_MAP_BROADCAST, id,currVer,currVerConnType,oldVer,oldVerConnType)
         {
             mapType = mtype;
+            PeerMap = new List<MapEntryV3>();
         }
         #endregion
 
@@ -663,6 +664,7 @@ namespace GW_Trbo
         public LE_DIGITALVOTING_MAP_BROADCAST_V3(uint id)
             : base(IP.Opcodes.LE_DIGITALVOTING_MAP_BROADCAST, id)
         {
+            Payload = new VotingMapPayloadV3();
         }
         #endregion
 
