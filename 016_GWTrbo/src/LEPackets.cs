@@ -41,7 +41,7 @@ namespace GW_Trbo
 
             // process accepted/current version protocol wrapper
             aLSB   |= (byte)acceptedVersion;
-            aBYTE2 |= (byte)(((ushort)acceptedVersion) >> 6);
+            aBYTE2 |= (byte)(((ushort)acceptedVersion) >> 8);
 
             aBYTE2 |= (byte)(((byte)acceptedVersionConnType) << 2);
 
@@ -53,7 +53,7 @@ namespace GW_Trbo
             aBYTE2 = 0;
 
             aLSB |= (byte)oldestVersion;
-            aBYTE2 |= (byte)(((ushort)oldestVersion) >> 6);
+            aBYTE2 |= (byte)(((ushort)oldestVersion) >> 8);
 
             aBYTE2 |= (byte)(((byte)oldestVersionConnType) << 2);
 

@@ -47,7 +47,7 @@ namespace GWTrbo.Tests
 
         private int localPort;
 
-        private void StartManager(string authenticationKey)
+        private void StartManager(string authenticationKey, IP.FirmwareVersion version = IP.FirmwareVersion.R1_7)
         {
             localPort = FreeUdpPort();
             ThreadQueue raw = new ThreadQueue();
@@ -55,7 +55,7 @@ namespace GWTrbo.Tests
             ErrorHandler errors = new ErrorHandler(ref packetsOut, "GW_Trbo");
             manager = new PeerManager(GenesisPeerId, GenesisPeerId, IPAddress.Loopback, Port(master), localPort, ref dataUp, ref raw, ref packetsOut,
                 Ciphers.DpapiEncryptToHexString(authenticationKey), ref errors, TrboConnection.Sources.IPSC, false, 6,
-                IP.FirmwareVersion.R1_7, IP.FirmwareVersion.R1_7, false, false, new XNLKey(TrboConnection.Sources.IPSC));
+                version, IP.FirmwareVersion.R1_7, false, false, new XNLKey(TrboConnection.Sources.IPSC));
         }
 
         private void SendToManager(UdpClient from, byte[] bytes)
@@ -106,6 +106,15 @@ namespace GWTrbo.Tests
                 Assert.True(manager.Peers.ContainsKey(RepeaterPeerId));
                 Assert.Equal(Port(repeater), manager.Peers[RepeaterPeerId].ipEndPoint.Port);
             }
+        }
+
+        [Fact]
+        public void RegistersWithATenBitFirmwareVersionIntact()
+        {
+            StartManager(string.Empty, IP.FirmwareVersion.Build2);
+
+            LE_MASTER_REGISTRATION_REQUEST registration = new LE_MASTER_REGISTRATION_REQUEST(Receive(master));
+            Assert.Equal(IP.FirmwareVersion.Build2, registration.currentVersion);
         }
 
         [Fact]
