@@ -496,7 +496,7 @@ namespace GW_Trbo
         public LE_DIGITALVOTING_MAP_BROADCAST(uint id)
             : base(Opcodes.LE_DIGITALVOTING_MAP_BROADCAST, id)
         {
-
+            Payload = new VotingMapPayload();
         }
 
         public byte[] Bytes
@@ -643,7 +643,7 @@ namespace GW_Trbo
             byte ver = 0;
             byte con = 0;
             ver |= (byte)acceptedVersion;
-            con |= (byte)((ushort)acceptedVersion >> BITS_IN_LINK_PROTOCOL_SYSTEM_ID_FIELD);
+            con |= (byte)((ushort)acceptedVersion >> 8);
             con |= (byte)(((byte)acceptedVersionConnType << 2) & 0xFC);
             bp.PutByte(con);
             bp.PutByte(ver);
@@ -651,7 +651,7 @@ namespace GW_Trbo
             ver = 0;
             con = 0;
             ver |= (byte)oldestVersion;
-            con |= (byte)((ushort)oldestVersion >> BITS_IN_LINK_PROTOCOL_SYSTEM_ID_FIELD);
+            con |= (byte)((ushort)oldestVersion >> 8);
             con |= (byte)(((byte)oldestVersionConnType << 2) & 0xFC);
             bp.PutByte(con);
             bp.PutByte(ver);
