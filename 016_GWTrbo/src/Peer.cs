@@ -1057,6 +1057,7 @@ namespace GW_Trbo
                     ackrsp.c_MFID = CSBKHeader.ManufacturerIDs.MotorolaProprietary;
                     ackrsp.c_TargetAddress = targetID;
                     ackrsp.c_SourceAddress = sourceID;
+                    Send(new Datagram(ackrsp.Bytes, GenesisPeer.PeerIdentifier));
 
                     break;
 
