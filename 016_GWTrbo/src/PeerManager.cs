@@ -341,6 +341,7 @@ namespace GW_Trbo
             {
                 while (PeerDataInThreadShouldRun)
                 {
+                    bool idle = false;
                     lock (udpcLock)
                     {
                         if (udpc.Available > 0)
@@ -407,8 +408,12 @@ namespace GW_Trbo
                         }
                         else
                         {
-                            Thread.Sleep(10);
+                            idle = true;
                         }
+                    }
+                    if (idle)
+                    {
+                        Thread.Sleep(10);
                     }
                 }
             }
