@@ -769,11 +769,12 @@ namespace GW_Trbo
 				get
 				{
 					BitProcessor databits = new BitProcessor();
-					databits.PutBits(6, this.appended_blocks);
+					databits.PutBits(4, (byte)this.format);
+					databits.PutBits(2, (byte)((this.appended_blocks >> 4) & 0x03));
 					databits.PutBit(this.response_requested ? (byte)1 : (byte)0);
 					databits.PutBit(this.is_group ? (byte)1 : (byte)0);
+					databits.PutBits(4, (byte)(this.appended_blocks & 0x0F));
 					databits.PutBits(4, (byte)this.SAP_identifier);
-					databits.PutBits(4, (byte)this.format);
 					databits.PutUInt24(this.target_id);
 					databits.PutUInt24(this.source_id);
 					databits.PutBit(this.full_message_flag ? (byte)1 : (byte)0);
@@ -787,11 +788,12 @@ namespace GW_Trbo
 				set
 				{
 					BitProcessor bp = new BitProcessor(value);
-					this.appended_blocks = bp.GetByteFromNextBits(6);
+					this.format = (DATA_PACKET_FORMAT)bp.GetByteFromNextBits(4);
+					this.appended_blocks = (byte)(bp.GetByteFromNextBits(2) << 4);
 					this.response_requested = bp.GetByteFromNextBits(1) == 1;
 					this.is_group = bp.GetByteFromNextBits(1) == 1;
+					this.appended_blocks = (byte)(this.appended_blocks | bp.GetByteFromNextBits(4));
 					this.SAP_identifier = (SAP_IDENTIFIER)bp.GetByteFromNextBits(4);
-					this.format = (DATA_PACKET_FORMAT)bp.GetByteFromNextBits(4);
 					this.target_id = bp.GetUInt24();
 					this.source_id = bp.GetUInt24();
 					this.full_message_flag = bp.GetByteFromNextBits(1) == 1;
