@@ -196,8 +196,8 @@ namespace GW_Trbo
             {
                 Genesis.BitProcessor bp = new Genesis.BitProcessor(value, false);
                 SetBytes(ref bp);
-                bp.GetByteFromNextBits(4);
                 c_EASN = bp.GetByteFromNextBits(4);
+                bp.GetByteFromNextBits(4);
                 byte rsvd = bp.GetByte();
                 c_GroupAddress = bp.GetUInt24();
                 c_SourceAddress = bp.GetUInt24();
@@ -405,7 +405,8 @@ namespace GW_Trbo
             {
                 Genesis.BitProcessor bp = new Genesis.BitProcessor(value, false);
                 SetBytes(ref bp);
-                c_ExtFnc.Bytes = bp.GetBytes(10).ToArray();
+                c_ExtFnc = new RF_ExtendedFunction(0, RF_ExtendedFunction.Operations.Check, 0);
+                c_ExtFnc.Bytes = bp.GetBytes(5).ToArray();
                 c_SourceAddress = bp.GetUInt24();
                 c_CRC = bp.GetUShort16();
             }
@@ -456,10 +457,20 @@ namespace GW_Trbo
                 else
                     bp.PutBit(0);
                 bp.PutByte((byte)c_MFID);
-                bp.PutByte(0);
-                bp.PutByte(1);
+                bp.PutBits(6, 0);
+                bp.PutBit((byte)(c_isGroup ? 1 : 0));
+                bp.PutBit((byte)c_ToFollow);
+                bp.PutByte(c_BlocksToFollow);
                 bp.PutUInt24(c_TargetAddress);
-                bp.PutUInt24(c_SourceAddress);
+                if (c_MFID == RF_CSBKHeader.ManufacturerIDs.MotorolaProprietary)
+                {
+                    bp.PutByte(c_RestChannelID);
+                    bp.PutUShort16(Convert.ToUInt16(c_SourceAddress));
+                }
+                else
+                {
+                    bp.PutUInt24(c_SourceAddress);
+                }
                 return bp.ByteList.ToArray();
             }
         }
@@ -469,8 +480,10 @@ namespace GW_Trbo
             get
             {
                 Genesis.BitProcessor bp = GetBytes();
-                bp.PutByte(0);//reserved
-                bp.PutByte(1);
+                bp.PutBits(6, 0);//reserved
+                bp.PutBit((byte)(c_isGroup ? 1 : 0));
+                bp.PutBit((byte)c_ToFollow);
+                bp.PutByte(c_BlocksToFollow);
                 bp.PutUInt24(c_TargetAddress);
                 if (c_MFID == RF_CSBKHeader.ManufacturerIDs.MotorolaProprietary)
                 {
