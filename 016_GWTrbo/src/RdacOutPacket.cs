@@ -53,6 +53,7 @@ namespace GW_Trbo
 			}
 
 			SendAttemptCount++;
+			AckTimer.Start();
 			SendQueue.Enqueue(Packet);
 
 		}
