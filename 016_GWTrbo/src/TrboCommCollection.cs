@@ -228,6 +228,9 @@ namespace GW_Trbo
                     Add(ip);
 
                     break;
+
+                default:
+                    return false;
             }
 
             r2c = this[Count - 1];
@@ -356,6 +359,7 @@ namespace GW_Trbo
                 if (subdr == null)
                 {
                     // Don't continue if no Validation Details were found.
+                    dr.Dispose();
                     return false;
                 }
 
@@ -456,14 +460,17 @@ namespace GW_Trbo
                     }
 
                     query = GenWatchHelper.GwDatabase.Views.Core.ModuleSettings.ByParent(Convert.ToInt32(dr["ID"]));
+                    subdr.Dispose();
                     subdr = GenWatchHelper.Database.ExecuteReader(query);
 
                     if (subdr == null)
                     {
                         // Don't continue if no connection Settings were found.
+                        dr.Dispose();
                         return false;
                     }
 
+                    int countBefore = Count;
                     while (subdr.Read())
                     {
                         if (subdr["FieldName"].ToString() == "Source")
@@ -490,6 +497,13 @@ namespace GW_Trbo
                                     break;
                             }
                         }
+                    }
+
+                    subdr.Dispose();
+
+                    if (Count == countBefore)
+                    {
+                        continue;
                     }
 
                     r2c = this[Count - 1];

@@ -70,6 +70,24 @@ namespace GWTrbo.Tests
             Assert.Equal(new uint[] { 100 }, repeater.RegisteredPeers);
         }
 
+        [Fact]
+        public void AConnectionWithoutASourceIsLeftOutAndTheOneBeforeItKeepsItsName()
+        {
+            string row = "INSERT INTO [Core.ModuleSettings] (ID, ModuleID, Parent, FieldName, FieldValue) VALUES ({0}, 16, {1}, '{2}', '{3}');";
+            Database.ExecuteNonQuery(string.Format(row, 1600, 0, "Connection", "Site 1") + string.Format(row, 1601, 1600, "Enabled", "1")
+                + string.Format(row, 1602, 1600, "Source", "1") + string.Format(row, 1603, 1600, "WACNID", "BEE00") + string.Format(row, 1604, 1600, "SYSTEMID", "1404")
+                + string.Format(row, 1610, 0, "Connection", "Site 2") + string.Format(row, 1611, 1610, "Enabled", "1")
+                + string.Format(row, 1612, 1610, "WACNID", "BEE00") + string.Format(row, 1613, 1610, "SYSTEMID", "1404"));
+
+            LicenseInfrastructure licence = new LicenseInfrastructure();
+            EventLog log = null;
+            connections = new TrboCommCollection(ref licence, ref packetsOut, ref log, new ArrayList { "BEE00-1404" });
+            Assert.True(connections.GetSettings(2, "16", 0, 2, 0, 0));
+
+            Assert.Equal(1, connections.Count);
+            Assert.Equal("Site 1", connections[0].Alias);
+        }
+
         private GCPacket Next(string packetType)
         {
             return PacketQueue.Next<GenWatch3DataPacket>(packetsOut, 8, packet => packet.Decoder.Fields["Packet Type"] == packetType);
