@@ -223,7 +223,7 @@ namespace GW_Trbo
         {
             IPSCSiteListManager sitelistmanager = new IPSCSiteListManager();
 
-            sitelistmanager.Sites = new SortedList<int, SiteSlotsWideAreaStatus>(this.Sites);
+            sitelistmanager.Sites = new SortedList<int, SiteSlotsWideAreaStatus>(this.Sites.ToDictionary(kv => kv.Key, kv => new SiteSlotsWideAreaStatus(kv.Value.SiteID, kv.Value.Slot1WideArea, kv.Value.Slot2WideArea)));
 
             sitelistmanager.siteList1 = new List<string>(this.siteList1);
             sitelistmanager.siteList2 = new List<string>(this.siteList2);
