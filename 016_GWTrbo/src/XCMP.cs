@@ -1436,6 +1436,7 @@ namespace GW_Trbo
                 set
                 {
                     ByteReader br = new ByteReader(value);
+                    size = BitConverter.ToUInt16(br.GetNextBytes(2, true), 0);
                     request = new List<byte>(br.GetNextBytes(size, false));
                 }
             }
@@ -1826,7 +1827,22 @@ namespace GW_Trbo
                     ByteSetter bs = new ByteSetter();
                     bs.AddByteArray(this.msg_hdr.Bytes);
                     bs.AddUshort(this.xcmp_opcode);
+                    bs.AddByte(this.result);
                     bs.AddByte(this.function);
+                    if (this.result == 0)
+                    {
+                        bs.AddByte(this.num_alarms);
+                        if (this.alarmData != null)
+                        {
+                            foreach (alarm_data alarm in this.alarmData)
+                            {
+                                bs.AddByte((byte)alarm.type);
+                                bs.AddByte((byte)alarm.state);
+                                bs.AddByte((byte)alarm.name);
+                                bs.AddUint(alarm.timestamp);
+                            }
+                        }
+                    }
 
                     return bs.ToArray();
                 }
@@ -2116,6 +2132,7 @@ namespace GW_Trbo
 
                     //Grab all the clone reads
                     int count = 0;
+                    int blockSize = 10;
                     if (br.BytesRemaining % 10 == 0)
                     {
                         count = br.BytesRemaining / 10;
@@ -2123,12 +2140,13 @@ namespace GW_Trbo
                     else if (br.BytesRemaining % 6 == 0)
                     {
                         count = br.BytesRemaining / 6;
+                        blockSize = 6;
                     }
 
                     this.block_list = new List<clone_data>();
                     for (int i = 0; i < count; i++)
                     {
-                        clone_data temp = new clone_data(br.GetNextBytes(10, false));
+                        clone_data temp = new clone_data(br.GetNextBytes(blockSize, false));
                         this.block_list.Add(temp);
                     }
                 }
@@ -2200,10 +2218,23 @@ namespace GW_Trbo
                     //	  the reply struct that represents the length of the final response, that can range anywhere from
                     //	  4 bytes to the max clone_block size uint32_t()=4.  Hence, each is separate from each other and can't beread
                     //	  in as a single array as we don't know which clone_block_reply is the last one.
-                    while (br.BytesRemaining >= 12)
+                    while (br.BytesRemaining >= 8)
                     {
 
-                        byte[] block_list_hdr = br.GetNextBytes(10, false);
+                        byte[] hdr_start = br.GetNextBytes(6, false);
+                        ByteSetter hdr = new ByteSetter();
+                        hdr.AddByteArray(hdr_start);
+                        ByteReader peek_reader = new ByteReader(hdr_start);
+                        peek_reader.SetPlace(4);
+                        if (BitConverter.ToUInt16(peek_reader.GetNextBytes(2, true), 0) >= 0x1000)
+                        {
+                            if (br.BytesRemaining < 6)
+                            {
+                                break;
+                            }
+                            hdr.AddByteArray(br.GetNextBytes(4, false));
+                        }
+                        byte[] block_list_hdr = hdr.ToArray();
                         clone_data block = new clone_data(block_list_hdr);
                         UInt16 size_field = BitConverter.ToUInt16(br.GetNextBytes(2, true), 0);
                         if (size_field > br.BytesRemaining)
@@ -2429,7 +2460,8 @@ namespace GW_Trbo
                     }
                     else
                     {
-                        this.FieldValueSize = peek;
+                        this.BasicCloneData.FieldID = (clone_data.FieldIDs)peek;
+                        this.FieldValueSize = BitConverter.ToUInt16(br.GetNextBytes(2, true), 0);
                     }
 
                     //Grab the rest
@@ -2609,7 +2641,7 @@ namespace GW_Trbo
                 {
                     uint v = value;
                     v <<= 24;
-                    valueField |= v;
+                    valueField = (valueField & 0x00FFFFFF) | v;
                 }
             }
             /// <summary>
@@ -2624,7 +2656,7 @@ namespace GW_Trbo
                 }
                 set
                 {
-                    valueField |= value;
+                    valueField = (valueField & 0xFF000000) | (value & 0x00FFFFFF);
                 }
             }
 
@@ -2732,7 +2764,7 @@ namespace GW_Trbo
                 {
                     uint v = value;
                     v <<= 24;
-                    valueField |= v;
+                    valueField = (valueField & 0x00FFFFFF) | v;
                 }
             }
             /// <summary>
@@ -2747,7 +2779,7 @@ namespace GW_Trbo
                 }
                 set
                 {
-                    valueField |= value;
+                    valueField = (valueField & 0xFF000000) | (value & 0x00FFFFFF);
                 }
             }
 
@@ -2855,7 +2887,7 @@ namespace GW_Trbo
                 {
                     uint v = value;
                     v <<= 24;
-                    valueField |= v;
+                    valueField = (valueField & 0x00FFFFFF) | v;
                 }
             }
             /// <summary>
@@ -2870,7 +2902,7 @@ namespace GW_Trbo
                 }
                 set
                 {
-                    valueField |= value;
+                    valueField = (valueField & 0xFF000000) | (value & 0x00FFFFFF);
                 }
             }
 
