@@ -126,6 +126,7 @@ namespace GW_Trbo {
         public DateTime StartOfCallTimeStamp = DateTime.Now;
         private byte[] encrypted_seed = new byte[16];
         private Queue<byte[]> m_msgQueue = new Queue<byte[]>();
+        private List<byte> m_rxBuffer = new List<byte>();
         public ushort RDACZoneNumber = 0xFFFF;
         public ushort RDACChannelNumber = 0xFFFF;
         private List<RdacOutPacket> OutPackets = new List<RdacOutPacket>();
@@ -474,6 +475,15 @@ namespace GW_Trbo {
         private void Decode_XNL_Data_Msg_Ack(byte[] buf)
         {
             var msg = new XNL.xnl_data_msg_ack_t(buf);
+            if (!isRepeater)
+            {
+                if (m_bWaitForAck && m_tx_xnl_flag == msg.msg_hdr.xnl_flag)
+                {
+                    IncrementTxXnlFlag();
+                    m_bWaitForAck = false;
+                }
+                return;
+            }
             lock (OutPacketsLock)
             {
                 if ((OutPackets.Count > 0) && (m_tx_xnl_flag == msg.msg_hdr.xnl_flag))
@@ -959,7 +969,7 @@ namespace GW_Trbo {
                     lock (OutPacketsLock)
                     {
                         OutPackets.Add(outpacket);
-                        if (OutPackets.Count > 0)
+                        if (OutPackets.Count == 1)
                         {
                             OutPackets[0].OnAckTimeout += output_OnAckTimeout;
                             OutPackets[0].Send();
@@ -969,7 +979,10 @@ namespace GW_Trbo {
             }
             else
             {
-                m_msgQueue.Enqueue(bytes);
+                lock (m_msgQueue)
+                {
+                    m_msgQueue.Enqueue(bytes);
+                }
             }
         }
 
@@ -1013,7 +1026,10 @@ namespace GW_Trbo {
 
         private byte[] Dequeue_Msg()
         {
-            return m_msgQueue.Dequeue();
+            lock (m_msgQueue)
+            {
+                return m_msgQueue.Dequeue();
+            }
         }
 
         public bool Send_XCMP_Data_Session_Request()
@@ -1182,6 +1198,10 @@ namespace GW_Trbo {
             if (System.Net.IPAddress.TryParse(this.IPAddress, out ipa))
             {
                 var ipe = new IPEndPoint(ipa, 8002);
+                if (tcpClient != null)
+                {
+                    tcpClient.Close();
+                }
                 tcpClient = new TcpClient();
 
                 try
@@ -1190,6 +1210,7 @@ namespace GW_Trbo {
                 }
                 catch (Exception)
                 {
+                    tcpClient.Close();
                     tcpClient = null;
                     DeviceNetworkStream = null;
                     return;
@@ -1201,6 +1222,7 @@ namespace GW_Trbo {
                 }
                 catch (System.InvalidOperationException)
                 {
+                    tcpClient.Close();
                     tcpClient = null;
                     DeviceNetworkStream = null;
                 }
@@ -1374,6 +1396,7 @@ namespace GW_Trbo {
                         //not targeted at a repeater; it's a control station radio instead.
                         if (DeviceNetworkStream == null)
                         {
+                            m_rxBuffer.Clear();
                             StartTCPClient();
                         }
                         if (DeviceNetworkStream == null)
@@ -1398,7 +1421,22 @@ namespace GW_Trbo {
 
                             if (bytes > 0)
                             {
-                                OnXnlMessageProcess(data);
+                                for (int i = 0; i < bytes; i++)
+                                {
+                                    m_rxBuffer.Add(data[i]);
+                                }
+                                while (m_rxBuffer.Count >= 2)
+                                {
+                                    var lenReader = new ByteReader(m_rxBuffer.GetRange(0, 2).ToArray());
+                                    int msgTotal = BitConverter.ToUInt16(lenReader.GetNextBytes(2, true), 0) + 2;
+                                    if (m_rxBuffer.Count < msgTotal)
+                                    {
+                                        break;
+                                    }
+                                    var msgBytes = m_rxBuffer.GetRange(0, msgTotal).ToArray();
+                                    m_rxBuffer.RemoveRange(0, msgTotal);
+                                    OnXnlMessageProcess(msgBytes);
+                                }
                             }
                         }
                         else
@@ -1437,6 +1475,7 @@ namespace GW_Trbo {
                                 if (lastsendstatus)
                                 {
                                     m_bWaitForAck = true;
+                                    counter = 0;
                                     lastPacketAttemptTime = DateTime.Now; //wait for 500 ms before sending next packet, or checking status again.
                                 }
                             }

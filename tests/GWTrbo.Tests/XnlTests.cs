@@ -1,3 +1,7 @@
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using Genesis.Collections;
 using GW_Trbo;
@@ -69,6 +73,51 @@ namespace GWTrbo.Tests
 
             Assert.Equal("Site 1 Rpt", device.RepeaterInfo.RadioAlias);
             Assert.Equal(0x010203, device.RepeaterInfo.RadioID);
+        }
+
+        [Fact]
+        public void AControlStationsMessagesThatComeInOneReadAreEachTaken()
+        {
+            TcpListener station = new TcpListener(IPAddress.Parse("127.0.0.8"), 8002);
+            station.Start();
+            ThreadQueue received = new ThreadQueue();
+            ThreadQueue packetsOut = new ThreadQueue();
+            XNLDevice device = new XNLDevice("127.0.0.8", 1, true, ref received, false, ref packetsOut, new XNLKey(TrboConnection.Sources.RfControlStation));
+            device.Start();
+            try
+            {
+                using (TcpClient client = station.AcceptTcpClient())
+                {
+                    NetworkStream stream = client.GetStream();
+                    stream.ReadTimeout = 5000;
+                    XNL.xnl_master_status_broadcast_t master = new XNL.xnl_master_status_broadcast_t();
+                    master.msg_hdr.xnl_opcode = XNL.Opcodes.XNL_MASTER_STATUS_BROADCAST;
+                    master.msg_hdr.msg_len = (ushort)(master.Bytes.Length - 2);
+                    XNL.xnl_auth_key_reply_t reply = new XNL.xnl_auth_key_reply_t();
+                    reply.msg_hdr.xnl_opcode = XNL.Opcodes.XNL_AUTH_KEY_REPLY;
+                    reply.auth_seed = new byte[8];
+                    reply.msg_hdr.msg_len = (ushort)(reply.Bytes.Length - 2);
+                    byte[] both = master.Bytes.Concat(reply.Bytes).ToArray();
+                    stream.Write(both, 0, both.Length); // one write: the radio's two messages in one read
+
+                    BinaryReader radio = new BinaryReader(stream);
+                    Assert.Equal(XNL.Opcodes.XNL_AUTH_KEY_REQ, NextXnlOpcode(radio));
+                    Assert.Equal(XNL.Opcodes.XNL_CONNECTION_REQUEST, NextXnlOpcode(radio));
+                }
+            }
+            finally
+            {
+                device.Stop();
+                station.Stop();
+            }
+        }
+
+        /// <summary>The opcode of the next XNL message the radio gets, read by its length word.</summary>
+        private static XNL.Opcodes NextXnlOpcode(BinaryReader radio)
+        {
+            byte[] length = radio.ReadBytes(2);
+            byte[] message = radio.ReadBytes(length[0] << 8 | length[1]);
+            return (XNL.Opcodes)(message[0] << 8 | message[1]);
         }
     }
 }
