@@ -77,6 +77,7 @@ namespace GW_Trbo
         private ThreadQueue PacketsReceivedQueue;
         private ThreadQueue PacketsToSendQueue;
         private Boolean AllTrunksBusy;
+        private long BusyCallIndex;
         public SortedList<long, RFCallObject> CurrentCalls = new SortedList<long, RFCallObject>();
 
         public XNL_Conn(ref Genesis.Collections.ThreadQueue aQueue)
@@ -183,6 +184,7 @@ namespace GW_Trbo
             RawDataDecoder.SetField(gw3packet.Decoder.Fields, "Busy", "1", true);
 
             CurrentCallIndex++;
+            BusyCallIndex = CurrentCallIndex;
             RawDataDecoder.SetField(gw3packet.Decoder.Fields, "Call Index", CurrentCallIndex.ToString(), true);
             SendPacket(gw3packet);
             RFCallObject busyco = null;
@@ -213,14 +215,14 @@ namespace GW_Trbo
 
             RawDataDecoder.SetField(gw3packet.Decoder.Fields, "Busy Reason", "All Trunks Busy", true);
             RawDataDecoder.SetField(gw3packet.Decoder.Fields, "Busy", "1", true);
-            RawDataDecoder.SetField(gw3packet.Decoder.Fields, "Call Index", CurrentCallIndex.ToString(), true);
+            RawDataDecoder.SetField(gw3packet.Decoder.Fields, "Call Index", BusyCallIndex.ToString(), true);
 
             GenWatch3DataPacket.AddElapsedTime(StartofATB, DateTime.FromOADate(gw3packet.TimeStamp), gw3packet);
             SendPacket(gw3packet);
-            if (CurrentCalls.ContainsKey(CurrentCallIndex))
+            if (CurrentCalls.ContainsKey(BusyCallIndex))
             {
-                RFCallObject busyco = CurrentCalls[CurrentCallIndex];
-                CurrentCalls.Remove(CurrentCallIndex);
+                RFCallObject busyco = CurrentCalls[BusyCallIndex];
+                CurrentCalls.Remove(BusyCallIndex);
                 busyco.Dispose();
             }
         }

@@ -23,8 +23,8 @@ namespace GWTrbo.Tests
             return PacketQueue.Next(packetsOut, 10, wanted);
         }
 
-        [Fact]
-        public void EachSlotLogsInAndReportsItsCallAndARadioCheckIsAnswered()
+        /// <summary>Starts both stand-ins and the connection; returns once both slots are logged in.</summary>
+        private void StartBothSlots()
         {
             slot1.Start(IPAddress.Parse("127.0.0.5"));
             slot2.Start(IPAddress.Parse("127.0.0.6"));
@@ -44,7 +44,12 @@ namespace GWTrbo.Tests
                 System.Threading.Thread.Sleep(100);
             }
             Assert.True(connection.LinkUp);
+        }
 
+        [Fact]
+        public void EachSlotLogsInAndReportsItsCallAndARadioCheckIsAnswered()
+        {
+            StartBothSlots();
             slot1.Play("call type=6 state=CallDecoded source=1234 target=55");
             GenWatch3DataPacket call1 = Next(p => p.Decoder.Fields["Packet Type"] == "Channel Assignment");
             Assert.Equal("127.0.0.5", call1.Decoder.Settings["XNL Device IP Address"]);
@@ -65,6 +70,20 @@ namespace GWTrbo.Tests
             connection.iswpacketq.Enqueue(isw);
             GenWatch3DataPacket answer = Next(p => p.Decoder.Fields["Packet Type"] == "Extended Function" && p.Decoder.Fields["Ack"] == "1");
             Assert.Equal("1234", answer.Decoder.Fields["ID"]);
+        }
+
+        [Fact]
+        public void TheEndOfBusyKeepsTheBusysCallIndexWhenAnotherCallStartsMeanwhile()
+        {
+            StartBothSlots();
+            slot1.Play("call type=6 state=CallDecoded source=1234 target=55");
+            slot2.Play("call type=4 state=CallDecoded source=2001 target=2002");
+            GenWatch3DataPacket busy = Next(p => p.Decoder.Fields["Packet Type"] == "Busy");
+            slot1.Play("call type=6 state=CallDecoded source=1235 target=55");
+            Assert.NotNull(Next(p => p.Decoder.Fields["Packet Type"] == "Channel Assignment" && p.Decoder.Fields["ID"] == "1235"));
+            slot2.Play("call type=4 state=CallEnded source=2001 target=2002");
+            GenWatch3DataPacket end = Next(p => p.Decoder.Fields["Packet Type"] == "End Of Busy");
+            Assert.Equal(busy.Decoder.Fields["Call Index"], end.Decoder.Fields["Call Index"]);
         }
 
         public void Dispose()
