@@ -1,5 +1,5 @@
 /*
- * Hex text to bytes: written for issue 16 from its callers (016 PeerManager turns the
+ * Hex text to bytes: written from its callers (016 PeerManager turns the
  * connection's authentication key, a hex string, into the key bytes of its signatures).
  */
 using System;

@@ -1,5 +1,5 @@
 /*
- * The base class of a GenWatch3 module: written for issue 16 from its callers (016 GenWatchMod
+ * The base class of a GenWatch3 module: written from its callers (016 GenWatchMod
  * derives from GenWatchHelper.ModuleCore; no file of the code base held it). A host creates the
  * module, hands it its licence (SetLicense), starts and stops it, gives it the packets of the
  * other modules (Put) and the GUI's setting notices (PutGuiPacket), and takes the packets the

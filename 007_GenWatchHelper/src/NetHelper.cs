@@ -1,5 +1,5 @@
 /*
- * Small network helpers: written for issue 16 from their callers (016 IP_Conn checks its local
+ * Small network helpers: written from their callers (016 IP_Conn checks its local
  * UDP port before it starts; PeerManager receives from any address of the family in use).
  */
 using System.Linq;

@@ -1,6 +1,6 @@
 /*
- * A packet from a module to its GUI clients (the module's socketPackets queue): written for
- * issue 16 from its caller (016 GenWatchMod tells the clients of security changes). A type,
+ * A packet from a module to its GUI clients (the module's socketPackets queue): written
+ * from its caller (016 GenWatchMod tells the clients of security changes). A type,
  * named fields and data (the name of the user or action concerned).
  */
 using System;

@@ -1,5 +1,5 @@
 /*
- * A radio (unit) id of a system: written for issue 16 from its callers (016 IP_Conn keeps the
+ * A radio (unit) id of a system: written from its callers (016 IP_Conn keeps the
  * connection's filtered radio ids as these; 007 frmUnitIDSelector hands the chosen ids back so).
  */
 using System;

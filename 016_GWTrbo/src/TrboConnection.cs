@@ -1,6 +1,6 @@
 /*
  * Base of the TRBO connections (IP_Conn: IP Site Connect, Capacity Plus, Linked Capacity Plus;
- * XNL_Conn: RF control stations). Written for issue 16 from its callers (no file held it): the
+ * XNL_Conn: RF control stations). Written from its callers (no file held it): the
  * connection settings, the packets a connection puts out, the link state with its events and
  * loss-of-data timer, the command (ISW) queue thread with its "ISP Status" packets, the raw-data
  * archive and the XNL key of the connection's kind.

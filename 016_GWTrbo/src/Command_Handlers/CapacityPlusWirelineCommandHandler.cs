@@ -1,7 +1,7 @@
 /*
  * Capacity Plus: the command goes once, on the rest channel, through the first repeater of the
  * site that can take it; a busy or blocked rest channel, or no free channel, answers CHANNEL_BUSY.
- * Written for issue 16 from its callers (IP_Conn selects it).
+ * Written from its callers (IP_Conn selects it).
  */
 namespace GW_Trbo.Command_Handlers
 {

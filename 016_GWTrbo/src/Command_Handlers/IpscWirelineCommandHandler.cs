@@ -1,8 +1,8 @@
 /*
  * Sends a dispatcher's radio command (extended function, call alert, radio monitor) over the
  * wireline interface of an IP Site Connect system: a WL_VC_CHNL_CTRL_REQUEST carrying the CSBK's
- * arguments goes to each slot of each enabled repeater whose wireline service is on. Written for
- * issue 16 from its callers (IP_Conn selects it; only the interface was in the code). Capacity
+ * arguments goes to each slot of each enabled repeater whose wireline service is on. Written
+ * from its callers (IP_Conn selects it; only the interface was in the code). Capacity
  * Plus and Linked Capacity Plus send on the rest channel instead (the two subclasses).
  */
 

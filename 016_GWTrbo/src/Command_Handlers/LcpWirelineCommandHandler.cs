@@ -2,7 +2,7 @@
  * Linked Capacity Plus: the radio may be at any site, so the command goes on the rest channel of
  * each site, through the first repeater of that site that can take it; sites whose trunks or rest
  * channel are busy are left out, and CHANNEL_BUSY is answered when every site was.
- * Written for issue 16 from its callers (IP_Conn selects it).
+ * Written from its callers (IP_Conn selects it).
  */
 using System.Collections.Generic;
 
