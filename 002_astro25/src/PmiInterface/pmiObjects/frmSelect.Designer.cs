@@ -906,7 +906,7 @@ namespace PmiInterface.pmiObjects
                 case PmiIdentifiers.ConsoleUserIdentifier:
                     return CreateIdentifier(new ConsoleUserIdentifier(), dgvCells);
                 case PmiIdentifiers.InterconnectSubsystemIdentifier:
-                    return CreateIdentifier(new InterconnectSubsystemIdentifier() as InterconnectSubsystemIdentifier, dgvCells);
+                    return CreateIdentifier(new InterconnectSubsystemIdentifier(), dgvCells);
                 case PmiIdentifiers.DataSteeringProfileIdentifier:
                     return CreateIdentifier(new DataSteeringProfileIdentifier(), dgvCells);
                 case PmiIdentifiers.TalkgroupIdentifier:
