@@ -8,10 +8,8 @@ namespace pmi.xsd {
         [System.ComponentModel.Browsable(false)]
         public astro25.ralromex.com.BroadcastDataAgency AstroObject {
             get {
-                astro25.ralromex.com.BroadcastDataAgency result;
                 lock (astroLock)
-                    result = astroObject;
-                return result;
+                    return astroObject;
             }
             set {
                 lock (astroLock)
@@ -124,10 +122,8 @@ namespace pmi.xsd {
         [System.ComponentModel.Browsable(false)]
         public astro25.ralromex.com.BroadcastDataAgencyIpAddressType AstroObject {
             get {
-                astro25.ralromex.com.BroadcastDataAgencyIpAddressType result;
                 lock (astroLock)
-                    result = astroObject;
-                return result;
+                    return astroObject;
             }
             set {
                 lock (astroLock)

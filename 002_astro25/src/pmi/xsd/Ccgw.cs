@@ -8,10 +8,8 @@ namespace pmi.xsd {
         [System.ComponentModel.Browsable(false)]
         public astro25.ralromex.com.Ccgw AstroObject {
             get {
-                astro25.ralromex.com.Ccgw result;
                 lock (astroLock)
-                    result = astroObject;
-                return result;
+                    return astroObject;
             }
             set {
                 lock (astroLock)

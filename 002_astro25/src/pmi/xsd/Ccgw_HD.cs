@@ -14,10 +14,8 @@ namespace pmi.xsd
             {
                 get
                 {
-                    astro25.ralromex.com.Ccgw_HD result;
                     lock (astroLock)
-                        result = astroObject;
-                    return result;
+                        return astroObject;
                 }
                 set
                 {
@@ -183,10 +181,8 @@ namespace pmi.xsd
             {
                 get
                 {
-                    astro25.ralromex.com.CcgwHdChannelInterfaceType result;
                     lock (astroLock)
-                        result = astroObject;
-                    return result;
+                        return astroObject;
                 }
                 set
                 {
@@ -349,10 +345,8 @@ namespace pmi.xsd
             {
                 get
                 {
-                    astro25.ralromex.com.CommonConvChanAnalogInterfaceParametersType result;
                     lock (astroLock)
-                        result = astroObject;
-                    return result;
+                        return astroObject;
                 }
                 set
                 {
