@@ -163,11 +163,11 @@ namespace pmi
                     inputSerializer.UnknownAttribute += new XmlAttributeEventHandler(xs_UnknownAttribute);
                     inputSerializer.UnreferencedObject += new UnreferencedObjectEventHandler(xs_UnreferencedObject);
 
-                    string c1 = string.Empty;
+                    string callerXml = string.Empty;
                     using (StringWriter writer = new StringWriter())
                     {
                         inputSerializer.Serialize(writer, inputParam);
-                        c1 = writer.ToString(); // This is the input expected by the caller. Might not be valid for the web service.
+                        callerXml = writer.ToString(); // This is the input expected by the caller. Might not be valid for the web service.
                     }
 
                     /* Convert the input to expected type by web service (ActualInputTypeParam) */
@@ -177,7 +177,7 @@ namespace pmi
                     inputSerializer.UnreferencedObject += new UnreferencedObjectEventHandler(xs_UnreferencedObject);
 
                     object objParam = null;
-                    using (StringReader reader = new StringReader(c1))
+                    using (StringReader reader = new StringReader(callerXml))
                     {
                         objParam = inputSerializer.Deserialize(reader);
                     }
