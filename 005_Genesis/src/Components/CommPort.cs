@@ -604,20 +604,20 @@ namespace Genesis.Components
             if ((int)StopBits != (int)COMStopBits.StopBits_Default)
                 dcb.StopBits = (byte)win_StopBits[(int)StopBits];
 
-            int oldFlags = (int)dcb.flags;
+            int oldFlags = dcb.flags;
             dcb.flags = 0;
 
             // check the current port's state and act accordingly
             if (DTRDSRflow == COMThreeState.Default)
             {
-                if ((oldFlags & (int)DCB_OutxDsrFlow) != 0)
+                if ((oldFlags & DCB_OutxDsrFlow) != 0)
                     DTRDSRflow = COMThreeState.Yes;
                 else
                     DTRDSRflow = COMThreeState.No;
             }
 
             if (COMThreeState.Yes == DTRDSRflow)
-                dcb.flags |= (int)DCB_OutxDsrFlow;
+                dcb.flags |= DCB_OutxDsrFlow;
 
             if (COMThreeState.No != DTRDSRflow)
                 dcb.flags |= DCB_DtrControl_HS;
@@ -633,17 +633,17 @@ namespace Genesis.Components
             }
 
             if (COMThreeState.Yes == RTSCTSflow)
-                dcb.flags |= (int)DCB_OutxCtsFlow;
+                dcb.flags |= DCB_OutxCtsFlow;
 
             if (COMThreeState.No != RTSCTSflow)
-                dcb.flags |= (int)DCB_RtsControl_HS;
+                dcb.flags |= DCB_RtsControl_HS;
             else
-                dcb.flags |= (int)DCB_RtsControl_EN;
+                dcb.flags |= DCB_RtsControl_EN;
 
             if ((Softflow != COMThreeState.Default) && (Softflow == COMThreeState.Yes))
             {
-                dcb.flags |= (int)DCB_OutX;
-                dcb.flags |= (int)DCB_InX;
+                dcb.flags |= DCB_OutX;
+                dcb.flags |= DCB_InX;
             }
 
             dcb.XonChar = XonChar;
@@ -652,8 +652,8 @@ namespace Genesis.Components
             dcb.XoffLim = XoffLim;
 
 
-            dcb.flags |= (int)(DCB_Binary);
-            dcb.flags |= (int)(DCB_Parity);
+            dcb.flags |= DCB_Binary;
+            dcb.flags |= DCB_Parity;
 
             dcb.EvtChar = FlagChar;
 
@@ -787,7 +787,7 @@ namespace Genesis.Components
         private void CTSChange(ref COMSTAT ComStat)
         {
             // The hold flag is clear, so CTS is enabled
-            if ((ComStat.flags & (int)(CS_CtsHold)) == 0)
+            if ((ComStat.flags & CS_CtsHold) == 0)
                 CTS = true;
             else
                 CTS = false;
