@@ -109,7 +109,7 @@ namespace Genesis
 						outputmsg = "<"+calcPriority(level).ToString()+"> " + message;
 						msg = System.Text.Encoding.ASCII.GetBytes(outputmsg);
 		
-						dest_ip = (string)Array.Find(Dns.GetHostEntry(dest_ips[i]).AddressList, a => a.AddressFamily == AddressFamily.InterNetwork).ToString();
+						dest_ip = Array.Find(Dns.GetHostEntry(dest_ips[i]).AddressList, a => a.AddressFamily == AddressFamily.InterNetwork).ToString();
 						IPEndPoint ep = new IPEndPoint(IPAddress.Parse(dest_ip),Convert.ToInt32(dest_ports[i]));
 
 						m_client.Send(msg,msg.Length,ep);
@@ -166,7 +166,7 @@ namespace Genesis
 						outputmsg = "<"+calcPriority(level).ToString()+"> " + message;
 						msg = System.Text.Encoding.ASCII.GetBytes(outputmsg);
 		
-						dest_ip = (string)Array.Find(Dns.GetHostEntry(dest_ips[i]).AddressList, a => a.AddressFamily == AddressFamily.InterNetwork).ToString();
+						dest_ip = Array.Find(Dns.GetHostEntry(dest_ips[i]).AddressList, a => a.AddressFamily == AddressFamily.InterNetwork).ToString();
 						IPEndPoint ep = new IPEndPoint(IPAddress.Parse(dest_ip),Convert.ToInt32(dest_ports[i]));
 
 						m_client.Send(msg,msg.Length,ep);
@@ -275,7 +275,7 @@ namespace Genesis
 					//construct packet
 					byte[] msg = System.Text.Encoding.ASCII.GetBytes(message);
 		
-					dest_ip = (string)Array.Find(Dns.GetHostEntry(dest_ips[i]).AddressList, a => a.AddressFamily == AddressFamily.InterNetwork).ToString();
+					dest_ip = Array.Find(Dns.GetHostEntry(dest_ips[i]).AddressList, a => a.AddressFamily == AddressFamily.InterNetwork).ToString();
 					IPEndPoint ep = new IPEndPoint(IPAddress.Parse(dest_ip),Convert.ToInt32(dest_ports[i]));
 
 					m_client.Send(msg,msg.Length,ep);
