@@ -250,8 +250,7 @@ namespace Genesis
             SqlCommand cmd = SQLCore.setupCommand(queryText, type, connectionString, parameters);
             try
             {
-                DataTable results = SQLCore.ExecuteDataTable(cmd);
-                return results;
+                return SQLCore.ExecuteDataTable(cmd);
             }
             finally
             {
@@ -294,8 +293,7 @@ namespace Genesis
             SqlCommand cmd = SQLCore.setupCommand(queryText, type, connectionString, parameters);
             try
             {
-                int retVal = ExecuteNonQueryAs(cmd, windowsPrincipal);
-                return retVal;
+                return ExecuteNonQueryAs(cmd, windowsPrincipal);
             }
             finally
             {
@@ -374,8 +372,7 @@ namespace Genesis
             SqlCommand cmd = SQLCore.setupCommand(queryText, type, connectionString, parameters);
             try
             {
-                Object retVal = ExecuteScalarAs(cmd, windowsPrincipal);
-                return retVal;
+                return ExecuteScalarAs(cmd, windowsPrincipal);
             }
             finally
             {

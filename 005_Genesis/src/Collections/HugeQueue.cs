@@ -302,14 +302,12 @@ namespace  Genesis.Collections
 		{
 			s			     = s.Substring( s.Length - ( 9 + fExtension.Length ), 8 );
 			s                = s.Remove( 0, s.Length - 8 );
-			int i		     = Convert.ToInt32( s, 16 );
-			return i;
+			return Convert.ToInt32( s, 16 );
 		}
 
 		private string MakeFilename( int i )
 		{
-			string filename  = string.Format( "{0:x8}", i ) + "." +fExtension;
-			return filename;
+			return string.Format( "{0:x8}", i ) + "." +fExtension;
 		}
 	
 		private void SaveQFile( )

@@ -127,8 +127,7 @@ namespace Genesis.Net
         {
             get
             {
-                int temp = Interlocked.Exchange(ref fByteCount, 0);
-                return temp;
+                return Interlocked.Exchange(ref fByteCount, 0);
             }
         }
 
@@ -136,8 +135,7 @@ namespace Genesis.Net
         {
             get
             {
-                int temp = Interlocked.Exchange(ref fPacketCount, 0);
-                return temp;
+                return Interlocked.Exchange(ref fPacketCount, 0);
             }
         }
     }
