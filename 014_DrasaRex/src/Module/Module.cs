@@ -63,15 +63,13 @@ namespace DrasaRex.Module
                 fs.Close();
             }
             Assembly asm = System.Reflection.Assembly.Load(data);
-            Module module = (Module)asm.CreateInstance(classname);
-            return module;
+            return (Module)asm.CreateInstance(classname);
         }
 
         public static Module Create(byte[] data, string classname)
         {
             Assembly asm = System.Reflection.Assembly.Load(data);
-            Module module = (Module)asm.CreateInstance(classname);
-            return module;
+            return (Module)asm.CreateInstance(classname);
         }
 
         public string WindowsEventLogSource = "GenGET Module";
