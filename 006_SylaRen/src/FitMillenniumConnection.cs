@@ -310,7 +310,7 @@ namespace SylaRen
                             {
                                 while (readBuffer.Count > 0 && !isChannelActive)
                                 {
-                                    byte testByte = (byte)readBuffer[0];
+                                    byte testByte = readBuffer[0];
                                     readBuffer.RemoveAt(0);
                                     if (testByte == MillenniumPacket.SOM)
                                     {
@@ -342,18 +342,18 @@ namespace SylaRen
                                         }
                                         else if (!packet.LengthRead)
                                         {
-                                            packet.Length = (byte)readBuffer[packet.Position];
+                                            packet.Length = readBuffer[packet.Position];
                                             packet.DataBytes = new byte[packet.Length];
                                             packet.LengthRead = true;
                                         }
                                         else if (!packet.SequenceRead)
                                         {
-                                            packet.Sequence = (byte)readBuffer[packet.Position];
+                                            packet.Sequence = readBuffer[packet.Position];
                                             packet.SequenceRead = true;
                                         }
                                         else if (!packet.OpcodeRead)
                                         {
-                                            packet.Opcode = (byte)readBuffer[packet.Position];
+                                            packet.Opcode = readBuffer[packet.Position];
                                             packet.OpcodeRead = true;
                                         }
                                         else if (packet.DataBytesRead != packet.Length)
@@ -374,7 +374,7 @@ namespace SylaRen
                                         }
                                         else if (!packet.ChecksumRead && packet.Position < readBuffer.Count)
                                         {
-                                            packet.Checksum = (byte)readBuffer[packet.Position];
+                                            packet.Checksum = readBuffer[packet.Position];
                                             packet.ChecksumRead = true;
                                         }
 

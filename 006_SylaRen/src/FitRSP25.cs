@@ -206,10 +206,10 @@ namespace SylaRen
                     {
                         // Setup channel(1)
                         // Need to clear a few data blocks
-                        g3Packet_1.rawStatement[1, 1] = (byte)0;
-                        g3Packet_1.rawStatement[1, 2] = (byte)0;
-                        g3Packet_2.rawStatement[0, 4] = (byte)0;
-                        g3Packet_2.rawStatement[0, 5] = (byte)0;
+                        g3Packet_1.rawStatement[1, 1] = 0;
+                        g3Packet_1.rawStatement[1, 2] = 0;
+                        g3Packet_2.rawStatement[0, 4] = 0;
+                        g3Packet_2.rawStatement[0, 5] = 0;
 
                         if (ValidChannel(packet.Channel1.ChannelIdentifier, ref g3Packet_1))
                         {
@@ -689,10 +689,10 @@ namespace SylaRen
                     {
                         // Setup channel(1)
                         // Need to clear a few data blocks
-                        g3Packet_1.rawStatement[1, 1] = (byte)0;
-                        g3Packet_1.rawStatement[1, 2] = (byte)0;
-                        g3Packet_2.rawStatement[0, 4] = (byte)0;
-                        g3Packet_2.rawStatement[0, 5] = (byte)0;
+                        g3Packet_1.rawStatement[1, 1] = 0;
+                        g3Packet_1.rawStatement[1, 2] = 0;
+                        g3Packet_2.rawStatement[0, 4] = 0;
+                        g3Packet_2.rawStatement[0, 5] = 0;
                         // setup additional details and datablock fields
                         if (ValidChannel(packet.Channel1.ChannelIdentifier, ref g3Packet_1))
                         {
@@ -1014,7 +1014,7 @@ namespace SylaRen
                             }
 
                             // Create the Affiliation Function packet that will preceed this data
-                            g3Packet_2.rawStatement[0, 5] = (byte)0;
+                            g3Packet_2.rawStatement[0, 5] = 0;
                             // fill in special details
                             RawDataDecoder.SetField(g3Packet_2.Decoder.Fields, "Word Count", "2");
                             RawDataDecoder.SetField(g3Packet_2.Decoder.Fields, "P25 OSP Code", "ACK_RSP_FNE");
@@ -1667,10 +1667,10 @@ namespace SylaRen
                 case OutBoundPacketOpcodeType.SCCB:
                     // Setup
                     // Need to clear a few data blocks
-                    g3Packet_1.rawStatement[1, 0] = (byte)0;
-                    g3Packet_1.rawStatement[1, 1] = (byte)0;
-                    g3Packet_2.rawStatement[0, 4] = (byte)0;
-                    g3Packet_2.rawStatement[0, 5] = (byte)0;
+                    g3Packet_1.rawStatement[1, 0] = 0;
+                    g3Packet_1.rawStatement[1, 1] = 0;
+                    g3Packet_2.rawStatement[0, 4] = 0;
+                    g3Packet_2.rawStatement[0, 5] = 0;
 
                     if (!corruption)
                     {

@@ -94,7 +94,7 @@ namespace SylaRen
             }
 
             CRC = (CRC ^ 0xffff);
-            CRC = (uint)(CRC & 0xffff);
+            CRC = CRC & 0xffff;
             return CRC;
         }
 
