@@ -331,7 +331,7 @@ namespace SylaRen
                                         if (!packet.SomRead)
                                         {
                                             packet.Som = readBuffer[packet.Position];
-                                            if (packet.Som != 126)
+                                            if (packet.Som != MillenniumPacket.SOM)
                                             {
                                                 isChannelActive = false;
                                             }
