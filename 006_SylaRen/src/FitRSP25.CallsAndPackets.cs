@@ -696,12 +696,10 @@ namespace SylaRen
 
         private int GetFrequency(int chIden, int chNumber)
         {
-            int retval =
+            return
                 channels[chIden].baseFrequency +
                 ((chNumber / channels[chIden].GetSlots()) *
                  (channels[chIden].channelSpacing * 125));
-
-            return retval;
 
         }
 
