@@ -646,16 +646,16 @@ namespace SylaRen.Views
             while (_connection.MessageQ.Count > 0)
             {
                 // Pull the message off the end of the queue
-                object zz = _connection.MessageQ.Dequeue();
+                object queuedItem = _connection.MessageQ.Dequeue();
                 MessagePacket mp;
 
                 // Check if the message is a GenWatchPacket
-                GCPacket gcpacket = zz as GCPacket;
+                GCPacket gcpacket = queuedItem as GCPacket;
                 // A GCPacket that is not a GenWatch3DataPacket is skipped without any display.
                 if (gcpacket != null)
                 {
-                    // Since it is a GenWatchPacket, we can cast zz to GenWatch3DataPacket
-                    GenWatch3DataPacket gw3dp = zz as GenWatch3DataPacket;
+                    // Since it is a GenWatchPacket, we can cast queuedItem to GenWatch3DataPacket
+                    GenWatch3DataPacket gw3dp = queuedItem as GenWatch3DataPacket;
                     if (gw3dp == null)
                     {
                         continue;
@@ -694,7 +694,7 @@ namespace SylaRen.Views
                 }
                 else
                 {
-                    mp = zz as MessagePacket;
+                    mp = queuedItem as MessagePacket;
                 }
 
                 // Message and Error items only reach the message list. Data items go through the
