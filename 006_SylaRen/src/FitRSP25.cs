@@ -54,16 +54,16 @@ namespace SylaRen
             byte[] bytes = signallingPacket.DataUnit[0].data;
 
             // Write the bytes to the statement array
-            int index1, index2, index;
-            for (index1 = 0; index1 < 3; index1++)
+            int row, column, index;
+            for (row = 0; row < 3; row++)
             {
-                for (index2 = 0; index2 < 7; index2++)
+                for (column = 0; column < 7; column++)
                 {
-                    index = (index1 * 7) + index2;
+                    index = (row * 7) + column;
                     if (index <= bytes.GetUpperBound(0))
                     {
-                        g3Packet_1.rawStatement[index1, index2] = bytes[index];
-                        g3Packet_2.rawStatement[index1, index2] = bytes[index];
+                        g3Packet_1.rawStatement[row, column] = bytes[index];
+                        g3Packet_2.rawStatement[row, column] = bytes[index];
                     }
                 }
             }
@@ -76,9 +76,9 @@ namespace SylaRen
             if (signallingPacket.Header != null) { sb.Append(signallingPacket.Header[0].ToString()); }
 
             // Get the decoded datablocks for display
-            int index3;
-            for (index3 = 0; index3 < signallingPacket.DataUnit.Count; index3++)
-            { sb.Append(signallingPacket.DataUnit[index3].ToString()); };
+            int dataUnitIndex;
+            for (dataUnitIndex = 0; dataUnitIndex < signallingPacket.DataUnit.Count; dataUnitIndex++)
+            { sb.Append(signallingPacket.DataUnit[dataUnitIndex].ToString()); };
 
             // Start parsing the packet
             int OpCode;
