@@ -252,16 +252,16 @@ namespace GenDX
                                 }
 								using(Font f = new Font(FontFamily.GenericSansSerif, 10.0f, FontStyle.Bold))
 								{
-									SizeF size = gdiControl.GetTextSizeF(((double)needle.LastMaxAchieved).ToString(), f);
+									SizeF size = gdiControl.GetTextSizeF(needle.LastMaxAchieved.ToString(), f);
 									if(lastMaxValue > needle.Threshold.Size.Width/2)
-										offscreen.DrawString(((double)needle.LastMaxAchieved).ToString(), f, Brushes.Black, needle.Threshold.Location.X + (lastMaxValue - size.Width) + 10.0f, needle.Threshold.Location.Y - 1.0f);
+										offscreen.DrawString(needle.LastMaxAchieved.ToString(), f, Brushes.Black, needle.Threshold.Location.X + (lastMaxValue - size.Width) + 10.0f, needle.Threshold.Location.Y - 1.0f);
 									else
-										offscreen.DrawString(((double)needle.LastMaxAchieved).ToString(), f, Brushes.Black, needle.Threshold.Location.X + lastMaxValue - 4.0f, needle.Threshold.Location.Y - 1.0f);
-									size = gdiControl.GetTextSizeF(((double)needle.Value).ToString(), f);
+										offscreen.DrawString(needle.LastMaxAchieved.ToString(), f, Brushes.Black, needle.Threshold.Location.X + lastMaxValue - 4.0f, needle.Threshold.Location.Y - 1.0f);
+									size = gdiControl.GetTextSizeF(needle.Value.ToString(), f);
 									if(graphValue > needle.Threshold.Size.Width/2)
-										offscreen.DrawString(((double)needle.Value).ToString(), f, Brushes.Black, needle.Threshold.Location.X + (graphValue - size.Width) + 10.0f, needle.Threshold.Location.Y + needle.Threshold.Size.Height - 14.0f);
+										offscreen.DrawString(needle.Value.ToString(), f, Brushes.Black, needle.Threshold.Location.X + (graphValue - size.Width) + 10.0f, needle.Threshold.Location.Y + needle.Threshold.Size.Height - 14.0f);
 									else
-										offscreen.DrawString(((double)needle.Value).ToString(), f, Brushes.Black, needle.Threshold.Location.X + graphValue - 4.0f, needle.Threshold.Location.Y + needle.Threshold.Size.Height - 14.0f);
+										offscreen.DrawString(needle.Value.ToString(), f, Brushes.Black, needle.Threshold.Location.X + graphValue - 4.0f, needle.Threshold.Location.Y + needle.Threshold.Size.Height - 14.0f);
 								}
 							}
 							break;
