@@ -111,7 +111,7 @@ namespace DorneFen.Packets.Tn9400
                 switch (jsonMessage.MessageType)
                 {
                     case DipJsonBaseMessage.DipMessageTypes.Cw:
-                        response = new CodewordNotification(jsonMessage as DipJasonCodewordMessage);
+                        response = new CodewordNotification(jsonMessage as DipJsonCodewordMessage);
                         break;
                     case DipJsonBaseMessage.DipMessageTypes.Aff:
                         response = new AffiliationNotification(jsonMessage as DipJsonAffMessage);

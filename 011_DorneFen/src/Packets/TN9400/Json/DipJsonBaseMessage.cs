@@ -34,7 +34,7 @@ namespace DorneFen.Packets.Tn9400.Json
 
 				if (pair.Key == "cw")
 				{
-					DipJasonCodewordMessage selfReturnMessage = new JavaScriptSerializer().Deserialize<DipJasonCodewordMessage>(dipMessageString);
+					DipJsonCodewordMessage selfReturnMessage = new JavaScriptSerializer().Deserialize<DipJsonCodewordMessage>(dipMessageString);
 					selfReturnMessage.DipMessageString = dipMessageString;
 					return selfReturnMessage;
 				}

@@ -1,6 +1,6 @@
 namespace DorneFen.Packets.Tn9400.Json
 {
-    public class DipJasonCodewordMessage : DipJsonBaseMessage
+    public class DipJsonCodewordMessage : DipJsonBaseMessage
     {
         public int seq { get; set; }
         public DipJsonCodewordClass cw { get; set; }

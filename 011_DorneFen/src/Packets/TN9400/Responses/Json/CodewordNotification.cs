@@ -17,7 +17,7 @@ namespace DorneFen.Packets.Tn9400.Responses.Json
         public int ChannelNumber;
         public Data Data;
 
-        public CodewordNotification(DipJasonCodewordMessage message)
+        public CodewordNotification(DipJsonCodewordMessage message)
             : base (ResponseTypes.JsonCodewordNotification)
         {
             SequenceNumber = message.seq;
