@@ -262,17 +262,17 @@ namespace DorneFen
                 P25Subscriber sub = AutoAddSubscriber(wacnId, systemId, codeword.SourceAddress);
 
                 P25Group gr = null;
-                P25Subscriber sub2 = null;
+                P25Subscriber targetSub = null;
 
                 if (codeword.ExtendedFunction.HasGroup)
                     gr = AutoAddGroup(wacnId, systemId, codeword.ExtendedFunction.Group);
                 else if (codeword.ExtendedFunction.HasSubscriber)
-                    sub2 = AutoAddSubscriber(wacnId, systemId, codeword.ExtendedFunction.SourceTarget);
+                    targetSub = AutoAddSubscriber(wacnId, systemId, codeword.ExtendedFunction.SourceTarget);
 
                 ExecuteNonQuery(
                     PacketProcessor.InsertEXT_FNCT_RSP(isCodeword.Dt, st.Uniq,
                         (sub == null) ? (int?) null : sub.Uniq,
-                        (sub2 == null) ? (int?) null : sub2.Uniq,
+                        (targetSub == null) ? (int?) null : targetSub.Uniq,
                         (gr == null) ? (int?) null : gr.Uniq, codeword)
                     );
 
