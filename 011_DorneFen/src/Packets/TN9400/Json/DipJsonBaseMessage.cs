@@ -103,8 +103,7 @@ namespace DorneFen.Packets.Tn9400.Json
 				}
 			}
 
-			DipJsonBaseMessage dipJasonBaseMessage = new DipJsonBaseMessage() { DipMessageString = dipMessageString };
-			return dipJasonBaseMessage;
+			return new DipJsonBaseMessage() { DipMessageString = dipMessageString };
 		}
 
 	}
