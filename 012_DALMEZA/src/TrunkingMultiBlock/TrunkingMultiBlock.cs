@@ -107,8 +107,8 @@ namespace DALMEZA.TrunkingMultiBlock
         public TrunkingMultiBlock(DrasaRex.IO.PacketReader reader)
         {
             byte[] buffer = reader.ReadBytes(12);
-            int num = buffer[6] & 0x7f;
-            int count = num * 12;
+            int blockCount = buffer[6] & 0x7f;
+            int count = blockCount * 12;
             List<byte> list = new List<byte>(buffer);
             list.AddRange(reader.ReadBytes(count));
             this.Init(list.ToArray());
@@ -124,11 +124,11 @@ namespace DALMEZA.TrunkingMultiBlock
 
         private void CheckHeaderCRC()
         {
-            uint num = (uint) ((this.fData[10] * 0x100) + this.fData[11]);
+            uint storedCrc = (uint) ((this.fData[10] * 0x100) + this.fData[11]);
 
-            uint num2 = this.CalcHeaderCRC();
+            uint calculatedCrc = this.CalcHeaderCRC();
 
-            if (num != num2)
+            if (storedCrc != calculatedCrc)
             {
                 this.HeaderCrcCorrupt = true;
             }
@@ -140,30 +140,30 @@ namespace DALMEZA.TrunkingMultiBlock
 
         private uint CalcHeaderCRC()
         {
-            uint num;
-            uint num2;
-            uint num3;
-            uint num4;
+            uint word;
+            uint wordTopBit;
+            uint crc;
+            uint crcTopBit;
             byte[] bytes = this.fData;
             int index = 0;
-            num3 = 0;
+            crc = 0;
             for (int i = 0; i < 5; i++)
             {
-                num = (uint) ((bytes[(i * 2) + index] << 8) | bytes[((i * 2) + 1) + index]);
+                word = (uint) ((bytes[(i * 2) + index] << 8) | bytes[((i * 2) + 1) + index]);
                 for (int j = 0; j < 0x10; j++)
                 {
-                    num2 = num & 0x8000;
-                    num4 = num3 & 0x8000;
-                    num3 = num3 << 1;
-                    num = num << 1;
-                    if (num2 != num4)
+                    wordTopBit = word & 0x8000;
+                    crcTopBit = crc & 0x8000;
+                    crc = crc << 1;
+                    word = word << 1;
+                    if (wordTopBit != crcTopBit)
                     {
-                        num3 ^= 0x1021;
+                        crc ^= 0x1021;
                     }
                 }
             }
-            num3 ^= 0xffff;
-            return num3 & 0xffff;
+            crc ^= 0xffff;
+            return crc & 0xffff;
         }
 
         // Virtuals
