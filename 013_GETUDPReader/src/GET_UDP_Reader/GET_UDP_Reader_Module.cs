@@ -125,8 +125,7 @@ namespace GET_UDP_Reader
                 {
                     DrasaRex.Net.NetQueueRecord data = fUDP.Dequeue();
 
-                    byte[] data2 = UDPReaderClient.Encode(data);
-                    PublishData(data.endpoint.Address, data2);
+                    PublishData(data.endpoint.Address, UDPReaderClient.Encode(data));
                 }
             }
         }
