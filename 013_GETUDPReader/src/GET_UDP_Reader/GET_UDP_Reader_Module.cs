@@ -75,12 +75,12 @@ namespace GET_UDP_Reader
 
         static public byte[] Encode(DrasaRex.Net.NetQueueRecord data)
         {
-            System.IO.MemoryStream out_ = new System.IO.MemoryStream();
-            System.IO.BinaryWriter bw = new System.IO.BinaryWriter(out_);
+            System.IO.MemoryStream stream = new System.IO.MemoryStream();
+            System.IO.BinaryWriter bw = new System.IO.BinaryWriter(stream);
             bw.Write((byte)Codes.Send);
             data.Encode(bw);
 
-            return out_.ToArray();
+            return stream.ToArray();
         }
     }
 
