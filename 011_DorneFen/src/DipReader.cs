@@ -144,7 +144,7 @@ namespace DorneFen
 
 			for (int responseSpot = 0; responseSpot < baseResponseList.Count; responseSpot++)
 			{
-				var baseResponse = (BaseResponse)baseResponseList[responseSpot];
+				var baseResponse = baseResponseList[responseSpot];
 
                 string wacnId = "00000";
                 string systemId = "1404";
