@@ -43,7 +43,7 @@ namespace DorneFen
 		/// </summary>
 		public ucReaderEntry(int defPort, RenviRexReaderSettings tss) : this()
 		{
-			this.fdefaultPort = Convert.ToInt32(defPort.ToString());
+			this.fdefaultPort = defPort;
 			this.Settings = tss;
 		}
 
