@@ -69,8 +69,8 @@ namespace DorneFen
         private DrasaRex.Module.Settings EditCommandSettings(DrasaRex.Module.Settings settings)
         {
             settings["DefaultPort"] = defaultPort;
-            frmRenviRexReaderSettings tmpSetting = new frmRenviRexReaderSettings(settings);
-            if (tmpSetting.ShowDialog() == DialogResult.OK) return tmpSetting.Settings;
+            frmRenviRexReaderSettings settingsForm = new frmRenviRexReaderSettings(settings);
+            if (settingsForm.ShowDialog() == DialogResult.OK) return settingsForm.Settings;
             else return settings;
         }
         #endregion
