@@ -109,13 +109,12 @@ namespace DrasaRex.Module.ToSQL
 		
 		public override Settings CreateSettings()
 		{
-			Settings ss = base.CreateSettings();
-			Settings s = ss;
+			Settings s = base.CreateSettings();
 			s[DBQPath] = AppSetting.GetConfigPath("DBQ");
 			s["ModuleName"] = parentModuleName;
 			s[ConnectionString] = parentModuleDefaultConn;
 
-			return ss;
+			return s;
 		}
 
 		private void ProcessSettings()
