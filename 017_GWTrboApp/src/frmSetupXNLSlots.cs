@@ -20,7 +20,7 @@ namespace GW_TrboApp
 
         public RfSlot(int slotNumber, string ipAddress, string enabled)
         {
-            SlotNumber = Convert.ToInt32(slotNumber);
+            SlotNumber = slotNumber;
             IPAddress = ipAddress;
             Enabled = (enabled == "1");
         }
