@@ -105,29 +105,29 @@ namespace GW_Trbo
                 {
                     return false;
                 }
-                bool flag = false;
-                bool flag2 = false;
+                bool slot1Busy = false;
+                bool slot2Busy = false;
                 lock (PeerListLock)
                 {
-                    foreach (Peer value in Peers.Values)
+                    foreach (Peer peer in Peers.Values)
                     {
-                        if (!value.IsEnabledRepeater())
+                        if (!peer.IsEnabledRepeater())
                         {
                             continue;
                         }
-                        if (value.ModeAndServices.Slot1Assignment == IP.SlotAssignments.MultiSiteCallSupport)
+                        if (peer.ModeAndServices.Slot1Assignment == IP.SlotAssignments.MultiSiteCallSupport)
                         {
-                            flag = (flag || value.Channels[0].Status == RCM_CALL_CONTROL_NOTIFICATION.RepeaterCallStates.ActiveRepeat);
+                            slot1Busy = (slot1Busy || peer.Channels[0].Status == RCM_CALL_CONTROL_NOTIFICATION.RepeaterCallStates.ActiveRepeat);
                         }
-                        if (value.ModeAndServices.Slot2Assignment == IP.SlotAssignments.MultiSiteCallSupport)
+                        if (peer.ModeAndServices.Slot2Assignment == IP.SlotAssignments.MultiSiteCallSupport)
                         {
-                            flag2 = (flag2 || value.Channels[1].Status == RCM_CALL_CONTROL_NOTIFICATION.RepeaterCallStates.ActiveRepeat);
+                            slot2Busy = (slot2Busy || peer.Channels[1].Status == RCM_CALL_CONTROL_NOTIFICATION.RepeaterCallStates.ActiveRepeat);
                         }
                     }
                 }
-                if (flag)
+                if (slot1Busy)
                 {
-                    return flag2;
+                    return slot2Busy;
                 }
                 return false;
             }
@@ -146,13 +146,13 @@ namespace GW_Trbo
                 Genesis.Ciphers.DestroySecureString(_authcode);
                 _usesAuthKey = !string.IsNullOrEmpty(value);
                 StringBuilder stringBuilder = new StringBuilder();
-                string text = value.Replace(" ", string.Empty);
-                int length = text.Length;
+                string code = value.Replace(" ", string.Empty);
+                int length = code.Length;
                 while (stringBuilder.Length + length < 40)
                 {
                     stringBuilder.Append("0");
                 }
-                stringBuilder.Append(text);
+                stringBuilder.Append(code);
                 _authcode = Genesis.Ciphers.EncryptString(stringBuilder.ToString());
             }
         }
@@ -274,9 +274,9 @@ namespace GW_Trbo
         {
             lock (PeerListLock)
             {
-                foreach (Peer value in Peers.Values)
+                foreach (Peer peer in Peers.Values)
                 {
-                    value.Start();
+                    peer.Start();
                 }
             }
         }
@@ -286,22 +286,22 @@ namespace GW_Trbo
             dataReceived = false;
             lock (PeerListLock)
             {
-                foreach (Peer value in Peers.Values)
+                foreach (Peer peer in Peers.Values)
                 {
-                    if (value.isMaster)
+                    if (peer.isMaster)
                     {
-                        value.Deregister();
+                        peer.Deregister();
                     }
                 }
             }
             Thread.Sleep(50);
             lock (PeerListLock)
             {
-                foreach (Peer value2 in Peers.Values)
+                foreach (Peer peer in Peers.Values)
                 {
-                    if (!value2.isMaster)
+                    if (!peer.isMaster)
                     {
-                        value2.Deregister();
+                        peer.Deregister();
                     }
                 }
             }
@@ -347,24 +347,24 @@ namespace GW_Trbo
                         if (udpc.Available > 0)
                         {
                             System.Net.IPEndPoint remoteEP = new System.Net.IPEndPoint(NetHelper.GetAnyIPAddress(GenWatchSettings.IPv6Capable()), 0);
-                            List<byte> list = new List<byte>();
+                            List<byte> received = new List<byte>();
                             try
                             {
-                                list.AddRange(udpc.Receive(ref remoteEP));
+                                received.AddRange(udpc.Receive(ref remoteEP));
                             }
-                            catch (System.Net.Sockets.SocketException value)
+                            catch (System.Net.Sockets.SocketException ex)
                             {
                                 string notes = string.Format("A network error occurred when attempting to receive data from IP endpoint {0}:{1}.", (remoteEP != null) ? remoteEP.Address.ToString() : "Unknown", (remoteEP != null) ? remoteEP.Port.ToString() : "Unknown");
-                                ErrorHandler.LogError(MethodBase.GetCurrentMethod(), "SocketException on Receive", value, notes, SysLogPacket.SysLogLevels.ERROR);
+                                ErrorHandler.LogError(MethodBase.GetCurrentMethod(), "SocketException on Receive", ex, notes, SysLogPacket.SysLogLevels.ERROR);
                             }
-                            catch (ObjectDisposedException value2)
+                            catch (ObjectDisposedException ex)
                             {
-                                string notes2 = string.Format("An ObjectDisposedException occurred when attempting to receive data from IP endpoint {0}:{1}.", (remoteEP != null) ? remoteEP.Address.ToString() : "Unknown", (remoteEP != null) ? remoteEP.Port.ToString() : "Unknown");
-                                ErrorHandler.LogError(MethodBase.GetCurrentMethod(), "ObjectDisposedException on Receive", value2, notes2, SysLogPacket.SysLogLevels.ERROR);
+                                string notes = string.Format("An ObjectDisposedException occurred when attempting to receive data from IP endpoint {0}:{1}.", (remoteEP != null) ? remoteEP.Address.ToString() : "Unknown", (remoteEP != null) ? remoteEP.Port.ToString() : "Unknown");
+                                ErrorHandler.LogError(MethodBase.GetCurrentMethod(), "ObjectDisposedException on Receive", ex, notes, SysLogPacket.SysLogLevels.ERROR);
                             }
-                            if (remoteEP != null && list.Count > 0)
+                            if (remoteEP != null && received.Count > 0)
                             {
-                                byte[] array = list.ToArray();
+                                byte[] data = received.ToArray();
                                 Peer peer = null;
                                 lock (PeerListLock)
                                 {
@@ -372,35 +372,35 @@ namespace GW_Trbo
                                 }
                                 if (peer != null)
                                 {
-                                    bool flag = true;
+                                    bool authenticated = true;
                                     if (peer.ModeAndServices.Auth)
                                     {
-                                        int count = list.Count;
+                                        int count = received.Count;
                                         if (count < 10)
                                         {
-                                            flag = false;
+                                            authenticated = false;
                                         }
                                         else
                                         {
-                                            byte[] array2 = list.GetRange(count - 10, 10).ToArray();
-                                            byte[] array3 = list.GetRange(0, count - 10).ToArray();
-                                            byte[] authenticationFor = GetAuthenticationFor(array3, false);
+                                            byte[] receivedSignature = received.GetRange(count - 10, 10).ToArray();
+                                            byte[] signedData = received.GetRange(0, count - 10).ToArray();
+                                            byte[] authenticationFor = GetAuthenticationFor(signedData, false);
                                             int diff = 0;
                                             for (int i = 0; i < 10; i++)
                                             {
-                                                diff |= authenticationFor[i] ^ array2[i];
+                                                diff |= authenticationFor[i] ^ receivedSignature[i];
                                             }
-                                            flag = (diff == 0);
-                                            array = array3;
+                                            authenticated = (diff == 0);
+                                            data = signedData;
                                         }
                                     }
-                                    if (!_usesAuthKey || flag)
+                                    if (!_usesAuthKey || authenticated)
                                     {
-                                        ProcessPeerDataInPacket(new Datagram(array, peer.PeerIdentifier));
+                                        ProcessPeerDataInPacket(new Datagram(data, peer.PeerIdentifier));
                                     }
                                     else
                                     {
-                                        DataUp.Enqueue(Datagram.CreateAuthenticationFailedDatagram(peer.PeerIdentifier, array));
+                                        DataUp.Enqueue(Datagram.CreateAuthenticationFailedDatagram(peer.PeerIdentifier, data));
                                     }
                                 }
                                 dataReceived = true;
@@ -417,9 +417,9 @@ namespace GW_Trbo
                     }
                 }
             }
-            catch (Exception value3)
+            catch (Exception ex)
             {
-                ErrorHandler.LogError(MethodBase.GetCurrentMethod(), "GW_Trbo.PeerManager", value3, string.Empty, SysLogPacket.SysLogLevels.ERROR);
+                ErrorHandler.LogError(MethodBase.GetCurrentMethod(), "GW_Trbo.PeerManager", ex, string.Empty, SysLogPacket.SysLogLevels.ERROR);
             }
         }
 
@@ -427,15 +427,15 @@ namespace GW_Trbo
         {
             try
             {
-                int num = DateTime.Now.Minute;
+                int lastCleanupMinute = DateTime.Now.Minute;
                 while (PeerDataOutThreadShouldRun)
                 {
                     while (PeerOut.WaitforCount(10) > 0)
                     {
                         object obj = PeerOut.Dequeue();
                         PeerDatagram peerDatagram = obj as PeerDatagram;
-                        List<byte> list = new List<byte>();
-                        list.AddRange(peerDatagram.Data);
+                        List<byte> packet = new List<byte>();
+                        packet.AddRange(peerDatagram.Data);
                         PeerIDField peerIDField = new PeerIDField(0, 16777215u);
                         lock (PeerListLock)
                         {
@@ -449,114 +449,114 @@ namespace GW_Trbo
                         int num2 = peerDatagram.Data[0];
                         if (num2 == 178)
                         {
-                            list.AddRange(WirelineAuthenticationId);
-                            list.AddRange(GetWirelineAuthenticationSignature(peerDatagram.Data, WirelineVendorKey, AuthCode).ToArray());
+                            packet.AddRange(WirelineAuthenticationId);
+                            packet.AddRange(GetWirelineAuthenticationSignature(peerDatagram.Data, WirelineVendorKey, AuthCode).ToArray());
                         }
                         else if (_usesAuthKey)
                         {
-                            list.AddRange(GetAuthenticationFor(peerDatagram.Data, false).ToArray());
+                            packet.AddRange(GetAuthenticationFor(peerDatagram.Data, false).ToArray());
                         }
-                        byte[] array = list.ToArray();
+                        byte[] sendBuffer = packet.ToArray();
                         try
                         {
                             lock (udpcLock)
                             {
-                                udpc.Send(array, array.Length, new System.Net.IPEndPoint(peerDatagram.IPAddress, (int)peerDatagram.Port));
+                                udpc.Send(sendBuffer, sendBuffer.Length, new System.Net.IPEndPoint(peerDatagram.IPAddress, (int)peerDatagram.Port));
                             }
                             PeerIDField targetPeerIdentifier = (peerIDField.PeerID != 16777215) ? peerIDField : new PeerIDField(0, 0u);
                             DataUp.Enqueue(new LinkControlDatagram(peerDatagram.Data, GenesisPeer.PeerIdentifier, targetPeerIdentifier));
                         }
-                        catch (System.Net.Sockets.SocketException value)
+                        catch (System.Net.Sockets.SocketException ex)
                         {
                             string notes = string.Format("A network error occurred when attempting to send data to IP endpoint {0}:{1} ({2}Peer ID {3}).", peerDatagram.IPAddress.ToString(), peerDatagram.Port.ToString(), (ConnectionType == TrboConnection.Sources.LinkedCapacityPlus) ? ("Site ID " + peerIDField.SiteID + ", ") : string.Empty, peerIDField.PeerID);
-                            ErrorHandler.LogError(MethodBase.GetCurrentMethod(), "SocketException on Send", value, notes, SysLogPacket.SysLogLevels.ERROR);
+                            ErrorHandler.LogError(MethodBase.GetCurrentMethod(), "SocketException on Send", ex, notes, SysLogPacket.SysLogLevels.ERROR);
                         }
                     }
-                    if (DateTime.Now.Minute != num)
+                    if (DateTime.Now.Minute != lastCleanupMinute)
                     {
-                        List<uint> list2 = new List<uint>();
+                        List<uint> parentVotingPeerIds = new List<uint>();
                         lock (PeerListLock)
                         {
                             for (int i = 0; i < Peers.Count; i++)
                             {
                                 if (Peers.Values[i].LEState == Peer.LEStates.Deregistered)
                                 {
-                                    if (Peers.Values[i].IsSatellite && !list2.Contains(Peers.Values[i].ParentVotingPeerId.SiteAndPeerID))
+                                    if (Peers.Values[i].IsSatellite && !parentVotingPeerIds.Contains(Peers.Values[i].ParentVotingPeerId.SiteAndPeerID))
                                     {
-                                        list2.Add(Peers.Values[i].ParentVotingPeerId.SiteAndPeerID);
+                                        parentVotingPeerIds.Add(Peers.Values[i].ParentVotingPeerId.SiteAndPeerID);
                                     }
                                     Peers.RemoveAtNew(i--);
                                 }
                             }
-                            num = DateTime.Now.Minute;
+                            lastCleanupMinute = DateTime.Now.Minute;
                         }
                         if (ConnectToSatellites)
                         {
-                            for (int j = 0; j < list2.Count; j++)
+                            for (int j = 0; j < parentVotingPeerIds.Count; j++)
                             {
-                                if (Peers.ContainsKey(list2[j]))
+                                if (Peers.ContainsKey(parentVotingPeerIds[j]))
                                 {
-                                    RequestVotingMap(Peers[list2[j]]);
+                                    RequestVotingMap(Peers[parentVotingPeerIds[j]]);
                                 }
                             }
                         }
                     }
                 }
             }
-            catch (Exception value2)
+            catch (Exception ex)
             {
-                ErrorHandler.LogError(MethodBase.GetCurrentMethod(), "GW_Trbo.PeerManager", value2, string.Empty, SysLogPacket.SysLogLevels.ERROR);
+                ErrorHandler.LogError(MethodBase.GetCurrentMethod(), "GW_Trbo.PeerManager", ex, string.Empty, SysLogPacket.SysLogLevels.ERROR);
             }
         }
 
         public byte[] GetAuthenticationFor(byte[] bytes, bool swapByteOrder)
         {
-            ushort num = 64;
-            List<byte> list = new List<byte>();
+            ushort blockSize = 64;
+            List<byte> key = new List<byte>();
             byte[] array = HexStringConverter.ToByteArray(AuthCode);
-            list.AddRange(array);
-            while (list.Count < num)
+            key.AddRange(array);
+            while (key.Count < blockSize)
             {
-                list.Add(0);
+                key.Add(0);
             }
-            List<byte> list2 = new List<byte>();
+            List<byte> message = new List<byte>();
             byte[] array2 = bytes;
-            list2.AddRange(array2);
-            List<byte> list3 = new List<byte>();
-            List<byte> list4 = new List<byte>();
-            for (int i = 0; i < num; i++)
+            message.AddRange(array2);
+            List<byte> innerPad = new List<byte>();
+            List<byte> outerPad = new List<byte>();
+            for (int i = 0; i < blockSize; i++)
             {
-                list3.Add(54);
-                list4.Add(92);
+                innerPad.Add(54);
+                outerPad.Add(92);
             }
-            List<byte> list5 = new List<byte>();
-            list5.AddRange(list);
-            for (int j = 0; j < num; j++)
+            List<byte> keyCopy = new List<byte>();
+            keyCopy.AddRange(key);
+            for (int j = 0; j < blockSize; j++)
             {
-                list3[j] ^= list5[j];
-                list4[j] ^= list5[j];
+                innerPad[j] ^= keyCopy[j];
+                outerPad[j] ^= keyCopy[j];
             }
-            List<byte> list6 = new List<byte>();
-            list6.AddRange(list3);
-            list6.AddRange(list2);
-            using (SHA1 sHA = new SHA1CryptoServiceProvider())
+            List<byte> innerInput = new List<byte>();
+            innerInput.AddRange(innerPad);
+            innerInput.AddRange(message);
+            using (SHA1 sha1 = new SHA1CryptoServiceProvider())
             {
-                byte[] array3 = sHA.ComputeHash(list6.ToArray());
+                byte[] hash = sha1.ComputeHash(innerInput.ToArray());
                 if (swapByteOrder)
                 {
-                    array3 = ModifyByteOrderAtInterval(array3, 4);
+                    hash = ModifyByteOrderAtInterval(hash, 4);
                 }
-                List<byte> list7 = new List<byte>();
-                list7.AddRange(list4);
-                list7.AddRange(array3);
-                array3 = sHA.ComputeHash(list7.ToArray());
-                byte[] array4 = (!swapByteOrder) ? array3 : ModifyByteOrderAtInterval(array3, 4);
-                List<byte> list8 = new List<byte>();
+                List<byte> outerInput = new List<byte>();
+                outerInput.AddRange(outerPad);
+                outerInput.AddRange(hash);
+                hash = sha1.ComputeHash(outerInput.ToArray());
+                byte[] digest = (!swapByteOrder) ? hash : ModifyByteOrderAtInterval(hash, 4);
+                List<byte> signature = new List<byte>();
                 for (int k = 0; k < 10; k++)
                 {
-                    list8.Add(array4[k]);
+                    signature.Add(digest[k]);
                 }
-                return list8.ToArray();
+                return signature.ToArray();
             }
         }
 
@@ -564,57 +564,57 @@ namespace GW_Trbo
         {
             byte[] authCodeBytes = TrimOrPadAuthKeyToArraySize(authCode, 20);
             byte[] key = CreateWirelineAuthenticationKey(wirelineVendorKey, authCodeBytes);
-            byte[] array;
-            using (HMACSHA1 hMACSHA = new HMACSHA1(key))
+            byte[] hash;
+            using (HMACSHA1 hmac = new HMACSHA1(key))
             {
-                array = hMACSHA.ComputeHash(bytes);
+                hash = hmac.ComputeHash(bytes);
             }
-            byte[] array2 = new byte[10];
+            byte[] signature = new byte[10];
             for (int i = 0; i < 10; i++)
             {
-                array2[i] = array[i];
+                signature[i] = hash[i];
             }
-            return array2;
+            return signature;
         }
 
         private static byte[] TrimOrPadAuthKeyToArraySize(string authCode, int authKeyLength)
         {
             byte[] byteArray = HexStringConverter.ToByteArray(authCode);
-            byte[] array = new byte[authKeyLength];
+            byte[] authKey = new byte[authKeyLength];
             if (byteArray.Length <= authKeyLength)
             {
-                byteArray.CopyTo(array, authKeyLength - byteArray.Length);
+                byteArray.CopyTo(authKey, authKeyLength - byteArray.Length);
             }
             else
             {
-                Array.Copy(byteArray, byteArray.Length - authKeyLength, array, 0, authKeyLength);
+                Array.Copy(byteArray, byteArray.Length - authKeyLength, authKey, 0, authKeyLength);
             }
-            return array;
+            return authKey;
         }
 
         private static byte[] CreateWirelineAuthenticationKey(byte[] wirelineVendorKey, byte[] authKey)
         {
-            byte[] array = new byte[wirelineVendorKey.Length + authKey.Length];
-            wirelineVendorKey.CopyTo(array, 0);
-            authKey.CopyTo(array, wirelineVendorKey.Length);
-            return array;
+            byte[] key = new byte[wirelineVendorKey.Length + authKey.Length];
+            wirelineVendorKey.CopyTo(key, 0);
+            authKey.CopyTo(key, wirelineVendorKey.Length);
+            return key;
         }
 
         private byte[] ModifyByteOrderAtInterval(byte[] bytes, int interval)
         {
-            List<byte> list = new List<byte>();
-            int num = bytes.Length / interval;
-            for (int i = 0; i < num; i++)
+            List<byte> result = new List<byte>();
+            int groupCount = bytes.Length / interval;
+            for (int i = 0; i < groupCount; i++)
             {
-                List<byte> list2 = new List<byte>();
+                List<byte> group = new List<byte>();
                 for (int j = 0; j < interval; j++)
                 {
-                    list2.Add(bytes[i * interval + j]);
+                    group.Add(bytes[i * interval + j]);
                 }
-                list2.Reverse();
-                list.AddRange(list2);
+                group.Reverse();
+                result.AddRange(group);
             }
-            return list.ToArray();
+            return result.ToArray();
         }
 
         private void PassLinkControlDatagramToIPConn(byte[] data, PeerIDField peerId)
@@ -735,8 +735,8 @@ namespace GW_Trbo
 
         private void ProcessCallControl(Datagram datagram, Peer sourcePeer)
         {
-            IP_CALL_CONTROL iP_CALL_CONTROL = new IP_CALL_CONTROL(datagram.Data);
-            switch (iP_CALL_CONTROL.WirelineOpcode)
+            IP_CALL_CONTROL callControl = new IP_CALL_CONTROL(datagram.Data);
+            switch (callControl.WirelineOpcode)
             {
                 case IP.WirelineOpcodes.WL_REGISTRATION_STATUS:
                     ProcessWirelineRegistrationStatus(datagram, sourcePeer);
@@ -749,42 +749,42 @@ namespace GW_Trbo
 
         private void ProcessWirelineRegistrationStatus(Datagram datagram, Peer sourcePeer)
         {
-            WL_REGISTRATION_STATUS wL_REGISTRATION_STATUS = new WL_REGISTRATION_STATUS(datagram.Data);
-            if (wL_REGISTRATION_STATUS.RegistrationStatus == WL_REGISTRATION_STATUS.RegistrationStatuses.Unsuccessful)
+            WL_REGISTRATION_STATUS registrationStatus = new WL_REGISTRATION_STATUS(datagram.Data);
+            if (registrationStatus.RegistrationStatus == WL_REGISTRATION_STATUS.RegistrationStatuses.Unsuccessful)
             {
                 sourcePeer.WirelineRegistrationHasFailed = true;
-                string message = string.Format("Message: Wireline Registration with peer {0} failed for the following reason: {1}", sourcePeer.PeerIdentifier.PeerID, GWEnumerations.StringValueOf(wL_REGISTRATION_STATUS.RegistrationStatusCode));
+                string message = string.Format("Message: Wireline Registration with peer {0} failed for the following reason: {1}", sourcePeer.PeerIdentifier.PeerID, GWEnumerations.StringValueOf(registrationStatus.RegistrationStatusCode));
                 ErrorHandler.LogError(MethodBase.GetCurrentMethod(), "GW_Trbo.PeerManager", message, SysLogPacket.SysLogLevels.ERROR);
             }
-            else if (wL_REGISTRATION_STATUS.CurrentVersion.MajorVersionInformation < sourcePeer.CurrentWirelineProtocolVersion.MajorVersionInformation)
+            else if (registrationStatus.CurrentVersion.MajorVersionInformation < sourcePeer.CurrentWirelineProtocolVersion.MajorVersionInformation)
             {
-                sourcePeer.CurrentWirelineProtocolVersion = wL_REGISTRATION_STATUS.CurrentVersion;
+                sourcePeer.CurrentWirelineProtocolVersion = registrationStatus.CurrentVersion;
             }
         }
 
         private void ProcessWirelineChannelStatus(Datagram datagram, Peer sourcePeer)
         {
-            WL_CHNL_STATUS wL_CHNL_STATUS = new WL_CHNL_STATUS(datagram.Data);
+            WL_CHNL_STATUS channelStatus = new WL_CHNL_STATUS(datagram.Data);
             DateTime utcNow = DateTime.UtcNow;
-            sourcePeer.WirelineChannelStatuses[(int)wL_CHNL_STATUS.SlotNumber] = wL_CHNL_STATUS.ConventionalChannelStatus;
-            sourcePeer.WirelineChannelStatusLastUpdatedUtc[(int)wL_CHNL_STATUS.SlotNumber] = utcNow;
-            WirelineRestChannelStatus[sourcePeer.PeerIdentifier.SiteID] = wL_CHNL_STATUS.RestChannelStatus;
+            sourcePeer.WirelineChannelStatuses[(int)channelStatus.SlotNumber] = channelStatus.ConventionalChannelStatus;
+            sourcePeer.WirelineChannelStatusLastUpdatedUtc[(int)channelStatus.SlotNumber] = utcNow;
+            WirelineRestChannelStatus[sourcePeer.PeerIdentifier.SiteID] = channelStatus.RestChannelStatus;
             WirelineRestChannelStatusLastUpdateUtc[sourcePeer.PeerIdentifier.SiteID] = utcNow;
         }
 
         private void ProcessPeerRegistrationResponse(Datagram datagram, Peer sourcePeer)
         {
             PassLinkControlDatagramToIPConn(datagram.Data, sourcePeer.PeerIdentifier);
-            LE_PEER_REGISTRATION_RESPONSE lE_PEER_REGISTRATION_RESPONSE = new LE_PEER_REGISTRATION_RESPONSE(datagram.Data);
-            if (lE_PEER_REGISTRATION_RESPONSE.acceptedVersion < GenesisPeer.OldestFirmwareVersion)
+            LE_PEER_REGISTRATION_RESPONSE response = new LE_PEER_REGISTRATION_RESPONSE(datagram.Data);
+            if (response.acceptedVersion < GenesisPeer.OldestFirmwareVersion)
             {
-                ErrorHandler.LogError(MethodBase.GetCurrentMethod(), "GW_Trbo.PeerManager", "Message: Trbo received a Peer Registration Response from Peer " + lE_PEER_REGISTRATION_RESPONSE.i_peerID + " with accepted firmware version " + lE_PEER_REGISTRATION_RESPONSE.acceptedVersion.ToString() + ", which was outside the supported range of firmware versions. (" + GenesisPeer.OldestFirmwareVersion.ToString() + " - " + GenesisPeer.AcceptedFirmwareVersion.ToString() + ")", SysLogPacket.SysLogLevels.ERROR);
+                ErrorHandler.LogError(MethodBase.GetCurrentMethod(), "GW_Trbo.PeerManager", "Message: Trbo received a Peer Registration Response from Peer " + response.i_peerID + " with accepted firmware version " + response.acceptedVersion.ToString() + ", which was outside the supported range of firmware versions. (" + GenesisPeer.OldestFirmwareVersion.ToString() + " - " + GenesisPeer.AcceptedFirmwareVersion.ToString() + ")", SysLogPacket.SysLogLevels.ERROR);
                 return;
             }
-            sourcePeer.AcceptedFirmwareVersion = lE_PEER_REGISTRATION_RESPONSE.acceptedVersion;
-            sourcePeer.OldestFirmwareVersion = lE_PEER_REGISTRATION_RESPONSE.oldestVersion;
-            sourcePeer.acceptedVersionConnType = lE_PEER_REGISTRATION_RESPONSE.acceptedVersionConnType;
-            sourcePeer.oldestVersionConnType = lE_PEER_REGISTRATION_RESPONSE.oldestVersionConnType;
+            sourcePeer.AcceptedFirmwareVersion = response.acceptedVersion;
+            sourcePeer.OldestFirmwareVersion = response.oldestVersion;
+            sourcePeer.acceptedVersionConnType = response.acceptedVersionConnType;
+            sourcePeer.oldestVersionConnType = response.oldestVersionConnType;
             sourcePeer.LEState = Peer.LEStates.Established;
             sourcePeer.LastVotingMapReceivedUtcTimestamp = DateTime.MinValue;
         }
@@ -792,22 +792,22 @@ namespace GW_Trbo
         private void ProcessPeerRegistrationRequest(Datagram datagram, Peer sourcePeer)
         {
             PassLinkControlDatagramToIPConn(datagram.Data, sourcePeer.PeerIdentifier);
-            LE_PEER_REGISTRATION_REQUEST lE_PEER_REGISTRATION_REQUEST = new LE_PEER_REGISTRATION_REQUEST(datagram.Data);
-            if (lE_PEER_REGISTRATION_REQUEST.currentVersion < GenesisPeer.OldestFirmwareVersion || GenesisPeer.AcceptedFirmwareVersion < lE_PEER_REGISTRATION_REQUEST.oldestVersion)
+            LE_PEER_REGISTRATION_REQUEST request = new LE_PEER_REGISTRATION_REQUEST(datagram.Data);
+            if (request.currentVersion < GenesisPeer.OldestFirmwareVersion || GenesisPeer.AcceptedFirmwareVersion < request.oldestVersion)
             {
                 return;
             }
-            IP.FirmwareVersion firmwareVersion = lE_PEER_REGISTRATION_REQUEST.currentVersion;
+            IP.FirmwareVersion firmwareVersion = request.currentVersion;
             if (firmwareVersion > GenesisPeer.AcceptedFirmwareVersion)
             {
                 firmwareVersion = GenesisPeer.AcceptedFirmwareVersion;
             }
             sourcePeer.AcceptedFirmwareVersion = firmwareVersion;
-            sourcePeer.OldestFirmwareVersion = lE_PEER_REGISTRATION_REQUEST.oldestVersion;
-            sourcePeer.acceptedVersionConnType = lE_PEER_REGISTRATION_REQUEST.currentVersionConnType;
-            sourcePeer.oldestVersionConnType = lE_PEER_REGISTRATION_REQUEST.oldestVersionConnType;
-            LE_PEER_REGISTRATION_RESPONSE obj = new LE_PEER_REGISTRATION_RESPONSE(GenesisPeer.PeerIdentifier.PeerID, sourcePeer.AcceptedFirmwareVersion, sourcePeer.acceptedVersionConnType, GenesisPeer.OldestFirmwareVersion, GenesisPeer.oldestVersionConnType);
-            PeerOut.Enqueue(GetPeerDatagram(new Datagram(obj.Bytes, GenesisPeer.PeerIdentifier), sourcePeer));
+            sourcePeer.OldestFirmwareVersion = request.oldestVersion;
+            sourcePeer.acceptedVersionConnType = request.currentVersionConnType;
+            sourcePeer.oldestVersionConnType = request.oldestVersionConnType;
+            LE_PEER_REGISTRATION_RESPONSE response = new LE_PEER_REGISTRATION_RESPONSE(GenesisPeer.PeerIdentifier.PeerID, sourcePeer.AcceptedFirmwareVersion, sourcePeer.acceptedVersionConnType, GenesisPeer.OldestFirmwareVersion, GenesisPeer.oldestVersionConnType);
+            PeerOut.Enqueue(GetPeerDatagram(new Datagram(response.Bytes, GenesisPeer.PeerIdentifier), sourcePeer));
             sourcePeer.LEState = Peer.LEStates.Established;
             sourcePeer.LastVotingMapReceivedUtcTimestamp = DateTime.MinValue;
         }
@@ -815,20 +815,20 @@ namespace GW_Trbo
         private void ProcessXcmpXnlData(Datagram datagram, Peer sourcePeer)
         {
             PassLinkControlDatagramToIPConn(datagram.Data, sourcePeer.PeerIdentifier);
-            IP_XCMP_XNL_DATA iP_XCMP_XNL_DATA = new IP_XCMP_XNL_DATA(datagram.Data);
+            IP_XCMP_XNL_DATA xcmpXnlData = new IP_XCMP_XNL_DATA(datagram.Data);
             if (sourcePeer.RdacSlave != null)
             {
-                sourcePeer.RdacSlave.OnXnlMessageProcess(iP_XCMP_XNL_DATA.Payload.ToArray());
+                sourcePeer.RdacSlave.OnXnlMessageProcess(xcmpXnlData.Payload.ToArray());
             }
         }
 
         private void ProcessPeerKeepAliveResponse(Datagram datagram, Peer sourcePeer)
         {
             PassLinkControlDatagramToIPConn(datagram.Data, sourcePeer.PeerIdentifier);
-            LE_PEER_KEEP_ALIVE_RESPONSE lE_PEER_KEEP_ALIVE_RESPONSE = new LE_PEER_KEEP_ALIVE_RESPONSE(datagram.Data);
+            LE_PEER_KEEP_ALIVE_RESPONSE response = new LE_PEER_KEEP_ALIVE_RESPONSE(datagram.Data);
             sourcePeer.KeepAliveResponseReceived = true;
-            sourcePeer.ModeAndServices.PeerServicesBytes = lE_PEER_KEEP_ALIVE_RESPONSE.peerServices.Bytes;
-            sourcePeer.ModeAndServices.PeerModeBytes = lE_PEER_KEEP_ALIVE_RESPONSE.peerMode.Bytes;
+            sourcePeer.ModeAndServices.PeerServicesBytes = response.peerServices.Bytes;
+            sourcePeer.ModeAndServices.PeerModeBytes = response.peerMode.Bytes;
             sourcePeer.LEState = Peer.LEStates.Established;
             if (ShouldRequestVotingMap(sourcePeer))
             {
@@ -839,10 +839,10 @@ namespace GW_Trbo
         private void ProcessPeerKeepAliveResponseV3(Datagram datagram, Peer sourcePeer)
         {
             PassLinkControlDatagramToIPConn(datagram.Data, sourcePeer.PeerIdentifier);
-            LE_PEER_KEEP_ALIVE_RESPONSE_V3 lE_PEER_KEEP_ALIVE_RESPONSE_V = new LE_PEER_KEEP_ALIVE_RESPONSE_V3(datagram.Data);
+            LE_PEER_KEEP_ALIVE_RESPONSE_V3 response = new LE_PEER_KEEP_ALIVE_RESPONSE_V3(datagram.Data);
             sourcePeer.KeepAliveResponseReceived = true;
-            sourcePeer.ModeAndServices.PeerServicesBytes = lE_PEER_KEEP_ALIVE_RESPONSE_V.peerServices.Bytes;
-            sourcePeer.ModeAndServices.PeerModeBytes = lE_PEER_KEEP_ALIVE_RESPONSE_V.peerMode.Bytes;
+            sourcePeer.ModeAndServices.PeerServicesBytes = response.peerServices.Bytes;
+            sourcePeer.ModeAndServices.PeerModeBytes = response.peerMode.Bytes;
             sourcePeer.LEState = Peer.LEStates.Established;
             if (ShouldRequestVotingMap(sourcePeer))
             {
@@ -853,10 +853,10 @@ namespace GW_Trbo
         private void ProcessPeerKeepAliveRequest(Datagram datagram, Peer sourcePeer)
         {
             PassLinkControlDatagramToIPConn(datagram.Data, sourcePeer.PeerIdentifier);
-            LE_PEER_KEEP_ALIVE_REQUEST lE_PEER_KEEP_ALIVE_REQUEST = new LE_PEER_KEEP_ALIVE_REQUEST(datagram.Data);
-            sourcePeer.FirePeerStatusChangeEventIfNeeded(new PeerModeAndServices(ConnectionType, lE_PEER_KEEP_ALIVE_REQUEST.peerMode, lE_PEER_KEEP_ALIVE_REQUEST.peerServices), false);
-            LE_PEER_KEEP_ALIVE_RESPONSE obj = new LE_PEER_KEEP_ALIVE_RESPONSE(GenesisPeer.PeerIdentifier.PeerID, GenesisPeer.ModeAndServices.peerMode, Peer.GetPeerServices(ConnectionType, sourcePeer.AcceptedFirmwareVersion, GenesisPeer.ModeAndServices.Auth, RDACOnlyConnection), sourcePeer.AcceptedFirmwareVersion);
-            PeerOut.Enqueue(GetPeerDatagram(new Datagram(obj.Bytes, GenesisPeer.PeerIdentifier), sourcePeer));
+            LE_PEER_KEEP_ALIVE_REQUEST request = new LE_PEER_KEEP_ALIVE_REQUEST(datagram.Data);
+            sourcePeer.FirePeerStatusChangeEventIfNeeded(new PeerModeAndServices(ConnectionType, request.peerMode, request.peerServices), false);
+            LE_PEER_KEEP_ALIVE_RESPONSE response = new LE_PEER_KEEP_ALIVE_RESPONSE(GenesisPeer.PeerIdentifier.PeerID, GenesisPeer.ModeAndServices.peerMode, Peer.GetPeerServices(ConnectionType, sourcePeer.AcceptedFirmwareVersion, GenesisPeer.ModeAndServices.Auth, RDACOnlyConnection), sourcePeer.AcceptedFirmwareVersion);
+            PeerOut.Enqueue(GetPeerDatagram(new Datagram(response.Bytes, GenesisPeer.PeerIdentifier), sourcePeer));
             sourcePeer.LEState = Peer.LEStates.Established;
             if (ShouldRequestVotingMap(sourcePeer))
             {
@@ -867,10 +867,10 @@ namespace GW_Trbo
         private void ProcessPeerKeepAliveRequestV3(Datagram datagram, Peer sourcePeer)
         {
             PassLinkControlDatagramToIPConn(datagram.Data, sourcePeer.PeerIdentifier);
-            LE_PEER_KEEP_ALIVE_REQUEST_V3 lE_PEER_KEEP_ALIVE_REQUEST_V = new LE_PEER_KEEP_ALIVE_REQUEST_V3(datagram.Data);
-            sourcePeer.FirePeerStatusChangeEventIfNeeded(new PeerModeAndServices(ConnectionType, lE_PEER_KEEP_ALIVE_REQUEST_V.peerMode, lE_PEER_KEEP_ALIVE_REQUEST_V.peerServices), false);
-            LE_PEER_KEEP_ALIVE_RESPONSE_V3 obj = new LE_PEER_KEEP_ALIVE_RESPONSE_V3(GenesisPeer.PeerIdentifier.PeerID, GenesisPeer.ModeAndServices.peerModeV3, GenesisPeer.ModeAndServices.peerServicesV3, sourcePeer.AcceptedFirmwareVersion, sourcePeer.acceptedVersionConnType, sourcePeer.OldestFirmwareVersion, sourcePeer.oldestVersionConnType);
-            PeerOut.Enqueue(GetPeerDatagram(new Datagram(obj.Bytes, GenesisPeer.PeerIdentifier), sourcePeer));
+            LE_PEER_KEEP_ALIVE_REQUEST_V3 request = new LE_PEER_KEEP_ALIVE_REQUEST_V3(datagram.Data);
+            sourcePeer.FirePeerStatusChangeEventIfNeeded(new PeerModeAndServices(ConnectionType, request.peerMode, request.peerServices), false);
+            LE_PEER_KEEP_ALIVE_RESPONSE_V3 response = new LE_PEER_KEEP_ALIVE_RESPONSE_V3(GenesisPeer.PeerIdentifier.PeerID, GenesisPeer.ModeAndServices.peerModeV3, GenesisPeer.ModeAndServices.peerServicesV3, sourcePeer.AcceptedFirmwareVersion, sourcePeer.acceptedVersionConnType, sourcePeer.OldestFirmwareVersion, sourcePeer.oldestVersionConnType);
+            PeerOut.Enqueue(GetPeerDatagram(new Datagram(response.Bytes, GenesisPeer.PeerIdentifier), sourcePeer));
             sourcePeer.LEState = Peer.LEStates.Established;
             if (ShouldRequestVotingMap(sourcePeer))
             {
@@ -881,13 +881,13 @@ namespace GW_Trbo
         private void ProcessNotificationMapBroadcast(Datagram datagram, Peer sourcePeer)
         {
             PassLinkControlDatagramToIPConn(datagram.Data, sourcePeer.PeerIdentifier);
-            LE_NOTIFICATION_MAP_BROADCAST lE_NOTIFICATION_MAP_BROADCAST = new LE_NOTIFICATION_MAP_BROADCAST(datagram.Data);
+            LE_NOTIFICATION_MAP_BROADCAST broadcast = new LE_NOTIFICATION_MAP_BROADCAST(datagram.Data);
             sourcePeer.LEState = Peer.LEStates.Established;
             if (ConnectToSatellites && sourcePeer.ModeAndServices.DigitalVotingEnabled)
             {
                 RequestVotingMap(sourcePeer);
             }
-            foreach (MapEntry peerMap in lE_NOTIFICATION_MAP_BROADCAST.PeerMap)
+            foreach (MapEntry peerMap in broadcast.PeerMap)
             {
                 lock (PeerListLock)
                 {
@@ -899,10 +899,10 @@ namespace GW_Trbo
                     {
                         Peer peer = Peers[peerMap.remPeerID.SiteAndPeerID];
                         bool matchIP = peer.ipEndPoint.Address.Equals(peerMap.remIPAddr);
-                        bool flag = (long)peer.ipEndPoint.Port == (int)peerMap.remPort;
-                        SendSettingsUpdatedNotification(peerMap, peer, matchIP, flag);
+                        bool matchPort = (long)peer.ipEndPoint.Port == (int)peerMap.remPort;
+                        SendSettingsUpdatedNotification(peerMap, peer, matchIP, matchPort);
                         peer.FirePeerStatusChangeEventIfNeeded(new PeerModeAndServices(ConnectionType, peerMap.remPeerMode, peer.ModeAndServices.peerServices), false);
-                        if (matchIP && flag)
+                        if (matchIP && matchPort)
                         {
                             peer.ModeAndServices.PeerModeBytes = peerMap.remPeerMode.Bytes;
                         }
@@ -915,7 +915,7 @@ namespace GW_Trbo
                     }
                     else
                     {
-                        Peer item = new Peer((uint)peerMap.remPeerID.PeerID, false, new System.Net.IPEndPoint(peerMap.remIPAddr, (int)peerMap.remPort), ref GenesisPeer, ref PeerOut, ConnectionType, _usesAuthKey, RDACOnlyConnection, FirewallTimer, CurrentGenesisFirmwareVersion, OldestGenesisFirmwareVersion, NEWEST_WIRELINE_PROTOCOL_VERSION, OLDEST_WIRELINE_PROTOCOL_VERSION, UseWirelineInterface, Key)
+                        Peer newPeer = new Peer((uint)peerMap.remPeerID.PeerID, false, new System.Net.IPEndPoint(peerMap.remIPAddr, (int)peerMap.remPort), ref GenesisPeer, ref PeerOut, ConnectionType, _usesAuthKey, RDACOnlyConnection, FirewallTimer, CurrentGenesisFirmwareVersion, OldestGenesisFirmwareVersion, NEWEST_WIRELINE_PROTOCOL_VERSION, OLDEST_WIRELINE_PROTOCOL_VERSION, UseWirelineInterface, Key)
                         {
                             PeerIdentifier = peerMap.remPeerID,
                             ModeAndServices =
@@ -923,10 +923,10 @@ namespace GW_Trbo
                                 PeerModeBytes = peerMap.remPeerMode.Bytes
                             }
                         };
-                        item.PeerConnectionStatusChanged += sourcePeer_PeerConnectionStatusChanged;
-                        Peers.AddNew(peerMap.remPeerID.SiteAndPeerID, item);
-                        item.Start();
-                        item.FirePeerStatusChangeEventIfNeeded(item.ModeAndServices, true);
+                        newPeer.PeerConnectionStatusChanged += sourcePeer_PeerConnectionStatusChanged;
+                        Peers.AddNew(peerMap.remPeerID.SiteAndPeerID, newPeer);
+                        newPeer.Start();
+                        newPeer.FirePeerStatusChangeEventIfNeeded(newPeer.ModeAndServices, true);
                     }
                 }
             }
@@ -935,15 +935,15 @@ namespace GW_Trbo
         private void ProcessNotificationMapBroadcastV3(Datagram datagram, Peer sourcePeer)
         {
             PassLinkControlDatagramToIPConn(datagram.Data, sourcePeer.PeerIdentifier);
-            LE_NOTIFICATION_MAP_BROADCAST_V3 lE_NOTIFICATION_MAP_BROADCAST_V = new LE_NOTIFICATION_MAP_BROADCAST_V3(datagram.Data);
+            LE_NOTIFICATION_MAP_BROADCAST_V3 broadcast = new LE_NOTIFICATION_MAP_BROADCAST_V3(datagram.Data);
             sourcePeer.LEState = Peer.LEStates.Established;
-            if (lE_NOTIFICATION_MAP_BROADCAST_V.mapType.SystemMap)
+            if (broadcast.mapType.SystemMap)
             {
                 if (ConnectToSatellites && sourcePeer.ModeAndServices.DigitalVotingEnabled)
                 {
                     RequestVotingMap(sourcePeer);
                 }
-                foreach (SystemWideMapEntryV3 peerMap in lE_NOTIFICATION_MAP_BROADCAST_V.PeerMap)
+                foreach (SystemWideMapEntryV3 peerMap in broadcast.PeerMap)
                 {
                     lock (PeerListLock)
                     {
@@ -955,10 +955,10 @@ namespace GW_Trbo
                         {
                             Peer peer = Peers[peerMap.remPeerID.SiteAndPeerID];
                             bool matchIP = peer.ipEndPoint.Address.Equals(peerMap.remIPAddr);
-                            bool flag = (long)peer.ipEndPoint.Port == (int)peerMap.remPort;
-                            SendSettingsUpdatedNotificationV3(peerMap.remPeerID, peerMap.remPeerMode, peerMap.remIPAddr, (int)peerMap.remPort, peer, matchIP, flag);
+                            bool matchPort = (long)peer.ipEndPoint.Port == (int)peerMap.remPort;
+                            SendSettingsUpdatedNotificationV3(peerMap.remPeerID, peerMap.remPeerMode, peerMap.remIPAddr, (int)peerMap.remPort, peer, matchIP, matchPort);
                             peer.FirePeerStatusChangeEventIfNeeded(new PeerModeAndServices(ConnectionType, peerMap.remPeerMode, peer.ModeAndServices.peerServicesV3), false);
-                            if (matchIP && flag)
+                            if (matchIP && matchPort)
                             {
                                 peer.ModeAndServices.PeerModeBytes = peerMap.remPeerMode.Bytes;
                             }
@@ -971,7 +971,7 @@ namespace GW_Trbo
                         }
                         else
                         {
-                            Peer item = new Peer((uint)peerMap.remPeerID.PeerID, false, new System.Net.IPEndPoint(peerMap.remIPAddr, (int)peerMap.remPort), ref GenesisPeer, ref PeerOut, ConnectionType, _usesAuthKey, RDACOnlyConnection, FirewallTimer, CurrentGenesisFirmwareVersion, OldestGenesisFirmwareVersion, NEWEST_WIRELINE_PROTOCOL_VERSION, OLDEST_WIRELINE_PROTOCOL_VERSION, UseWirelineInterface, Key)
+                            Peer newPeer = new Peer((uint)peerMap.remPeerID.PeerID, false, new System.Net.IPEndPoint(peerMap.remIPAddr, (int)peerMap.remPort), ref GenesisPeer, ref PeerOut, ConnectionType, _usesAuthKey, RDACOnlyConnection, FirewallTimer, CurrentGenesisFirmwareVersion, OldestGenesisFirmwareVersion, NEWEST_WIRELINE_PROTOCOL_VERSION, OLDEST_WIRELINE_PROTOCOL_VERSION, UseWirelineInterface, Key)
                             {
                                 PeerIdentifier = peerMap.remPeerID,
                                 ModeAndServices =
@@ -979,10 +979,10 @@ namespace GW_Trbo
                                     PeerModeBytes = peerMap.remPeerMode.Bytes
                                 }
                             };
-                            item.PeerConnectionStatusChanged += sourcePeer_PeerConnectionStatusChanged;
-                            Peers.AddNew(peerMap.remPeerID.SiteAndPeerID, item);
-                            item.Start();
-                            item.FirePeerStatusChangeEventIfNeeded(item.ModeAndServices, true);
+                            newPeer.PeerConnectionStatusChanged += sourcePeer_PeerConnectionStatusChanged;
+                            Peers.AddNew(peerMap.remPeerID.SiteAndPeerID, newPeer);
+                            newPeer.Start();
+                            newPeer.FirePeerStatusChangeEventIfNeeded(newPeer.ModeAndServices, true);
                         }
                     }
                 }
@@ -991,8 +991,8 @@ namespace GW_Trbo
 
         private void ProcessMasterRegistrationResponse(Datagram datagram, Peer sourcePeer)
         {
-            LE_MASTER_REGISTRATION_RESPONSE lE_MASTER_REGISTRATION_RESPONSE = new LE_MASTER_REGISTRATION_RESPONSE(datagram.Data);
-            PassLinkControlDatagramToIPConn(datagram.Data, lE_MASTER_REGISTRATION_RESPONSE.PeerID);
+            LE_MASTER_REGISTRATION_RESPONSE response = new LE_MASTER_REGISTRATION_RESPONSE(datagram.Data);
+            PassLinkControlDatagramToIPConn(datagram.Data, response.PeerID);
             lock (PeerListLock)
             {
                 if (Peers.ContainsKey(0u))
@@ -1000,15 +1000,15 @@ namespace GW_Trbo
                     Peers.RemoveNew(0u);
                 }
             }
-            sourcePeer.PeerIdentifier = lE_MASTER_REGISTRATION_RESPONSE.PeerID;
+            sourcePeer.PeerIdentifier = response.PeerID;
             MasterPeerID = sourcePeer.PeerIdentifier.PeerID;
-            sourcePeer.FirePeerStatusChangeEventIfNeeded(new PeerModeAndServices(ConnectionType, lE_MASTER_REGISTRATION_RESPONSE.peerMode, lE_MASTER_REGISTRATION_RESPONSE.peerServices), true);
-            sourcePeer.ModeAndServices.PeerModeBytes = lE_MASTER_REGISTRATION_RESPONSE.peerMode.Bytes;
-            sourcePeer.AcceptedFirmwareVersion = lE_MASTER_REGISTRATION_RESPONSE.acceptedVersion;
-            sourcePeer.OldestFirmwareVersion = lE_MASTER_REGISTRATION_RESPONSE.oldestVersion;
-            sourcePeer.acceptedVersionConnType = lE_MASTER_REGISTRATION_RESPONSE.acceptedVersionConnType;
-            sourcePeer.oldestVersionConnType = lE_MASTER_REGISTRATION_RESPONSE.oldestVersionConnType;
-            sourcePeer.ModeAndServices.PeerServicesBytes = lE_MASTER_REGISTRATION_RESPONSE.peerServices.Bytes;
+            sourcePeer.FirePeerStatusChangeEventIfNeeded(new PeerModeAndServices(ConnectionType, response.peerMode, response.peerServices), true);
+            sourcePeer.ModeAndServices.PeerModeBytes = response.peerMode.Bytes;
+            sourcePeer.AcceptedFirmwareVersion = response.acceptedVersion;
+            sourcePeer.OldestFirmwareVersion = response.oldestVersion;
+            sourcePeer.acceptedVersionConnType = response.acceptedVersionConnType;
+            sourcePeer.oldestVersionConnType = response.oldestVersionConnType;
+            sourcePeer.ModeAndServices.PeerServicesBytes = response.peerServices.Bytes;
             for (int i = 0; i < sourcePeer.Channels.Count; i++)
             {
                 sourcePeer.Channels[i].PeerID = sourcePeer.PeerIdentifier.PeerID;
@@ -1020,10 +1020,10 @@ namespace GW_Trbo
                     Peers.AddNew(sourcePeer.PeerIdentifier.SiteAndPeerID, sourcePeer);
                 }
             }
-            if (lE_MASTER_REGISTRATION_RESPONSE.numPeers > 0)
+            if (response.numPeers > 0)
             {
-                LE_NOTIFICATION_MAP_REQUEST obj = new LE_NOTIFICATION_MAP_REQUEST(GenesisPeer.PeerIdentifier.PeerID);
-                PeerOut.Enqueue(GetPeerDatagram(new Datagram(obj.Bytes, GenesisPeer.PeerIdentifier), sourcePeer));
+                LE_NOTIFICATION_MAP_REQUEST mapRequest = new LE_NOTIFICATION_MAP_REQUEST(GenesisPeer.PeerIdentifier.PeerID);
+                PeerOut.Enqueue(GetPeerDatagram(new Datagram(mapRequest.Bytes, GenesisPeer.PeerIdentifier), sourcePeer));
             }
             else
             {
@@ -1033,8 +1033,8 @@ namespace GW_Trbo
 
         private void ProcessMasterRegistrationResponseV3(Datagram datagram, Peer sourcePeer)
         {
-            LE_MASTER_REGISTRATION_RESPONSE_V3 lE_MASTER_REGISTRATION_RESPONSE_V = new LE_MASTER_REGISTRATION_RESPONSE_V3(datagram.Data);
-            PassLinkControlDatagramToIPConn(datagram.Data, lE_MASTER_REGISTRATION_RESPONSE_V.PeerID);
+            LE_MASTER_REGISTRATION_RESPONSE_V3 response = new LE_MASTER_REGISTRATION_RESPONSE_V3(datagram.Data);
+            PassLinkControlDatagramToIPConn(datagram.Data, response.PeerID);
             lock (PeerListLock)
             {
                 if (Peers.ContainsKey(0u))
@@ -1042,15 +1042,15 @@ namespace GW_Trbo
                     Peers.RemoveNew(0u);
                 }
             }
-            sourcePeer.FirePeerStatusChangeEventIfNeeded(new PeerModeAndServices(ConnectionType, lE_MASTER_REGISTRATION_RESPONSE_V.peerMode, lE_MASTER_REGISTRATION_RESPONSE_V.peerServices), true);
-            sourcePeer.PeerIdentifier = lE_MASTER_REGISTRATION_RESPONSE_V.PeerID;
+            sourcePeer.FirePeerStatusChangeEventIfNeeded(new PeerModeAndServices(ConnectionType, response.peerMode, response.peerServices), true);
+            sourcePeer.PeerIdentifier = response.PeerID;
             MasterPeerID = sourcePeer.PeerIdentifier.PeerID;
-            sourcePeer.ModeAndServices.PeerModeBytes = lE_MASTER_REGISTRATION_RESPONSE_V.peerMode.Bytes;
-            sourcePeer.AcceptedFirmwareVersion = lE_MASTER_REGISTRATION_RESPONSE_V.currentVersion;
-            sourcePeer.OldestFirmwareVersion = lE_MASTER_REGISTRATION_RESPONSE_V.oldestVersion;
-            sourcePeer.acceptedVersionConnType = lE_MASTER_REGISTRATION_RESPONSE_V.currentVersionConnType;
-            sourcePeer.oldestVersionConnType = lE_MASTER_REGISTRATION_RESPONSE_V.oldestVersionConnType;
-            sourcePeer.ModeAndServices.PeerServicesBytes = lE_MASTER_REGISTRATION_RESPONSE_V.peerServices.Bytes;
+            sourcePeer.ModeAndServices.PeerModeBytes = response.peerMode.Bytes;
+            sourcePeer.AcceptedFirmwareVersion = response.currentVersion;
+            sourcePeer.OldestFirmwareVersion = response.oldestVersion;
+            sourcePeer.acceptedVersionConnType = response.currentVersionConnType;
+            sourcePeer.oldestVersionConnType = response.oldestVersionConnType;
+            sourcePeer.ModeAndServices.PeerServicesBytes = response.peerServices.Bytes;
             for (int i = 0; i < sourcePeer.Channels.Count; i++)
             {
                 sourcePeer.Channels[i].PeerID = sourcePeer.PeerIdentifier.PeerID;
@@ -1062,10 +1062,10 @@ namespace GW_Trbo
                     Peers.AddNew(sourcePeer.PeerIdentifier.SiteAndPeerID, sourcePeer);
                 }
             }
-            if (lE_MASTER_REGISTRATION_RESPONSE_V.numPeers > 0)
+            if (response.numPeers > 0)
             {
-                LE_NOTIFICATION_MAP_REQUEST_V3 obj = new LE_NOTIFICATION_MAP_REQUEST_V3(GenesisPeer.PeerIdentifier.PeerID, new IP.MapTypeV3(systemMap: true, progMap: false, voterMap: false, continuation: false), sourcePeer.AcceptedFirmwareVersion, sourcePeer.acceptedVersionConnType, sourcePeer.OldestFirmwareVersion, sourcePeer.oldestVersionConnType);
-                PeerOut.Enqueue(GetPeerDatagram(new Datagram(obj.Bytes, GenesisPeer.PeerIdentifier), sourcePeer));
+                LE_NOTIFICATION_MAP_REQUEST_V3 mapRequest = new LE_NOTIFICATION_MAP_REQUEST_V3(GenesisPeer.PeerIdentifier.PeerID, new IP.MapTypeV3(systemMap: true, progMap: false, voterMap: false, continuation: false), sourcePeer.AcceptedFirmwareVersion, sourcePeer.acceptedVersionConnType, sourcePeer.OldestFirmwareVersion, sourcePeer.oldestVersionConnType);
+                PeerOut.Enqueue(GetPeerDatagram(new Datagram(mapRequest.Bytes, GenesisPeer.PeerIdentifier), sourcePeer));
             }
             else
             {
@@ -1076,10 +1076,10 @@ namespace GW_Trbo
         private void ProcessMasterKeepAliveResponse(Datagram datagram, Peer sourcePeer)
         {
             PassLinkControlDatagramToIPConn(datagram.Data, sourcePeer.PeerIdentifier);
-            LE_MASTER_KEEP_ALIVE_RESPONSE lE_MASTER_KEEP_ALIVE_RESPONSE = new LE_MASTER_KEEP_ALIVE_RESPONSE(datagram.Data);
-            sourcePeer.FirePeerStatusChangeEventIfNeeded(new PeerModeAndServices(ConnectionType, lE_MASTER_KEEP_ALIVE_RESPONSE.peerMode, lE_MASTER_KEEP_ALIVE_RESPONSE.peerServices), false);
-            sourcePeer.ModeAndServices.PeerServicesBytes = lE_MASTER_KEEP_ALIVE_RESPONSE.peerServices.Bytes;
-            sourcePeer.ModeAndServices.PeerModeBytes = lE_MASTER_KEEP_ALIVE_RESPONSE.peerMode.Bytes;
+            LE_MASTER_KEEP_ALIVE_RESPONSE response = new LE_MASTER_KEEP_ALIVE_RESPONSE(datagram.Data);
+            sourcePeer.FirePeerStatusChangeEventIfNeeded(new PeerModeAndServices(ConnectionType, response.peerMode, response.peerServices), false);
+            sourcePeer.ModeAndServices.PeerServicesBytes = response.peerServices.Bytes;
+            sourcePeer.ModeAndServices.PeerModeBytes = response.peerMode.Bytes;
             sourcePeer.LEState = Peer.LEStates.Established;
             sourcePeer.KeepAliveResponseReceived = true;
             sourcePeer.KeepAliveCounter = 0;
@@ -1092,10 +1092,10 @@ namespace GW_Trbo
         private void ProcessMasterKeepAliveResponseV3(Datagram datagram, Peer sourcePeer)
         {
             PassLinkControlDatagramToIPConn(datagram.Data, sourcePeer.PeerIdentifier);
-            LE_MASTER_KEEP_ALIVE_RESPONSE_V3 lE_MASTER_KEEP_ALIVE_RESPONSE_V = new LE_MASTER_KEEP_ALIVE_RESPONSE_V3(datagram.Data);
-            sourcePeer.FirePeerStatusChangeEventIfNeeded(new PeerModeAndServices(ConnectionType, lE_MASTER_KEEP_ALIVE_RESPONSE_V.peerMode, lE_MASTER_KEEP_ALIVE_RESPONSE_V.peerServices), false);
-            sourcePeer.ModeAndServices.PeerServicesBytes = lE_MASTER_KEEP_ALIVE_RESPONSE_V.peerServices.Bytes;
-            sourcePeer.ModeAndServices.PeerModeBytes = lE_MASTER_KEEP_ALIVE_RESPONSE_V.peerMode.Bytes;
+            LE_MASTER_KEEP_ALIVE_RESPONSE_V3 response = new LE_MASTER_KEEP_ALIVE_RESPONSE_V3(datagram.Data);
+            sourcePeer.FirePeerStatusChangeEventIfNeeded(new PeerModeAndServices(ConnectionType, response.peerMode, response.peerServices), false);
+            sourcePeer.ModeAndServices.PeerServicesBytes = response.peerServices.Bytes;
+            sourcePeer.ModeAndServices.PeerModeBytes = response.peerMode.Bytes;
             sourcePeer.LEState = Peer.LEStates.Established;
             sourcePeer.KeepAliveResponseReceived = true;
             sourcePeer.KeepAliveCounter = 0;
@@ -1113,26 +1113,26 @@ namespace GW_Trbo
         private void ProcessDeregistrationRequest(Datagram datagram, Peer sourcePeer)
         {
             PassLinkControlDatagramToIPConn(datagram.Data, sourcePeer.PeerIdentifier);
-            LE_DEREGISTRATION_RESPONSE obj = new LE_DEREGISTRATION_RESPONSE(GenesisPeer.PeerIdentifier.PeerID);
-            PeerOut.Enqueue(GetPeerDatagram(new Datagram(obj.Bytes, GenesisPeer.PeerIdentifier), sourcePeer));
+            LE_DEREGISTRATION_RESPONSE response = new LE_DEREGISTRATION_RESPONSE(GenesisPeer.PeerIdentifier.PeerID);
+            PeerOut.Enqueue(GetPeerDatagram(new Datagram(response.Bytes, GenesisPeer.PeerIdentifier), sourcePeer));
             sourcePeer.LEState = Peer.LEStates.Deregistered;
         }
 
         private void ProcessDeregistrationRequestV3(Datagram datagram, Peer sourcePeer)
         {
             PassLinkControlDatagramToIPConn(datagram.Data, sourcePeer.PeerIdentifier);
-            LE_DEREGISTRATION_RESPONSE_V3 obj = new LE_DEREGISTRATION_RESPONSE_V3(GenesisPeer.PeerIdentifier.PeerID, sourcePeer.AcceptedFirmwareVersion, sourcePeer.acceptedVersionConnType, GenesisPeer.OldestFirmwareVersion, GenesisPeer.oldestVersionConnType);
-            PeerOut.Enqueue(GetPeerDatagram(new Datagram(obj.Bytes, GenesisPeer.PeerIdentifier), sourcePeer));
+            LE_DEREGISTRATION_RESPONSE_V3 response = new LE_DEREGISTRATION_RESPONSE_V3(GenesisPeer.PeerIdentifier.PeerID, sourcePeer.AcceptedFirmwareVersion, sourcePeer.acceptedVersionConnType, GenesisPeer.OldestFirmwareVersion, GenesisPeer.oldestVersionConnType);
+            PeerOut.Enqueue(GetPeerDatagram(new Datagram(response.Bytes, GenesisPeer.PeerIdentifier), sourcePeer));
             sourcePeer.LEState = Peer.LEStates.Deregistered;
         }
 
         private void ProcessDigitalVotingMapBroadcast(Datagram datagram, Peer sourcePeer)
         {
             PassLinkControlDatagramToIPConn(datagram.Data, sourcePeer.PeerIdentifier);
-            LE_DIGITALVOTING_MAP_BROADCAST lE_DIGITALVOTING_MAP_BROADCAST = new LE_DIGITALVOTING_MAP_BROADCAST(datagram.Data);
+            LE_DIGITALVOTING_MAP_BROADCAST broadcast = new LE_DIGITALVOTING_MAP_BROADCAST(datagram.Data);
             sourcePeer.LEState = Peer.LEStates.Established;
             sourcePeer.LastVotingMapReceivedUtcTimestamp = DateTime.UtcNow;
-            foreach (VotingMapEntry peerMap in lE_DIGITALVOTING_MAP_BROADCAST.Payload.PeerMap)
+            foreach (VotingMapEntry peerMap in broadcast.Payload.PeerMap)
             {
                 lock (PeerListLock)
                 {
@@ -1144,10 +1144,10 @@ namespace GW_Trbo
                     {
                         Peer peer = Peers[peerMap.remPeerID.SiteAndPeerID];
                         bool matchIP = peer.ipEndPoint.Address.Equals(peerMap.remIPAddr);
-                        bool flag = (long)peer.ipEndPoint.Port == (int)peerMap.remPort;
-                        SendSettingsUpdatedNotification(peerMap, peer, matchIP, flag);
+                        bool matchPort = (long)peer.ipEndPoint.Port == (int)peerMap.remPort;
+                        SendSettingsUpdatedNotification(peerMap, peer, matchIP, matchPort);
                         peer.FirePeerStatusChangeEventIfNeeded(new PeerModeAndServices(ConnectionType, peerMap.remPeerMode, peer.ModeAndServices.peerServices), false);
-                        if (matchIP && flag)
+                        if (matchIP && matchPort)
                         {
                             peer.ModeAndServices.PeerModeBytes = peerMap.remPeerMode.Bytes;
                         }
@@ -1160,7 +1160,7 @@ namespace GW_Trbo
                     }
                     else
                     {
-                        Peer item = new Peer((uint)peerMap.remPeerID.PeerID, false, new System.Net.IPEndPoint(peerMap.remIPAddr, (int)peerMap.remPort), ref GenesisPeer, ref PeerOut, ConnectionType, _usesAuthKey, RDACOnlyConnection, FirewallTimer, CurrentGenesisFirmwareVersion, OldestGenesisFirmwareVersion, NEWEST_WIRELINE_PROTOCOL_VERSION, OLDEST_WIRELINE_PROTOCOL_VERSION, UseWirelineInterface, Key)
+                        Peer newPeer = new Peer((uint)peerMap.remPeerID.PeerID, false, new System.Net.IPEndPoint(peerMap.remIPAddr, (int)peerMap.remPort), ref GenesisPeer, ref PeerOut, ConnectionType, _usesAuthKey, RDACOnlyConnection, FirewallTimer, CurrentGenesisFirmwareVersion, OldestGenesisFirmwareVersion, NEWEST_WIRELINE_PROTOCOL_VERSION, OLDEST_WIRELINE_PROTOCOL_VERSION, UseWirelineInterface, Key)
                         {
                             ModeAndServices =
                             {
@@ -1170,13 +1170,13 @@ namespace GW_Trbo
                         };
                         if (peerMap.EntryType == VotingMapEntry.VotingMapEntryTypes.SatellitePeer)
                         {
-                            item.IsSatellite = true;
-                            item.ParentVotingPeerId = sourcePeer.PeerIdentifier;
+                            newPeer.IsSatellite = true;
+                            newPeer.ParentVotingPeerId = sourcePeer.PeerIdentifier;
                         }
-                        item.PeerConnectionStatusChanged += sourcePeer_PeerConnectionStatusChanged;
-                        Peers.AddNew(peerMap.remPeerID.SiteAndPeerID, item);
-                        item.Start();
-                        item.FirePeerStatusChangeEventIfNeeded(item.ModeAndServices, true);
+                        newPeer.PeerConnectionStatusChanged += sourcePeer_PeerConnectionStatusChanged;
+                        Peers.AddNew(peerMap.remPeerID.SiteAndPeerID, newPeer);
+                        newPeer.Start();
+                        newPeer.FirePeerStatusChangeEventIfNeeded(newPeer.ModeAndServices, true);
                     }
                 }
             }
@@ -1185,10 +1185,10 @@ namespace GW_Trbo
         private void ProcessDigitalVotingMapBroadcastV3(Datagram datagram, Peer sourcePeer)
         {
             PassLinkControlDatagramToIPConn(datagram.Data, sourcePeer.PeerIdentifier);
-            LE_DIGITALVOTING_MAP_BROADCAST_V3 lE_DIGITALVOTING_MAP_BROADCAST_V = new LE_DIGITALVOTING_MAP_BROADCAST_V3(datagram.Data);
+            LE_DIGITALVOTING_MAP_BROADCAST_V3 broadcast = new LE_DIGITALVOTING_MAP_BROADCAST_V3(datagram.Data);
             sourcePeer.LEState = Peer.LEStates.Established;
             sourcePeer.LastVotingMapReceivedUtcTimestamp = DateTime.UtcNow;
-            foreach (VotingMapEntryV3 peerMap in lE_DIGITALVOTING_MAP_BROADCAST_V.Payload.PeerMap)
+            foreach (VotingMapEntryV3 peerMap in broadcast.Payload.PeerMap)
             {
                 lock (PeerListLock)
                 {
@@ -1200,10 +1200,10 @@ namespace GW_Trbo
                     {
                         Peer peer = Peers[peerMap.remPeerID.SiteAndPeerID];
                         bool matchIP = peer.ipEndPoint.Address.Equals(peerMap.remIPAddr);
-                        bool flag = (long)peer.ipEndPoint.Port == (int)peerMap.remPort;
-                        SendSettingsUpdatedNotificationV3(peerMap.remPeerID, peerMap.remPeerMode, peerMap.remIPAddr, (int)peerMap.remPort, peer, matchIP, flag);
+                        bool matchPort = (long)peer.ipEndPoint.Port == (int)peerMap.remPort;
+                        SendSettingsUpdatedNotificationV3(peerMap.remPeerID, peerMap.remPeerMode, peerMap.remIPAddr, (int)peerMap.remPort, peer, matchIP, matchPort);
                         peer.FirePeerStatusChangeEventIfNeeded(new PeerModeAndServices(ConnectionType, peerMap.remPeerMode, peer.ModeAndServices.peerServicesV3), false);
-                        if (matchIP && flag)
+                        if (matchIP && matchPort)
                         {
                             peer.ModeAndServices.PeerModeBytes = peerMap.remPeerMode.Bytes;
                         }
@@ -1216,7 +1216,7 @@ namespace GW_Trbo
                     }
                     else
                     {
-                        Peer item = new Peer((uint)peerMap.remPeerID.PeerID, false, new System.Net.IPEndPoint(peerMap.remIPAddr, (int)peerMap.remPort), ref GenesisPeer, ref PeerOut, ConnectionType, _usesAuthKey, RDACOnlyConnection, FirewallTimer, CurrentGenesisFirmwareVersion, OldestGenesisFirmwareVersion, NEWEST_WIRELINE_PROTOCOL_VERSION, OLDEST_WIRELINE_PROTOCOL_VERSION, UseWirelineInterface, Key)
+                        Peer newPeer = new Peer((uint)peerMap.remPeerID.PeerID, false, new System.Net.IPEndPoint(peerMap.remIPAddr, (int)peerMap.remPort), ref GenesisPeer, ref PeerOut, ConnectionType, _usesAuthKey, RDACOnlyConnection, FirewallTimer, CurrentGenesisFirmwareVersion, OldestGenesisFirmwareVersion, NEWEST_WIRELINE_PROTOCOL_VERSION, OLDEST_WIRELINE_PROTOCOL_VERSION, UseWirelineInterface, Key)
                         {
                             PeerIdentifier = peerMap.remPeerID,
                             ModeAndServices =
@@ -1226,13 +1226,13 @@ namespace GW_Trbo
                         };
                         if (peerMap.EntryType == VotingMapEntryV3.VotingMapEntryTypes.SatellitePeer)
                         {
-                            item.IsSatellite = true;
-                            item.ParentVotingPeerId = sourcePeer.PeerIdentifier;
+                            newPeer.IsSatellite = true;
+                            newPeer.ParentVotingPeerId = sourcePeer.PeerIdentifier;
                         }
-                        item.PeerConnectionStatusChanged += sourcePeer_PeerConnectionStatusChanged;
-                        Peers.AddNew(peerMap.remPeerID.SiteAndPeerID, item);
-                        item.Start();
-                        item.FirePeerStatusChangeEventIfNeeded(item.ModeAndServices, true);
+                        newPeer.PeerConnectionStatusChanged += sourcePeer_PeerConnectionStatusChanged;
+                        Peers.AddNew(peerMap.remPeerID.SiteAndPeerID, newPeer);
+                        newPeer.Start();
+                        newPeer.FirePeerStatusChangeEventIfNeeded(newPeer.ModeAndServices, true);
                     }
                 }
             }
@@ -1250,38 +1250,38 @@ namespace GW_Trbo
 
         private void RequestVotingMap(Peer sourcePeer)
         {
-            LE_NOTIFICATION_MAP_REQUEST_V3 obj = new LE_NOTIFICATION_MAP_REQUEST_V3(GenesisPeer.PeerIdentifier.PeerID, new IP.MapTypeV3(systemMap: false, progMap: false, voterMap: true, continuation: false), GenesisPeer.AcceptedFirmwareVersion, GenesisPeer.acceptedVersionConnType, GenesisPeer.OldestFirmwareVersion, GenesisPeer.oldestVersionConnType);
-            PeerOut.Enqueue(GetPeerDatagram(new Datagram(obj.Bytes, GenesisPeer.PeerIdentifier), sourcePeer));
+            LE_NOTIFICATION_MAP_REQUEST_V3 mapRequest = new LE_NOTIFICATION_MAP_REQUEST_V3(GenesisPeer.PeerIdentifier.PeerID, new IP.MapTypeV3(systemMap: false, progMap: false, voterMap: true, continuation: false), GenesisPeer.AcceptedFirmwareVersion, GenesisPeer.acceptedVersionConnType, GenesisPeer.OldestFirmwareVersion, GenesisPeer.oldestVersionConnType);
+            PeerOut.Enqueue(GetPeerDatagram(new Datagram(mapRequest.Bytes, GenesisPeer.PeerIdentifier), sourcePeer));
             sourcePeer.LastVotingMapRequestUtcTimestamp = DateTime.UtcNow;
         }
 
         private void SendSettingsUpdatedNotification(MapEntry entry, Peer listpeer, bool matchIP, bool matchPort)
         {
-            bool flag = false;
+            bool changed = false;
             PeerModeAndServices peerModeAndServices = new PeerModeAndServices(listpeer.ConnectionType);
             peerModeAndServices.PeerModeBytes = entry.remPeerMode.Bytes;
             System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
             if (peerModeAndServices.Slot1Assignment != listpeer.ModeAndServices.Slot1Assignment)
             {
-                flag = true;
+                changed = true;
                 stringBuilder.AppendLine(string.Format("Slot 1 assignment changed from [{0}] to [{1}] ", GWEnumerations.StringValueOf(listpeer.ModeAndServices.Slot1Assignment), GWEnumerations.StringValueOf(peerModeAndServices.Slot1Assignment)));
             }
             if (peerModeAndServices.Slot2Assignment != listpeer.ModeAndServices.Slot2Assignment)
             {
-                flag = true;
+                changed = true;
                 stringBuilder.AppendLine(string.Format("Slot 2 assignment changed from [{0}] to [{1}] ", GWEnumerations.StringValueOf(listpeer.ModeAndServices.Slot2Assignment), GWEnumerations.StringValueOf(peerModeAndServices.Slot2Assignment)));
             }
             if (!matchIP)
             {
-                flag = true;
+                changed = true;
                 stringBuilder.AppendLine(string.Format("IP address changed from {0} to {1} ", listpeer.ipEndPoint.Address, entry.remIPAddr));
             }
             if (!matchPort)
             {
-                flag = true;
+                changed = true;
                 stringBuilder.AppendLine(string.Format("Port changed from {0} to {1}", listpeer.ipEndPoint.Port, entry.remPort));
             }
-            if (!flag)
+            if (!changed)
             {
                 return;
             }
@@ -1304,31 +1304,31 @@ namespace GW_Trbo
 
         private void SendSettingsUpdatedNotificationV3(PeerIDField entryPeerId, IP.PeerModeV3 entryPeerMode, System.Net.IPAddress entryIp, int entryPort, Peer listpeer, bool matchIP, bool matchPort)
         {
-            bool flag = false;
+            bool changed = false;
             PeerModeAndServices peerModeAndServices = new PeerModeAndServices(listpeer.ConnectionType);
             peerModeAndServices.PeerModeBytes = entryPeerMode.Bytes;
             System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
             if (peerModeAndServices.Slot1AssignmentLCP != listpeer.ModeAndServices.Slot1AssignmentLCP)
             {
-                flag = true;
+                changed = true;
                 stringBuilder.AppendLine(string.Format("LCP Slot 1 assignment changed from [{0}] to [{1}] ", GWEnumerations.StringValueOf(listpeer.ModeAndServices.Slot1AssignmentLCP), GWEnumerations.StringValueOf(peerModeAndServices.Slot1AssignmentLCP)));
             }
             if (peerModeAndServices.Slot2AssignmentLCP != listpeer.ModeAndServices.Slot2AssignmentLCP)
             {
-                flag = true;
+                changed = true;
                 stringBuilder.AppendLine(string.Format("LCP Slot 2 assignment changed from [{0}] to [{1}] ", GWEnumerations.StringValueOf(listpeer.ModeAndServices.Slot2AssignmentLCP), GWEnumerations.StringValueOf(peerModeAndServices.Slot2AssignmentLCP)));
             }
             if (!matchIP)
             {
-                flag = true;
+                changed = true;
                 stringBuilder.AppendLine(string.Format("IP address changed from {0} to {1} ", listpeer.ipEndPoint.Address, entryIp));
             }
             if (!matchPort)
             {
-                flag = true;
+                changed = true;
                 stringBuilder.AppendLine(string.Format("Port changed from {0} to {1}", listpeer.ipEndPoint.Port, entryPort));
             }
-            if (!flag)
+            if (!changed)
             {
                 return;
             }
@@ -1361,19 +1361,19 @@ namespace GW_Trbo
         {
             lock (PeerListLock)
             {
-                List<int> list = new List<int>();
-                foreach (Peer value in Peers.Values)
+                List<int> repeaterIndexes = new List<int>();
+                foreach (Peer peer in Peers.Values)
                 {
-                    if (value.IsRepeater())
+                    if (peer.IsRepeater())
                     {
-                        list.Add(Peers.IndexOfValue(value));
-                        if (list.Count > 1)
+                        repeaterIndexes.Add(Peers.IndexOfValue(peer));
+                        if (repeaterIndexes.Count > 1)
                         {
                             return true;
                         }
                     }
                 }
-                if (list.Count == 0 || (list.Count == 1 && (Peers.Values[list[0]].LEState == Peer.LEStates.None || Peers.Values[list[0]].LEState == Peer.LEStates.Deregistered)))
+                if (repeaterIndexes.Count == 0 || (repeaterIndexes.Count == 1 && (Peers.Values[repeaterIndexes[0]].LEState == Peer.LEStates.None || Peers.Values[repeaterIndexes[0]].LEState == Peer.LEStates.Deregistered)))
                 {
                     return false;
                 }
@@ -1385,9 +1385,9 @@ namespace GW_Trbo
         {
             lock (PeerListLock)
             {
-                foreach (Peer value in Peers.Values)
+                foreach (Peer peer in Peers.Values)
                 {
-                    if (value.IsEnabledRepeater() && (value.ModeAndServices.Slot1CapacityPlusTrunked || value.ModeAndServices.Slot2CapacityPlusTrunked) && (value.Channels[0].Status == RCM_CALL_CONTROL_NOTIFICATION.RepeaterCallStates.Idle || value.Channels[1].Status == RCM_CALL_CONTROL_NOTIFICATION.RepeaterCallStates.Idle))
+                    if (peer.IsEnabledRepeater() && (peer.ModeAndServices.Slot1CapacityPlusTrunked || peer.ModeAndServices.Slot2CapacityPlusTrunked) && (peer.Channels[0].Status == RCM_CALL_CONTROL_NOTIFICATION.RepeaterCallStates.Idle || peer.Channels[1].Status == RCM_CALL_CONTROL_NOTIFICATION.RepeaterCallStates.Idle))
                     {
                         return true;
                     }
@@ -1400,9 +1400,9 @@ namespace GW_Trbo
         {
             lock (PeerListLock)
             {
-                foreach (Peer value in Peers.Values)
+                foreach (Peer peer in Peers.Values)
                 {
-                    if (value.PeerIdentifier.SiteID == site && value.IsEnabledRepeater() && !value.IsDataRevert() && !value.IsSatellite && (value.Channels[0].Status == RCM_CALL_CONTROL_NOTIFICATION.RepeaterCallStates.Idle || value.Channels[1].Status == RCM_CALL_CONTROL_NOTIFICATION.RepeaterCallStates.Idle))
+                    if (peer.PeerIdentifier.SiteID == site && peer.IsEnabledRepeater() && !peer.IsDataRevert() && !peer.IsSatellite && (peer.Channels[0].Status == RCM_CALL_CONTROL_NOTIFICATION.RepeaterCallStates.Idle || peer.Channels[1].Status == RCM_CALL_CONTROL_NOTIFICATION.RepeaterCallStates.Idle))
                     {
                         return false;
                     }
