@@ -259,8 +259,7 @@ namespace GW_Trbo
             
             if (ConnectionType == TrboConnection.Sources.LinkedCapacityPlus)
             {
-                IP.PeerServiceV3 peerServiceV = new IP.PeerServiceV3(false, false, false, !RDACOnlyConnection, usesAuthKey, false, false, false, IP.MnisStatuses.Normal, false, false, false, false);
-                GenesisPeer.ModeAndServices.PeerServicesBytes = peerServiceV.Bytes;
+                GenesisPeer.ModeAndServices.PeerServicesBytes = new IP.PeerServiceV3(false, false, false, !RDACOnlyConnection, usesAuthKey, false, false, false, IP.MnisStatuses.Normal, false, false, false, false).Bytes;
             }
             else
             {
@@ -432,8 +431,7 @@ namespace GW_Trbo
                 {
                     while (PeerOut.WaitforCount(10) > 0)
                     {
-                        object obj = PeerOut.Dequeue();
-                        PeerDatagram peerDatagram = obj as PeerDatagram;
+                        PeerDatagram peerDatagram = PeerOut.Dequeue() as PeerDatagram;
                         List<byte> packet = new List<byte>();
                         packet.AddRange(peerDatagram.Data);
                         PeerIDField peerIDField = new PeerIDField(0, 16777215u);
@@ -446,8 +444,7 @@ namespace GW_Trbo
                                 peerIDField = peerByIpEndPoint.PeerIdentifier;
                             }
                         }
-                        int num2 = peerDatagram.Data[0];
-                        if (num2 == 178)
+                        if (peerDatagram.Data[0] == 178)
                         {
                             packet.AddRange(WirelineAuthenticationId);
                             packet.AddRange(GetWirelineAuthenticationSignature(peerDatagram.Data, WirelineVendorKey, AuthCode).ToArray());
@@ -513,15 +510,13 @@ namespace GW_Trbo
         {
             ushort blockSize = 64;
             List<byte> key = new List<byte>();
-            byte[] array = HexStringConverter.ToByteArray(AuthCode);
-            key.AddRange(array);
+            key.AddRange(HexStringConverter.ToByteArray(AuthCode));
             while (key.Count < blockSize)
             {
                 key.Add(0);
             }
             List<byte> message = new List<byte>();
-            byte[] array2 = bytes;
-            message.AddRange(array2);
+            message.AddRange(bytes);
             List<byte> innerPad = new List<byte>();
             List<byte> outerPad = new List<byte>();
             for (int i = 0; i < blockSize; i++)
@@ -619,8 +614,7 @@ namespace GW_Trbo
 
         private void PassLinkControlDatagramToIPConn(byte[] data, PeerIDField peerId)
         {
-            LinkControlDatagram item = new LinkControlDatagram(data, peerId, GenesisPeer.PeerIdentifier);
-            DataUp.Enqueue(item);
+            DataUp.Enqueue(new LinkControlDatagram(data, peerId, GenesisPeer.PeerIdentifier));
         }
 
         private void ProcessMultiSitePacket(Datagram datagram)
