@@ -434,7 +434,7 @@ namespace GW_Trbo
                         PeerDatagram peerDatagram = PeerOut.Dequeue() as PeerDatagram;
                         List<byte> packet = new List<byte>();
                         packet.AddRange(peerDatagram.Data);
-                        PeerIDField peerIDField = new PeerIDField(0, 16777215u);
+                        PeerIDField peerIDField = new PeerIDField(0, NULL_PEER_ID);
                         lock (PeerListLock)
                         {
                             System.Net.IPEndPoint ipep = new System.Net.IPEndPoint(peerDatagram.IPAddress, (int)peerDatagram.Port);
@@ -444,7 +444,7 @@ namespace GW_Trbo
                                 peerIDField = peerByIpEndPoint.PeerIdentifier;
                             }
                         }
-                        if (peerDatagram.Data[0] == 178)
+                        if (peerDatagram.Data[0] == (byte)IP.Opcodes.CALL_CONTROL)
                         {
                             packet.AddRange(WirelineAuthenticationId);
                             packet.AddRange(GetWirelineAuthenticationSignature(peerDatagram.Data, WirelineVendorKey, AuthCode).ToArray());
@@ -460,7 +460,7 @@ namespace GW_Trbo
                             {
                                 udpc.Send(sendBuffer, sendBuffer.Length, new System.Net.IPEndPoint(peerDatagram.IPAddress, (int)peerDatagram.Port));
                             }
-                            PeerIDField targetPeerIdentifier = (peerIDField.PeerID != 16777215) ? peerIDField : new PeerIDField(0, 0u);
+                            PeerIDField targetPeerIdentifier = (peerIDField.PeerID != NULL_PEER_ID) ? peerIDField : new PeerIDField(0, 0u);
                             DataUp.Enqueue(new LinkControlDatagram(peerDatagram.Data, GenesisPeer.PeerIdentifier, targetPeerIdentifier));
                         }
                         catch (System.Net.Sockets.SocketException ex)
