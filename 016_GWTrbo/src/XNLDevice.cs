@@ -64,25 +64,25 @@ namespace GW_Trbo {
         {
             add
             {
-                EmergencyEventHandler emergencyEventHandler = EmergencyEnd;
-                EmergencyEventHandler emergencyEventHandler2 = null;
+                EmergencyEventHandler current = EmergencyEnd;
+                EmergencyEventHandler previous = null;
                 do
                 {
-                    emergencyEventHandler2 = emergencyEventHandler;
-                    var emergencyEndedEventHandler = (EmergencyEventHandler) Delegate.Combine(emergencyEventHandler2, value);
-                    emergencyEventHandler = Interlocked.CompareExchange(ref EmergencyEnd, emergencyEndedEventHandler, emergencyEventHandler2);
-                } while (emergencyEventHandler != emergencyEventHandler2);
+                    previous = current;
+                    var combined = (EmergencyEventHandler) Delegate.Combine(previous, value);
+                    current = Interlocked.CompareExchange(ref EmergencyEnd, combined, previous);
+                } while (current != previous);
             }
             remove
             {
-                EmergencyEventHandler emergencyEventHandler = EmergencyEnd;
-                EmergencyEventHandler emergencyEventHandler2 = null;
+                EmergencyEventHandler current = EmergencyEnd;
+                EmergencyEventHandler previous = null;
                 do
                 {
-                    emergencyEventHandler2 = emergencyEventHandler;
-                    var emergencyEndedEventHandler = (EmergencyEventHandler) Delegate.Remove(emergencyEventHandler2, value);
-                    emergencyEventHandler = Interlocked.CompareExchange(ref EmergencyEnd, emergencyEndedEventHandler, emergencyEventHandler2);
-                } while (emergencyEventHandler != emergencyEventHandler2);
+                    previous = current;
+                    var combined = (EmergencyEventHandler) Delegate.Remove(previous, value);
+                    current = Interlocked.CompareExchange(ref EmergencyEnd, combined, previous);
+                } while (current != previous);
             }
         }
         public PeerIDField GenesisPeerId;
@@ -92,25 +92,25 @@ namespace GW_Trbo {
         {
             add
             {
-                var diagReceivedEventHandler = DiagEvent;
-                DiagEventHandler diagEventHandler;
+                var current = DiagEvent;
+                DiagEventHandler previous;
                 do
                 {
-                    diagEventHandler = diagReceivedEventHandler;
-                    var diagEventHandler2 = (DiagEventHandler) Delegate.Combine(diagEventHandler, value);
-                    diagReceivedEventHandler = Interlocked.CompareExchange(ref DiagEvent, diagEventHandler2, diagEventHandler);
-                } while (diagReceivedEventHandler != diagEventHandler);
+                    previous = current;
+                    var combined = (DiagEventHandler) Delegate.Combine(previous, value);
+                    current = Interlocked.CompareExchange(ref DiagEvent, combined, previous);
+                } while (current != previous);
             }
             remove
             {
-                var diagReceivedEventHandler = DiagEvent;
-                DiagEventHandler diagEventHandler;
+                var current = DiagEvent;
+                DiagEventHandler previous;
                 do
                 {
-                    diagEventHandler = diagReceivedEventHandler;
-                    var diagEventHandler2 = (DiagEventHandler) Delegate.Remove(diagEventHandler, value);
-                    diagReceivedEventHandler = Interlocked.CompareExchange(ref DiagEvent, diagEventHandler2, diagEventHandler);
-                } while (diagReceivedEventHandler != diagEventHandler);
+                    previous = current;
+                    var combined = (DiagEventHandler) Delegate.Remove(previous, value);
+                    current = Interlocked.CompareExchange(ref DiagEvent, combined, previous);
+                } while (current != previous);
             }
         }
 
