@@ -909,7 +909,7 @@ namespace GW_Trbo
                     }
                     else
                     {
-                        Peer newPeer = new Peer((uint)peerMap.remPeerID.PeerID, false, new System.Net.IPEndPoint(peerMap.remIPAddr, (int)peerMap.remPort), ref GenesisPeer, ref PeerOut, ConnectionType, _usesAuthKey, RDACOnlyConnection, FirewallTimer, CurrentGenesisFirmwareVersion, OldestGenesisFirmwareVersion, NEWEST_WIRELINE_PROTOCOL_VERSION, OLDEST_WIRELINE_PROTOCOL_VERSION, UseWirelineInterface, Key)
+                        Peer newPeer = new Peer(peerMap.remPeerID.PeerID, false, new System.Net.IPEndPoint(peerMap.remIPAddr, (int)peerMap.remPort), ref GenesisPeer, ref PeerOut, ConnectionType, _usesAuthKey, RDACOnlyConnection, FirewallTimer, CurrentGenesisFirmwareVersion, OldestGenesisFirmwareVersion, NEWEST_WIRELINE_PROTOCOL_VERSION, OLDEST_WIRELINE_PROTOCOL_VERSION, UseWirelineInterface, Key)
                         {
                             PeerIdentifier = peerMap.remPeerID,
                             ModeAndServices =
@@ -965,7 +965,7 @@ namespace GW_Trbo
                         }
                         else
                         {
-                            Peer newPeer = new Peer((uint)peerMap.remPeerID.PeerID, false, new System.Net.IPEndPoint(peerMap.remIPAddr, (int)peerMap.remPort), ref GenesisPeer, ref PeerOut, ConnectionType, _usesAuthKey, RDACOnlyConnection, FirewallTimer, CurrentGenesisFirmwareVersion, OldestGenesisFirmwareVersion, NEWEST_WIRELINE_PROTOCOL_VERSION, OLDEST_WIRELINE_PROTOCOL_VERSION, UseWirelineInterface, Key)
+                            Peer newPeer = new Peer(peerMap.remPeerID.PeerID, false, new System.Net.IPEndPoint(peerMap.remIPAddr, (int)peerMap.remPort), ref GenesisPeer, ref PeerOut, ConnectionType, _usesAuthKey, RDACOnlyConnection, FirewallTimer, CurrentGenesisFirmwareVersion, OldestGenesisFirmwareVersion, NEWEST_WIRELINE_PROTOCOL_VERSION, OLDEST_WIRELINE_PROTOCOL_VERSION, UseWirelineInterface, Key)
                             {
                                 PeerIdentifier = peerMap.remPeerID,
                                 ModeAndServices =
@@ -1154,7 +1154,7 @@ namespace GW_Trbo
                     }
                     else
                     {
-                        Peer newPeer = new Peer((uint)peerMap.remPeerID.PeerID, false, new System.Net.IPEndPoint(peerMap.remIPAddr, (int)peerMap.remPort), ref GenesisPeer, ref PeerOut, ConnectionType, _usesAuthKey, RDACOnlyConnection, FirewallTimer, CurrentGenesisFirmwareVersion, OldestGenesisFirmwareVersion, NEWEST_WIRELINE_PROTOCOL_VERSION, OLDEST_WIRELINE_PROTOCOL_VERSION, UseWirelineInterface, Key)
+                        Peer newPeer = new Peer(peerMap.remPeerID.PeerID, false, new System.Net.IPEndPoint(peerMap.remIPAddr, (int)peerMap.remPort), ref GenesisPeer, ref PeerOut, ConnectionType, _usesAuthKey, RDACOnlyConnection, FirewallTimer, CurrentGenesisFirmwareVersion, OldestGenesisFirmwareVersion, NEWEST_WIRELINE_PROTOCOL_VERSION, OLDEST_WIRELINE_PROTOCOL_VERSION, UseWirelineInterface, Key)
                         {
                             ModeAndServices =
                             {
@@ -1210,7 +1210,7 @@ namespace GW_Trbo
                     }
                     else
                     {
-                        Peer newPeer = new Peer((uint)peerMap.remPeerID.PeerID, false, new System.Net.IPEndPoint(peerMap.remIPAddr, (int)peerMap.remPort), ref GenesisPeer, ref PeerOut, ConnectionType, _usesAuthKey, RDACOnlyConnection, FirewallTimer, CurrentGenesisFirmwareVersion, OldestGenesisFirmwareVersion, NEWEST_WIRELINE_PROTOCOL_VERSION, OLDEST_WIRELINE_PROTOCOL_VERSION, UseWirelineInterface, Key)
+                        Peer newPeer = new Peer(peerMap.remPeerID.PeerID, false, new System.Net.IPEndPoint(peerMap.remIPAddr, (int)peerMap.remPort), ref GenesisPeer, ref PeerOut, ConnectionType, _usesAuthKey, RDACOnlyConnection, FirewallTimer, CurrentGenesisFirmwareVersion, OldestGenesisFirmwareVersion, NEWEST_WIRELINE_PROTOCOL_VERSION, OLDEST_WIRELINE_PROTOCOL_VERSION, UseWirelineInterface, Key)
                         {
                             PeerIdentifier = peerMap.remPeerID,
                             ModeAndServices =
