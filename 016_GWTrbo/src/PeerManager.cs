@@ -383,11 +383,11 @@ namespace GW_Trbo
                                         {
                                             byte[] receivedSignature = received.GetRange(count - 10, 10).ToArray();
                                             byte[] signedData = received.GetRange(0, count - 10).ToArray();
-                                            byte[] authenticationFor = GetAuthenticationFor(signedData, false);
+                                            byte[] expectedSignature = GetAuthenticationFor(signedData, false);
                                             int diff = 0;
                                             for (int i = 0; i < 10; i++)
                                             {
-                                                diff |= authenticationFor[i] ^ receivedSignature[i];
+                                                diff |= expectedSignature[i] ^ receivedSignature[i];
                                             }
                                             authenticated = (diff == 0);
                                             data = signedData;
