@@ -481,7 +481,7 @@ namespace GenWatchPacketClasses.Atia
             for (short i = 0; i < len; i++)
             {
                 byte mask = 0x80;
-                byte bitmapbyte = (byte)(AtiaPacket.GetByte(data, (ushort)(index + i)));
+                byte bitmapbyte = AtiaPacket.GetByte(data, (ushort)(index + i));
 
                 for (int j = 0; j < 8; j++)
                 {
@@ -520,7 +520,7 @@ namespace GenWatchPacketClasses.Atia
             for (short i = 0; i < len; i++)
             {
                 byte mask = 0x80;
-                byte bitmapbyte = (byte)(AtiaPacket.GetByte(data, (ushort)(index + i)));
+                byte bitmapbyte = AtiaPacket.GetByte(data, (ushort)(index + i));
 
                 for (int j = 0; j < 8; j++)
                 {
@@ -548,7 +548,7 @@ namespace GenWatchPacketClasses.Atia
             for (short i = 0; i < len; i++)
             {
                 byte mask = 0x80;
-                byte bitmapbyte = (byte)(AtiaPacket.GetByte(data, (ushort)(index + i)));
+                byte bitmapbyte = AtiaPacket.GetByte(data, (ushort)(index + i));
 
                 for (int j = 0; j < 8; j++)
                 {
@@ -576,15 +576,15 @@ namespace GenWatchPacketClasses.Atia
             for (ushort i = 0; i < len; i++)
             {
                 byte mask = 0x80;
-                byte bitmapbyte = (byte)(AtiaPacket.GetByte(data, (ushort)(index + i)));
+                byte bitmapbyte = AtiaPacket.GetByte(data, (ushort)(index + i));
 
                 for (int j = 0; j < 8; j++)
                 {
                     if ((bitmapbyte & mask) > 0)
                     {
                         UserGroup G = new UserGroup();
-                        G.Id = (int)(((i * 8) + j) + startingindex);
-                        G.Id = (int)((len * 8) + 1 - G.Id);
+                        G.Id = ((i * 8) + j) + startingindex;
+                        G.Id = (len * 8) + 1 - G.Id;
                         groups.Add(G);
                     }
 

@@ -1906,7 +1906,7 @@ namespace GenWatchPacketClasses.Atia {
                     apacket.GenericReason = (GenericReason)GetByte(ref subBlockLength, data);
                     apacket.RejectReason = (RejectReason)GetUShort(ref subBlockLength, data);
                     apacket.CallType = (CallType)GetByte(ref subBlockLength, data);
-                    apacket.PatchGroupNumber = (SByte)GetSByte(ref subBlockLength, data);
+                    apacket.PatchGroupNumber = GetSByte(ref subBlockLength, data);
                     apacket.CallNumber.ControllingZoneControlled = GetByte(ref subBlockLength, data) == 1;
                     GetByte(ref subBlockLength, data);
                 }

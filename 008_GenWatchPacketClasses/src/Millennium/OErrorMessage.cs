@@ -14,8 +14,8 @@ namespace GenWatchPacketClasses.Millennium
             {
                 OErrorMessage temp = new OErrorMessage();
                 temp.Category = (MillenniumPacket.ErrorCategories)packet.Data[0];
-                temp.Code = (byte)packet.Data[1];
-                temp.Parameter = (byte)packet.Data[2];
+                temp.Code = packet.Data[1];
+                temp.Parameter = packet.Data[2];
 
                 return temp;
             }

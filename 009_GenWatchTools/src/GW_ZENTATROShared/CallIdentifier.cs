@@ -38,7 +38,7 @@ namespace GenWatchTools.GW_ZENTATROShared
                     this.WACN = (int)bytes[0] << 12;
                     this.WACN |= (int)bytes[1] << 4;
                     this.WACN |= (int)bytes[2] >> 4;
-                    this.System = (int)(bytes[2] & 0x0F) << 8;
+                    this.System = (bytes[2] & 0x0F) << 8;
                     this.System |= (int)bytes[3];
                     this.RFSS = (int)bytes[4];
                     this.SiteType = (int)bytes[5];

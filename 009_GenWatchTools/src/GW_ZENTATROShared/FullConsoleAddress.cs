@@ -14,7 +14,7 @@ namespace GenWatchTools.GW_ZENTATROShared
                 WACN |= (int)bytes[1] << 4;
                 WACN |= (int)bytes[2] >> 4;
 
-                System = (int)(bytes[2] & 0x0F) << 8;
+                System = (bytes[2] & 0x0F) << 8;
                 System |= (int)bytes[3];
 
                 RFSS = (int)bytes[4] << 8;

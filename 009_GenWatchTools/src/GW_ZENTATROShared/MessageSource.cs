@@ -22,7 +22,7 @@ namespace GenWatchTools.GW_ZENTATROShared
             iadata |= (int)bytes[2] >> 4;
             WACN = iadata.ToString("X5");
 
-            System = (int)(bytes[2] & 0x0F) << 8;
+            System = (bytes[2] & 0x0F) << 8;
             System |= (int)bytes[3];
             
             RFSS = (int)bytes[4];

@@ -824,7 +824,7 @@ namespace GenWatchTools.P25
         public void UpdateSystemID(byte byte1, byte byte2)
         {
             this.SystemID = (byte1 & 0x0F) << 8;
-            this.SystemID |= (byte)(byte2);
+            this.SystemID |= byte2;
         }
 
         public void UpdateRFSubSystemID(byte byte1)
@@ -883,29 +883,29 @@ namespace GenWatchTools.P25
 
             this.Channel2.ChannelIdentifier = byte1 >> 4;
             this.Channel2.ChannelNumber = (byte1 & 0x0F) << 8;
-            this.Channel2.ChannelNumber = this.Channel2.ChannelNumber | (byte)(byte2);
+            this.Channel2.ChannelNumber = this.Channel2.ChannelNumber | byte2;
             this.Channel2.SystemServiceClass = (SystemServiceClassType)byte3;
         }
 
         public void UpdateWACN(byte byte1, byte byte2, byte byte3)
         {
-            this.WACNID = (byte)(byte1) << 12;
-            this.WACNID |= (byte)(byte2) << 4;
+            this.WACNID = byte1 << 12;
+            this.WACNID |= byte2 << 4;
             this.WACNID |= (byte)(byte3 >> 4);
         }
 
         public void UpdateTargetAddress(byte byte1, byte byte2, byte byte3)
         {
-            this.TargetAddress = (byte)(byte1) << 16;
-            this.TargetAddress |= (byte)(byte2) << 8;
-            this.TargetAddress |= (byte)(byte3);
+            this.TargetAddress = byte1 << 16;
+            this.TargetAddress |= byte2 << 8;
+            this.TargetAddress |= byte3;
         }
 
         public void UpdateSourceAddress(byte byte1, byte byte2, byte byte3)
         {
-            this.SourceAddress = (byte)(byte1) << 16;
-            this.SourceAddress |= (byte)(byte2) << 8;
-            this.SourceAddress |= (byte)(byte3);
+            this.SourceAddress = byte1 << 16;
+            this.SourceAddress |= byte2 << 8;
+            this.SourceAddress |= byte3;
         }
 
         public void UpdateReasonCode(byte byte1)
@@ -915,9 +915,9 @@ namespace GenWatchTools.P25
 
         public void UpdateAdditionalInformation(byte byte1, byte byte2, byte byte3)
         {
-            this.AdditionalInformation = (byte)(byte1) << 16;
-            this.AdditionalInformation |= (byte)(byte2) << 8;
-            this.AdditionalInformation |= (byte)(byte3);
+            this.AdditionalInformation = byte1 << 16;
+            this.AdditionalInformation |= byte2 << 8;
+            this.AdditionalInformation |= byte3;
             if (this.AdditionalInformationValid)
             {
                 this.UpdateServiceOptions(byte1);
@@ -1059,9 +1059,9 @@ namespace GenWatchTools.P25
 
         public void UpdateSourceID(byte byte1, byte byte2, byte byte3)
         {
-            this.SourceID = (byte)(byte1) << 16;
-            this.SourceID |= (byte)(byte2) << 8;
-            this.SourceID |= (byte)(byte3);
+            this.SourceID = byte1 << 16;
+            this.SourceID |= byte2 << 8;
+            this.SourceID |= byte3;
         }
 
         public void UpdateStackOperation(byte byte1)
@@ -1339,8 +1339,8 @@ namespace GenWatchTools.P25
 
         public void UpdateTargetID(byte byte1, byte byte2, byte byte3)
         {
-            this.TargetID = (byte)(byte1) << 16;
-            this.TargetID |= (byte)(byte2) << 8;
+            this.TargetID = byte1 << 16;
+            this.TargetID |= byte2 << 8;
             this.TargetID |= (byte3);
         }
 

@@ -74,7 +74,7 @@ namespace GenWatchTools.Pearl
             {
                 for (int i = 0; i < this.RawData.Count; i++)
                 {
-                    atemp = (byte)this.RawData[i];
+                    atemp = this.RawData[i];
                     returnstring = returnstring + atemp.ToString("X2") + " ";
                 }
             }

@@ -129,16 +129,16 @@ namespace GenWatchPacketClasses.GW_ASTRO25.ASTRO25OLSAPI
                     tempLong = System.Net.IPAddress.NetworkToHostOrder(tempLong);
                     UInt64 val = (UInt64)tempLong;
                     
-                    int Second = (int)(val & (UInt64)((1UL << 6) - 1));
-                    int Minute = (int)((val & (UInt64)(((1UL << 12) - (1UL << 6)))) / 
+                    int Second = (int)(val & ((1UL << 6) - 1));
+                    int Minute = (int)((val & ((1UL << 12) - (1UL << 6))) / 
                                         (UInt64)(Math.Pow(2, 6)));
-                    int Hour   = (int)((val & (UInt64)(((1UL << 17) - (1UL << 12)))) / 
+                    int Hour   = (int)((val & ((1UL << 17) - (1UL << 12))) / 
                                         (UInt64)(Math.Pow(2, 12)));
-                    int Day = (int)((val & (UInt64)(((1UL << 22) - (1UL << 17)))) /
+                    int Day = (int)((val & ((1UL << 22) - (1UL << 17))) /
                                         (UInt64)(Math.Pow(2, 17)));
-                    int Month = (int)((val & (UInt64)(((1UL << 26) - (1UL << 22)))) /
+                    int Month = (int)((val & ((1UL << 26) - (1UL << 22))) /
                                         (UInt64)(Math.Pow(2, 22)));
-                    int Year = (int)((val & (UInt64)(((1UL << 39) - (1UL << 26)))) /
+                    int Year = (int)((val & ((1UL << 39) - (1UL << 26))) /
                                         (UInt64)(Math.Pow(2, 26)));
 
                     infoData.InfoTime = new DateTime(Year, Month, Day, Hour, Minute, Second);
