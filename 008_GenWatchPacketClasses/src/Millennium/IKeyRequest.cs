@@ -9,8 +9,7 @@ namespace GenWatchPacketClasses.Millennium
         {
             if (packet.Data.Count == 0)
             {
-                IKeyRequest temp = new IKeyRequest();
-                return temp;
+                return new IKeyRequest();
             }
             else return null;
         }

@@ -9,8 +9,7 @@ namespace GenWatchPacketClasses.Millennium
         {
             if (packet.Data.Count == 0)
             {
-                IRequestRadioStatus temp = new IRequestRadioStatus();
-                return temp;
+                return new IRequestRadioStatus();
             }
             else return null;
         }

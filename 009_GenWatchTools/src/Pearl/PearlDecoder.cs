@@ -283,10 +283,7 @@ namespace GenWatchTools.Pearl
                 packetList.Add((byte)0x7E);
             }
 
-            byte[] bTmp = new byte[packetList.Count];
-            bTmp = (byte[])packetList.ToArray(typeof(byte));
-
-            return bTmp;
+            return (byte[])packetList.ToArray(typeof(byte));
 
         }
     }
