@@ -113,7 +113,7 @@ namespace GenWatchPacketClasses.Millennium
             data[1] = 10;
             byte temp = (byte)(sequence & 0xFF);
             data[2] = temp;
-            temp = Convert.ToByte( (ushort)0x80);
+            temp = (byte)PacketTypes.IChannelInitialization;
             data[3] = temp;
             //data
             int high=0;
@@ -164,7 +164,7 @@ namespace GenWatchPacketClasses.Millennium
         #region Constructors
         public IChannelInitialization()
         {
-            Opcode = 0x80;
+            Opcode = (byte)PacketTypes.IChannelInitialization;
         }
         #endregion
 

@@ -29,7 +29,7 @@ namespace GenWatchPacketClasses.Millennium
             data[1] = 0x02;
             byte temp = (byte)sequence;
             data[2] = temp;
-            temp = Convert.ToByte((ushort)0x86);
+            temp = (byte)PacketTypes.IErrorResponseAck;
             data[3] = temp;
             //data
             data[4] = this.Command;
@@ -43,7 +43,7 @@ namespace GenWatchPacketClasses.Millennium
         #region Constructors
         public IErrorResponseAck()
         {
-            Opcode = 0x86;
+            Opcode = (byte)PacketTypes.IErrorResponseAck;
         }
         #endregion
     }

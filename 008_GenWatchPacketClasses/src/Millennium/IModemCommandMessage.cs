@@ -42,7 +42,7 @@ namespace GenWatchPacketClasses.Millennium
             data[0] = SOM;
             data[1] = (byte)(3  + optionalDataLength);
             data[2] = (byte)sequence;
-            data[3] = Convert.ToByte((ushort)0x88);
+            data[3] = (byte)PacketTypes.IModemCommandMessage;
             //data
             data[4] = (byte)ModemCommand;
             data[5] = (byte)(this.Parameter >> 8);
@@ -63,7 +63,7 @@ namespace GenWatchPacketClasses.Millennium
         #region Constructors
         public IModemCommandMessage()
         {
-            Opcode = 0x88;
+            Opcode = (byte)PacketTypes.IModemCommandMessage;
         }
         #endregion
     }

@@ -44,7 +44,7 @@ namespace GenWatchPacketClasses.Millennium
             data[1] = 0;
             byte temp = (byte)sequence;
             data[2] = temp;
-            temp = Convert.ToByte((ushort)0x83);
+            temp = (byte)PacketTypes.IPacketData;
             data[3] = temp;
             //data
             for (int i = 0; i < this.Header.Length; i++)
@@ -68,7 +68,7 @@ namespace GenWatchPacketClasses.Millennium
         #region Constructors
         public IPacketData()
         {
-            Opcode = 0x83;
+            Opcode = (byte)PacketTypes.IPacketData;
         }
         #endregion
     }

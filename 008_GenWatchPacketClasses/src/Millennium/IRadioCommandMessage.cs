@@ -46,7 +46,7 @@ namespace GenWatchPacketClasses.Millennium
             data[0] = SOM;
             data[1] = (byte)(3 + OptionalDataLength);
             data[2] = (byte)sequence;
-            data[3] = Convert.ToByte((ushort)0x87);
+            data[3] = (byte)PacketTypes.IRadioCommandMessage;
             //data
             data[4] = (byte)RadioCommand;
             data[5] = (byte)(Parameter >> 8);
@@ -68,7 +68,7 @@ namespace GenWatchPacketClasses.Millennium
         #region Constructors
         public IRadioCommandMessage()
         {
-            Opcode = 0x87;
+            Opcode = (byte)PacketTypes.IRadioCommandMessage;
         }
         #endregion
     }

@@ -22,7 +22,7 @@ namespace GenWatchPacketClasses.Millennium
             data[1] = 0;
             byte temp = (byte)sequence;
             data[2] = temp;
-            temp = Convert.ToByte((ushort)0x81);
+            temp = (byte)PacketTypes.IRequestRadioStatus;
             data[3] = temp;
             //checksum
             data[4] = GetCheckSum(data);
@@ -33,7 +33,7 @@ namespace GenWatchPacketClasses.Millennium
         #region Constructors
         public IRequestRadioStatus()
         {
-            Opcode = 0x81;
+            Opcode = (byte)PacketTypes.IRequestRadioStatus;
         }
         #endregion
     }

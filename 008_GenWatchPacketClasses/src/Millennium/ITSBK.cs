@@ -28,7 +28,7 @@ namespace GenWatchPacketClasses.Millennium
             data[1] = 0x0c;
             byte temp = (byte)sequence;
             data[2] = temp;
-            temp = Convert.ToByte((ushort)0x82);
+            temp = (byte)PacketTypes.ITSBK;
             data[3] = temp;
             //data
             for (int i = 0; i < Tsbk.Length; i++)
@@ -44,7 +44,7 @@ namespace GenWatchPacketClasses.Millennium
         #region Constructors
         public ITSBK()
         {
-            Opcode = 0x82;
+            Opcode = (byte)PacketTypes.ITSBK;
         }
         #endregion
     }

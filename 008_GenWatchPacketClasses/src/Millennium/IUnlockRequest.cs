@@ -28,7 +28,7 @@ namespace GenWatchPacketClasses.Millennium
             data[1] = 32;
             byte temp = (byte)sequence;
             data[2] = temp;
-            temp = Convert.ToByte((ushort)0x85);
+            temp = (byte)PacketTypes.IUnlockRequest;
             data[3] = temp;
             //data
             for (int i = 0; i < key.Length; i++)
@@ -44,7 +44,7 @@ namespace GenWatchPacketClasses.Millennium
         #region Constructors
         public IUnlockRequest()
         {
-            Opcode = 0x85;
+            Opcode = (byte)PacketTypes.IUnlockRequest;
         }
         #endregion
     }

@@ -195,8 +195,8 @@ namespace GenWatchPacketClasses.Millennium
             o_pkt.Add(packet[0]);
             for (int i = 1; i < packet.Length; i++)
             {
-                if (packet[i] == 0x10 || packet[i] == 0x7E)
-                    o_pkt.Add(0x10);
+                if (packet[i] == DLE || packet[i] == SOM)
+                    o_pkt.Add(DLE);
                 o_pkt.Add(packet[i]);
             }
             return o_pkt.ToArray();

@@ -66,7 +66,7 @@ namespace GenWatchTools.Pearl
                 {
                     // Bytes before the first sync literal are discarded; the sync byte itself is
                     // stored as SYNC but is not added to RawData.
-                    if (bytes[i] == 0xBA)
+                    if (bytes[i] == (byte)DecodingType.SOP)
                     {
                         framesynced = true;
                         aframe = new Frame();
