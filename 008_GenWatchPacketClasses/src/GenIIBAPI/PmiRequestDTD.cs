@@ -62,9 +62,9 @@ namespace GenWatchPacketClasses.GenIIBAPI
             var strBldr = new System.Text.StringBuilder();
 
             var tWriter = new System.IO.StringWriter(strBldr);
-            var x = GetSerializer(this.GetType());
+            var serializer = GetSerializer(this.GetType());
 
-            x.Serialize(tWriter, this);
+            serializer.Serialize(tWriter, this);
 
             return strBldr.ToString();
         }

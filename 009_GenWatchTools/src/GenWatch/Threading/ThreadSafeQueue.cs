@@ -16,9 +16,9 @@ namespace GenWatch.Threading
 			{
 				if ( WaitForTheEvent(EventTimeOut) )
 				{
-					int num = base.Count;
+					int count = base.Count;
 					ResetTheEvent();
-					return num;
+					return count;
 				}
 				else
 				{
