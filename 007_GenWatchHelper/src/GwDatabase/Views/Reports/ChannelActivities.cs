@@ -240,50 +240,50 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
             // dbo.HexToInt(SystemId); any other value returns SystemId as stored. Only the
             // comparison with 0 matters to the SQL, and sorting still uses the unconverted
             // Channels.SystemID.
-            stmt.Params.Add(new DbParam("@systemIdFormat", (object)systemIdFormat, SqlDbType.Int));
+            stmt.Params.Add(new DbParam("@systemIdFormat", systemIdFormat, SqlDbType.Int));
             // {1}: the zone column title is read from AppBranding.Instance.ZoneName on every call
             // and placed inside [ ] as the alias of ZoneID, so the name of that result column
             // follows the branding. It is the only value given DbParam.StringOptions.AddQuotes;
             // the source string below is added without it.
-            stmt.Params.Add(new DbParam("@appBrandingZoneIdName", (object)AppBranding.Instance.ZoneName, SqlDbType.VarChar, 4096, DbParam.StringOptions.AddQuotes));
+            stmt.Params.Add(new DbParam("@appBrandingZoneIdName", AppBranding.Instance.ZoneName, SqlDbType.VarChar, 4096, DbParam.StringOptions.AddQuotes));
             // {2}: window start. It selects calls with {2} <= EndDT, clips each call with
             // InlineMaxDate so that time before it is dropped, and is inclusive in the count test
             // StartDT between {2} and {3}; 'Period Beginning' repeats it. Example: with a window
             // of 10:00–11:00, a call from 09:59:30 to 10:00:30 keeps 10:00:00–10:00:30. That is a
             // 30-second span, which becomes 30 times its FDMA Multiplier after the division by
             // 1000, yet the call adds no count because it began before 10:00.
-            stmt.Params.Add(new DbParam("@startDt", (object)startDt, SqlDbType.DateTime));
+            stmt.Params.Add(new DbParam("@startDt", startDt, SqlDbType.DateTime));
             // {3}: window end. A call must start strictly before it ({3} > StartDT), InlineMinDate
             // cuts airtime at that point, and the count test includes it. Percent Usage divides by
             // MillisecondsInDateRange({2}, {3}) multiplied by SlotCount on Slot 0 rows (shown as
             // 'FDMA') or by 1 on numbered slots. Example: if a one-hour window gives 3,600,000 ms,
             // a Slot 0 row with SlotCount 2 gets 7,200,000 ms, so 720 airtime seconds give 720 /
             // 7200 = 0.1.
-            stmt.Params.Add(new DbParam("@endDt", (object)endDt, SqlDbType.DateTime));
+            stmt.Params.Add(new DbParam("@endDt", endDt, SqlDbType.DateTime));
             // {4}: the source key. Adding it here keeps group, private, interconnect and traffic
             // type at {5} to {8}, the positions shared by every method that takes an interconnect
             // flag, so the filter clauses read the same in all four of those texts.
-            stmt.Params.Add(new DbParam("@source", (object)source, SqlDbType.VarChar, 4096));
+            stmt.Params.Add(new DbParam("@source", source, SqlDbType.VarChar, 4096));
             // {5}: group flag, sent as Bit. A call passes the category test when a set flag
             // matches its own column: ([group] = {5} AND 1 = {5}) holds only if the flag is 1 and
             // the call is a group call. Example: group=1, private=0, interconnect=1 keeps group
             // and interconnect calls and drops private-only ones. Private Slot Total is then 0,
             // and Total Slot Seconds covers only the kept calls.
-            stmt.Params.Add(new DbParam("@group", (object)group, SqlDbType.Bit));
+            stmt.Params.Add(new DbParam("@group", group, SqlDbType.Bit));
             // {6}: private flag, same pattern as {5}. When all three flags are 0, the second
             // branch replaces the first and keeps only calls with none of [group], Private and
             // Interconnect equal to 1. Group, Private and Phone totals are then 0, and the rows
             // show only Data and Other Activity.
-            stmt.Params.Add(new DbParam("@private", (object)priv, SqlDbType.Bit));
+            stmt.Params.Add(new DbParam("@private", priv, SqlDbType.Bit));
             // {7}: interconnect flag, same pattern. Interconnect calls feed Phone Slot Total and
             // Phone Count only when RadioData = 0. An interconnect call with RadioData = 1 lands
             // in the Data columns instead, so one call is never in both the Phone and the Data
             // sums.
-            stmt.Params.Add(new DbParam("@interconnect", (object)interconnect, SqlDbType.Bit));
+            stmt.Params.Add(new DbParam("@interconnect", interconnect, SqlDbType.Bit));
             // {8}: traffic type. 0 keeps every call, 1 keeps only RadioData = 0 and 2 keeps only
             // RadioData = 1. Any other value fails all three branches and leaves every slot with
             // zero totals, although the slots themselves still appear through Channels.
-            stmt.Params.Add(new DbParam("@trafficType", (object)trafficType, SqlDbType.Int));
+            stmt.Params.Add(new DbParam("@trafficType", trafficType, SqlDbType.Int));
             // Each returned row is one Channels slot, ordered by system, zone, site, position and
             // slot. Other Activity Slot Total is ChannelTotal minus the phone, data, private and
             // group totals, and Other Activity Count does the same with counts, so any kept call
@@ -535,36 +535,36 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
             stmt.CommandText = sql;
             // {0} only changes how [System ID] is displayed. Channel selection, joins and sorting
             // all use the stored SystemID.
-            stmt.Params.Add(new DbParam("@systemIdFormat", (object)systemIdFormat, SqlDbType.Int));
+            stmt.Params.Add(new DbParam("@systemIdFormat", systemIdFormat, SqlDbType.Int));
             // {1} titles the ZoneID column. ZoneID is also part of every join key between
             // Channels, ResultsTable, the failure counts and CCTable, so equal site numbers in
             // different zones never mix.
-            stmt.Params.Add(new DbParam("@appBrandingZoneIdName", (object)AppBranding.Instance.ZoneName, SqlDbType.VarChar, 4096, DbParam.StringOptions.AddQuotes));
+            stmt.Params.Add(new DbParam("@appBrandingZoneIdName", AppBranding.Instance.ZoneName, SqlDbType.VarChar, 4096, DbParam.StringOptions.AddQuotes));
             // {2}: window start; calls are clipped to the window. Example: with a window of
             // 08:00–09:00, a slot-1 call from 08:58:00 to 09:02:00 contributes 120 s times its
             // multiplier and one count. A call from 07:59:50 to 08:00:10 contributes 10 s and no
             // count.
-            stmt.Params.Add(new DbParam("@startDt", (object)startDt, SqlDbType.DateTime));
+            stmt.Params.Add(new DbParam("@startDt", startDt, SqlDbType.DateTime));
             // {3}: every remaining row has Slot > 0, so ChannelSlotMilliseconds is
             // MillisecondsInDateRange({2}, {3}) times 1. If that gives 1,800,000 for a 30-minute
             // window, 450 airtime seconds on slot 1 give 450 / 1800 = 0.25.
-            stmt.Params.Add(new DbParam("@endDt", (object)endDt, SqlDbType.DateTime));
+            stmt.Params.Add(new DbParam("@endDt", endDt, SqlDbType.DateTime));
             // {4}: dataRev, sent as Int. With any value other than 0, 1 or 2, such as 3, every
             // call fails the DataRevert filter. Channels still lists configured Voice or Data
             // slots through its {4} <> 2 branch, so those slots appear with zero totals.
-            stmt.Params.Add(new DbParam("@DataRevert", (object)dataRev, SqlDbType.Int));
+            stmt.Params.Add(new DbParam("@DataRevert", dataRev, SqlDbType.Int));
             // {5}: only two flags exist here. The 'none selected' branch requires [group] <> 1 and
             // Private <> 1 and does not test Interconnect, so group=0 and private=0 keep
             // interconnect calls, which then count toward Other Activity.
-            stmt.Params.Add(new DbParam("@group", (object)group, SqlDbType.Bit));
+            stmt.Params.Add(new DbParam("@group", group, SqlDbType.Bit));
             // {6}: private flag, same pattern as {5}. With group=1 and private=1 both kinds are
             // kept. A call flagged as both is summed into both the Group and the Private totals,
             // since each CASE tests only its own column.
-            stmt.Params.Add(new DbParam("@private", (object)priv, SqlDbType.Bit));
+            stmt.Params.Add(new DbParam("@private", priv, SqlDbType.Bit));
             // {7}: traffic type filters RadioData independently of dataRev: 0 keeps all, 1 keeps
             // RadioData = 0, 2 keeps RadioData = 1. Calls with RadioData = 1 feed only the Data
             // columns, since the Group and Private sums also require RadioData = 0.
-            stmt.Params.Add(new DbParam("@trafficType", (object)trafficType, SqlDbType.Int));
+            stmt.Params.Add(new DbParam("@trafficType", trafficType, SqlDbType.Int));
             // The returned text orders by system, zone, site, position and slot, so the rows for
             // each slot of one position sit next to each other with the lower slot number first.
             return stmt.ToString();
@@ -788,36 +788,36 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
             stmt.CommandText = sql;
             // {0} is used only in the SELECT list, so changing the format never changes which rows
             // come back.
-            stmt.Params.Add(new DbParam("@systemIdFormat", (object)systemIdFormat, SqlDbType.Int));
+            stmt.Params.Add(new DbParam("@systemIdFormat", systemIdFormat, SqlDbType.Int));
             // {1} is read from AppBranding each time the method runs, and the SQL string is
             // rebuilt on every call, so a changed zone name takes effect on the next query built.
-            stmt.Params.Add(new DbParam("@appBrandingZoneIdName", (object)AppBranding.Instance.ZoneName, SqlDbType.VarChar, 4096, DbParam.StringOptions.AddQuotes));
+            stmt.Params.Add(new DbParam("@appBrandingZoneIdName", AppBranding.Instance.ZoneName, SqlDbType.VarChar, 4096, DbParam.StringOptions.AddQuotes));
             // {2}: window start. The count tests and the diagnostics range include it. A call
             // ending exactly at {2} still passes {2} <= EndDT, but its clipped span runs from {2}
             // to {2}, so it adds zero airtime and, having started earlier, no count.
-            stmt.Params.Add(new DbParam("@startDt", (object)startDt, SqlDbType.DateTime));
+            stmt.Params.Add(new DbParam("@startDt", startDt, SqlDbType.DateTime));
             // {3}: window end. A call starting exactly at {3} fails {3} > StartDT and is excluded,
             // while a diagnostic or control-channel record stamped exactly at {3} is still
             // included by BETWEEN and <=.
-            stmt.Params.Add(new DbParam("@endDt", (object)endDt, SqlDbType.DateTime));
+            stmt.Params.Add(new DbParam("@endDt", endDt, SqlDbType.DateTime));
             // {4}: the key that selects this report's rows in RPT_ReportParameters. All four
             // lookups use it, Type 2 for channels and Type 6 for sites. A caller that stores
             // channel rows but no site rows therefore gets channel rows with null failure counts.
-            stmt.Params.Add(new DbParam("@source", (object)source, SqlDbType.VarChar, 4096));
+            stmt.Params.Add(new DbParam("@source", source, SqlDbType.VarChar, 4096));
             // {5}: the category flags work exactly as in SummaryQuery. The channel-list test is
             // ANDed with them in the same WHERE, so a call must pass both to be summed.
-            stmt.Params.Add(new DbParam("@group", (object)group, SqlDbType.Bit));
+            stmt.Params.Add(new DbParam("@group", group, SqlDbType.Bit));
             // {6}: in the all-flags-off branch, a call whose [group], Private or Interconnect is
             // NULL fails <> 1 and is dropped, so such a call appears in no column, not even Other
             // Activity.
-            stmt.Params.Add(new DbParam("@private", (object)priv, SqlDbType.Bit));
+            stmt.Params.Add(new DbParam("@private", priv, SqlDbType.Bit));
             // {7}: Phone Count here adds interconnect calls that start in the window and have
             // RadioData = 0, the same condition Phone Slot Total uses for airtime.
-            stmt.Params.Add(new DbParam("@interconnect", (object)interconnect, SqlDbType.Bit));
+            stmt.Params.Add(new DbParam("@interconnect", interconnect, SqlDbType.Bit));
             // {8}: with traffic type 2 only RadioData = 1 calls survive, so the Group, Private and
             // Phone totals are 0 and all airtime shows in Data Slot Total. With 1, the Data
             // columns are 0.
-            stmt.Params.Add(new DbParam("@trafficType", (object)trafficType, SqlDbType.Int));
+            stmt.Params.Add(new DbParam("@trafficType", trafficType, SqlDbType.Int));
             // The report-parameter rows are read when the returned text runs, not when it is
             // built, so they only need to exist for {4} by the time the caller executes it.
             return stmt.ToString();
@@ -1080,35 +1080,35 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
             stmt.CommandText = sql;
             // {0} alters only the [System ID] display; CCTable, ResultsTable and the failure
             // counts are joined on the stored SystemId.
-            stmt.Params.Add(new DbParam("@systemIdFormat", (object)systemIdFormat, SqlDbType.Int));
+            stmt.Params.Add(new DbParam("@systemIdFormat", systemIdFormat, SqlDbType.Int));
             // {1} becomes the ZoneID column title. A zone name containing ] would end the
             // bracketed alias early, since the text wraps the marker in [ and ] itself.
-            stmt.Params.Add(new DbParam("@appBrandingZoneIdName", (object)AppBranding.Instance.ZoneName, SqlDbType.VarChar, 4096, DbParam.StringOptions.AddQuotes));
+            stmt.Params.Add(new DbParam("@appBrandingZoneIdName", AppBranding.Instance.ZoneName, SqlDbType.VarChar, 4096, DbParam.StringOptions.AddQuotes));
             // {2}: Example: a call from 11:59:55 to 12:00:05 adds 5 s times its multiplier and no
             // count to a 12:00–13:00 report, and adds 5 s and one count to an 11:00–12:00 report.
             // Summing two adjacent reports therefore counts the call once and splits its airtime
             // between them.
-            stmt.Params.Add(new DbParam("@startDt", (object)startDt, SqlDbType.DateTime));
+            stmt.Params.Add(new DbParam("@startDt", startDt, SqlDbType.DateTime));
             // {3}: because every row kept has Slot > 0, the slot time per row is the whole window
             // length; a slot idle for the whole window shows 0 usage rather than a missing row.
-            stmt.Params.Add(new DbParam("@endDt", (object)endDt, SqlDbType.DateTime));
+            stmt.Params.Add(new DbParam("@endDt", endDt, SqlDbType.DateTime));
             // {4} selects both the channel list (Type 2) and the site list (Type 6) from
             // RPT_ReportParameters; the per-interval methods use the same kind of key for
             // RPT_TempTimeRanges.
-            stmt.Params.Add(new DbParam("@source", (object)source, SqlDbType.VarChar, 4096));
+            stmt.Params.Add(new DbParam("@source", source, SqlDbType.VarChar, 4096));
             // {5}: dataRev. A value of 1 lists Voice or Data slots but sums only calls with
             // DataRevert = 0. A value of 2 lists only DataRevert slots and sums only DataRevert
             // calls.
-            stmt.Params.Add(new DbParam("@DataRevert", (object)dataRev, SqlDbType.Int));
+            stmt.Params.Add(new DbParam("@DataRevert", dataRev, SqlDbType.Int));
             // {6}: group flag. With group=1 and private=0, a call flagged both group and private
             // is still kept and summed into both totals.
-            stmt.Params.Add(new DbParam("@group", (object)group, SqlDbType.Bit));
+            stmt.Params.Add(new DbParam("@group", group, SqlDbType.Bit));
             // {7}: private flag. With group=0 and private=1, group calls are dropped before the
             // sums, so Group Slot Total is 0 on every row.
-            stmt.Params.Add(new DbParam("@private", (object)priv, SqlDbType.Bit));
+            stmt.Params.Add(new DbParam("@private", priv, SqlDbType.Bit));
             // {8}: traffic type, read in ResultsTable only. Channels is not filtered by it, so
             // slots whose calls are all excluded still appear with zeros.
-            stmt.Params.Add(new DbParam("@trafficType", (object)trafficType, SqlDbType.Int));
+            stmt.Params.Add(new DbParam("@trafficType", trafficType, SqlDbType.Int));
             // Returns the text, which is ordered by system, zone, site, position and slot.
             return stmt.ToString();
         }
@@ -1344,36 +1344,36 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
             stmt.CommandText = sql;
             // {0} shares the position of the summary methods, so all four non-dataRev texts keep
             // the same {0}-to-{8} layout.
-            stmt.Params.Add(new DbParam("@systemIdFormat", (object)systemIdFormat, SqlDbType.Int));
+            stmt.Params.Add(new DbParam("@systemIdFormat", systemIdFormat, SqlDbType.Int));
             // {1}: the zone title alias. Channels.ZoneID still takes part in every join, so each
             // zone's intervals are computed separately.
-            stmt.Params.Add(new DbParam("@appBrandingZoneIdName", (object)AppBranding.Instance.ZoneName, SqlDbType.VarChar, 4096, DbParam.StringOptions.AddQuotes));
+            stmt.Params.Add(new DbParam("@appBrandingZoneIdName", AppBranding.Instance.ZoneName, SqlDbType.VarChar, 4096, DbParam.StringOptions.AddQuotes));
             // {2} no longer bounds airtime directly. It only selects intervals (edt >= {2}) and
             // calls (EndDT >= {2}), and calls are clipped to each interval. An interval reaching
             // back before {2} therefore still receives the airtime of calls that overlap both it
             // and the window, measured from the interval's own sdt.
-            stmt.Params.Add(new DbParam("@startDt", (object)startDt, SqlDbType.DateTime));
+            stmt.Params.Add(new DbParam("@startDt", startDt, SqlDbType.DateTime));
             // {3} selects intervals with sdt < {3} and calls with StartDT < {3}. Clipping and the
             // Percent Usage divisor use edt, so an interval ending after {3} is measured over its
             // full length.
-            stmt.Params.Add(new DbParam("@endDt", (object)endDt, SqlDbType.DateTime));
+            stmt.Params.Add(new DbParam("@endDt", endDt, SqlDbType.DateTime));
             // {4} keys the interval rows (Type = -1) in RPT_TempTimeRanges; this method reads no
             // RPT_ReportParameters rows. The interval rows are read when the text runs, so they
             // must be stored before execution.
-            stmt.Params.Add(new DbParam("@source", (object)source, SqlDbType.VarChar, 4096));
+            stmt.Params.Add(new DbParam("@source", source, SqlDbType.VarChar, 4096));
             // {5}: the category flags act on calls before they are joined to intervals, so a
             // deselected category is absent from every period alike.
-            stmt.Params.Add(new DbParam("@group", (object)group, SqlDbType.Bit));
+            stmt.Params.Add(new DbParam("@group", group, SqlDbType.Bit));
             // {6}: private airtime is clipped to each interval separately. A private call from
             // 10:59:00 to 11:01:00 adds 59.997 s to an interval ending at 10:59:59.997 and 60 s to
             // one starting at 11:00:00.
-            stmt.Params.Add(new DbParam("@private", (object)priv, SqlDbType.Bit));
+            stmt.Params.Add(new DbParam("@private", priv, SqlDbType.Bit));
             // {7}: interconnect airtime is clipped per interval like the other categories, and
             // Phone Slot Total sums it only when RadioData = 0.
-            stmt.Params.Add(new DbParam("@interconnect", (object)interconnect, SqlDbType.Bit));
+            stmt.Params.Add(new DbParam("@interconnect", interconnect, SqlDbType.Bit));
             // {8}: the traffic type filter runs in ResultsTable only, so Channels and the
             // intervals still produce a zero row for every slot and period.
-            stmt.Params.Add(new DbParam("@trafficType", (object)trafficType, SqlDbType.Int));
+            stmt.Params.Add(new DbParam("@trafficType", trafficType, SqlDbType.Int));
             // Rows are ordered by interval start first, so all slots for one period come before
             // the next period begins. Rows with a null period, produced when no interval overlaps,
             // sort ahead of all others.
@@ -1647,32 +1647,32 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
             stmt.CommandText = sql;
             // {0}: hex conversion of [System ID] applies when the format value is 0, exactly as in
             // the other methods.
-            stmt.Params.Add(new DbParam("@systemIdFormat", (object)systemIdFormat, SqlDbType.Int));
+            stmt.Params.Add(new DbParam("@systemIdFormat", systemIdFormat, SqlDbType.Int));
             // {1}: zone title alias, read from AppBranding on every call.
-            stmt.Params.Add(new DbParam("@appBrandingZoneIdName", (object)AppBranding.Instance.ZoneName, SqlDbType.VarChar, 4096, DbParam.StringOptions.AddQuotes));
+            stmt.Params.Add(new DbParam("@appBrandingZoneIdName", AppBranding.Instance.ZoneName, SqlDbType.VarChar, 4096, DbParam.StringOptions.AddQuotes));
             // {2}: with intervals 09:00–09:59:59.997 and 10:00–10:59:59.997 and {2} = 09:30, both
             // intervals overlap the window and appear. The first one is still divided over its
             // full length.
-            stmt.Params.Add(new DbParam("@startDt", (object)startDt, SqlDbType.DateTime));
+            stmt.Params.Add(new DbParam("@startDt", startDt, SqlDbType.DateTime));
             // {3}: with {3} = 10:30, both intervals above remain, since sdt 10:00 < 10:30. Calls
             // starting at 10:30 or later are excluded from the sums.
-            stmt.Params.Add(new DbParam("@endDt", (object)endDt, SqlDbType.DateTime));
+            stmt.Params.Add(new DbParam("@endDt", endDt, SqlDbType.DateTime));
             // {4} keys RPT_TempTimeRanges only; no report-parameter list is read here, so every
             // configured slot passing the dataRev test appears.
-            stmt.Params.Add(new DbParam("@source", (object)source, SqlDbType.VarChar, 4096));
+            stmt.Params.Add(new DbParam("@source", source, SqlDbType.VarChar, 4096));
             // {5}: with dataRev 2, Channels lists only slots configured with DataRevert = 1 and
             // sums only DataRevert calls. With 1, it lists Voice or Data slots and sums only
             // non-revert calls.
-            stmt.Params.Add(new DbParam("@DataRevert", (object)dataRev, SqlDbType.Int));
+            stmt.Params.Add(new DbParam("@DataRevert", dataRev, SqlDbType.Int));
             // {6}: group flag, tested with the same ([group] = {6} AND 1 = {6}) pattern used
             // elsewhere.
-            stmt.Params.Add(new DbParam("@group", (object)group, SqlDbType.Bit));
+            stmt.Params.Add(new DbParam("@group", group, SqlDbType.Bit));
             // {7}: private flag. With group=0 and private=0, calls flagged neither are kept,
             // including interconnect calls, which fall into Other Activity.
-            stmt.Params.Add(new DbParam("@private", (object)priv, SqlDbType.Bit));
+            stmt.Params.Add(new DbParam("@private", priv, SqlDbType.Bit));
             // {8}: traffic type. 1 keeps RadioData = 0 calls and 2 keeps RadioData = 1 calls,
             // before they are split across intervals.
-            stmt.Params.Add(new DbParam("@trafficType", (object)trafficType, SqlDbType.Int));
+            stmt.Params.Add(new DbParam("@trafficType", trafficType, SqlDbType.Int));
             // The text is ordered by interval start, then system, zone, site, position and slot.
             return stmt.ToString();
         }
@@ -1918,32 +1918,32 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
             // than disappearing.
             stmt.CommandText = sql;
             // {0}: display format for [System ID] only.
-            stmt.Params.Add(new DbParam("@systemIdFormat", (object)systemIdFormat, SqlDbType.Int));
+            stmt.Params.Add(new DbParam("@systemIdFormat", systemIdFormat, SqlDbType.Int));
             // {1}: column title for ZoneID.
-            stmt.Params.Add(new DbParam("@appBrandingZoneIdName", (object)AppBranding.Instance.ZoneName, SqlDbType.VarChar, 4096, DbParam.StringOptions.AddQuotes));
+            stmt.Params.Add(new DbParam("@appBrandingZoneIdName", AppBranding.Instance.ZoneName, SqlDbType.VarChar, 4096, DbParam.StringOptions.AddQuotes));
             // {2} is declared as SQL datetime, whose values fall on steps of about 3 ms (.000,
             // .003, .007). This is why an interval end of .997 is the last value before the next
             // second, and Percent Usage tops it up with .996.
-            stmt.Params.Add(new DbParam("@startDt", (object)startDt, SqlDbType.DateTime));
+            stmt.Params.Add(new DbParam("@startDt", startDt, SqlDbType.DateTime));
             // {3}: intervals are chosen with sdt < {3}, but their airtime runs to edt. An interval
             // 13:00–13:59:59.997 with {3} = 13:15 is divided by its full 3599.996 s times
             // SlotCount, though only calls starting before 13:15 contribute.
-            stmt.Params.Add(new DbParam("@endDt", (object)endDt, SqlDbType.DateTime));
+            stmt.Params.Add(new DbParam("@endDt", endDt, SqlDbType.DateTime));
             // {4} must carry both the Type = -1 interval rows and the Type = 2 channel rows; if
             // only the intervals were stored, Channels is empty and nothing is returned.
-            stmt.Params.Add(new DbParam("@source", (object)source, SqlDbType.VarChar, 4096));
+            stmt.Params.Add(new DbParam("@source", source, SqlDbType.VarChar, 4096));
             // {5}: a group call on a listed channel is summed into every interval it overlaps,
             // clipped to each one.
-            stmt.Params.Add(new DbParam("@group", (object)group, SqlDbType.Bit));
+            stmt.Params.Add(new DbParam("@group", group, SqlDbType.Bit));
             // {6}: a private call with RadioData = 1 is summed into Data, not Private, in every
             // interval, since each Private sum requires RadioData = 0.
-            stmt.Params.Add(new DbParam("@private", (object)priv, SqlDbType.Bit));
+            stmt.Params.Add(new DbParam("@private", priv, SqlDbType.Bit));
             // {7}: set alone, this flag keeps only interconnect calls, so the Group and Private
             // totals stay 0 unless a kept call also carries one of those flags.
-            stmt.Params.Add(new DbParam("@interconnect", (object)interconnect, SqlDbType.Bit));
+            stmt.Params.Add(new DbParam("@interconnect", interconnect, SqlDbType.Bit));
             // {8}: a value of 1 drops every RadioData = 1 call before the interval join, so Data
             // Slot Total and Data Count are 0 in all periods.
-            stmt.Params.Add(new DbParam("@trafficType", (object)trafficType, SqlDbType.Int));
+            stmt.Params.Add(new DbParam("@trafficType", trafficType, SqlDbType.Int));
             // Returns the text ordered by interval start, then system, zone, site, position and
             // slot.
             return stmt.ToString();
@@ -2232,28 +2232,28 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
             // 14:29:59.997 it is 1799 + .996 = 1799.996 s.
             stmt.CommandText = sql;
             // {0}: [System ID] display format.
-            stmt.Params.Add(new DbParam("@systemIdFormat", (object)systemIdFormat, SqlDbType.Int));
+            stmt.Params.Add(new DbParam("@systemIdFormat", systemIdFormat, SqlDbType.Int));
             // {1}: ZoneID column title.
-            stmt.Params.Add(new DbParam("@appBrandingZoneIdName", (object)AppBranding.Instance.ZoneName, SqlDbType.VarChar, 4096, DbParam.StringOptions.AddQuotes));
+            stmt.Params.Add(new DbParam("@appBrandingZoneIdName", AppBranding.Instance.ZoneName, SqlDbType.VarChar, 4096, DbParam.StringOptions.AddQuotes));
             // {2}: a call from 13:59:00 to 14:01:00 with {2} = 14:00 passes EndDT >= {2}. A stored
             // interval 13:30–14:29:59.997 therefore receives the call's whole 120 s and its count,
             // because clipping uses the interval, not {2}.
-            stmt.Params.Add(new DbParam("@startDt", (object)startDt, SqlDbType.DateTime));
+            stmt.Params.Add(new DbParam("@startDt", startDt, SqlDbType.DateTime));
             // {3}: calls must start before it; intervals must start before it, but each is
             // measured to its own edt.
-            stmt.Params.Add(new DbParam("@endDt", (object)endDt, SqlDbType.DateTime));
+            stmt.Params.Add(new DbParam("@endDt", endDt, SqlDbType.DateTime));
             // {4}: one key for intervals (Type = -1) and the channel list (Type = 2); site rows of
             // Type 6 are not read by this text.
-            stmt.Params.Add(new DbParam("@source", (object)source, SqlDbType.VarChar, 4096));
+            stmt.Params.Add(new DbParam("@source", source, SqlDbType.VarChar, 4096));
             // {5}: dataRev. It filters configured slots in Channels and calls in both the call
             // list and ResultsTable.
-            stmt.Params.Add(new DbParam("@DataRevert", (object)dataRev, SqlDbType.Int));
+            stmt.Params.Add(new DbParam("@DataRevert", dataRev, SqlDbType.Int));
             // {6}: group flag, sent as Bit.
-            stmt.Params.Add(new DbParam("@group", (object)group, SqlDbType.Bit));
+            stmt.Params.Add(new DbParam("@group", group, SqlDbType.Bit));
             // {7}: private flag. With both flags 0, calls flagged neither are kept.
-            stmt.Params.Add(new DbParam("@private", (object)priv, SqlDbType.Bit));
+            stmt.Params.Add(new DbParam("@private", priv, SqlDbType.Bit));
             // {8}: traffic type on RadioData: 0 all, 1 RadioData = 0, 2 RadioData = 1.
-            stmt.Params.Add(new DbParam("@trafficType", (object)trafficType, SqlDbType.Int));
+            stmt.Params.Add(new DbParam("@trafficType", trafficType, SqlDbType.Int));
             // Returns the text, ordered by interval start, then system, zone, site, position and
             // slot.
             return stmt.ToString();
