@@ -167,7 +167,7 @@ namespace GenWatchHelper.Reporting
         private void docPrint_PrintPage(object sender, PrintPageEventArgs ev)
         {
             float linesPerPage = 0;
-            float yPos = 0;
+            float xPos = 0;
 
             int count = 0;
             string line = string.Empty;
@@ -179,15 +179,15 @@ namespace GenWatchHelper.Reporting
 
             line = string.Empty;
 
-            yPos = left;
+            xPos = left;
 
-            float rightMargin = top;
+            float yPos = top;
 
             if (!string.IsNullOrEmpty(TitleText))
             {
-                ev.Graphics.DrawString(TitleText, TitleFont, Brushes.Black, yPos, rightMargin);
-                yPos = left;
-                rightMargin += TitleFont.GetHeight(ev.Graphics) + PrintFont.GetHeight(ev.Graphics);
+                ev.Graphics.DrawString(TitleText, TitleFont, Brushes.Black, xPos, yPos);
+                xPos = left;
+                yPos += TitleFont.GetHeight(ev.Graphics) + PrintFont.GetHeight(ev.Graphics);
             }
 
             for (int i = 0; i < ColumnCount; i++)
@@ -201,12 +201,12 @@ namespace GenWatchHelper.Reporting
                         ColumnNames[i] = ColumnNames[i].Remove(ColumnNames[i].Length - 1, 1);
                         colWSize = GenDX.gdiControl.GetTextSizeF(ColumnNames[i], HeaderFont);
                     }
-                    ev.Graphics.DrawString(ColumnNames[i], HeaderFont, Brushes.Black, yPos, rightMargin);
-                    yPos += ColumnWidths[i];
+                    ev.Graphics.DrawString(ColumnNames[i], HeaderFont, Brushes.Black, xPos, yPos);
+                    xPos += ColumnWidths[i];
                 }
             }
 
-            rightMargin += HeaderFont.GetHeight(ev.Graphics);
+            yPos += HeaderFont.GetHeight(ev.Graphics);
 
             if (!string.IsNullOrEmpty(TitleText))
             {
@@ -223,7 +223,7 @@ namespace GenWatchHelper.Reporting
                 line = PrintListViewLineQueue.Dequeue().ToString();
                 string[] strArray = line.Split("\t".ToCharArray());
 
-                yPos = left;
+                xPos = left;
 
                 for (int i = 0; i < ColumnCount; i++)
                 {
@@ -238,25 +238,25 @@ namespace GenWatchHelper.Reporting
                                 strArray[i] = strArray[i].Remove(strArray[i].Length - 1, 1);
                                 colWSize = GenDX.gdiControl.GetTextSizeF(strArray[i], PrintFont);
                             }
-                            ev.Graphics.DrawString(strArray[i], PrintFont, Brushes.Black, yPos, rightMargin);
+                            ev.Graphics.DrawString(strArray[i], PrintFont, Brushes.Black, xPos, yPos);
                         }
-                        yPos += ColumnWidths[i];
+                        xPos += ColumnWidths[i];
                     }
                 }
 
                 count++;
-                rightMargin += PrintFont.GetHeight(ev.Graphics);
+                yPos += PrintFont.GetHeight(ev.Graphics);
             }
 
-            rightMargin = ev.MarginBounds.Bottom - PrintFont.GetHeight(ev.Graphics);
-            ev.Graphics.DrawString(DateTime.Now.ToString(), PrintFont, Brushes.Black, left, rightMargin);
+            yPos = ev.MarginBounds.Bottom - PrintFont.GetHeight(ev.Graphics);
+            ev.Graphics.DrawString(DateTime.Now.ToString(), PrintFont, Brushes.Black, left, yPos);
 
             PageCount++;
 
             SizeF sizeF = GenDX.gdiControl.GetTextSizeF("Page: " + PageCount.ToString(), PrintFont);
             float pagingCoord = ev.MarginBounds.Right - sizeF.Width;
 
-            ev.Graphics.DrawString("Page: " + PageCount.ToString(), PrintFont, Brushes.Black, pagingCoord, rightMargin);
+            ev.Graphics.DrawString("Page: " + PageCount.ToString(), PrintFont, Brushes.Black, pagingCoord, yPos);
 
             if (PrintListViewLineQueue.Count > 0)
             {

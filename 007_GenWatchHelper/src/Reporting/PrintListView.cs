@@ -259,8 +259,8 @@ namespace GenWatchHelper.Reporting
         private void docPrint_PrintPage(object sender, PrintPageEventArgs ev)
         {
             float linesPerPage = 0;
-            float yPos = 0;
-            float rightMargin;
+            float xPos = 0;
+            float yPos;
             string line = string.Empty;
             float w;// Width of the PrintableArea of the page.
             float h;// Height of the PrintableArea of the page.
@@ -286,18 +286,18 @@ namespace GenWatchHelper.Reporting
             b = top + h - doc.DefaultPageSettings.Margins.Bottom;
             tsd = b - t;
 
-            int count2 = 0;
+            int count = 0;
 
             line = string.Empty;
 
-            yPos = l;
-            rightMargin = t;
+            xPos = l;
+            yPos = t;
 
             if (!string.IsNullOrEmpty(TitleText))
             {
-                ev.Graphics.DrawString(TitleText, TitleFont, Brushes.Black, yPos, rightMargin);
-                yPos = l;
-                rightMargin += TitleFont.GetHeight(ev.Graphics) + PrintFont.GetHeight(ev.Graphics); 
+                ev.Graphics.DrawString(TitleText, TitleFont, Brushes.Black, xPos, yPos);
+                xPos = l;
+                yPos += TitleFont.GetHeight(ev.Graphics) + PrintFont.GetHeight(ev.Graphics); 
             }
 
             for (int i = 0; i < ColumnCount; i++)
@@ -311,12 +311,12 @@ namespace GenWatchHelper.Reporting
                         ColumnNames[i] = ColumnNames[i].Remove(ColumnNames[i].Length - 1, 1);
                         colWSize = GenDX.gdiControl.GetTextSizeF(ColumnNames[i], HeaderFont);
                     }
-                    ev.Graphics.DrawString(ColumnNames[i], HeaderFont, Brushes.Black, yPos, rightMargin);
-                    yPos += ColumnWidths[i];
+                    ev.Graphics.DrawString(ColumnNames[i], HeaderFont, Brushes.Black, xPos, yPos);
+                    xPos += ColumnWidths[i];
                 }
             }
             
-            rightMargin += HeaderFont.GetHeight(ev.Graphics);
+            yPos += HeaderFont.GetHeight(ev.Graphics);
 
             if (!string.IsNullOrEmpty(TitleText))
             {
@@ -328,12 +328,12 @@ namespace GenWatchHelper.Reporting
             }            
 
             //print out row
-            while (((count2 < linesPerPage - 1) && (PrintListViewLineQueue.Count > 0)))
+            while (((count < linesPerPage - 1) && (PrintListViewLineQueue.Count > 0)))
             {
                 line = PrintListViewLineQueue.Dequeue().ToString();
                 string[] strArray = line.Split("\t".ToCharArray());
 
-                yPos = l;
+                xPos = l;
                 for (int i = 0; i < ColumnCount; i++)
                 {
                     if (ColumnWidths[i] > 0)
@@ -347,25 +347,25 @@ namespace GenWatchHelper.Reporting
                                 strArray[i] = strArray[i].Remove(strArray[i].Length - 1, 1);
                                 colWSize = GenDX.gdiControl.GetTextSizeF(strArray[i], PrintFont);
                             }
-                            ev.Graphics.DrawString(strArray[i], PrintFont, Brushes.Black, yPos, rightMargin);
+                            ev.Graphics.DrawString(strArray[i], PrintFont, Brushes.Black, xPos, yPos);
                         }
-                        yPos += ColumnWidths[i];
+                        xPos += ColumnWidths[i];
                     }
                 }
 
-                count2 ++;
-                rightMargin += PrintFont.GetHeight(ev.Graphics);                                                                
+                count ++;
+                yPos += PrintFont.GetHeight(ev.Graphics);                                                                
             }            
 
-            rightMargin = b - PrintFont.GetHeight(ev.Graphics);
-            ev.Graphics.DrawString(DateTime.Now.ToString(), PrintFont, Brushes.Black,l, rightMargin);
+            yPos = b - PrintFont.GetHeight(ev.Graphics);
+            ev.Graphics.DrawString(DateTime.Now.ToString(), PrintFont, Brushes.Black,l, yPos);
 
             PageCount++;
 
             SizeF sizeF = GenDX.gdiControl.GetTextSizeF("Page: " + PageCount.ToString(), PrintFont);
             l = r - sizeF.Width;
 
-            ev.Graphics.DrawString("Page: " + PageCount.ToString(), PrintFont, Brushes.Black, l, rightMargin);
+            ev.Graphics.DrawString("Page: " + PageCount.ToString(), PrintFont, Brushes.Black, l, yPos);
 
             if (PrintListViewLineQueue.Count > 0)
             {
