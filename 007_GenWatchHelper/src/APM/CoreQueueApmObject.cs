@@ -348,9 +348,9 @@ namespace GenWatchHelper.APM
             SortedList<double, CoreQueueApmUdpTrafficObject> sortedObjectList = new SortedList<double, CoreQueueApmUdpTrafficObject>();
 
             // Adds the Objects to a SortedList
-            bool flag = true;
+            bool moreRows = true;
             int index = 1;
-            while (flag == true)
+            while (moreRows == true)
             {
                 string key = "ROW" + index;
                 if (rows.ContainsKey(key))
@@ -367,7 +367,7 @@ namespace GenWatchHelper.APM
                 }
                 else
                 {
-                    flag = false;
+                    moreRows = false;
                 }
 
                 index++;
