@@ -537,8 +537,7 @@ namespace GenWatchHelper
                     ") has been configured to use Windows User Impersonation. ";
                 temp += "This requires that any Windows user used to run the client must have the same SQL server and database permissions as that of the host service. ";
                 temp += "Refer to the Installation and Quickstart Guide provided with the software for a list of required permissions.";
-                string temp1 = temp;
-                temp = temp1 + "\n\nPlease verify that '" + osUserName + "' has appropriate permissions and try again. (Error " + errorCode + ")";
+                temp += "\n\nPlease verify that '" + osUserName + "' has appropriate permissions and try again. (Error " + errorCode + ")";
                 error = temp;
                 return false;
             }

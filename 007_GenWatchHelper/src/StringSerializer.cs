@@ -13,8 +13,7 @@ namespace GenWatchHelper
             {
                 var serializer = new BinaryFormatter();
                 serializer.Serialize(stream, objectToSerialize);
-                var serializedString = Convert.ToBase64String(stream.ToArray());
-                return serializedString;
+                return Convert.ToBase64String(stream.ToArray());
             }
         }
 
@@ -24,8 +23,7 @@ namespace GenWatchHelper
             {
                 var serializer = new BinaryFormatter();
                 stream.Position = 0;
-                var result = (T)serializer.Deserialize(stream);
-                return result;
+                return (T)serializer.Deserialize(stream);
             }
         }
     }

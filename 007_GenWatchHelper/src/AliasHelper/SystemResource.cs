@@ -876,8 +876,7 @@ namespace GenWatchHelper.AliasHelper
             long system = (nId >> 24) & 0xFFF;  //12 bits
             long local = nId & 0xFFFFFF;      //24lsb
 
-            var ret = wacn.ToString("X5") + system.ToString("X3") + local.ToString("D8");
-            return ret;
+            return wacn.ToString("X5") + system.ToString("X3") + local.ToString("D8");
         }
 
         public static bool IsForeignId(long id)

@@ -191,8 +191,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
 
 			// Only pm.ToString() leaves the method, so the caller receives text. The
 			// ParamStatement built above is not returned.
-			var q = pm.ToString();
-			return q;
+			return pm.ToString();
 		}
 
 		/// <summary>
@@ -370,8 +369,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
 			pm.Params.Add(new DbParam("@source", source, SqlDbType.VarChar, 4096));
 
 			// As in the unfiltered builder, only the string form of pm is returned.
-			var q = pm.ToString();
-			return q;
+			return pm.ToString();
 		}
 
 		/// <summary>
@@ -508,8 +506,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
 
 			// The returned text holds the values as pm renders them, and pm is dropped when the
 			// method ends.
-			var q = pm.ToString();
-			return q;
+			return pm.ToString();
 		}
 
 		/// <summary>
@@ -669,8 +666,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
 			pm.Params.Add(new DbParam("@source", source, SqlDbType.VarChar, 4096));
 
 			// Only the string form of pm is returned, as in the other builders.
-			var q = pm.ToString();
-			return q;
+			return pm.ToString();
 		}
 
 		/// <summary>
@@ -830,8 +826,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
 			pm.Params.Add(new DbParam("@endDt", endDt, SqlDbType.DateTime));
 
 			// Only the string form of pm is returned.
-			var q = pm.ToString();
-			return q;
+			return pm.ToString();
 		}
 
 		/// <summary>
@@ -1013,8 +1008,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
 			// source fills {6}, the seventh value added, and is compared in all five subqueries.
 			pm.Params.Add(new DbParam("@source", source, SqlDbType.VarChar, 4096));
 
-			var q = pm.ToString();
-			return q;
+			return pm.ToString();
 		}
 
 		/// <summary>
@@ -1162,8 +1156,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
 			pm.Params.Add(new DbParam("@startDt", startDt, SqlDbType.DateTime));
 			pm.Params.Add(new DbParam("@endDt", endDt, SqlDbType.DateTime));
 
-			var q = pm.ToString();
-			return q;
+			return pm.ToString();
 		}
 
 		/// <summary>
@@ -1335,8 +1328,7 @@ namespace GenWatchHelper.GwDatabase.Views.Reports
 			pm.Params.Add(new DbParam("@source", source, SqlDbType.VarChar, 4096));
 
 			// Only the string form of pm is returned, as in the other seven builders.
-			var q = pm.ToString();
-			return q;
+			return pm.ToString();
 		}
 	}
 }
