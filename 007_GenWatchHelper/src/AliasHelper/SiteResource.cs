@@ -419,7 +419,7 @@ namespace GenWatchHelper.AliasHelper
                 sr = (SiteResource)ht[resource.WACNId + "-" + resource.SystemId + "-" + resource.ZoneId + "-" + resource.SiteId];
                 return true;
             }
-            if ((zone.AddChildSites) && (zone.Uniq > 0) && ht.Count <1024)
+            if ((zone.AddChildSites) && (zone.Uniq > 0) && ht.Count <MaximumSites)
             {
                 SiteResource newSr = new SiteResource(true, 0, resource.SiteId, zone);
                 newSr.Alias = "GW$" + resource.SiteId;

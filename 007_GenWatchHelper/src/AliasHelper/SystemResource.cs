@@ -780,7 +780,7 @@ namespace GenWatchHelper.AliasHelper
 
             var wacn = (WACNResource)wacnList[resource.WACNId];
 
-            if (ht.Count < 20)
+            if (ht.Count < MaximumSystems)
             {
                 var system = new SystemResource(true, 0, resource.SystemId, wacn);
                 system.Alias = "GW$" + resource.SystemId;

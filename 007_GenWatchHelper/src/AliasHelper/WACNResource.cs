@@ -234,7 +234,7 @@ namespace GenWatchHelper.AliasHelper
 
             //legacy servers send data without WACN information. For these
             //cases, we make up a WACN entry.
-            if (ht.Count < 20)
+            if (ht.Count < MaximumWacns)
             {
                 var srw = new WACNResource(true, 0, resource.WACNId)
                 {

@@ -341,7 +341,7 @@ namespace GenWatchHelper.AliasHelper
                 zr = (ZoneResource)ht[resource.WACNId + "-" + resource.SystemId + "-" + resource.ZoneId];
                 return true;
             }
-            if ((system.AddChildZones) && ht.Count <80)
+            if ((system.AddChildZones) && ht.Count <MaximumZones)
             {
                 ZoneResource newZr = new ZoneResource(true, 0, resource.ZoneId, system);
                 newZr.Alias = "GW$" + resource.ZoneId;
