@@ -80,13 +80,13 @@ namespace GenWatchHelper.Forms {
    TimeSpan dateTimeRange = this.dtTo.Value.Subtract(this.dtFrom.Value);
    if (dateTimeRange.TotalHours > 24) {
     // 'To' date is more than 24 hours later than the 'From' date.
-    System.Text.StringBuilder opt1 = new System.Text.StringBuilder();
-    opt1.Append(AppBranding.RadioName +
+    System.Text.StringBuilder prompt = new System.Text.StringBuilder();
+    prompt.Append(AppBranding.RadioName +
      " History allows a From date/time and To date/time no greater than 24 hours apart.\n\n");
-    opt1.Append("Press OK to adjust the To date/time to 24 hours past the " +
+    prompt.Append("Press OK to adjust the To date/time to 24 hours past the " +
      "From date/time and continue the search.\n");
-    opt1.Append("Press Cancel to cancel the search.");
-    if (frmMessageBox.ShowDialog(opt1.ToString(), "Invalid Date Range", MessageBoxButtons.OKCancel)
+    prompt.Append("Press Cancel to cancel the search.");
+    if (frmMessageBox.ShowDialog(prompt.ToString(), "Invalid Date Range", MessageBoxButtons.OKCancel)
      == DialogResult.Cancel) {
      return;
     }
@@ -97,13 +97,13 @@ namespace GenWatchHelper.Forms {
     // 'To' date is earlier than the 'From' date.
     // What is likely is that the date and the time were not as intended and the user meant 'To' time to be
     // later in the day.
-    System.Text.StringBuilder opt1 = new System.Text.StringBuilder();
-    opt1.Append("The To date/time entered is earlier than the From date/time.\n");
-    opt1.Append("The To date/time must be later than the From date/time in order for " +
+    System.Text.StringBuilder prompt = new System.Text.StringBuilder();
+    prompt.Append("The To date/time entered is earlier than the From date/time.\n");
+    prompt.Append("The To date/time must be later than the From date/time in order for " +
      AppBranding.RadioName + " History to return results. \n\n");
-    opt1.Append("Press OK to adjust the To date/time to 24 hours past the From date/time and continue the search.\n");
-    opt1.Append("Press Cancel to cancel the search.");
-    if (frmMessageBox.ShowDialog(opt1.ToString(), "Invalid Date Range", MessageBoxButtons.OKCancel)
+    prompt.Append("Press OK to adjust the To date/time to 24 hours past the From date/time and continue the search.\n");
+    prompt.Append("Press Cancel to cancel the search.");
+    if (frmMessageBox.ShowDialog(prompt.ToString(), "Invalid Date Range", MessageBoxButtons.OKCancel)
      == DialogResult.Cancel) {
      return;
     }
