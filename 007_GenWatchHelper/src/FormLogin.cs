@@ -417,7 +417,7 @@ namespace GenWatchHelper
             }
 
             //------------------------------------------------------------------
-            // Impersonation (as defined in the .ini) - CADI #108378
+            // Impersonation (as defined in the .ini)
             // must be resolved before the user can attach to the host.
             //------------------------------------------------------------------
             if (!ValidImpersonation(ref errorMessage))
@@ -615,7 +615,7 @@ namespace GenWatchHelper
                 message += " Reason: " + reason;
             }
 
-            // CADI #106803: Log to SMS Event Viewer the info message here, not on
+            // Log to SMS Event Viewer the info message here, not on
             // successful login.
             if (!success)
             {

@@ -62,7 +62,6 @@ namespace GenWatchHelper.AliasHelper
             get { return (this._key); }
         }
 
-        // RM #30904
         public ChannelResource.ChannelAccessTypes ChannelAccessType
         {
             get
@@ -651,7 +650,6 @@ namespace GenWatchHelper.AliasHelper
                 if (resource.SlotCount > -1)
                     newCr.SlotCount = resource.SlotCount;
                 else newCr.SlotCount = 1;
-                // RM #28917
                 if (GWCommon.StringCompare(resource.SystemType, "TRBO") || GWCommon.StringCompare(resource.SystemType, "TRBO_IPSC") || GWCommon.StringCompare(resource.SystemType, "TRBO_CAPACITY_PLUS"))
                     newCr.SlotCount = 2;
 
