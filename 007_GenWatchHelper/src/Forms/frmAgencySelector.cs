@@ -128,7 +128,7 @@ namespace GenWatchHelper.Forms
 					string sqlcmd = string.Empty;
 
 
-					//GW-666 - added option to view all agencies (search for the privilege "ViewAllAgencies", of surveyed user, and not allow
+					//added option to view all agencies (search for the privilege "ViewAllAgencies", of surveyed user, and not allow
 					//any restricted user to see all agencies.  Also, GW is treated as a special case and will automatically be allowed to 
 					//see all agencies
 					if ((!(this.User.HasPrivilege("ViewAllAgencies"))) && (!(GWCommon.StringCompare("GW_Security", this.User.ModuleName))))
