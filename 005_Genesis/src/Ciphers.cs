@@ -329,7 +329,8 @@ namespace Genesis
         public static byte[] DpapiEncryptStringToBytes(string ustring)
         {
             byte[] ubytes;
-            ubytes = Ciphers.StringToBytes(ustring);
+            // text with characters beyond 255 goes as UTF-8 after its byte order mark; other text keeps one byte a character
+            ubytes = ustring.Any(c => c > 255) ? Encoding.UTF8.GetPreamble().Concat(Encoding.UTF8.GetBytes(ustring)).ToArray() : Ciphers.StringToBytes(ustring);
             if (ubytes == null) { return null; }
             byte[] ebytes = Ciphers.DpapiEncryptBytes(ubytes);
             return ebytes;
@@ -378,7 +379,7 @@ namespace Genesis
         {
             byte[] ubytes = Ciphers.DpapiDecryptStringToBytes(estring);
             if (ubytes == null) { return null; }
-            string ustring = Ciphers.BytesToString(ubytes);
+            string ustring = ubytes.Take(3).SequenceEqual(Encoding.UTF8.GetPreamble()) ? Encoding.UTF8.GetString(ubytes, 3, ubytes.Length - 3) : Ciphers.BytesToString(ubytes);
             return ustring;
         }
         /**
@@ -413,7 +414,7 @@ namespace Genesis
             if (ebytes == null) { return null; }
             byte[] ubytes = Ciphers.DpapiDecryptBytes(ebytes);
             if (ubytes == null) { return null; }
-            string sxml = Ciphers.BytesToString(ubytes);
+            string sxml = ubytes.Take(3).SequenceEqual(Encoding.UTF8.GetPreamble()) ? Encoding.UTF8.GetString(ubytes, 3, ubytes.Length - 3) : Ciphers.BytesToString(ubytes);
             if (sxml == null) { return null; }
             XmlDocument xdoc = new XmlDocument();
             xdoc.LoadXml(sxml);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 using System.Xml;
 using Genesis;
 using Xunit;
@@ -33,6 +34,27 @@ namespace Genesis.Tests
             Assert.DoesNotContain("settings", File.ReadAllText(path));
             Assert.Equal(doc.OuterXml, Ciphers.LoadXmlFromEncryptedFile(path).OuterXml);
             File.Delete(path);
+        }
+
+        [Fact]
+        public void TextBeyondLatin1SurvivesEncryptionAndOlderLatin1ValuesStillRead()
+        {
+            Assert.True(Ciphers.DpapiDecryptOrDecipherString(Ciphers.DpapiEncryptToHexString("Straße 東京"), out string plain));
+            Assert.Equal("Straße 東京", plain);
+
+            string path = Path.Combine(Path.GetTempPath(), "genx" + Guid.NewGuid().ToString("N") + ".bin");
+            var doc = new XmlDocument();
+            doc.LoadXml("<settings><site name=\"東京 Ω\" /></settings>");
+            Ciphers.SaveXmlToEncryptedFile(path, doc);
+            Assert.Equal(doc.OuterXml, Ciphers.LoadXmlFromEncryptedFile(path).OuterXml);
+            File.Delete(path);
+
+            // a value written one byte a character, as before, reads the same and is still written so
+            byte[] latin1 = Encoding.GetEncoding(28591).GetBytes("Müller");
+            string older = Ciphers.CharacterStringToHexString(Ciphers.BytesToString(Ciphers.DpapiEncryptBytes(latin1)));
+            Assert.True(Ciphers.DpapiDecryptOrDecipherString(older, out plain));
+            Assert.Equal("Müller", plain);
+            Assert.Equal(latin1, Ciphers.DpapiDecryptStringToBytes(Ciphers.DpapiEncryptString("Müller")));
         }
 
         [Fact]

@@ -44,6 +44,8 @@ namespace Genesis.Tests
             Assert.Equal("unit ***********6789 registered 12345",
                 ImsiHelper.ObfuscateImsiInString("unit 310150123456789 registered 12345"));
             Assert.False(ImsiHelper.StringContainsImsi("unit 12345"));
+            Assert.Equal("unit ***********6789, then ***********4321.\r ok 3101501234567890.",
+                ImsiHelper.ObfuscateImsiInString("unit 310150123456789, then 310150987654321.\r\nok 3101501234567890."));
         }
 
         [Fact]

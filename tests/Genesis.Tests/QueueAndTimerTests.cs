@@ -1,8 +1,12 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Runtime.Serialization;
 using System.Threading;
+using System.Threading.Tasks;
 using Genesis.Collections;
 using Genesis.Components;
+using Genesis.Net;
 using Xunit;
 
 namespace Genesis.Tests
@@ -34,6 +38,28 @@ namespace Genesis.Tests
         }
 
         [Fact]
+        public void ThreadQueueLoadsTheUdpRecordsItSavesAndRefusesOtherTypes()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "gtq" + Guid.NewGuid().ToString("N") + ".bin");
+            using (var q = new ThreadQueue())
+            {
+                q.Enqueue(new UPDQueueRecord { endpoint = new IPEndPoint(IPAddress.Parse("127.0.0.1"), 9000), data = new byte[] { 1, 2 } });
+                q.Save(file);
+                var loaded = new ThreadQueue();
+                loaded.Load(file);
+                var rec = (UPDQueueRecord)loaded.Dequeue();
+                Assert.Equal(new IPEndPoint(IPAddress.Parse("127.0.0.1"), 9000), rec.endpoint);
+                Assert.Equal(new byte[] { 1, 2 }, rec.data);
+
+                q.Clear();
+                q.Enqueue(new Version(1, 2));
+                q.Save(file);
+                Assert.Throws<SerializationException>(() => loaded.Load(file));
+            }
+            File.Delete(file);
+        }
+
+        [Fact]
         public void HugeQueueSpillsToLumpFilesAndReopensInOrder()
         {
             string dir = Path.Combine(Path.GetTempPath(), "ghq" + Guid.NewGuid().ToString("N"));
@@ -50,6 +76,44 @@ namespace Genesis.Tests
             for (int i = 0; i < 10; i++) Assert.Equal(i, reopened.Dequeue());
             Assert.Equal(0, reopened.Count);
             reopened.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void HugeQueueKeepsWorkingAfterAStoredFileFails()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ghq." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "State.bin"), "not a saved state");
+            var q = new HugeQueue { StoragePath = dir };
+            Assert.Throws<SerializationException>(() => q.Open());
+            q.Enqueue("after a bad state");
+            Task<object> next = Task.Run(() => q.Dequeue());
+            Assert.True(next.Wait(5000), "the queue hangs");
+            Assert.Equal("after a bad state", next.Result);
+            q.Dispose();
+
+            // a lump file found on opening is gone when its turn comes
+            File.Delete(Path.Combine(dir, "State.bin"));
+            File.WriteAllText(Path.Combine(dir, "00000000.HQ2"), "");
+            q = new HugeQueue { StoragePath = dir };
+            q.Open();
+            File.Delete(Path.Combine(dir, "00000000.HQ2"));
+            Assert.ThrowsAny<IOException>(() => q.Dequeue());
+            q.Enqueue("after a missing lump");
+            next = Task.Run(() => q.Dequeue());
+            Assert.True(next.Wait(5000), "the queue hangs");
+            Assert.Equal("after a missing lump", next.Result);
+            q.Dispose();
+
+            // a corrupt lump is set aside beside the others, in a folder whose path holds a dot
+            File.WriteAllText(Path.Combine(dir, "00000000.HQ2"), "not a saved lump");
+            q = new HugeQueue { StoragePath = dir };
+            q.Open();
+            q.Enqueue("after a corrupt lump");
+            Assert.Equal("after a corrupt lump", q.Dequeue());
+            Assert.True(File.Exists(Path.Combine(dir, "00000000HQ2.Corrupt")));
+            q.Dispose();
             Directory.Delete(dir, true);
         }
 

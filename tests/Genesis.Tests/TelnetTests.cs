@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Genesis.Tests
@@ -68,6 +69,68 @@ namespace Genesis.Tests
             finally
             {
                 client.Close();
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void TelnetClientsKeepTextGatheredBeforeALaterCommand()
+        {
+            var server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            var client = new VelroVan.Common.Telnet();
+            try
+            {
+                client.Connect("127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port);
+                using (Socket peer = server.AcceptSocket())
+                {
+                    // "Hi", IAC DO ECHO, "login:", IAC GA
+                    peer.Send(new byte[] { 0x48, 0x69, 255, 253, 1, 0x6C, 0x6F, 0x67, 0x69, 0x6E, 0x3A, 255, 249 });
+                    for (int i = 0; i < 100 && client.Available < 13; i++) Thread.Sleep(20);
+
+                    client.ReceiveData();
+
+                    Assert.Equal("Hilogin:", client.ReceivedHist);
+
+                    // "a", IAC IAC (a data byte 255), "b"
+                    peer.Send(new byte[] { 0x61, 255, 255, 0x62 });
+                    for (int i = 0; i < 100 && client.Available < 4; i++) Thread.Sleep(20);
+                    Assert.True(Task.Run(() => client.ReceiveData()).Wait(5000), "the escaped IAC stopped the parser");
+                    Assert.Equal("Hilogin:a\u00ffb", client.ReceivedHist);
+                }
+            }
+            finally
+            {
+                client.Close();
+                server.Stop();
+            }
+
+            server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            var netClient = new Genesis.Net.Telnet();
+            try
+            {
+                // The client's own Connect always dials port 23; the socket's Connect reaches the test's port.
+                netClient.Connect(new IPEndPoint(IPAddress.Loopback, ((IPEndPoint)server.LocalEndpoint).Port));
+                using (Socket peer = server.AcceptSocket())
+                {
+                    peer.Send(new byte[] { 0x48, 0x69, 255, 253, 1, 0x6C, 0x6F, 0x67, 0x69, 0x6E, 0x3A, 255, 249 });
+                    for (int i = 0; i < 100 && netClient.Available < 13; i++) Thread.Sleep(20);
+
+                    netClient.ReceiveData();
+
+                    Assert.Equal("Hilogin:", netClient.ReceivedHist);
+
+                    // "a", IAC IAC (a data byte 255), "b"
+                    peer.Send(new byte[] { 0x61, 255, 255, 0x62 });
+                    for (int i = 0; i < 100 && netClient.Available < 4; i++) Thread.Sleep(20);
+                    Assert.True(Task.Run(() => netClient.ReceiveData()).Wait(5000), "the escaped IAC stopped the parser");
+                    Assert.Equal("Hilogin:a\u00ffb", netClient.ReceivedHist);
+                }
+            }
+            finally
+            {
+                netClient.Close();
                 server.Stop();
             }
         }

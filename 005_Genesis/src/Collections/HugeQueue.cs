@@ -224,43 +224,49 @@ namespace  Genesis.Collections
 			}
 			FilesLoaded = true;
 			fFileEvent.WaitOne();
-			if ( Directory.Exists( fStoragePath ) )
+			try
 			{
-				string fullname = fStoragePath + "\\State.bin";
-				//File exists...so retrieve its contents.
-				if (File.Exists(fullname))
+				if ( Directory.Exists( fStoragePath ) )
 				{
-					using(FileStream stream = new FileStream(fullname, FileMode.OpenOrCreate))
+					string fullname = fStoragePath + "\\State.bin";
+					//File exists...so retrieve its contents.
+					if (File.Exists(fullname))
 					{
-						fFileQ	    = (Queue) fFormatter.Deserialize(stream);
-						fInQ	    = (Queue) fFormatter.Deserialize(stream);
-						fOutQ	    = (Queue) fFormatter.Deserialize(stream);
-						fInQ2	    = (Queue) fFormatter.Deserialize(stream);
-						fOutQ2	    = (Queue) fFormatter.Deserialize(stream);
-						fStoredCount= (int)   fFormatter.Deserialize(stream);
-						fStoredCountInvalid= (int)   fFormatter.Deserialize(stream);
+						using(FileStream stream = new FileStream(fullname, FileMode.OpenOrCreate))
+						{
+							fFileQ	    = (Queue) fFormatter.Deserialize(stream);
+							fInQ	    = (Queue) fFormatter.Deserialize(stream);
+							fOutQ	    = (Queue) fFormatter.Deserialize(stream);
+							fInQ2	    = (Queue) fFormatter.Deserialize(stream);
+							fOutQ2	    = (Queue) fFormatter.Deserialize(stream);
+							fStoredCount= (int)   fFormatter.Deserialize(stream);
+							fStoredCountInvalid= (int)   fFormatter.Deserialize(stream);
+						}
+						File.Delete(fullname);
+						while (fInQ2.Count > 0)
+						{
+							fInQ.Enqueue(fInQ2.Dequeue());
+						}
 					}
-					File.Delete(fullname);
-					while (fInQ2.Count > 0)
+					else
 					{
-						fInQ.Enqueue(fInQ2.Dequeue());
+						//Queue up the stored files found on disk
+						foreach(object element in FileList( ))
+						{
+							fFileQ.Enqueue( element );
+							fStoredCountInvalid++;
+						}
 					}
 				}
 				else
 				{
-					//Queue up the stored files found on disk
-					foreach(object element in FileList( ))
-					{
-						fFileQ.Enqueue( element );
-						fStoredCountInvalid++;
-					}
+					Directory.CreateDirectory(fStoragePath);
 				}
 			}
-			else
+			finally
 			{
-				Directory.CreateDirectory(fStoragePath);
+				fFileEvent.Set();
 			}
-			fFileEvent.Set();
 		}
 
 		#endregion
@@ -382,37 +388,44 @@ namespace  Genesis.Collections
 
 		private void LoadQWork( object obj )
 		{
-			bool corrupt = false;
-			string filename = fStoragePath + "\\" + Path.GetFileName( (string)(fFileQ.Dequeue()) );
-			using ( FileStream f = new FileStream( filename, FileMode.Open ) )
+			try
 			{
-				try
+				bool corrupt = false;
+				string name = Path.GetFileName( (string)(fFileQ.Dequeue()) );
+				string filename = fStoragePath + "\\" + name;
+				using ( FileStream f = new FileStream( filename, FileMode.Open ) )
 				{
-					fOutQ2	= (Queue) fFormatter.Deserialize( f );
+					try
+					{
+						fOutQ2	= (Queue) fFormatter.Deserialize( f );
+					}
+					catch ( SerializationException )
+					{
+						corrupt = true;
+					}
 				}
-				catch ( SerializationException )
+				if ( corrupt )
 				{
-					corrupt = true;
+					File.Move( filename, fStoragePath + "\\" + name.Replace(".", string.Empty ) + ".Corrupt");
+				}
+				else
+				{
+					File.Delete( filename );
+				}
+				//reduce count by number of items stored
+				if (fStoredCountInvalid > 0)
+				{
+					fStoredCountInvalid --;
+				}
+				else
+				{
+					fStoredCount	 -= fOutQ2.Count;
 				}
 			}
-			if ( corrupt )
+			finally
 			{
-				File.Move( filename, filename.Replace(".", string.Empty ) + ".Corrupt");
+				fFileEvent.Set();
 			}
-			else
-			{
-				File.Delete( filename );
-			}
-			//reduce count by number of items stored
-			if (fStoredCountInvalid > 0)
-			{
-				fStoredCountInvalid --;
-			}
-			else
-			{
-				fStoredCount	 -= fOutQ2.Count;
-			}
-			fFileEvent.Set();
 		}
 
 

@@ -136,6 +136,7 @@ namespace Genesis.Collections
 				using (Stream stream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.None))
 				{
 					IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+					formatter.Binder = new SavedTypesBinder();
 					Q = (Queue)formatter.Deserialize(stream);
 					stream.Close();
 				}
@@ -143,6 +144,21 @@ namespace Genesis.Collections
 			catch (FileNotFoundException)
 			{
 				Q = new Queue();
+			}
+		}
+
+		/// <summary>
+		/// Admits only the types that Save writes: the queue and the UDP records it keeps.
+		/// </summary>
+		private sealed class SavedTypesBinder : SerializationBinder
+		{
+			private static readonly Type[] Saved = { typeof(Queue), typeof(Genesis.Net.UPDQueueRecord), typeof(System.Net.IPEndPoint), typeof(System.Net.IPAddress), typeof(System.Net.Sockets.AddressFamily) };
+
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				foreach (Type t in Saved)
+					if (t.FullName == typeName) return t;
+				throw new SerializationException("A saved queue does not hold " + typeName);
 			}
 		}
 	} // End Queue Class

@@ -328,6 +328,7 @@ namespace Genesis.Components
         private int hComm;						// handle to the comm port
         protected OVERLAPPED fOverlap;		// fillded in by WaitCommEvent
         private int txMutex;			// used by the transmit buffer
+        private int txEvent;			// signalled when an overlapped write completes
 
         private byte sync_char;
         private int sync_error;
@@ -460,6 +461,8 @@ namespace Genesis.Components
             int done = 0;		// how many bytes were transmitted
             int error;		// the last error
             bool result;		// outcome of the write operation
+            OVERLAPPED wOverlap = new OVERLAPPED();	// on this thread's stack, so it stays in place until the write completes
+            wOverlap.hEvent = txEvent;
 
 
             if (hComm != INVALID_HANDLE_VALUE)
@@ -471,7 +474,7 @@ namespace Genesis.Components
 
                 // Writing operation is overlapped, which means that it will continue to 
                 // execute after we call write file.
-                if (! WriteFile(hComm, data, size, ref done, ref fOverlap) )
+                if (! WriteFile(hComm, data, size, ref done, ref wOverlap) )
                 {
                     // if write file didn't complete immediatly, we need to look at the last error
                     error = GetLastError();
@@ -485,13 +488,13 @@ namespace Genesis.Components
                     else
                     {
                         // otherwise, wait for the outstanding operation to complete.                    
-                        error = WaitForSingleObject(fOverlap.hEvent, INFINITE);
+                        error = WaitForSingleObject(wOverlap.hEvent, INFINITE);
                         switch (error)
                         {
                             // if the overlapped operation completed successfully, no problemo
                             case STATUS_WAIT_0:
                                 // check the results and see if all was written
-                                if (!GetOverlappedResult(hComm, ref fOverlap, ref done, false))
+                                if (!GetOverlappedResult(hComm, ref wOverlap, ref done, false))
                                     result = false;
                                 else if (done != size)
                                     result = false;
@@ -683,8 +686,9 @@ namespace Genesis.Components
 
             fOverlap = new OVERLAPPED();
             // create an auto reset event object which will be used for the 
-            // overlapped file operations
+            // overlapped file operations of the reading thread, and one for the writes
             fOverlap.hEvent = CreateEvent(ref sa, false, false, ref name);
+            txEvent = CreateEvent(ref sa, false, false, ref name);
             try 
             {
                 // start the thread that will handle uncheckd COM port events
@@ -712,6 +716,7 @@ namespace Genesis.Components
             }
                 
             CloseHandle(fOverlap.hEvent);
+            CloseHandle(txEvent);
             CloseHandle(txMutex);
                     
             // check that in fact the port was open

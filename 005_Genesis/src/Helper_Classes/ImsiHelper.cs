@@ -29,10 +29,11 @@ namespace Genesis.Helper_Classes
             {
                 foreach (String word in line.Split(' '))
                 {
+                    String imsi = word.TrimEnd('\r', '.', ',', ';', ':', '!', '?', ')');
 
                     NmessageScrubbed.Append(
-                        (word.Length == 15 && match.IsMatch(word)) ?
-                                        ImsiHelper.ObfuscateImsi(word, obfuscationString) : word);
+                        (imsi.Length == 15 && match.IsMatch(imsi)) ?
+                                        ImsiHelper.ObfuscateImsi(imsi, obfuscationString) + word.Substring(15) : word);
 
                     NmessageScrubbed.Append(" ");
 

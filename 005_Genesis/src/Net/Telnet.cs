@@ -453,15 +453,14 @@ namespace Genesis.Net
 						}
 						else if (command == IAC)
 						{
-							// Get the escaped IAC
+							// Get the escaped IAC; the second IAC is kept as a data character
 							option = Temp.Substring(index, 1);
-							str = Temp.Substring(0, index);
-							Temp = Temp.Substring(index + 1);
+							str = str + Temp.Substring(index + 1, 1);
+							Temp = Temp.Substring(index + 2);
 						}
 						else if (command == SB)
 						{
 							// A variable length Telnet option
-							str = Temp.Substring(0, index);
 							// SE is searched from the start of Temp, and the cut stops just before
 							// it. For example, with Temp = IAC SB 24 1 IAC SE and index 0, SE is
 							// at 5 and option is IAC SB 24 1 IAC, which ArrangeReply reads as a
@@ -477,7 +476,6 @@ namespace Genesis.Net
 						{
 							// Get the double byte Telnet option
 							option = Temp.Substring(index, 2);
-							str = Temp.Substring(0, index);
 							// Two-character commands such as NOP, GA or AYT are only reported,
 							// never queued, so they get no reply.
 							Temp = Temp.Substring(index + 2);
@@ -486,84 +484,72 @@ namespace Genesis.Net
 						{
 							// Get the double byte Telnet option
 							option = Temp.Substring(index, 2);
-							str = Temp.Substring(0, index);
 							Temp = Temp.Substring(index + 2);
 						}
 						else if (command == BRK)
 						{
 							// Get the double byte Telnet option
 							option = Temp.Substring(index, 2);
-							str = Temp.Substring(0, index);
 							Temp = Temp.Substring(index + 2);
 						}
 						else if (command == IP)
 						{
 							// Get the double byte Telnet option
 							option = Temp.Substring(index, 2);
-							str = Temp.Substring(0, index);
 							Temp = Temp.Substring(index + 2);
 						}
 						else if (command == AO)
 						{
 							// Get the double byte Telnet option
 							option = Temp.Substring(index, 2);
-							str = Temp.Substring(0, index);
 							Temp = Temp.Substring(index + 2);
 						}
 						else if (command == AYT)
 						{
 							// Get the double byte Telnet option
 							option = Temp.Substring(index, 2);
-							str = Temp.Substring(0, index);
 							Temp = Temp.Substring(index + 2);
 						}
 						else if (command == EC)
 						{
 							// Get the double byte Telnet option
 							option = Temp.Substring(index, 2);
-							str = Temp.Substring(0, index);
 							Temp = Temp.Substring(index + 2);
 						}
 						else if (command == EL)
 						{
 							// Get the double byte Telnet option
 							option = Temp.Substring(index, 2);
-							str = Temp.Substring(0, index);
 							Temp = Temp.Substring(index + 2);
 						}
 						else if (command == GA)
 						{
 							// Get the double byte Telnet option
 							option = Temp.Substring(index, 2);
-							str = Temp.Substring(0, index);
 							Temp = Temp.Substring(index + 2);
 						}
 						else if (command == xEOF)
 						{
 							// Get the double byte Telnet option
 							option = Temp.Substring(index, 2);
-							str = Temp.Substring(0, index);
 							Temp = Temp.Substring(index + 2);
 						}
 						else if (command == SUSP)
 						{
 							// Get the double byte Telnet option
 							option = Temp.Substring(index, 2);
-							str = Temp.Substring(0, index);
 							Temp = Temp.Substring(index + 2);
 						}
 						else if (command == ABORT)
 						{
 							// Get the double byte Telnet option
 							option = Temp.Substring(index, 2);
-							str = Temp.Substring(0, index);
 							Temp = Temp.Substring(index + 2);
 						}
 						else if (command == EOR)
 						{
 							// Get the double byte Telnet option
 							option = Temp.Substring(index, 2);
-							str = Temp.Substring(0, index);
 							Temp = Temp.Substring(index + 2);
 						}
 						// The one line text of the 'stripped' options.

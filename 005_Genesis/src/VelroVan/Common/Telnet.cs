@@ -604,16 +604,15 @@ namespace VelroVan.Common
 
 							case IAC: //0xFF
 								
-								// For a doubled IAC, only the first IAC is taken as the option and
-								// removed.
+								// For a doubled IAC, the first IAC is taken as the option and the
+								// second is kept as a data character.
 								strOption=Temp.Substring(pos, 1);
-								returnStr=Temp.Substring(0, pos);
-								Temp=Temp.Substring(pos + 1);
+								returnStr+=Temp.Substring(pos + 1, 1);
+								Temp=Temp.Substring(pos + 2);
 								
 
 								break;
                             case SB: //0xFA
-                                returnStr = Temp.Substring(0, pos);
 
                                 // Subnegotiation runs from IAC SB to SE. For IAC SB TTYPE SEND IAC
                                 // SE at index 0, sbPos is 5, so strOption is IAC SB TTYPE SEND IAC
@@ -645,7 +644,6 @@ namespace VelroVan.Common
                                 // without being queued, so they are only reported through
                                 // OnCommandReceived.
                                 strOption = Temp.Substring(pos, 2);
-                                returnStr = Temp.Substring(0, pos);
                                 Temp = Temp.Substring(pos + 2);
 							
                                 break;
