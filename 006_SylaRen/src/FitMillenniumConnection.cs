@@ -128,6 +128,7 @@ namespace SylaRen
             ValidateRasResultCode rasMessage;
             DateTime changeNetworkErrorTime = DateTime.MinValue;
             TcpClient dataConnection = null;
+            List<byte> readBuffer = new List<byte>();
             try
             {
                 while (this.DataThreadShouldRun && this.DataThread.IsAlive)
@@ -165,6 +166,7 @@ namespace SylaRen
                                 isKeyRequestSent = false;
                                 isUnlocked = false;
                                 isInitPacketSent = false;
+                                readBuffer.Clear();
                             }
                             catch (ArgumentException errArg)
                             {
@@ -257,7 +259,6 @@ namespace SylaRen
                             continue;
                         }
 
-                        List<byte> readBuffer = new List<byte>();
                         int dataReceived = 0;
                         try
                         {
@@ -474,7 +475,7 @@ namespace SylaRen
                                                     break;
                                                 case MillenniumPacket.PacketTypes.ONetworkIDDetected:
                                                     this.ControlChannelState = ControlChannelStates.Rx;
-                                                    this.Nac = newPacket.Data[0] << 4;
+                                                    this.Nac = newPacket.Data[0] << 8;
                                                     this.Nac |= newPacket.Data[1];
                                                     if (MillenniumDeviceType == MillenniumDeviceTypes.APX)
                                                     {
@@ -701,6 +702,7 @@ namespace SylaRen
                 {
                     this.xConn.rConn.HangUp();
                     this.xConn.rConn.Dispose();
+                    this.xConn.rConn = null;
                 }
                 return ValidateRasResultCode.Device_DNE;
             }

@@ -8,6 +8,9 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using Genesis.Collections;
+using Genesis.Ras;
+using GenWatchPacketClasses.Millennium;
 using MillenniumReceiverStandIn;
 using SylaRen.Models;
 using SylaRen.Presenters;
@@ -93,6 +96,69 @@ namespace SylaRen.Tests
             }
             connection.Dispose();
             Assert.Contains("XTL radio is not among the dial-up devices", error.Message);
+        }
+
+        [Fact]
+        public void AFrameSplitAcrossTwoReadsIsStillDecoded()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            ThreadQueue raw = new ThreadQueue(), packets = new ThreadQueue(), messages = new ThreadQueue();
+            var connection = new FitMillenniumConnection(ref raw, ref packets, ref messages);
+            connection.MillenniumDeviceType = FitMillenniumConnection.MillenniumDeviceTypes.APX;
+            connection.HostName = "127.0.0.1";
+            connection.SocketPort = ((IPEndPoint)listener.LocalEndpoint).Port;
+            try
+            {
+                connection.Start();
+                using (Socket modem = listener.AcceptSocket())
+                {
+                    modem.Send(Frame(MillenniumPacket.PacketTypes.OAckInitialization));
+                    Thread.Sleep(300);
+                    byte[] detected = Frame(MillenniumPacket.PacketTypes.ONetworkIDDetected, 0x01, 0x25);
+                    modem.Send(detected, 0, 5, SocketFlags.None);   // SOM, length, sequence, opcode and one data byte
+                    Thread.Sleep(300);
+                    modem.Send(detected, 5, detected.Length - 5, SocketFlags.None);
+                    var clock = Stopwatch.StartNew();
+                    while (connection.ControlChannelState != FitMillenniumConnection.ControlChannelStates.Rx && clock.Elapsed.TotalSeconds < 5)
+                        Thread.Sleep(50);
+                }
+                Assert.Equal(FitMillenniumConnection.ControlChannelStates.Rx, connection.ControlChannelState);
+            }
+            finally
+            {
+                connection.Dispose();
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void AnXtlRadioThatDisappearsLeavesNoDisposedDialUpConnectionToRedial()
+        {
+            ThreadQueue raw = new ThreadQueue(), packets = new ThreadQueue(), messages = new ThreadQueue();
+            var connection = new FitMillenniumConnection(ref raw, ref packets, ref messages);
+            connection.XTLDeviceName = "Motorola XTL Series Mobile Radio";
+            connection.xConn = new XTLConnection { rConn = new RasConnection("1", null, null, null) };   // dialled while the radio was there
+            int lost = 0;
+            connection.devicelost += (s, e) => lost++;
+            connection.Start();
+            var clock = Stopwatch.StartNew();
+            while (lost == 0 && clock.Elapsed.TotalSeconds < 5)
+                Thread.Sleep(50);
+            connection.Dispose();
+            Assert.Equal(1, lost);
+            Assert.Null(connection.xConn.rConn);
+        }
+
+        private static byte[] Frame(MillenniumPacket.PacketTypes type, params byte[] data)
+        {
+            byte[] frame = new byte[data.Length + 5];
+            frame[0] = MillenniumPacket.SOM;
+            frame[1] = (byte)data.Length;
+            frame[3] = (byte)type;
+            data.CopyTo(frame, 4);
+            frame[frame.Length - 1] = MillenniumPacket.GetCheckSum(frame);
+            return frame;
         }
 
         public void Dispose()
