@@ -50,6 +50,22 @@ namespace GenWatchPacketClasses.Tests
         }
 
         [Fact]
+        public void PacketDataFrameCountsItsDataBytes()
+        {
+            IPacketData data = new IPacketData();
+            data.Header = Enumerable.Range(1, 12).Select(i => (byte)i).ToArray();
+            data.BlockCount = 1;
+            data.Blocks.Add(Enumerable.Range(21, 12).Select(i => (byte)i).ToArray());
+
+            byte[] frame = data.GetBytes(3);
+
+            Assert.Equal(25, frame[1]);
+            IPacketData parsed = Assert.IsType<IPacketData>(Parse(frame));
+            Assert.Equal(data.Header, parsed.Header);
+            Assert.Equal(data.Blocks[0], parsed.Blocks[0]);
+        }
+
+        [Fact]
         public void ReceivedFramesBecomeTheirTypesAndWrongLengthsNothing()
         {
             byte[] tsbk = Enumerable.Range(1, 12).Select(i => (byte)i).ToArray();

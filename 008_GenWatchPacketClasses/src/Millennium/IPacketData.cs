@@ -41,7 +41,7 @@ namespace GenWatchPacketClasses.Millennium
             data = new byte[18 + this.Blocks.Count * 12];
             //bytes 0-3
             data[0] = SOM;
-            data[1] = 0;
+            data[1] = (byte)(13 + this.Blocks.Count * 12);
             byte temp = (byte)sequence;
             data[2] = temp;
             temp = (byte)PacketTypes.IPacketData;
