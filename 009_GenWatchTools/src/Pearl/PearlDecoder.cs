@@ -7,6 +7,7 @@
  * off the data before ConvertOSWtoRim builds the output.
  */
 using System;
+using System.Linq;
 
 namespace GenWatchTools.Pearl
 {
@@ -42,7 +43,7 @@ namespace GenWatchTools.Pearl
         }
 
         /// <summary>
-        /// Returns the converted packet once a complete frame has been found, otherwise null.
+        /// Returns the converted packets of the frames completed in this chunk, otherwise null.
         /// </summary>
         /// <param name="inBytes"></param>
         /// <returns></returns>
@@ -58,8 +59,8 @@ namespace GenWatchTools.Pearl
             if (bytes.GetLength(0) <= 0)
                 return returnBytes;
 
-            // Several frames may close within one chunk, and only the conversion of the last one
-            // is returned.
+            // Several frames may close within one chunk; their conversions are returned one after
+            // another.
             for (int i = 0; i < bytes.GetLength(0); i++)
             {
                 if (!framesynced)
@@ -118,7 +119,8 @@ namespace GenWatchTools.Pearl
                                         {
                                             // ConvertOSWtoRim yields an empty array, not null,
                                             // unless the payload is exactly five bytes.
-                                            returnBytes = ConvertOSWtoRim(aframe.Packet.Data.ToBytes());
+                                            byte[] rim = ConvertOSWtoRim(aframe.Packet.Data.ToBytes());
+                                            returnBytes = returnBytes == null ? rim : returnBytes.Concat(rim).ToArray();
                                         }
                                     }
                                 }

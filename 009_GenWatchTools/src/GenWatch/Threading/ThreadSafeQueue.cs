@@ -17,7 +17,7 @@ namespace GenWatch.Threading
 				if ( WaitForTheEvent(EventTimeOut) )
 				{
 					int count = base.Count;
-					ResetTheEvent();
+					TheEvent.Set();
 					return count;
 				}
 				else
@@ -31,7 +31,7 @@ namespace GenWatch.Threading
 
 		public ThreadSafeQueue()
 		{
-			TheEvent = new ManualResetEvent(false);
+			TheEvent = new ManualResetEvent(true);
 			EventTimeOut = 99999;
 		}
 
@@ -46,7 +46,7 @@ namespace GenWatch.Threading
 			if ( WaitForTheEvent(EventTimeOut) )
 			{
 				base.Clear();
-				ResetTheEvent();
+				TheEvent.Set();
 				return;
 			}
 			else
@@ -60,7 +60,7 @@ namespace GenWatch.Threading
 			if ( WaitForTheEvent(EventTimeOut) )
 			{
 				Object _obj = base.Clone();
-				ResetTheEvent();
+				TheEvent.Set();
 				return _obj;
 			}
 			else
@@ -74,7 +74,7 @@ namespace GenWatch.Threading
 			if ( WaitForTheEvent(EventTimeOut) )
 			{
 				bool blValue = base.Contains(obj);
-				ResetTheEvent();
+				TheEvent.Set();
 				return blValue;
 			}
 			else
@@ -88,7 +88,7 @@ namespace GenWatch.Threading
 			if ( WaitForTheEvent(EventTimeOut) )
 			{
 				base.CopyTo(array, index);
-				ResetTheEvent();
+				TheEvent.Set();
 				return;
 			}
 			else
@@ -104,7 +104,7 @@ namespace GenWatch.Threading
 				if ( WaitForTheEvent(EventTimeOut) )
 				{
 					Object _obj = base.Dequeue();
-					ResetTheEvent();
+					TheEvent.Set();
 					return _obj;
 				}
 				else
@@ -121,7 +121,7 @@ namespace GenWatch.Threading
 				if ( WaitForTheEvent(EventTimeOut) )
 				{
 					base.Enqueue(obj);
-					ResetTheEvent();
+					TheEvent.Set();
 					return;
 				}
 				else
@@ -136,7 +136,7 @@ namespace GenWatch.Threading
 			if ( WaitForTheEvent(EventTimeOut) )
 			{
 				base.Peek();
-				ResetTheEvent();
+				TheEvent.Set();
 				return base.Peek();
 			}
 			else
@@ -150,7 +150,7 @@ namespace GenWatch.Threading
 			if ( WaitForTheEvent(EventTimeOut) )
 			{
 				base.TrimToSize();
-				ResetTheEvent();
+				TheEvent.Set();
 				return;
 			}
 			else
