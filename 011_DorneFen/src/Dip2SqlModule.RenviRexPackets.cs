@@ -133,7 +133,7 @@ namespace DorneFen {
 
 					callPttRequest.DestinationType = RenviRexCallPttRequest.DestinationTypes.DialedNumber;
 					callPttRequest.IsInterconnect = true;
-					if (ActiveInterconnectPrivateCalls.ProcessRenviRexCallPttRequest(originator.Uniq,callPttRequest.CallPtt.CallId))  //see if there's already an an interconnnect call between the subscriber and the dialed number?
+					if (callPttRequest.CallPtt.Reason.Value == PttReason.Responses.Success && ActiveInterconnectPrivateCalls.ProcessRenviRexCallPttRequest(originator.Uniq,callPttRequest.CallPtt.CallId))  //see if there's already an an interconnnect call between the subscriber and the dialed number?
 					{
 							Wacns[rfss.ParentSystem.ParentWacn.WacnId].Systems[rfss.ParentSystem.SystemId].Ptts.ProcessInterconnectPrivatePttPacket(callPttRequest.Dt, P25Ptts.PttPacketSource.Ptt, rfss, null, originator, null, null, callPttRequest.CallPtt.DialedNumber, callPttRequest.CallPtt.CallId, null, null, equipmentType);
 

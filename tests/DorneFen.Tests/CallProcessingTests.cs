@@ -139,6 +139,20 @@ namespace DorneFen.Tests
         }
 
         [Fact]
+        public void InterconnectCall_OnceGranted_OutlastsTheStartTimeout_AnUngrantedRequestDoesNot()
+        {
+            InterconnectPrivateCalls calls = new InterconnectPrivateCalls();
+            calls.ProcessTELE_INT_DIAL_REQ(1);
+            calls.ProcessTELE_INT_CHAN_GRANT(1);
+            calls.ProcessTELE_INT_DIAL_REQ(2);
+            // both were made three minutes ago; only unit 1's call was granted
+            calls.Calls[1].LocalTimestamp = calls.Calls[2].LocalTimestamp = DateTime.Now.AddMinutes(-3);
+
+            Assert.True(calls.ProcessRenviRexCallPttRequest(1, "c9"));
+            Assert.False(calls.SubscriberInInterconnectCall(2));
+        }
+
+        [Fact]
         public void ChannelFree_OfAPttWithoutCallId_EndsThatPtt()
         {
             P25System system = NewSystem(new List<PttState.States>());

@@ -10,6 +10,7 @@ using System.Threading;
 using DipServerStandIn;
 using DorneFen.CallProcessing;
 using DorneFen.Packets.RENVIREX.Codeword;
+using DorneFen.SystemResources;
 using DrasaRex.CMAF;
 using DrasaRex.Module;
 using DrasaRex.Module.ToSQL;
@@ -265,6 +266,18 @@ namespace DorneFen.Tests
             foreach (string marked in new[] { "TELE_INT_DIAL_REQ|@Uniq=1; @Processed=1; @AircallUniq=1", "TELE_INT_CH_GRANT|@Uniq=1; @Processed=1; @AircallUniq=1", "ChannelFree|@Uniq=2; @Processed=1; @AircallUniq=1",
                 "UU_V_REQ|@Uniq=1; @Processed=1; @AircallUniq=2", "UU_V_CH_GRANT|@Uniq=1; @Processed=1; @AircallUniq=2", "ChannelFree|@Uniq=1; @Processed=1; @AircallUniq=2", "CALLEND|@Uniq=1; @Processed=1; @AircallUniq=2" })
                 Assert.Contains("DIP." + marked.Replace("|", "_UpdateProcessed|"), calls);
+        }
+
+        [Fact]
+        public void ADeniedRequestToADialedNumber_StartsNoPtt()
+        {
+            // unit 5103 dials 5551234 (multi-block TELE_INT_DIAL_REQ), and the system denies its PTT request
+            dip.Feed(new[] { Cw(21, "40.000", "U", "%15%3D%00%00%13%EF%01%00%00%00%00%00%08%07%00%55%51%23%4F%FF%00%00%00%00"),
+                Json(22, "ptt", Time + "40.100\",\"type\":\"U\",\"orig\":\"A43972CC0013EF\",\"orig_type\":\"S\",\"dest\":\"5551234\",\"call_id\":\"1321-CC0004\",\"source\":0,\"reason\":\"N\"") }, 0);
+            Assert.Contains("@callId=1321-CC0004; @reason=N;", Call(WaitForCall("DIP.CALLPTTREQUEST_Insert", 1, 15000), "DIP.CALLPTTREQUEST_Insert"));
+
+            P25WacnList wacns = (P25WacnList)typeof(Dip2SqlModule).GetField("Wacns", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(module);
+            Assert.Null(wacns["A4397"].Systems["2CC"].Ptts.GetPttByDialedNumber("5551234"));
         }
 
         /// <summary>Lets the last link recovery lie an hour back, so that the next loop runs it.</summary>
