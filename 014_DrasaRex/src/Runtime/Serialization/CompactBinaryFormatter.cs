@@ -19,6 +19,11 @@ namespace DrasaRex.Runtime.Serialization
       FormatterConverter fConverter;
       ArrayList fTypeList;
       Hashtable fTypeHash;
+      ObjectIDGenerator fWritten;   // ids of the objects of the graph being written field by field
+      ArrayList fRead;              // the objects of the graph being read field by field, in the order of their ids
+      int fDepth;                   // how deep the current call is nested within its graph
+      // never a helper's typeid: marks an object that its graph holds already, written as its id
+      const byte ReferenceTypeId = 255;
       
       // The AddType interface can be used to add a
       // CompactBinaryFormatterHelper as a proxy for data type specific
@@ -122,6 +127,11 @@ namespace DrasaRex.Runtime.Serialization
           return;
         }
       
+        // from here on, the graph refers to this object by its id
+        bool firstTime;
+        if (!type.IsValueType)
+          fWritten.GetId(graph, out firstTime);
+
         // dump the object and all its base classes level by level
         while (type.FullName != "System.Object")
         {
@@ -173,6 +183,9 @@ namespace DrasaRex.Runtime.Serialization
         // just create it using its default constructor, or uninitialized if it has none
         ConstructorInfo ctor = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null);
         Object obj = (ctor != null) ? ctor.Invoke(null) : FormatterServices.GetUninitializedObject(type);
+        // in the order the writer gave the ids, before the fields that may refer back to it
+        if (!type.IsValueType)
+          fRead.Add(obj);
 
         // loop through all base classes and assign them
         while (type.FullName != "System.Object")
@@ -243,15 +256,22 @@ namespace DrasaRex.Runtime.Serialization
       {
       
         BinaryReader rd = new BinaryReader(serializationStream) ;
+        if (fDepth == 0)
+          fRead = new ArrayList();
       
-        // read the type
-        CompactBinaryFormatterHelper type =(CompactBinaryFormatterHelper) fTypeList[rd.ReadByte()] ;
+        // read the type, or the id of an object read before
+        byte typeid = rd.ReadByte();
+        if (typeid == ReferenceTypeId)
+          return(fRead[rd.ReadInt32() - 1]);
+        CompactBinaryFormatterHelper type =(CompactBinaryFormatterHelper) fTypeList[typeid] ;
         
         if (type == null)
         {
           return(fInner.Deserialize(serializationStream));
         }
-        return(type.Read(serializationStream,this));
+        fDepth++;
+        try { return(type.Read(serializationStream,this)); }
+        finally { fDepth--; }
       }
       
       // the IFilter interface
@@ -279,6 +299,18 @@ namespace DrasaRex.Runtime.Serialization
       
         CompactBinaryFormatterHelper type = (CompactBinaryFormatterHelper) fTypeList[typeid] ;
       
+        // an object that this graph has written already is written as its id
+        if (fDepth == 0)
+          fWritten = new ObjectIDGenerator();
+        bool firstTime = true;
+        long id = (graph != null) ? fWritten.HasId(graph, out firstTime) : 0;
+        if (!firstTime)
+        {
+          wt.Write(ReferenceTypeId);
+          wt.Write((int) id);
+          return;
+        }
+      
         // store the type-id in the front
         wt.Write((byte) typeid);
         
@@ -289,7 +321,9 @@ namespace DrasaRex.Runtime.Serialization
           fInner.Serialize(serializationStream,graph);
           return;
         }
-        type.Write(serializationStream,graph,this);
+        fDepth++;
+        try { type.Write(serializationStream,graph,this); }
+        finally { fDepth--; }
       }
       
       public ISurrogateSelector SurrogateSelector
