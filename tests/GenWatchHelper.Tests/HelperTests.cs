@@ -79,5 +79,18 @@ namespace GenWatchHelper.Tests
             Assert.True(throttle.ProcessPacket(new TwoDimByteArray(3, 4), t0));
             Assert.True(throttle.ProcessPacket(new TwoDimByteArray(3, 4), t0));
         }
+
+        [Fact]
+        public void ApmTrafficObject_CarriesTheRxAndTxChannelsLossAndFailuresItWasGiven()
+        {
+            var rxFields = new SortedList<string, string> { { "APM Rx Channel Number", "2" }, { "Combiner Insertion Loss", "1.5" }, { "Combiner Insertion Loss Fail", "1" }, { "VCO Lock Fail", "1" } };
+            var txFields = new SortedList<string, string> { { "APM Tx Channel Number", "3" }, { "Combiner Insertion Loss", "2.5" }, { "Combiner Insertion Loss Fail", "1" }, { "VCO Lock Fail", "1" } };
+
+            var rx = GenWatchHelper.APM.CoreQueueApmUdpTrafficObject.FromString(new GenWatchHelper.APM.CoreQueueApmUdpTrafficObject(rxFields).ToString());
+            var tx = GenWatchHelper.APM.CoreQueueApmUdpTrafficObject.FromString(new GenWatchHelper.APM.CoreQueueApmUdpTrafficObject(txFields).ToString());
+
+            Assert.Equal(new object[] { 1.5, 0.0, true, false, true, false }, new object[] { rx.CombinerInsertionLossRx, rx.CombinerInsertionLossTx, rx.CombinerInsertionLossFailRx, rx.CombinerInsertionLossFailTx, rx.VcoLockFailRx, rx.VcoLockFailTx });
+            Assert.Equal(new object[] { 0.0, 2.5, false, true, false, true }, new object[] { tx.CombinerInsertionLossRx, tx.CombinerInsertionLossTx, tx.CombinerInsertionLossFailRx, tx.CombinerInsertionLossFailTx, tx.VcoLockFailRx, tx.VcoLockFailTx });
+        }
     }
 }

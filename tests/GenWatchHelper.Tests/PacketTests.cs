@@ -157,5 +157,41 @@ namespace GenWatchHelper.Tests
                 listener.Stop();
             }
         }
+
+        [Fact]
+        public void GwClient_TakesTheGuiPacketsAPeerSendsAndBreaksOnAnyOtherType()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var client = new GwClient(GwClient.DataTypes.GuiPacket);
+            try
+            {
+                client.Connect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
+                using (Socket peer = listener.AcceptSocket())
+                using (var stream = new NetworkStream(peer))
+                {
+                    client.Start();
+                    var sent = new GuiPacket.GuiPacketClass(GuiPacket.GuiPacketClass.GuiPacketTypes.SysLog, "alarm");
+                    sent.Fields.Add("Unit", "42");
+                    sent.DataToSend = sent.ExportToString();
+                    sent.SerializableObjectData = "note";
+                    new BinaryFormatter().Serialize(stream, sent);
+
+                    List<object> received = Drain(client.PacketsReceived, 1, 5000);
+                    Assert.Single(received);
+                    Assert.Equal("42", ((GuiPacket.GuiPacketClass)received[0]).Fields["Unit"]);
+
+                    new BinaryFormatter().Serialize(stream, new Version(1, 2));
+                    var watch = Stopwatch.StartNew();
+                    while (client.ClientState == GwClient.GwClientStates.Active && watch.ElapsedMilliseconds < 5000) Thread.Sleep(20);
+                    Assert.Equal(GwClient.GwClientStates.Broken, client.ClientState);
+                }
+            }
+            finally
+            {
+                client.Close();
+                listener.Stop();
+            }
+        }
     }
 }

@@ -82,5 +82,19 @@ namespace GenWatchHelper.Tests
                 Assert.Equal(new object[] { 2, "South County" }, new object[] { fire.MyLocation.Uniq, fire.MyLocation.Location });
             });
         }
+
+        [Fact]
+        public void AStatusValueMovedToAnotherPositionIsSavedThere()
+        {
+            Ui.WithDatabase(() =>
+            {
+                var value = new SetResourceValue(SetResourceValue.SetTypes.StatusSet, 1, 0, 2, "Busy", true);
+                Assert.True(value.Update(string.Empty));
+                value.Position = 3;
+                Assert.True(value.Update(string.Empty));
+
+                Assert.Equal(3, Convert.ToInt32(Database.ExecuteScalar("SELECT Position FROM RES_StatusSetValues WHERE Uniq = " + value.Uniq)));
+            });
+        }
     }
 }

@@ -88,6 +88,31 @@ namespace GenWatchHelper.Tests
         }
 
         [Fact]
+        public void SubsiteSelectorGivenTheSubsitesAsATableWithZoneAndSiteZeroListsThoseOfAnySiteWhoseAliasMatchesLessTheExcluded()
+        {
+            Ui.WithDatabase(() =>
+            {
+                var subsites = new System.Data.DataTable();
+                subsites.Columns.Add("WacnId", typeof(string));
+                subsites.Columns.Add("SystemId", typeof(string));
+                subsites.Columns.Add("ZoneId", typeof(int));
+                subsites.Columns.Add("SiteId", typeof(int));
+                subsites.Columns.Add("Uniq", typeof(int));
+                subsites.Columns.Add("ID", typeof(int));
+                subsites.Columns.Add("Alias", typeof(string));
+                subsites.Rows.Add("BEE00", "1A2", 1, 5, 1, 1, "Hilltop north");
+                subsites.Rows.Add("BEE00", "1A2", 2, 6, 2, 1, "Harbor north");
+                subsites.Rows.Add("BEE00", "1A2", 2, 6, 3, 2, "Harbor south");
+                subsites.Rows.Add("BEE00", "1A2", 2, 7, 4, 1, "Cedar north");
+                GenWatchSettings.SetSetting(GenWatchSettings.GenWatchSetting.SubsiteSelector, "[VALUE SEPERATOR]north");
+                var excluded = new ArrayList { new SubsiteObject { WacnId = "BEE00", SystemId = "1A2", ZoneId = 2, SiteId = 7, Id = 1 } };
+                var selector = new frmSubsiteSelector(new GwSecurity("Dispatcher", "GW_Example", string.Empty), 5, "BEE00", "1A2", 0, 0, excluded, subsites, new GlobalSettings());
+                Assert.Equal(new[] { "Harbor north", "Hilltop north" }, ListAndPick(selector, () => Aliases(Ui.Find<ListView>(selector, "lvList"))));
+                selector.Dispose();
+            });
+        }
+
+        [Fact]
         public void UnitIdSelectorReturnsTheCheckedUnitOfTheUsersAgency()
         {
             Ui.WithDatabase(() =>

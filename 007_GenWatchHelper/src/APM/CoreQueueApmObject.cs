@@ -100,6 +100,7 @@ namespace GenWatchHelper.APM
         {
             double temp_double = 0;
             int temp_int = 0;
+            bool rx = fields["APM Rx Channel Number"] != null;   // an Rx channel's packet, else a Tx channel's
 
             if (fields["WACN ID"] != null)
             {
@@ -144,6 +145,7 @@ namespace GenWatchHelper.APM
             if ((fields["Combiner Insertion Loss"] != null) && (Double.TryParse(fields["Combiner Insertion Loss"], out temp_double)))
             {
                 CombinerInsertionLoss = temp_double;
+                if (rx) CombinerInsertionLossRx = temp_double; else CombinerInsertionLossTx = temp_double;
             }
 
             if ((fields["Forward Power Level"] != null) && (Double.TryParse(fields["Forward Power Level"], out temp_double)))
@@ -164,6 +166,7 @@ namespace GenWatchHelper.APM
             if (fields["Combiner Insertion Loss Fail"] != null)
             {
                 CombinerInsertionLossFail = (fields["Combiner Insertion Loss Fail"] == "1");
+                if (rx) CombinerInsertionLossFailRx = CombinerInsertionLossFail; else CombinerInsertionLossFailTx = CombinerInsertionLossFail;
             }
 
             if (fields["VSWR Fail"] != null)
@@ -174,6 +177,7 @@ namespace GenWatchHelper.APM
             if (fields["VCO Lock Fail"] != null)
             {
                 VcoLockFail = (fields["VCO Lock Fail"] == "1");
+                if (rx) VcoLockFailRx = VcoLockFail; else VcoLockFailTx = VcoLockFail;
             }
 
             if (fields["Excluded From Simulcast Call"] != null)

@@ -152,10 +152,10 @@ namespace GenWatchHelper.AliasHelper
 			else
 			{
 				if (SetType == SetTypes.MessageSet)
-					sb.Append(GenWatchHelper.GwDatabase.Procedures.Resources.MessageSetValues.Update(this.Uniq, this.mDescription));
+					sb.Append(GenWatchHelper.GwDatabase.Procedures.Resources.MessageSetValues.Update(this.Uniq, this.mPosition, this.mDescription));
 				
                 else
-                    sb.Append(GenWatchHelper.GwDatabase.Procedures.Resources.StatusSetValues.Update(this.Uniq, this.mDescription));
+                    sb.Append(GenWatchHelper.GwDatabase.Procedures.Resources.StatusSetValues.Update(this.Uniq, this.mPosition, this.mDescription));
 				
                 try
                 {

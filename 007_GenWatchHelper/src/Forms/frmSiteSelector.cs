@@ -298,7 +298,7 @@ namespace GenWatchHelper.Forms
         /// <summary>
         /// Escapes a value for use inside a quoted DataTable filter expression.
         /// </summary>
-        private static string EscapeFilterValue(string value)
+        internal static string EscapeFilterValue(string value)
         {
             return value == null ? string.Empty : value.Replace("'", "''");
         }
@@ -306,7 +306,7 @@ namespace GenWatchHelper.Forms
         /// <summary>
         /// Escapes a value for use inside a quoted LIKE pattern of a DataTable filter expression.
         /// </summary>
-        private static string EscapeLikeValue(string value)
+        internal static string EscapeLikeValue(string value)
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             foreach (char c in EscapeFilterValue(value))

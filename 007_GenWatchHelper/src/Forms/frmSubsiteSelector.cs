@@ -215,7 +215,14 @@ namespace GenWatchHelper.Forms
         {
             if (this.tblResSubsites != null)
             {
-                DataRow[] rows = tblResSubsites.Select("WacnId = '" + (WacnId ?? string.Empty).Replace("'", "''") + "' AND SystemId = '" + (SystemId ?? string.Empty).Replace("'", "''") + "' AND ZoneId = " + ZoneId + " AND SiteId = " + SiteId);
+                // select the supplied subsites matching the WACN, system, zone and site (0 or empty: any) and the typed ID and alias
+                string filter = "WacnId = '" + (WacnId ?? string.Empty).Replace("'", "''") + "' AND SystemId = '" + (SystemId ?? string.Empty).Replace("'", "''") + "'";
+                if (ZoneId != 0) { filter += " AND ZoneId = " + ZoneId; }
+                if (SiteId != 0) { filter += " AND SiteId = " + SiteId; }
+                if (txtId.Text.Length > 0) { filter += " AND Convert(ID, 'System.String') LIKE '%" + frmSiteSelector.EscapeLikeValue(txtId.Text) + "%'"; }
+                if (txtAlias.Text.Length > 0) { filter += " AND Alias LIKE '%" + frmSiteSelector.EscapeLikeValue(txtAlias.Text) + "%'"; }
+                DataRow[] rows = tblResSubsites.Select(filter);
+                string[] excludedList = ExcludedSites == null ? new string[0] : BuildExcludedResourceClause();
 
                 dt = tblResSubsites.Clone();
 
@@ -223,6 +230,8 @@ namespace GenWatchHelper.Forms
                 {
                     for (int i = 0; i < rows.Length; i++)
                     {
+                        string key = Convert.ToString(rows[i]["WacnId"]) + "-|-" + Convert.ToString(rows[i]["SystemId"]) + "-|-" + Convert.ToInt32(rows[i]["ZoneId"]) + "-|-" + Convert.ToInt32(rows[i]["SiteId"]) + "-|-" + Convert.ToInt32(rows[i]["ID"]);
+                        if (Array.IndexOf(excludedList, key) >= 0) { continue; }
                         dt.ImportRow(rows[i]);
                     }
                 }

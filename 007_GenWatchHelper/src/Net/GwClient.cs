@@ -273,6 +273,7 @@ namespace GenWatchHelper.Net
                 }
 
                 IFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new SentTypesBinder();
                 object deserializedData = null;
 
                 string sentData = string.Empty;
@@ -476,6 +477,22 @@ namespace GenWatchHelper.Net
                 this.clientState = GwClientStates.Broken;
                 if (ErrorHandler != null) ErrorHandler.LogError(MethodInfo.GetCurrentMethod(), 
                     SysLogPacket.LogType.GenWatchServiceLog.ToString(), ex, string.Empty, SysLogPacket.SysLogLevels.Error);
+            }
+        }
+
+        /// <summary>
+        /// Admits what peers send: text, or a GuiPacketClass with the collection and culture types its fields are saved with.
+        /// </summary>
+        private sealed class SentTypesBinder : SerializationBinder
+        {
+            private static readonly string[] Namespaces = { "GuiPacket", "System.Collections", "System.Collections.Specialized", "System.Globalization" };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                int dot = typeName.LastIndexOf('.');
+                if (dot > 0 && Array.IndexOf(Namespaces, typeName.Substring(0, dot)) >= 0)
+                    return Type.GetType(typeName + ", " + assemblyName, true);
+                throw new SerializationException("A GenWatch peer does not send " + typeName);
             }
         }
     }

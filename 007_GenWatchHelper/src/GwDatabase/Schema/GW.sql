@@ -254,8 +254,8 @@ CREATE PROCEDURE dbo.[Resources.MessageSetValues.Insert] @messageSetUniq int, @p
 INSERT INTO RES_MessageSetValues (Uniq, MessageSetUniq, Position, Description) SELECT COALESCE(MAX(Uniq), 0) + 1, @messageSetUniq, @position, @description FROM RES_MessageSetValues;
 SELECT MAX(Uniq) FROM RES_MessageSetValues;
 GO
-CREATE PROCEDURE dbo.[Resources.MessageSetValues.Update] @uniq int, @description varchar(200) AS
-UPDATE RES_MessageSetValues SET Description = @description WHERE Uniq = @uniq;
+CREATE PROCEDURE dbo.[Resources.MessageSetValues.Update] @uniq int, @position int, @description varchar(200) AS
+UPDATE RES_MessageSetValues SET Position = @position, Description = @description WHERE Uniq = @uniq;
 GO
 CREATE PROCEDURE dbo.[Resources.MessageSetValues.Delete] @uniq int AS
 DELETE FROM RES_MessageSetValues WHERE Uniq = @uniq;
@@ -275,8 +275,8 @@ CREATE PROCEDURE dbo.[Resources.StatusSetValues.Insert] @statusSetUniq int, @pos
 INSERT INTO RES_StatusSetValues (Uniq, StatusSetUniq, Position, Description) SELECT COALESCE(MAX(Uniq), 0) + 1, @statusSetUniq, @position, @description FROM RES_StatusSetValues;
 SELECT MAX(Uniq) FROM RES_StatusSetValues;
 GO
-CREATE PROCEDURE dbo.[Resources.StatusSetValues.Update] @uniq int, @description varchar(200) AS
-UPDATE RES_StatusSetValues SET Description = @description WHERE Uniq = @uniq;
+CREATE PROCEDURE dbo.[Resources.StatusSetValues.Update] @uniq int, @position int, @description varchar(200) AS
+UPDATE RES_StatusSetValues SET Position = @position, Description = @description WHERE Uniq = @uniq;
 GO
 CREATE PROCEDURE dbo.[Resources.StatusSetValues.Delete] @uniq int AS
 DELETE FROM RES_StatusSetValues WHERE Uniq = @uniq;

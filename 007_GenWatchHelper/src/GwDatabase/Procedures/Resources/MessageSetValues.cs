@@ -14,10 +14,11 @@ namespace GenWatchHelper.GwDatabase.Procedures.Resources
                 new DbParam("@description", description, SqlDbType.VarChar, 200));
         }
 
-        public static string Update(int uniq, string description)
+        public static string Update(int uniq, int position, string description)
         {
             return ProcedureCall.Exec("Resources.MessageSetValues.Update",
                 new DbParam("@uniq", uniq, SqlDbType.Int),
+                new DbParam("@position", position, SqlDbType.Int),
                 new DbParam("@description", description, SqlDbType.VarChar, 200));
         }
 

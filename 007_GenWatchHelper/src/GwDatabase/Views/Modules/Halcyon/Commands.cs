@@ -161,6 +161,7 @@ namespace GenWatchHelper.GwDatabase.Views.Modules.Halcyon
             , @RESPONDED int  
             , @PURGED int  
             , @RECOGNIZED int  
+            , @RECEIVED int  -- no value is passed for it; a command only received falls to status 0 below
 
             , @OverallStatus int  
             , @EA int  
