@@ -150,6 +150,16 @@ namespace DorneFen.Tests
 
             Assert.True(calls.ProcessRenviRexCallPttRequest(1, "c9"));
             Assert.False(calls.SubscriberInInterconnectCall(2));
+
+            // a call patched to talkgroup 10, answered by a PTT three minutes ago, and an unanswered one to talkgroup 20
+            InterconnectGroupCalls groupCalls = new InterconnectGroupCalls();
+            groupCalls.ProcessRenviRexCallPttRequest(10, "g1");
+            groupCalls.ProcessRenviRexCallPttRequest(10, "g1");
+            groupCalls.ProcessRenviRexCallPttRequest(20, "g2");
+            groupCalls.Calls[10].LocalTimestamp = groupCalls.Calls[20].LocalTimestamp = DateTime.Now.AddMinutes(-3);
+
+            Assert.True(groupCalls.GroupInInterconnectCall(10));
+            Assert.False(groupCalls.GroupInInterconnectCall(20));
         }
 
         [Fact]

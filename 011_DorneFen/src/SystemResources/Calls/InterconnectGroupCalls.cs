@@ -50,7 +50,7 @@ namespace DorneFen.SystemResources.Calls
         {
             for (int i = Calls.Count - 1; i >= 0; i--)
             {
-                if (Calls.Values[i].IsExpired(CallStartTimoutSeconds))
+                if (!Calls.Values[i].Started && Calls.Values[i].IsExpired(CallStartTimoutSeconds))
                     Calls.RemoveAt(i);
             }
         }
