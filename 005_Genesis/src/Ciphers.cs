@@ -322,6 +322,14 @@ namespace Genesis
             return astring;
         }
         /**
+         * The text of decrypted bytes: UTF-8 after its byte order mark, as DpapiEncryptStringToBytes
+         * stores text with characters beyond 255, else one byte a character
+         */
+        private static string DecryptedBytesToString(byte[] ubytes)
+        {
+            return ubytes.Take(3).SequenceEqual(Encoding.UTF8.GetPreamble()) ? Encoding.UTF8.GetString(ubytes, 3, ubytes.Length - 3) : Ciphers.BytesToString(ubytes);
+        }
+        /**
          * Encrypts a string stored in byte[] format
          * @param ustring, a string to be encrypted while stored as a byte[]
          * @return encrypted string as a byte[]
@@ -379,7 +387,7 @@ namespace Genesis
         {
             byte[] ubytes = Ciphers.DpapiDecryptStringToBytes(estring);
             if (ubytes == null) { return null; }
-            string ustring = ubytes.Take(3).SequenceEqual(Encoding.UTF8.GetPreamble()) ? Encoding.UTF8.GetString(ubytes, 3, ubytes.Length - 3) : Ciphers.BytesToString(ubytes);
+            string ustring = Ciphers.DecryptedBytesToString(ubytes);
             return ustring;
         }
         /**
@@ -414,7 +422,7 @@ namespace Genesis
             if (ebytes == null) { return null; }
             byte[] ubytes = Ciphers.DpapiDecryptBytes(ebytes);
             if (ubytes == null) { return null; }
-            string sxml = ubytes.Take(3).SequenceEqual(Encoding.UTF8.GetPreamble()) ? Encoding.UTF8.GetString(ubytes, 3, ubytes.Length - 3) : Ciphers.BytesToString(ubytes);
+            string sxml = Ciphers.DecryptedBytesToString(ubytes);
             if (sxml == null) { return null; }
             XmlDocument xdoc = new XmlDocument();
             xdoc.LoadXml(sxml);
