@@ -419,7 +419,6 @@ namespace Genesis
                 Revert(cmd.Connection);
             }
             cmd.Parameters.Clear();
-            cmd.Connection.Close();
             return retVal;
         }
         #endregion ExecuteScalar

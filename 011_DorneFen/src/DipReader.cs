@@ -91,32 +91,42 @@ namespace DorneFen
 
         private void keepAliveTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            if (ConnectionState == ConnectionStates.KeepAliveRequest)
+            // Ticks come on pool threads; one that starts while another still runs is skipped,
+            // so two ticks never close and reopen the connection at once.
+            if (!System.Threading.Monitor.TryEnter(connectivityCheckTimer)) return;
+            try
             {
-                var dt = DateTime.Now;
-                if (dt.Subtract(dtLastKeepAliveSent) < KeepAliveResponseDuration)
+                if (ConnectionState == ConnectionStates.KeepAliveRequest)
                 {
-                    return;
+                    var dt = DateTime.Now;
+                    if (dt.Subtract(dtLastKeepAliveSent) < KeepAliveResponseDuration)
+                    {
+                        return;
+                    }
+                    SendKeepAliveRequest();
                 }
-                SendKeepAliveRequest();
+                else if (ConnectionState == ConnectionStates.KeepAliveResponse)
+                {
+                    var dt = DateTime.Now;
+                    if (dt.Subtract(dtLastKeepAliveSent) > KeepAliveResponseDuration)
+                    {
+                        Close();
+                        OpenInternal();
+                    }
+                    else 
+                        Trace.WriteLine("Waiting for Controller Keep Alive Response.");
+                }
+                else if (ConnectionState == ConnectionStates.LoginResponse)
+                {
+                    if ((DateTime.Now.Subtract(dtLastLoginRequest)) > LoginResponseDuration)
+                    {
+                        SendLoginRequest();
+                    }
+                }
             }
-            else if (ConnectionState == ConnectionStates.KeepAliveResponse)
+            finally
             {
-                var dt = DateTime.Now;
-                if (dt.Subtract(dtLastKeepAliveSent) > KeepAliveResponseDuration)
-                {
-                    Close();
-                    OpenInternal();
-                }
-                else 
-                    Trace.WriteLine("Waiting for Controller Keep Alive Response.");
-            }
-            else if (ConnectionState == ConnectionStates.LoginResponse)
-            {
-                if ((DateTime.Now.Subtract(dtLastLoginRequest)) > LoginResponseDuration)
-                {
-                    SendLoginRequest();
-                }
+                System.Threading.Monitor.Exit(connectivityCheckTimer);
             }
         }
 

@@ -465,7 +465,7 @@ namespace GW_Trbo
                 if (c_MFID == RF_CSBKHeader.ManufacturerIDs.MotorolaProprietary)
                 {
                     bp.PutByte(c_RestChannelID);
-                    bp.PutUShort16(Convert.ToUInt16(c_SourceAddress));
+                    bp.PutUShort16((ushort)c_SourceAddress);
                 }
                 else
                 {
@@ -488,7 +488,7 @@ namespace GW_Trbo
                 if (c_MFID == RF_CSBKHeader.ManufacturerIDs.MotorolaProprietary)
                 {
                     bp.PutByte(c_RestChannelID);
-                    bp.PutUShort16(Convert.ToUInt16(c_SourceAddress));
+                    bp.PutUShort16((ushort)c_SourceAddress);
                 }
                 else
                 {

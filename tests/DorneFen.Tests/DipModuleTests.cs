@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using DipServerStandIn;
@@ -98,6 +99,35 @@ namespace DorneFen.Tests
 
             Assert.True(WaitFor(() => Count("mon:a") == 2, 25000), string.Join(" | ", server.Requests));
             Assert.Equal(2, server.Logins);
+        }
+
+        [Fact]
+        public void Reader_TwoChecksAtOnceAfterAMissedKeepAlive_ReopenTheLinkOnce()
+        {
+            var settings = new RenviRexReaderSettings { UnitAddress = "10010001", LocalEndPoint = new IPEndPoint(IPAddress.Parse("127.0.0.1"), server.LocalEndPoint.Port) };
+            var reader = (DipReader)module.getReader(settings);
+            reader.Connection_Closed += delegate { Thread.Sleep(500); };
+            reader.Open(null);
+            try
+            {
+                Assert.True(WaitFor(() => Count("mon:a") == 1, 5000), string.Join(" | ", server.Requests));
+
+                // The keep alive went unanswered, and two ticks of the check timer run at once.
+                typeof(DipReader).GetField("dtLastKeepAliveSent", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(reader, DateTime.MinValue);
+                reader.ConnectionState = DipReader.ConnectionStates.KeepAliveResponse;
+                MethodInfo tick = typeof(DipReader).GetMethod("keepAliveTimer_Elapsed", BindingFlags.NonPublic | BindingFlags.Instance);
+                Thread[] ticks = { new Thread(() => tick.Invoke(reader, new object[] { null, null })), new Thread(() => tick.Invoke(reader, new object[] { null, null })) };
+                foreach (Thread t in ticks) t.Start();
+                foreach (Thread t in ticks) t.Join();
+
+                Assert.True(WaitFor(() => Count("mon:a") == 2, 5000), string.Join(" | ", server.Requests));
+                Thread.Sleep(1000);
+                Assert.Equal(2, server.Logins);
+            }
+            finally
+            {
+                reader.Dispose();
+            }
         }
     }
 }

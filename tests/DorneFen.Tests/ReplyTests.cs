@@ -103,6 +103,16 @@ namespace DorneFen.Tests
         }
 
         [Fact]
+        public void CallRequest_ToPabxNumbers_KeepsTheirDigits_ALeadingZeroIncluded()
+        {
+            BaseResponse r = Assert.Single(new DipPacketFactory().ProcessData("src", new RawPacket(Encoding.ASCII.GetBytes("cr:13:b:50:30:1234:01234:s:Hi\n"))));
+            R.CallRequest cr = Assert.IsType<R.CallRequest>(r);
+            Assert.Equal(Address.Types.Pabx, cr.ToAddress.Type);
+            Assert.Equal("01234", cr.ToAddress.DipString);
+            Assert.Equal("1234", cr.FromAddress.DipString);
+        }
+
+        [Fact]
         public void LoginReply_WithAResultCodeThatIsNoNumber_IsNoSuccessfulLogin()
         {
             BaseResponse r = Assert.Single(new DipPacketFactory().ProcessData("src", new RawPacket(Encoding.ASCII.GetBytes("li:2:x\n"))));

@@ -455,6 +455,22 @@ namespace GenWatchHelper.Tests
         }
 
         [Fact]
+        public void SqlCoreScalar_OnTheCallersConnection_LeavesItOpenForTheNextCommand()
+        {
+            WithStandIn(() =>
+            {
+                using (var connection = new SqlConnection(Database.GetConnectionString(false)))
+                {
+                    connection.Open();
+                    Genesis.SQLCore.ExecuteNonQuery("INSERT INTO [Modules.Security.Users] (UserName, Role) VALUES ('Dispatcher', 'Operator')", CommandType.Text, connection);
+
+                    Assert.Equal(1, Convert.ToInt32(Genesis.SQLCore.ExecuteScalar("SELECT COUNT(*) FROM [Modules.Security.Users]", CommandType.Text, connection)));
+                    Assert.Equal("Operator", Genesis.SQLCore.ExecuteScalar("SELECT Role FROM [Modules.Security.Users] WHERE UserName = 'Dispatcher'", CommandType.Text, connection));
+                }
+            });
+        }
+
+        [Fact]
         public void AgencySelector_ReadsTheAgenciesOfTheFilterLessTheExcludedOnes()
         {
             WithStandIn(() =>

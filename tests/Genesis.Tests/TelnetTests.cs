@@ -134,5 +134,90 @@ namespace Genesis.Tests
                 server.Stop();
             }
         }
+
+        /// <summary>Connects each telnet client to a loopback host and runs the host's side against it.</summary>
+        static void WithEachClient(Action<Socket, Socket, Action, Func<string>, Action<Action>> run)
+        {
+            var server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            var velro = new VelroVan.Common.Telnet();
+            var net = new Genesis.Net.Telnet();
+            try
+            {
+                foreach (Socket client in new Socket[] { velro, net })
+                {
+                    client.Connect(new IPEndPoint(IPAddress.Loopback, ((IPEndPoint)server.LocalEndpoint).Port));
+                    using (Socket peer = server.AcceptSocket())
+                    {
+                        if (client == velro)
+                            run(peer, client, velro.ReceiveData, () => velro.ReceivedHist, h => velro.OnDataReceived += d => h());
+                        else
+                            run(peer, client, net.ReceiveData, () => net.ReceivedHist, h => net.OnDataReceived += d => h());
+                    }
+                }
+            }
+            finally
+            {
+                velro.Close();
+                net.Close();
+                server.Stop();
+            }
+        }
+
+        static void SendAndWait(Socket peer, Socket client, params byte[] bytes)
+        {
+            peer.Send(bytes);
+            for (int i = 0; i < 100 && client.Available < bytes.Length; i++) Thread.Sleep(20);
+        }
+
+        static byte[] ReadWaiting(Socket peer)
+        {
+            Thread.Sleep(200);
+            byte[] bytes = new byte[peer.Available];
+            if (bytes.Length > 0) peer.Receive(bytes);
+            return bytes;
+        }
+
+        [Fact]
+        public void TelnetClientsAnswerASubnegotiationAfterTextAndKeepTextAfterCrNul()
+        {
+            WithEachClient((peer, client, receive, hist, onData) =>
+            {
+                // "Hi", IAC SB TERMINAL-TYPE SEND IAC SE
+                SendAndWait(peer, client, 0x48, 0x69, 255, 250, 24, 1, 255, 240);
+                receive();
+                // IAC SB TERMINAL-TYPE IS "VT100" IAC SE
+                Assert.Equal(new byte[] { 255, 250, 24, 0, 0x56, 0x54, 0x31, 0x30, 0x30, 255, 240 }, ReadWaiting(peer));
+
+                // "ok", CR NUL, "go"
+                SendAndWait(peer, client, 0x6F, 0x6B, 13, 0, 0x67, 0x6F);
+                receive();
+                Assert.Equal("Hiok\r\ngo", hist());
+            });
+        }
+
+        [Fact]
+        public void TelnetClientsAnswerEachOptionOnceAndReadOneChunkPerCall()
+        {
+            WithEachClient((peer, client, receive, hist, onData) =>
+            {
+                Action whileHandingOn = null;
+                onData(() => { Action a = whileHandingOn; whileHandingOn = null; if (a != null) a(); });
+
+                // IAC DO ECHO; while its text is handed on, the host asks IAC DO SGA as well.
+                whileHandingOn = () => SendAndWait(peer, client, 255, 253, 3);
+                SendAndWait(peer, client, 255, 253, 1);
+                receive();
+                Assert.Equal(new byte[] { 255, 251, 3, 255, 251, 1 }, ReadWaiting(peer));
+
+                // "one" holds no option, so nothing is sent and "two", arriving meanwhile, waits for the next call.
+                whileHandingOn = () => SendAndWait(peer, client, 0x74, 0x77, 0x6F);
+                SendAndWait(peer, client, 0x6F, 0x6E, 0x65);
+                receive();
+                Assert.EndsWith("one", hist());
+                Assert.Equal(3, client.Available);
+                Assert.Empty(ReadWaiting(peer));
+            });
+        }
     }
 }

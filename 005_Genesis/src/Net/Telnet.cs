@@ -5,7 +5,7 @@
  * cuts out the IAC command sequences and queues negotiation and subnegotiation sequences in
  * mListOptions. RespondToOptions turns each queued sequence into a reply through ArrangeReply and
  * sends all the replies through SendData. SendData receives again before and after it sends, so
- * reading and answering repeat while bytes keep arriving, and listeners hear about text and
+ * reading and answering repeat while options keep arriving, and listeners hear about text and
  * commands through the three events.
  */
 using System;
@@ -168,9 +168,9 @@ namespace Genesis.Net
         private string m_ReceivedHist = string.Empty;
         private string m_ReceivedLast = string.Empty;
         /// <summary>
-        /// Cleared at the start of every SendData. ReceiveData answers each chunk through SendData,
-        /// so it is cleared again before ReceiveData returns, and it holds the chunk's text only
-        /// while OnDataReceived handlers run.
+        /// Cleared at the start of every SendData. ReceiveData answers a chunk that holds options
+        /// through SendData, so it is cleared again before ReceiveData returns; text without
+        /// options gathers until the next SendData.
         /// </summary>
         private string m_ReceivedCurrent = string.Empty;
         public string FormattedHist;
@@ -308,7 +308,7 @@ namespace Genesis.Net
 		/// Checks Available first and does nothing when no bytes are waiting. Otherwise it reads
 		/// one chunk, cleans it and strips the telnet commands. It then appends the text to the
 		/// history and current strings, raises OnDataReceived and answers the queued options.
-		/// Answering re-enters SendData, and so this method, while data keeps arriving.
+		/// Answering re-enters SendData, and so this method, while options keep arriving.
 		/// </summary>
 		public void ReceiveData()
 		{
@@ -392,7 +392,8 @@ namespace Genesis.Net
 					
 					// Sends replies for the options ProcessOptions queued. This goes through
 					// SendData, which clears m_ReceivedCurrent and reads again, so any chunk that
-					// arrives meanwhile is handled before this call returns.
+					// arrives meanwhile is handled before this call returns. A chunk with no
+					// options is answered with nothing.
 					RespondToOptions();
 				}
 				catch (Exception ex)
@@ -461,13 +462,13 @@ namespace Genesis.Net
 						else if (command == SB)
 						{
 							// A variable length Telnet option
-							// SE is searched from the start of Temp, and the cut stops just before
-							// it. For example, with Temp = IAC SB 24 1 IAC SE and index 0, SE is
-							// at 5 and option is IAC SB 24 1 IAC, which ArrangeReply reads as a
-							// terminal-type SEND. A missing SE gives -1, and Substring then
+							// SE is searched from the start of Temp, and the cut runs from index to
+							// just before it. For example, with Temp = IAC SB 24 1 IAC SE and index
+							// 0, SE is at 5 and option is IAC SB 24 1 IAC, which ArrangeReply reads
+							// as a terminal-type SEND. A missing SE gives -1, and Substring then
 							// throws.
 							iSBOption = Temp.IndexOf(System.Convert.ToString(SE));
-							option = Temp.Substring(index, iSBOption);
+							option = Temp.Substring(index, iSBOption - index);
 							mListOptions.Add(option);
 							// Parsing resumes after the SE.
 							Temp = Temp.Substring(iSBOption + 1);
@@ -566,9 +567,9 @@ namespace Genesis.Net
 						// Reached the end
 						if (Temp.IndexOf(System.Convert.ToString(System.Convert.ToChar(0))) >= 0)
 						{
-							// Text after the first NUL in the final piece is dropped; for example
-							// "abc" NUL "def" keeps only "abc".
-							str = str + Temp.Substring(0, Temp.IndexOf(System.Convert.ToString(System.Convert.ToChar(0))) );
+							// The NULs in the final piece are dropped and the text around them
+							// kept; for example CR NUL "def" keeps CR "def".
+							str = str + Temp.Replace(System.Convert.ToString(System.Convert.ToChar(0)), System.String.Empty);
 						}
 						else
 						{
@@ -863,9 +864,8 @@ namespace Genesis.Net
 
 		/// <summary>
 		/// Must run after ProcessOptions has queued options. It builds one reply string for the
-		/// whole queue, sends it in a single SendData call, then clears the reply and the queue.
-		/// SendData is called even when nothing was queued, which sends no bytes but still reads
-		/// the socket again.
+		/// whole queue, clears the reply and the queue, then sends it in a single SendData call.
+		/// SendData is not called when nothing was queued.
 		/// </summary>
 		private void RespondToOptions()
 		{
@@ -880,11 +880,14 @@ namespace Genesis.Net
 					option = (string) mListOptions[i];
 					ArrangeReply(option);
 				}
-				// Resp and mListOptions are cleared only after SendData returns. SendData
-				// re-enters ReceiveData, so both still hold this batch during any nested receive.
-				SendData(Resp);
+				// Resp and mListOptions are cleared before SendData, which re-enters ReceiveData,
+				// so a nested receive answers only what arrives meanwhile. With no reply nothing
+				// is sent and the socket is not read again.
+				string reply = Resp;
 				Resp = string.Empty;
 				mListOptions.Clear();
+				if (reply.Length > 0)
+					SendData(reply);
 			}
 			catch (Exception ex)
 			{

@@ -225,7 +225,7 @@ namespace GenWatchTools.P25
                         case OutBoundPacketOpcodeType.ACK_RSP_FNE:
                             UpdateTargetAddress(base[0][3], base[0][4], base[0][5]);
                             UpdateSourceWACN(base[0][8], base[0][9], base[1][0]);
-                            UpdateSourceSystemID(base[1][0], base[1][0]);
+                            UpdateSourceSystemID(base[1][0], base[1][1]);
                             UpdateSourceID(base[1][2], base[1][3], base[1][4]);
                             UpdateServicetype(base[1][9]);
                             UpdateSourceAddress(base[1][10], base[1][11], base[2][0]);
@@ -270,7 +270,7 @@ namespace GenWatchTools.P25
                             UpdateTargetAddress(base[0][3], base[0][4], base[0][5]);
                             UpdateSourceWACN(base[0][8], base[0][9], base[1][0]);
                             UpdateSourceSystemID(base[1][0], base[1][1]);
-                            UpdateSourceID(base[1][2], base[1][3], base[0][4]);
+                            UpdateSourceID(base[1][2], base[1][3], base[1][4]);
                             UpdateSourceAddress(base[1][10], base[1][11], base[2][0]);
                             UpdateTargetWACN(base[2][1], base[2][2], base[2][3]);
                             UpdateTargetSystemID(base[2][3], base[2][4]);
@@ -280,7 +280,7 @@ namespace GenWatchTools.P25
                             UpdateTargetAddress(base[0][3], base[0][4], base[0][5]);
                             UpdateSourceWACN(base[0][8], base[0][9], base[1][0]);
                             UpdateSourceSystemID(base[1][0], base[1][1]);
-                            UpdateSourceID(base[1][2], base[1][3], base[0][4]);
+                            UpdateSourceID(base[1][2], base[1][3], base[1][4]);
                             UpdateStatus(base[1][5], base[1][6]);
                             UpdateSourceAddress(base[1][10], base[1][11], base[2][0]);
                             UpdateTargetWACN(base[2][1], base[2][2], base[2][3]);
@@ -306,7 +306,7 @@ namespace GenWatchTools.P25
                             break;
                         case OutBoundPacketOpcodeType.RAD_MON_CMD:
                             UpdateTargetAddress(base[0][3], base[0][4], base[0][5]);
-                            UpdateSourceWACN(base[0][10], base[0][11], base[1][0]);
+                            UpdateSourceWACN(base[0][8], base[0][9], base[1][0]);
                             UpdateSystemID(base[1][0], base[1][1]);
                             UpdateSourceID(base[1][2], base[1][3], base[1][4]);
                             UpdateTXMutliplier(base[1][9]);
@@ -439,7 +439,7 @@ namespace GenWatchTools.P25
                             UpdateMessageSequenceNumber(base[0][8]);
                             UpdateWACN(base[0][9], base[1][0], base[1][1]);
                             UpdateSystemID(base[1][2], base[1][3]);
-                            UpdateSourceID(base[1][4], base[1][5], base[0][6]);
+                            UpdateSourceID(base[1][4], base[1][5], base[1][6]);
                             break;
 
                     }
@@ -862,15 +862,14 @@ namespace GenWatchTools.P25
         }
         public void UpdateRandomSeed(byte byte9, byte byte8, byte byte7, byte byte6, byte byte5, byte byte4, byte byte3, byte byte2, byte byte1, byte byte0)
         {
-            long temp = byte0 << 8;
-            temp |= byte1;
-            temp |= byte2 << 24;
-            temp |= byte3 << 16;
-            temp |= byte4 << 8;
-            temp |= byte5;
-            temp |= byte6 << 24;
-            temp |= byte7 << 16;
-            temp |= byte8 << 8;
+            // The seed is 80 bits; the long keeps its low 64, so byte0 and byte1 do not fit.
+            long temp = (long)byte2 << 56;
+            temp |= (long)byte3 << 48;
+            temp |= (long)byte4 << 40;
+            temp |= (long)byte5 << 32;
+            temp |= (long)byte6 << 24;
+            temp |= (long)byte7 << 16;
+            temp |= (long)byte8 << 8;
             temp |= byte9;
             RandomSeed = temp;
         }

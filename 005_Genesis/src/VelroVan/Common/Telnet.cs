@@ -619,7 +619,7 @@ namespace VelroVan.Common
                                 // and Temp continues after SE; ArrangeReply then reads SB, TTYPE
                                 // and SEND at indexes 1 to 3.
                                 sbPos = Temp.IndexOf(Convert.ToString(SE));
-                                strOption = Temp.Substring(pos, sbPos);
+                                strOption = Temp.Substring(pos, sbPos - pos);
                                 this.mListOptions.Add(strOption);
                               
 
@@ -656,11 +656,11 @@ namespace VelroVan.Common
 					}
 					else
 					{
-                        // With no IAC left, everything from the first NUL onward is dropped;
-                        // "ok\0junk" contributes "ok".
+                        // With no IAC left, the NULs are dropped and the text around them kept;
+                        // "ok\0more" contributes "okmore".
                         if (Temp.IndexOf(Convert.ToString(Convert.ToChar(0))) >= 0)
                         {
-                            returnStr += Temp.Substring(0, Temp.IndexOf(Convert.ToString(Convert.ToChar(0))));
+                            returnStr += Temp.Replace(Convert.ToString(Convert.ToChar(0)), "");
                         }
                         else
                         {
@@ -871,8 +871,8 @@ namespace VelroVan.Common
 		}
 		/// <summary>
 		/// Walks the queued sequences in arrival order, lets ArrangeReply append each reply to
-		/// Resp, then sends all the replies in one SendData call and clears both Resp and the
-		/// queue.
+		/// Resp, clears both Resp and the queue, then sends all the replies in one SendData call,
+		/// or nothing when no reply was built.
 		/// </summary>
 		private void RespondToOptions() 
 		{
@@ -886,13 +886,15 @@ namespace VelroVan.Common
 					// Add a disposition for this option string onto the response: 
 					this.ArrangeReply(strOption);}
               
-				// Send the response 
-				if (Resp != null)
-					this.SendData(Resp); 
-
-				// Clear the response and options variables
+				// Clear the response and options variables before the send, which re-enters
+				// ReceiveData, so a nested receive answers only what arrives meanwhile
+				string reply = Resp;
 				Resp = ""; 
 				this.mListOptions.Clear();
+
+				// Send the response, if there is one
+				if (!string.IsNullOrEmpty(reply))
+					this.SendData(reply); 
 			}
 			catch(Exception ex)
 			{

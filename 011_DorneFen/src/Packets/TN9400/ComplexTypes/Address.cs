@@ -30,7 +30,8 @@ namespace DorneFen.Packets.Tn9400.ComplexTypes
                         ret = string.Format("0{0}", Ident);
                         break;
                     case Types.Pabx:
-                        ret = string.Format("{0}", Ident);
+                        // Prefix holds the digit count of a PABX address that starts with 0.
+                        ret = Ident.ToString("D" + Prefix);
                         break;
                 }
                 return ret;
@@ -76,7 +77,7 @@ namespace DorneFen.Packets.Tn9400.ComplexTypes
             else if (firstDigit == 0)
             {
                 if (address.Length >= 5 && address.Length <= 7)
-                    return Address.PabxAddress(Convert.ToInt32(address));
+                    return new Address(Types.Pabx, address.Length, Convert.ToInt32(address));
                 else
                     return Address.PstnAddress(Convert.ToInt32(address));
             }
