@@ -76,63 +76,20 @@ namespace Genesis.Tests
         [Fact]
         public void TelnetClientsKeepTextGatheredBeforeALaterCommand()
         {
-            var server = new TcpListener(IPAddress.Loopback, 0);
-            server.Start();
-            var client = new VelroVan.Common.Telnet();
-            try
+            WithEachClient((peer, client, receive, hist, onData) =>
             {
-                client.Connect("127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port);
-                using (Socket peer = server.AcceptSocket())
-                {
-                    // "Hi", IAC DO ECHO, "login:", IAC GA
-                    peer.Send(new byte[] { 0x48, 0x69, 255, 253, 1, 0x6C, 0x6F, 0x67, 0x69, 0x6E, 0x3A, 255, 249 });
-                    for (int i = 0; i < 100 && client.Available < 13; i++) Thread.Sleep(20);
+                // "Hi", IAC DO ECHO, "login:", IAC GA
+                SendAndWait(peer, client, 0x48, 0x69, 255, 253, 1, 0x6C, 0x6F, 0x67, 0x69, 0x6E, 0x3A, 255, 249);
 
-                    client.ReceiveData();
+                receive();
 
-                    Assert.Equal("Hilogin:", client.ReceivedHist);
+                Assert.Equal("Hilogin:", hist());
 
-                    // "a", IAC IAC (a data byte 255), "b"
-                    peer.Send(new byte[] { 0x61, 255, 255, 0x62 });
-                    for (int i = 0; i < 100 && client.Available < 4; i++) Thread.Sleep(20);
-                    Assert.True(Task.Run(() => client.ReceiveData()).Wait(5000), "the escaped IAC stopped the parser");
-                    Assert.Equal("Hilogin:a\u00ffb", client.ReceivedHist);
-                }
-            }
-            finally
-            {
-                client.Close();
-                server.Stop();
-            }
-
-            server = new TcpListener(IPAddress.Loopback, 0);
-            server.Start();
-            var netClient = new Genesis.Net.Telnet();
-            try
-            {
-                // The client's own Connect always dials port 23; the socket's Connect reaches the test's port.
-                netClient.Connect(new IPEndPoint(IPAddress.Loopback, ((IPEndPoint)server.LocalEndpoint).Port));
-                using (Socket peer = server.AcceptSocket())
-                {
-                    peer.Send(new byte[] { 0x48, 0x69, 255, 253, 1, 0x6C, 0x6F, 0x67, 0x69, 0x6E, 0x3A, 255, 249 });
-                    for (int i = 0; i < 100 && netClient.Available < 13; i++) Thread.Sleep(20);
-
-                    netClient.ReceiveData();
-
-                    Assert.Equal("Hilogin:", netClient.ReceivedHist);
-
-                    // "a", IAC IAC (a data byte 255), "b"
-                    peer.Send(new byte[] { 0x61, 255, 255, 0x62 });
-                    for (int i = 0; i < 100 && netClient.Available < 4; i++) Thread.Sleep(20);
-                    Assert.True(Task.Run(() => netClient.ReceiveData()).Wait(5000), "the escaped IAC stopped the parser");
-                    Assert.Equal("Hilogin:a\u00ffb", netClient.ReceivedHist);
-                }
-            }
-            finally
-            {
-                netClient.Close();
-                server.Stop();
-            }
+                // "a", IAC IAC (a data byte 255), "b"
+                SendAndWait(peer, client, 0x61, 255, 255, 0x62);
+                Assert.True(Task.Run(receive).Wait(5000), "the escaped IAC stopped the parser");
+                Assert.Equal("Hilogin:a\u00ffb", hist());
+            });
         }
 
         /// <summary>Connects each telnet client to a loopback host and runs the host's side against it.</summary>
@@ -144,9 +101,12 @@ namespace Genesis.Tests
             var net = new Genesis.Net.Telnet();
             try
             {
+                int port = ((IPEndPoint)server.LocalEndpoint).Port;
+                velro.Connect("127.0.0.1", port);
+                // The Genesis client's own Connect always dials port 23; the socket's Connect reaches the test's port.
+                net.Connect(new IPEndPoint(IPAddress.Loopback, port));
                 foreach (Socket client in new Socket[] { velro, net })
                 {
-                    client.Connect(new IPEndPoint(IPAddress.Loopback, ((IPEndPoint)server.LocalEndpoint).Port));
                     using (Socket peer = server.AcceptSocket())
                     {
                         if (client == velro)

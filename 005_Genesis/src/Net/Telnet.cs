@@ -410,8 +410,8 @@ namespace Genesis.Net
 		/// <summary>
 		/// Walks the text from IAC to IAC. Text before each IAC is kept, the command sequence after
 		/// it is cut out and reported through OnCommandReceived, and negotiation and subnegotiation
-		/// sequences are queued for reply. When no IAC is left, the rest is kept up to the first
-		/// NUL. Any exception ends parsing silently and returns the text gathered so far.
+		/// sequences are queued for reply. When no IAC is left, the rest is kept without its NULs.
+		/// Any exception ends parsing silently and returns the text gathered so far.
 		/// </summary>
 		private string ProcessOptions(byte[] LineToProcess, string Temp)
 		{
@@ -565,16 +565,9 @@ namespace Genesis.Net
 					else
 					{
 						// Reached the end
-						if (Temp.IndexOf(System.Convert.ToString(System.Convert.ToChar(0))) >= 0)
-						{
-							// The NULs in the final piece are dropped and the text around them
-							// kept; for example CR NUL "def" keeps CR "def".
-							str = str + Temp.Replace(System.Convert.ToString(System.Convert.ToChar(0)), System.String.Empty);
-						}
-						else
-						{
-							str = str + Temp;
-						}
+						// The NULs in the final piece are dropped and the text around them
+						// kept; for example CR NUL "def" keeps CR "def".
+						str = str + Temp.Replace(System.Convert.ToString(System.Convert.ToChar(0)), System.String.Empty);
 						end = true;
 					}
 				}

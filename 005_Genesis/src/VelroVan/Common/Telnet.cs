@@ -557,7 +557,7 @@ namespace VelroVan.Common
 		}
 		/// <summary>
 		/// Repeatedly finds the first IAC, keeps the text before it, removes the command sequence
-		/// and loops until no IAC remains, then appends the rest up to the first NUL. Any
+		/// and loops until no IAC remains, then appends the rest without its NULs. Any
 		/// exception, such as an IAC at the very end so that Temp[pos+1] is out of range, is
 		/// swallowed by the empty catch and the text collected so far is returned.
 		/// </summary>
@@ -658,14 +658,7 @@ namespace VelroVan.Common
 					{
                         // With no IAC left, the NULs are dropped and the text around them kept;
                         // "ok\0more" contributes "okmore".
-                        if (Temp.IndexOf(Convert.ToString(Convert.ToChar(0))) >= 0)
-                        {
-                            returnStr += Temp.Replace(Convert.ToString(Convert.ToChar(0)), "");
-                        }
-                        else
-                        {
-                            returnStr += Temp;
-                        }
+                        returnStr += Temp.Replace(Convert.ToString(Convert.ToChar(0)), "");
 						Loop=true;
 					}
 				}
